@@ -1,0 +1,14 @@
+using System.Net.Http;        
+using EltaLin.DataLayer.DomainEntities;
+using AutoMapper;
+using TalvaroTestApplication.Utilities;
+
+namespace EltaLin.BusinessLayer.DomainEntities
+{
+    public class CostCenterType
+    {
+        public int CostCenterTypeID { get; set; }
+        public string CostCenterTypeName { get; set; }
+        public decimal AssignedBudget { get; set; }        
+    }
+}

@@ -1,0 +1,10 @@
+namespace EltaLin.DataLayer.Data_Entities.HRDataEntities
+{
+    public class MinimumWagesRules
+    {
+        public string EffectiveDate { get; set; }
+        public string State { get; set; }
+        public decimal Amount { get; set; }
+        public string SkillType { get; set; }
+    }
+}

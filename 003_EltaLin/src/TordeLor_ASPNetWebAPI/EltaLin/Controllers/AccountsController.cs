@@ -1,0 +1,289 @@
+using EltaLin.BusinessLayer.DomainEntities;
+using EltaLin.Helper;
+using Newtonsoft.Json;
+using Swashbuckle.Swagger.Annotations;
+using System;
+using System.Dynamic;
+using TalvaroTestApplication.Utilities;
+using System.Threading.Tasks;
+using System.Web.Http;
+using System.Web.Http.Controllers;
+
+namespace EltaLin.Controllers
+{
+    [RoutePrefix("api/Accounts")]
+
+    public partial class AccountsController : ApiController
+    {
+        [Route("GetAllConfigs")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetAllConfigs()
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetAllConfigs();
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllConfigs");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetCodes")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetCodes(string code)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetCodes(code);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetCodes");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetDynamicCodes")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetAllcodes(string code,string codetext,string codefor)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetAllcodes(code, codetext,codefor);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllcodes");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetConfigdetails")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetConfigdetails(string code)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetConfigdetails(code);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetConfigdetails");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetConfigCCdetails")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetConfigCCdetails()
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetConfigCCdetails();
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetConfigCCdetails");
+                return new BadCustomActionResult(_result);
+            }
+        }
+        [Route("GetCheckconfigtype")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetCheckconfigtype(string code, string codetext, string codefor)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetCheckconfigtype(code,codetext,codefor);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetCheckconfigtype");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetAgencycode")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetAgencycode(string Type)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetAgencycode(Type);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAgencycode");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetAllloans")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetAllloans(string Type)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetAllloans(Type);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllloans");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("ApproveTLAgencyCodes")]
+        [HttpPost]
+        public async Task<IHttpActionResult> ApproveTLAgencyCodes(AddTermLoan addTermLoan)
+        {
+            try
+            {
+                var data = _accountsBusiness.ApproveTLAgencyCodes(addTermLoan);
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "ApproveTLAgencyCodes");
+                return new BadCustomActionResult(_result);
+            }            
+        }
+
+        [Route("GetApproveTLAgencyCodebyid")]
+        [HttpPost]
+        public async Task<IHttpActionResult> GetApproveTLAgencyCodebyid(string id)
+        {
+            try
+            {
+                var data = _accountsBusiness.GetApproveTLAgencyCodebyid(id);
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetApproveTLAgencyCodebyid");
+                return new BadCustomActionResult(_result);
+            }           
+        }
+
+        [Route("GetDynmaicData")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetDynmaicData(int Type)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetDynmaicData(Type);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetDynmaicData");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetLedgerDetailedSummary")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetLedgerDetailedSummary(int ledgerid, string id, string year)
+        {
+            try
+            {
+                var Data = _accountsBusiness.GetLedgerDetailedSummary(ledgerid,id,year);
+                return Ok(Data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetLedgerDetailedSummary");
+                return new BadCustomActionResult(_result);
+            }
+        }
+
+        [Route("GetAllAgencyCodes")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetAllAgencyCodes()
+        {
+            try
+            {
+                var data = _accountsBusiness.GetAllAgencyCodes();
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllAgencyCodes");
+                return new BadCustomActionResult(_result);
+            }            
+        }
+
+        [Route("GetClientInvType")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetClientInvType()
+        {
+            try
+            {
+                var data = _accountsBusiness.GetClientInvType();
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetClientInvType");
+                return new BadCustomActionResult(_result);
+            }           
+        }
+
+        [Route("GetCostCenterbyInvType")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetCostCenterbyInvType(string InvType)
+        {
+            try
+            {
+                var data = _accountsBusiness.GetCostCenterbyInvType(InvType);
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetCostCenterbyInvType");
+                return new BadCustomActionResult(_result);
+            }            
+        }
+
+        [Route("GetTCSDCASDCAS")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetTCSDCASDCAS()
+        {
+            try
+            {
+                var data = _accountsBusiness.GetTCSDCASDCAS();
+                return Ok(data);
+            }
+            catch (Exception e)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetTCSDCASDCAS");
+                return new BadCustomActionResult(_result);
+            }            
+        }
+    }
+}
