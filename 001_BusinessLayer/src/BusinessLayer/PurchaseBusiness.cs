@@ -4,6 +4,7 @@ using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
 using System;
 using System.Collections.Generic;
+using EltaLin.BusinessLayer.DomainEntities;
 using BE = EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 namespace EltaLin.BusinessLayer
 {
@@ -11,9 +12,9 @@ namespace EltaLin.BusinessLayer
     {
         #region Updated On 21-07-2020 ViewverifyEmployeeAssetAllocationGrid
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> VerifyEmployeeAssetAllocationGrid(string Roleid, string Created, string Userid)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> VerifyEmployeeAssetAllocationGrid(string Roleid, string Created, string Userid)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -39,9 +40,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 21-07-2020 ViewverifyemployeeAssetitemsDetails
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> ViewemployeeAssetitemsDetailsVerify(string AllRefno, string Roleid)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> ViewemployeeAssetitemsDetailsVerify(string AllRefno, string Roleid)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -66,9 +67,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 21-07-2020 ApproveAssetAllocation
 
-        public BE.ResponseResult<string> ApproveAssetAllocation(BE.EmployeeAssetAllocation IC)
+        public ResponseResult<string> ApproveAssetAllocation(BE.EmployeeAssetAllocation IC)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -102,9 +103,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 GetDeAllocationemployees
 
-        public BE.ResponseResult<List<BE.Employees>> GetDeAllocationemployees()
+        public ResponseResult<List<BE.Employees>> GetDeAllocationemployees()
         {
-            BE.ResponseResult<List<BE.Employees>> response = new BE.ResponseResult<List<BE.Employees>>()
+            ResponseResult<List<BE.Employees>> response = new ResponseResult<List<BE.Employees>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -129,9 +130,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 GetDeItemCodesbyempid
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> GetDeItemCodesbyempid(string EmpRefno)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> GetDeItemCodesbyempid(string EmpRefno)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -157,9 +158,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 SaveEmployeeAssetsDeAllocation
 
-        public BE.ResponseResult<string> SaveEmployeeAssetsDeAllocation(BE.EmployeeAssetAllocation Ind)
+        public ResponseResult<string> SaveEmployeeAssetsDeAllocation(BE.EmployeeAssetAllocation Ind)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -189,9 +190,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 VerifyEmployeeAssetDeAllocationGrid
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> VerifyEmployeeAssetDeAllocationGrid(string Roleid, string Created, string Userid)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> VerifyEmployeeAssetDeAllocationGrid(string Roleid, string Created, string Userid)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -217,9 +218,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 ViewempAssetDeAllocationitemsDetailsverify
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> ViewempAssetDeAllocationitemsDetailsverify(string DeAllRefno, string Roleid)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> ViewempAssetDeAllocationitemsDetailsverify(string DeAllRefno, string Roleid)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -245,9 +246,9 @@ namespace EltaLin.BusinessLayer
 
         #region Updated On 18-07-2020 ApproveAssetDeAllocation
 
-        public BE.ResponseResult<string> ApproveAssetDeAllocation(BE.EmployeeAssetAllocation IC)
+        public ResponseResult<string> ApproveAssetDeAllocation(BE.EmployeeAssetAllocation IC)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -280,10 +281,10 @@ namespace EltaLin.BusinessLayer
 
 
         #region updated on 18-07-2020 GetEmployeeRepDetails
-        public BE.ResponseResult<List<BE.Employees>> GetEmployeeRepDetails(string Id)
+        public ResponseResult<List<BE.Employees>> GetEmployeeRepDetails(string Id)
         {
 
-            BE.ResponseResult<List<BE.Employees>> response = new BE.ResponseResult<List<BE.Employees>>()
+            ResponseResult<List<BE.Employees>> response = new ResponseResult<List<BE.Employees>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -306,9 +307,9 @@ namespace EltaLin.BusinessLayer
 
         #region updated on 13-07-2020 ViewemployeeitemsDetails
 
-        public BE.ResponseResult<List<BE.EmployeeAssetAllocation>> ViewemployeeitemsDetails(string EmpRefno, string Type)
+        public ResponseResult<List<BE.EmployeeAssetAllocation>> ViewemployeeitemsDetails(string EmpRefno, string Type)
         {
-            BE.ResponseResult<List<BE.EmployeeAssetAllocation>> response = new BE.ResponseResult<List<BE.EmployeeAssetAllocation>>()
+            ResponseResult<List<BE.EmployeeAssetAllocation>> response = new ResponseResult<List<BE.EmployeeAssetAllocation>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -334,9 +335,9 @@ namespace EltaLin.BusinessLayer
         #region TDSPayment
 
         #region updated on 09-07-2020 GetAllTdsCodes
-        public BE.ResponseResult<List<BE.TdsCodes>> GetAllTdsCodes()
+        public ResponseResult<List<BE.TdsCodes>> GetAllTdsCodes()
         {
-            BE.ResponseResult<List<BE.TdsCodes>> response = new BE.ResponseResult<List<BE.TdsCodes>>()
+            ResponseResult<List<BE.TdsCodes>> response = new ResponseResult<List<BE.TdsCodes>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -358,9 +359,9 @@ namespace EltaLin.BusinessLayer
         #endregion
 
         #region updated on 18-07-2020 GetCashvoucherCCs
-        public BE.ResponseResult<List<BE.CVCCCodes>> GetCashvoucherCCs()
+        public ResponseResult<List<BE.CVCCCodes>> GetCashvoucherCCs()
         {
-            BE.ResponseResult<List<BE.CVCCCodes>> response = new BE.ResponseResult<List<BE.CVCCCodes>>()
+            ResponseResult<List<BE.CVCCCodes>> response = new ResponseResult<List<BE.CVCCCodes>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -383,9 +384,9 @@ namespace EltaLin.BusinessLayer
         #endregion
 
         #region Updated On 17-07-2020 CashVoucherReportGrid
-        public BE.ResponseResult<List<BE.CashVoucher>> CashVoucherReportGrid(string CCVal, string FromDate, string ToDate)
+        public ResponseResult<List<BE.CashVoucher>> CashVoucherReportGrid(string CCVal, string FromDate, string ToDate)
         {
-            BE.ResponseResult<List<BE.CashVoucher>> response = new BE.ResponseResult<List<BE.CashVoucher>>()
+            ResponseResult<List<BE.CashVoucher>> response = new ResponseResult<List<BE.CashVoucher>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -408,9 +409,9 @@ namespace EltaLin.BusinessLayer
 
 
         #region updated on 19-07-2020 CheckTDSbudget
-        public BE.ResponseResult<string> CheckTDSbudget(BE.VendorTDSPayment TDSPay)
+        public ResponseResult<string> CheckTDSbudget(BE.VendorTDSPayment TDSPay)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -437,9 +438,9 @@ namespace EltaLin.BusinessLayer
         #endregion
 
         #region updated on 19-07-2020 SaveTDSPayment
-        public BE.ResponseResult<string> SaveTDSPayment(BE.VendorTDSPayment TDSPay)
+        public ResponseResult<string> SaveTDSPayment(BE.VendorTDSPayment TDSPay)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -466,9 +467,9 @@ namespace EltaLin.BusinessLayer
         #endregion
         //GetVerificationTDSPayment
         #region updated on 19-07-2020 GetVerificationTDSPayment
-        public BE.ResponseResult<List<BE.VendorTDSPayment>> GetVerificationTDSPayment(int Roleid)
+        public ResponseResult<List<BE.VendorTDSPayment>> GetVerificationTDSPayment(int Roleid)
         {
-            BE.ResponseResult<List<BE.VendorTDSPayment>> response = new BE.ResponseResult<List<BE.VendorTDSPayment>>()
+            ResponseResult<List<BE.VendorTDSPayment>> response = new ResponseResult<List<BE.VendorTDSPayment>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -490,9 +491,9 @@ namespace EltaLin.BusinessLayer
         #endregion
 
         #region updated on 19-07-2020 GetTDSPaymentbyNo 
-        public BE.ResponseResult<BE.TDSPayData> GetTDSPaymentbyNo(string Transactionno)
+        public ResponseResult<BE.TDSPayData> GetTDSPaymentbyNo(string Transactionno)
         {
-            BE.ResponseResult<BE.TDSPayData> response = new BE.ResponseResult<BE.TDSPayData>()
+            ResponseResult<BE.TDSPayData> response = new ResponseResult<BE.TDSPayData>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -514,9 +515,9 @@ namespace EltaLin.BusinessLayer
         #endregion
 
         #region updated on 09-07-2020 ApproveTDSPayment
-        public BE.ResponseResult<string> ApproveTDSPayment(BE.VendorTDSPayment apprTDS)
+        public ResponseResult<string> ApproveTDSPayment(BE.VendorTDSPayment apprTDS)
         {
-            BE.ResponseResult<string> response = new BE.ResponseResult<string>()
+            ResponseResult<string> response = new ResponseResult<string>()
             {
                 IsSuccessful = false,
                 Message = null,

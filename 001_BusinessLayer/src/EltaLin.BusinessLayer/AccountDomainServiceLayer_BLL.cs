@@ -1,5 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.BusinessLayerMapperConfiguration;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;

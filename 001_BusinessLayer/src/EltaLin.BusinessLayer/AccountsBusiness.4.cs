@@ -13,20 +13,8 @@ namespace EltaLin.BusinessLayer
     /// <summary>
     /// This is main Business layer file
     /// </summary>
-    public class AccountsBusiness : IAccountBusinessInterface
+    public partial class AccountsBusiness : IAccountBusinessInterface
     {
-        private AccountsDataLayer accountsDbContext;
-
-        /// <summary>
-        /// Instnace for Log helper Utility
-        /// </summary>
-        private INLogHelper _logHelper;
-
-        /// <summary>
-        /// Varible data to store the Business layer String name
-        /// </summary>
-        private static readonly string _businessLayer;
-
 
         #region Start of  Miscellaneous
         /// <summary>

@@ -2,7 +2,6 @@ using AutoMapper;
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.Data_Entities;
 using System;
 using System.Collections.Generic;
 

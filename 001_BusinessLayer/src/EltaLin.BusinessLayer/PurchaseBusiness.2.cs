@@ -2,6 +2,7 @@ using AutoMapper;
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using System;
 using System.Collections.Generic;

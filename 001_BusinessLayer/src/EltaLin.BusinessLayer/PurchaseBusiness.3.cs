@@ -2,10 +2,10 @@ namespace EltaLin.BusinessLayer
 {
     using AutoMapper;
     using TalvaroTestApplication.Utilities;
+    using EltaLin.BusinessLayer.DomainEntities;
     using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
     using EltaLin.BusinessLayer.Interfaces;
     using EltaLin.DataLayer;
-    using EltaLin.DataLayer.Data_Entities.PurchaseDataEntities;
     using System;
     using System.Collections.Generic;
 

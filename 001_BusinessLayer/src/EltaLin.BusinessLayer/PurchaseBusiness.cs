@@ -5,7 +5,6 @@ using EltaLin.DataLayer;
 using AutoMapper;
 using EltaLin.BusinessLayer.DomainEntities;
 using TalvaroTestApplication.Utilities;
-using EltaLin.DataLayer.Data_Entities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using Data_Entities = EltaLin.DataLayer.Data_Entities;
 
@@ -18,6 +17,7 @@ namespace EltaLin.BusinessLayer
         public PurchaseBusiness()
         {
             purchaseDbContext = new PurchaseDataLayer();
+            _logHelper = new NLogHelper();
         }
         public ResponseResult<string> SaveHSNDetails(HSN newhsndetails)
         {
@@ -451,9 +451,9 @@ namespace EltaLin.BusinessLayer
 
             return _responseResult;
         }
-        public ResponseResult<List<CostCenter>> GetBudgetCCForSPPO()
+        public ResponseResult<List<Data_Entities.CostCenter>> GetBudgetCCForSPPO()
         {
-            ResponseResult<List<CostCenter>> _responseResult = new ResponseResult<List<CostCenter>>()
+            ResponseResult<List<Data_Entities.CostCenter>> _responseResult = new ResponseResult<List<Data_Entities.CostCenter>>()
             {
                 IsSuccessful = false,
                 Message = null,
@@ -464,7 +464,7 @@ namespace EltaLin.BusinessLayer
             try
             {
 
-                List<CostCenter> mapToDataEntity = Mapper.Map<List<Data_Entities.CostCenter>, List<Data_Entities.CostCenter>>(purchaseDbContext.GetBudgetCCForSPPO());
+                List<Data_Entities.CostCenter> mapToDataEntity = Mapper.Map<List<Data_Entities.CostCenter>, List<Data_Entities.CostCenter>>(purchaseDbContext.GetBudgetCCForSPPO());
 
                 _responseResult.Data = mapToDataEntity;
 

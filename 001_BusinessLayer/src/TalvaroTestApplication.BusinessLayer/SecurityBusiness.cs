@@ -15,6 +15,7 @@ namespace EltaLin.BusinessLayer
         public SecurityBusiness()
         {
             securityDbContext = new SecurityDataLayer();
+            _logHelper = new NLogHelper();
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.Data_Entities;
 using EltaLin.BusinessLayer.DomainEntities;
 
 namespace EltaLin.BusinessLayer

@@ -1,4 +1,4 @@
-using EltaLin.BusinessLayer.BaseClass;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;

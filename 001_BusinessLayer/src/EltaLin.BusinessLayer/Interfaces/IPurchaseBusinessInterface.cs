@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 
 

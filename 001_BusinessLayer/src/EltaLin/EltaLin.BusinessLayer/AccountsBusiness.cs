@@ -7,7 +7,6 @@ using AutoMapper;
 using DataLayer = EltaLin.DataLayer.Data_Entities;
 using EltaLin.BusinessLayer.Common;
 using TalvaroTestApplication.Utilities;
-using TalvaroTestApplication.Utilities.Helpers;
 
 namespace EltaLin.BusinessLayer
 {

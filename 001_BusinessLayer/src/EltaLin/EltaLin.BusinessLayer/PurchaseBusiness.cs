@@ -1,5 +1,6 @@
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;

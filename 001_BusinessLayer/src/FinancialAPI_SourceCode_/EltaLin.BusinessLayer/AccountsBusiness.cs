@@ -2,7 +2,6 @@ using AutoMapper;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.Data_Entities;
 using TalvaroTestApplication.Utilities;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.DataLayer.Data_Entities;
 using TalvaroTestApplication.Utilities;
 
 

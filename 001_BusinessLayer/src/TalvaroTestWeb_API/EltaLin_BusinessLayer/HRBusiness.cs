@@ -18,6 +18,7 @@ namespace EltaLin.BusinessLayer
         public HRBusiness()
         {
             HrDbContext = new CT.HRDataLayer();
+            _logHelper = new NLogHelper();
         }
         #endregion
         #region Employee Category Methods

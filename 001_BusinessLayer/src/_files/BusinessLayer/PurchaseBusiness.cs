@@ -5,8 +5,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.Data_Entities;
-using EltaLin.DataLayer.DataBaseContext;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EltaLin.DataLayer.CommonEntities;
 using TalvaroTestApplication.Utilities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EltaLin.DataLayer.CommonEntities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities
 {

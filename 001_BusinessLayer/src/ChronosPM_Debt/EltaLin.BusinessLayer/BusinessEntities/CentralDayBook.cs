@@ -1,4 +1,3 @@
-using EltaLin.DataLayer.DomainEntities;
 using System;
 
 namespace EltaLin.BusinessLayer.DomainEntities

@@ -1,4 +1,3 @@
-using EltaLin.DataLayer.DomainEntities;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net.Http;        
-using EltaLin.DataLayer.DomainEntities;
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
 

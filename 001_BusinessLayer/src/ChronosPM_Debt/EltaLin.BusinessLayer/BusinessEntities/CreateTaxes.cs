@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;        
-using EltaLin.DataLayer.DomainEntities;
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
 
@@ -25,8 +24,8 @@ namespace EltaLin.BusinessLayer.DomainEntities
         public string State { get; set; }
         public int RoleId { get; set; }
         public DateTime ApplicableFrom { get; set; }
-        public List<DataLayer.DomainEntities.DCA> DcaCodeList { get; set; }
-        public List<DataLayer.DomainEntities.SubDCA> SDcaCodeList { get; set; }
+        public List<DCA> DcaCodeList { get; set; }
+        public List<SubDCA> SDcaCodeList { get; set; }
         public List<State> StatesList { get; set; }
         public string ApprovalNote { get; set; }
         public int MOID { get; set; }

@@ -1,6 +1,5 @@
 using System;
 using System.Net.Http;        
-using EltaLin.DataLayer.DomainEntities;
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
 

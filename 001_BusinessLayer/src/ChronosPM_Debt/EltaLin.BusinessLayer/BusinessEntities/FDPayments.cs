@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;        
-using EltaLin.DataLayer.DomainEntities;
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
 

@@ -1,5 +1,4 @@
 using System.Net.Http;        
-using EltaLin.DataLayer.DomainEntities;
 using AutoMapper;
 using TalvaroTestApplication.Utilities;
 

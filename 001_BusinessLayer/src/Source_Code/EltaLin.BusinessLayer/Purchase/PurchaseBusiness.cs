@@ -5,6 +5,7 @@ using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
+using PurchaseDomainEntities = EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 
 namespace EltaLin.BusinessLayer
 {
@@ -12,9 +13,9 @@ namespace EltaLin.BusinessLayer
     {
         #region Payment
 
-        public PurchaseDomainEntities.ResponseResult<string> ApproveVendorPayment(PurchaseDomainEntities.SPPOInvoicePayment apprVendor)
+        public ResponseResult<string> ApproveVendorPayment(PurchaseDomainEntities.SPPOInvoicePayment apprVendor)
         {
-            PurchaseDomainEntities.ResponseResult<string> PDR = new PurchaseDomainEntities.ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<string> PDR = new ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             string GetData= "";
             try
             {
@@ -35,9 +36,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.PaymentAccess> GetVendorPaymentCC(int Roleid, int Userid)
+        public ResponseResult<PurchaseDomainEntities.PaymentAccess> GetVendorPaymentCC(int Roleid, int Userid)
         {
-            PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.PaymentAccess> PDR = new PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.PaymentAccess> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<PurchaseDomainEntities.PaymentAccess> PDR = new ResponseResult<PurchaseDomainEntities.PaymentAccess> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.PaymentAccess,
@@ -53,9 +54,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> GetSPPOPaymentVendorbyCC(string VendorType, string CCCode, string PaymentType)
+        public ResponseResult<List<PurchaseDomainEntities.Vendor>> GetSPPOPaymentVendorbyCC(string VendorType, string CCCode, string PaymentType)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.Vendor>> PDR = new ResponseResult<List<PurchaseDomainEntities.Vendor>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.Vendor>,
@@ -71,9 +72,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
         
-        public PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> GetVendorPaymentOtherCC(string CurrentCC)
+        public ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> GetVendorPaymentOtherCC(string CurrentCC)
         {
-            PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> PDR = new PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> PDR = new ResponseResult<List<EltaLin.DataLayer.Data_Entities.CostCenter>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.CostCenter>,
@@ -93,9 +94,9 @@ namespace EltaLin.BusinessLayer
 
         #region supply of part from supplier
 
-        public PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> GetSupplierIndent()
+        public ResponseResult<PurchaseDomainEntities.SupplierPO> GetSupplierIndent()
         {
-            PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> PDR = new PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<PurchaseDomainEntities.SupplierPO> PDR = new ResponseResult<PurchaseDomainEntities.SupplierPO> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.SupplierPO,
@@ -110,9 +111,9 @@ namespace EltaLin.BusinessLayer
 
             return PDR;
         }
-        public PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.CheckPOType> CheckIfPartIndentExistForIndentNo(string IndentNo)
+        public ResponseResult<PurchaseDomainEntities.CheckPOType> CheckIfPartIndentExistForIndentNo(string IndentNo)
         {
-            PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.CheckPOType> PDR = new PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.CheckPOType> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<PurchaseDomainEntities.CheckPOType> PDR = new ResponseResult<PurchaseDomainEntities.CheckPOType> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.CheckPOType,
@@ -128,9 +129,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.POQuantityData>> GetSupplerPOGridData(string IndentNo)
+        public ResponseResult<List<PurchaseDomainEntities.POQuantityData>> GetSupplerPOGridData(string IndentNo)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.POQuantityData>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.POQuantityData>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.POQuantityData>> PDR = new ResponseResult<List<PurchaseDomainEntities.POQuantityData>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.POQuantityData>,
@@ -149,9 +150,9 @@ namespace EltaLin.BusinessLayer
 
         #region Supplier PO
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> GetSupplierVendors()
+        public ResponseResult<List<PurchaseDomainEntities.Vendor>> GetSupplierVendors()
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Vendor>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.Vendor>> PDR = new ResponseResult<List<PurchaseDomainEntities.Vendor>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.Vendor>,
@@ -167,9 +168,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> GetPreviousePODetails(string Itemcode)
+        public ResponseResult<List<PurchaseDomainEntities.SupplierPO>> GetPreviousePODetails(string Itemcode)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.SupplierPO>> PDR = new ResponseResult<List<PurchaseDomainEntities.SupplierPO>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.SupplierPO>,
@@ -185,9 +186,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<string> CheckBudgetForSupplierPO(PurchaseDomainEntities.SupplierPO supplierPO)
+        public ResponseResult<string> CheckBudgetForSupplierPO(PurchaseDomainEntities.SupplierPO supplierPO)
         {
-            PurchaseDomainEntities.ResponseResult<string> PDR = new PurchaseDomainEntities.ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<string> PDR = new ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             string GetData = "";
             try
             {
@@ -208,9 +209,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<string> SaveSupplierPO(PurchaseDomainEntities.SupplierPO poData)
+        public ResponseResult<string> SaveSupplierPO(PurchaseDomainEntities.SupplierPO poData)
         {
-            PurchaseDomainEntities.ResponseResult<string> PDR = new PurchaseDomainEntities.ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<string> PDR = new ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             string GetData = "";
             try
             {
@@ -231,9 +232,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<string> CancelIndent(string IndentNo)
+        public ResponseResult<string> CancelIndent(string IndentNo)
         {
-            PurchaseDomainEntities.ResponseResult<string> PDR = new PurchaseDomainEntities.ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<string> PDR = new ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var Data = purchaseDbContext.CancelIndent(IndentNo);
@@ -251,9 +252,9 @@ namespace EltaLin.BusinessLayer
 
         #endregion
         #region Verification 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> GetVerificationSupplierPO(int Roleid)
+        public ResponseResult<List<PurchaseDomainEntities.SupplierPO>> GetVerificationSupplierPO(int Roleid)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPO>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.SupplierPO>> PDR = new ResponseResult<List<PurchaseDomainEntities.SupplierPO>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.SupplierPO>,
@@ -268,9 +269,9 @@ namespace EltaLin.BusinessLayer
 
             return PDR;
         }
-        public PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> GetVerificationSupplierPObyPO(string PONo, string IndentNo)
+        public ResponseResult<PurchaseDomainEntities.SupplierPO> GetVerificationSupplierPObyPO(string PONo, string IndentNo)
         {
-            PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> PDR = new PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.SupplierPO> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<PurchaseDomainEntities.SupplierPO> PDR = new ResponseResult<PurchaseDomainEntities.SupplierPO> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.SupplierPO,
@@ -286,9 +287,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<string> ApproveSupplierPO(PurchaseDomainEntities.SupplierPO poData)
+        public ResponseResult<string> ApproveSupplierPO(PurchaseDomainEntities.SupplierPO poData)
         {
-            PurchaseDomainEntities.ResponseResult<string> PDR = new PurchaseDomainEntities.ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<string> PDR = new ResponseResult<string> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             string GetData = "";
             try
             {
@@ -310,9 +311,9 @@ namespace EltaLin.BusinessLayer
         }
         #endregion
         #region IndentTracknVerify
-        public PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> GETIndentCCCodes(string Indent, string CCCode)
+        public ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> GETIndentCCCodes(string Indent, string CCCode)
         {
-            PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> PDR = new PurchaseDomainEntities.ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> PDR = new ResponseResult<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.IndentCostCenter>,
@@ -328,9 +329,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<object>> GetIndentCCGridview(string CCCodes, string Indentno, string CCCode)
+        public ResponseResult<List<object>> GetIndentCCGridview(string CCCodes, string Indentno, string CCCode)
         {
-            PurchaseDomainEntities.ResponseResult<List<object>> PDR = new PurchaseDomainEntities.ResponseResult<List<object>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<object>> PDR = new ResponseResult<List<object>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<object>,
@@ -346,9 +347,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Indent>> GetCostCenterType(string CCType)
+        public ResponseResult<List<PurchaseDomainEntities.Indent>> GetCostCenterType(string CCType)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Indent>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.Indent>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.Indent>> PDR = new ResponseResult<List<PurchaseDomainEntities.Indent>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.Indent>,
@@ -366,9 +367,9 @@ namespace EltaLin.BusinessLayer
         #endregion
         #region Indent Transfer
 
-        public PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.ItemsTransfer> GetIndentLevelsIT(string MOID, string Roleid)
+        public ResponseResult<PurchaseDomainEntities.ItemsTransfer> GetIndentLevelsIT(string MOID, string Roleid)
         {
-            PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.ItemsTransfer> PDR = new PurchaseDomainEntities.ResponseResult<PurchaseDomainEntities.ItemsTransfer> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<PurchaseDomainEntities.ItemsTransfer> PDR = new ResponseResult<PurchaseDomainEntities.ItemsTransfer> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.ItemsTransfer,
@@ -384,9 +385,9 @@ namespace EltaLin.BusinessLayer
             return PDR;
         }
 
-        public PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.FromCC>> GetCentralCostCenterMenuIT(string UID, string RID)
+        public ResponseResult<List<PurchaseDomainEntities.FromCC>> GetCentralCostCenterMenuIT(string UID, string RID)
         {
-            PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.FromCC>> PDR = new PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.FromCC>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
+            ResponseResult<List<PurchaseDomainEntities.FromCC>> PDR = new ResponseResult<List<PurchaseDomainEntities.FromCC>> { IsSuccessful = false, Message = null, ResponseCode = 200, Data = null };
             try
             {
                 var purData = AutoMapper.Mapper.Map<List<EltaLin.DataLayer.Data_Entities.PurchaseDataEntities.FromCC>,

@@ -3,7 +3,6 @@ using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.Data_Entities;
 using System;
 using System.Collections.Generic;
 

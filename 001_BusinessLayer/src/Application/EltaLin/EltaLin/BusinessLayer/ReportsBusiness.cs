@@ -20,6 +20,7 @@ namespace EltaLin.BusinessLayer
         public ReportsBusiness()
         {
             accountsDbContext = new ReportsDataLayer();
+            _logHelper = new NLogHelper();
         }
 
         public ResponseResult<ProfitAndLoss> GetProfitAndLossData(string FromYear, string ToYear, string ReportType)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using EltaLin.DataLayer;
 using Data_Entities = EltaLin.DataLayer.Data_Entities;
 using EltaLin.BusinessLayer.Interfaces;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 
 namespace EltaLin.BusinessLayer

@@ -1,6 +1,5 @@
 using System;
 using AutoMapper;
-using EltaLin.DataLayer.DataLayerEntities.HRDataLayerEntities;
 using System.Collections.Generic;
 
 namespace EltaLin.BusinessLayer.DomainEntities.HRDomainEntities

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AutoMapper;
-using EltaLin.DataLayer.DataLayerEntities.AdminDataLayerEntities;
-using EltaLin.DataLayer.DataLayerEntities.HRDataLayerEntities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.HRDomainEntities
 {

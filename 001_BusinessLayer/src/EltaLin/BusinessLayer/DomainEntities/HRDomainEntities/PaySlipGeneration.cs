@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AutoMapper;
-using EltaLin.DataLayer.DataLayerEntities.HRDataLayerEntities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.HRDomainEntities
 {

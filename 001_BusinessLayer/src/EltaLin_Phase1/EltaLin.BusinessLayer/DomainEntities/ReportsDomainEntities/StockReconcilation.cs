@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using EltaLin.BusinessLayer.DomainEntities.AdministrationDomainEntities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.ReportsDomainEntities
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using EltaLin.BusinessLayer.DomainEntities.AdministrationDomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 
 namespace EltaLin.BusinessLayer.DomainEntities.ReportsDomainEntities
