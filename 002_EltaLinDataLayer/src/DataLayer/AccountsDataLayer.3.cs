@@ -12,7 +12,6 @@ namespace EltaLin.DataLayer
 {
     public partial class AccountsDataLayer
     {
-        private static readonly string _dataLayer = "Accounts Data Layer ";
 
         public List<VerifyCostCenter> GetVerifyCostCenter(string Rid)
         {

@@ -2,7 +2,6 @@ using Dapper;
 using TalvaroTestApplication.Utilities;
 using EltaLin.DataLayer.Data_Entities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -25,7 +25,7 @@ namespace EltaLin.DataLayer
         {
             var factory = new DatabaseProviderFactory();
             _namedDb = factory.Create("TalvaroLocalDb");
-            dapperConnection = new System.Data.SqlClient.SqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            dapperConnection = new MySqlConnector.MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
             _logHelper = new TalvaroTestApplication.Utilities.NLogHelper();
         }
         #region HolidayRules

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
+using MySqlConnector;
 using TalvaroTestApplication.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Linq;
@@ -24,7 +24,7 @@ namespace EltaLin.DataLayer
         {
             var dbProviderFactory = new DatabaseProviderFactory();
             _namedDb = dbProviderFactory.Create("TalvaroLocalDb");
-            dapperConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            dapperConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
             _logHelper = new NLogHelper();
         }
 

@@ -8,7 +8,7 @@ namespace EltaLin.DataLayer
     using System.Data.Common;
     using System.IO;
     using System.Data;
-    using System.Data.SqlClient;
+    using MySqlConnector;
     using System.Configuration;
     using EltaLin.DataLayer.Data_Entities;
     using EltaLin.DataLayer.Data_Entities.HRDataEntities;
@@ -19,7 +19,7 @@ namespace EltaLin.DataLayer
     using System.Data.SqlTypes;
     using EltaLin.DataLayer.Data_Entities.ReportsDataEntities;
 
-    public class ReportsDataLayer
+    public partial class ReportsDataLayer
     {
         #region [Declarations]
 
@@ -37,8 +37,9 @@ namespace EltaLin.DataLayer
         {
             var databaseFactory = new DatabaseProviderFactory();
             _namedDb = databaseFactory.Create("TalvaroLocalDb");
-            dapperConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            dapperConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
             _logHelper = new NLogHelper();
+            _commandTimeOut = Convert.ToInt32(ConfigurationManager.AppSettings["CommandTimeoutSettingValue"] ?? "60");
         }
         public ProfitAndLoss GetProfitAndLossData(string FromYear, string ToYear, string ReportType)
         {

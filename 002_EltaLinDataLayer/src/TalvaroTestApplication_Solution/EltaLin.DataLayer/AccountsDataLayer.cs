@@ -6,13 +6,13 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Linq;
 
 
 namespace EltaLin.DataLayer
 {
-    public class AccountsDataLayer
+    public partial class AccountsDataLayer
     {
 
         private readonly Database _namedDb;
@@ -22,14 +22,14 @@ namespace EltaLin.DataLayer
         //for Log File
         private NLogHelper _logHelper;
         int _commandTimeOut = Convert.ToInt32(ConfigurationManager.AppSettings["CommandTimeoutSettingValue"] ?? "60");
-        private static readonly String _dataLayer;
+        private static readonly String _dataLayer = "Accounts Data Layer ";
 
         public AccountsDataLayer()
         {
             DatabaseProviderFactory factory = new DatabaseProviderFactory();
             _namedDb = factory.Create("TalvaroLocalDb");
 
-            dapperConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            dapperConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
             _logHelper = new NLogHelper();
         }
 

@@ -1,8 +1,6 @@
 using Dapper;
 using TalvaroTestApplication.Utilities;
-using EltaLin.DataLayer.Base;
 using EltaLin.DataLayer.Data_Entities;
-using EltaLin.DataLayer.DBEntity;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections.Generic;

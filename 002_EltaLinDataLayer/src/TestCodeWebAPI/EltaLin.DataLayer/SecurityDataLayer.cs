@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Linq;
 using Dapper;
 using EltaLin.DataLayer.DataEntities.SecurityDataEntities;
@@ -11,7 +11,7 @@ using System.Text;
 
 namespace EltaLin.DataLayer
 {
-    public class SecurityDataLayer
+    public partial class SecurityDataLayer
     {
         private readonly Database _namedDb;
         private readonly int _commandTimeOut = Convert.ToInt32(ConfigurationManager.AppSettings["CommandTimeoutSettingValue"] ?? "60");
@@ -23,7 +23,7 @@ namespace EltaLin.DataLayer
             var dbProvider = new DatabaseProviderFactory();
             _namedDb = dbProvider.Create("TalvaroLocalDb");
 
-            dapperConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            dapperConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
 
             _logHelper = new NLogHelper();
         }

@@ -1,4 +1,3 @@
-using TalvaroTestApplication.Utilities.ExtensionClasses;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using EltaLin.BusinessLayer.DomainEntities.MastersDomainEntities;
 using EltaLin.BusinessLayer.BusinessAccessProvider;
-using TalvaroTestApplication.BusinessLayerExceptions;
 
 namespace EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities
 {

@@ -1,0 +1,7 @@
+namespace TalvaroTestApplication.Utilities.Helpers
+{
+    public enum ResponseCode
+    {
+        Success = 200
+    }
+}
