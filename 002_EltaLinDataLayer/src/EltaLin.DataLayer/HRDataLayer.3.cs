@@ -432,7 +432,7 @@ namespace EltaLin.DataLayer
                 else
                 {
                     var GeneratePayRollData = dapperConnection.QueryMultiple("spGeneratePayRoll", new { Type = Type, Createdby = Createdby, PayRoleDate = PayRoleDate }, null, null,
-            null, CommandType.StoredProcedure);
+            CommandType.StoredProcedure);
 
 
                     MainGridData = GeneratePayRollData.Read<object>().ToList();

@@ -13,8 +13,6 @@ namespace EltaLin.DataLayer
     using EltaLin.DataLayer.Data_Entities;
     using EltaLin.DataLayer.Data_Entities.HRDataEntities;
     using EltaLin.DataLayer.Data_Entities.PurchaseDataEntities;
-    using EltaLin.DataLayer.Data_Entities.SystemDataEntities;
-    using EltaLin.DataLayer.Data_Entities.ManagementDataEntities;
     using TalvaroTestApplication.Utilities;
     using System.Data.SqlTypes;
     using EltaLin.DataLayer.Data_Entities.ReportsDataEntities;

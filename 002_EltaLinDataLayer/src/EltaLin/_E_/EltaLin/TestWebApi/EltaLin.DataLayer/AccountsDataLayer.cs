@@ -154,7 +154,7 @@ namespace EltaLin.DataLayer
             }
             catch (Exception ex)
             {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + nameof(GetSubDCADetailsbyDCA));
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + nameof(GetmiscSubDCADetailsbyDCA));
                 throw ex;
             }
             return getSubDCA;

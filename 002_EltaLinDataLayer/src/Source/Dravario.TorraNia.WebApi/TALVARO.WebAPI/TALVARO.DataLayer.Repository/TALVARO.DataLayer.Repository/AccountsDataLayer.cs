@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EltaLin.DataLayer.Data_Entities;
+using ReportsDataEntities = EltaLin.DataLayer.Data_Entities.ReportsDataEntities;
 using Dapper;
 using TalvaroTestApplication.Utilities;
 
@@ -335,7 +336,7 @@ namespace EltaLin.DataLayer
             }
             catch (Exception cc)
             {
-                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, cc, "0", _dataLayer + nameof(this.GetSupplierPOTransportDCA));
+                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, cc, "0", _dataLayer + nameof(this.GetFDIntDeductionData));
                 throw cc;
             }
             return CCOD;
@@ -457,7 +458,7 @@ namespace EltaLin.DataLayer
             }
             catch (Exception cc)
             {
-                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, cc, "0", _dataLayer + nameof(this.GetSPPObyNo));
+                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, cc, "0", _dataLayer + nameof(this.GetGenPayInvoicebyNo));
                 throw cc;
             }
             return gpInv;
