@@ -11,15 +11,6 @@ namespace EltaLin.BusinessLayer
     }
 }
 
-namespace EltaLin.BusinessLayer.Utilities
-{
-    public static class Constants
-    {
-        public const int TwoHundred = 200;
-        public const string ZERO = "0";
-    }
-}
-
 namespace EltaLin.BusinessLayer.Common
 {
     public enum ResponseCode

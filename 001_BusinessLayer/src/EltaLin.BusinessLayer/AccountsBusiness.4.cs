@@ -5,7 +5,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.DataLayer;
 using AutoMapper;
-using EltaLin.BusinessLayer.Utilities;
 using TalvaroTestApplication.Utilities;
 
 namespace EltaLin.BusinessLayer
