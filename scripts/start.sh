@@ -12,7 +12,7 @@ SQL=(mariadb --no-defaults --socket="$ELTALIN_RUN/mariadb.sock" -u root)
 "$ROOT/scripts/stop.sh" >/dev/null
 # mod-mono-server4 exits when a file of the site changes: build before it starts.
 dotnet build "$ROOT/EltaLin.sln" -nologo -v q -clp:ErrorsOnly
-mkdir -p "$ELTALIN_RUN"
+mkdir -p "$ELTALIN_RUN" && rm -f "$ELTALIN_RUN"/*.log
 
 if [ ! -d "$DATA/mysql" ]; then
   mariadb-install-db --no-defaults --datadir="$DATA" --user=root --auth-root-authentication-method=normal \
