@@ -8,8 +8,10 @@ export ELTALIN_SITE=$ROOT/003_EltaLin ELTALIN_RUN=$ROOT/.data/run
 export ELTALIN_HTTP_PORT=8080 ELTALIN_MONO_PORT=9081
 DATA=$ROOT/.data/mariadb
 SQL=(mariadb --no-defaults --socket="$ELTALIN_RUN/mariadb.sock" -u root)
+LC_COLLATE=C  # Database/*.sql in name order
 
 "$ROOT/scripts/stop.sh" >/dev/null
+trap '"$ROOT/scripts/stop.sh" >/dev/null' EXIT  # a start that fails leaves nothing running
 # mod-mono-server4 exits when a file of the site changes: build before it starts.
 dotnet build "$ROOT/EltaLin.sln" -nologo -v q -clp:ErrorsOnly
 mkdir -p "$ELTALIN_RUN" && rm -f "$ELTALIN_RUN"/*.log
@@ -25,7 +27,7 @@ for i in $(seq 60); do "${SQL[@]}" -e 'SELECT 1' >/dev/null 2>&1 && break; sleep
 "${SQL[@]}" -e "DROP DATABASE IF EXISTS TalvaroLocalDb; CREATE DATABASE TalvaroLocalDb;
   CREATE USER IF NOT EXISTS 'eltalin'@'127.0.0.1' IDENTIFIED BY 'eltalin';
   GRANT ALL ON TalvaroLocalDb.* TO 'eltalin'@'127.0.0.1';"
-for f in $(LC_ALL=C ls "$ROOT"/Database/*.sql); do
+for f in "$ROOT"/Database/*.sql; do
   "${SQL[@]}" TalvaroLocalDb <"$f" || { echo "Loading $f failed." >&2; exit 1; }
 done
 
@@ -35,7 +37,7 @@ echo $! >"$ELTALIN_RUN/mod-mono-server.pid"
 apache2 -f "$ROOT/stubs/apache/eltalin.conf" -k start
 
 for i in $(seq 120); do
-  curl -sf -o /dev/null "http://127.0.0.1:$ELTALIN_HTTP_PORT/" && { echo "Started: http://127.0.0.1:$ELTALIN_HTTP_PORT/"; exit 0; }
+  curl -sf -o /dev/null "http://127.0.0.1:$ELTALIN_HTTP_PORT/" && { trap - EXIT; echo "Started: http://127.0.0.1:$ELTALIN_HTTP_PORT/"; exit 0; }
   sleep 1
 done
 echo "The program did not answer; see $ELTALIN_RUN/*.log" >&2
