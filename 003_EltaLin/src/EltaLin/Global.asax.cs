@@ -2,6 +2,7 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
+using EltaLin.BusinessLayer;
 using EltaLin.WebHost;
 
 namespace EltaLin
@@ -10,6 +11,7 @@ namespace EltaLin
     {
         protected void Application_Start()
         {
+            MappingConfig.Configure();
             GlobalConfiguration.Configure(WebApiConfig.Register);
             SwaggerConfig.Register();
             FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);

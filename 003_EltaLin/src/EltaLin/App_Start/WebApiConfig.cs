@@ -1,4 +1,5 @@
 using System.Web.Http;
+using EltaLin.Filters;
 
 namespace EltaLin
 {
@@ -6,6 +7,7 @@ namespace EltaLin
     {
         public static void Register(HttpConfiguration config)
         {
+            config.Filters.Add(new ApiAuthenticationAttribute());
             config.MapHttpAttributeRoutes();
 
             config.Routes.MapHttpRoute(
