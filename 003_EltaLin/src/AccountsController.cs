@@ -11,41 +11,6 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
-        [Route("GetAdvPayPOCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAdvPayPOCC(string SubClientCode)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetAdvPayPOCC(SubClientCode);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult(e.Message, 400, e.Message);
-                return Json(new NewtonSoftForAPI().SerializeJSObject(_result));
-            }
-        }
-
-        [Route("GetAdvPayPO")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAdvPayPO(string ClientCode,string SubClientCode,string CCcode)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetAdvPayPO(ClientCode, SubClientCode, CCcode);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult(e.Message, 400, e.Message);
-                return Json(new NewtonSoftForAPI().SerializeJSObject(_result));
-            }
-        }
 
 
         [Route("SaveClientAdvancePayment")]
@@ -69,25 +34,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
                 return new BadCustomActionResult(_result);
 
-            }
-        }
-
-
-        [Route("GetDCAByCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDCAByCC(string CCCode)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetDCAByCC(CCCode);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult(e.Message, 400, e.Message);
-                return Json(new NewtonSoftForAPI().SerializeJSObject(_result));
             }
         }
 
@@ -140,110 +86,6 @@ namespace EltaLin.Controllers
 
             }
         }
-
-
-        [Route("GetUnsecuredLoanNumbers")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUnsecuredLoanNumbers()
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetUnsecuredLoanNumbers();
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-
-        [Route("GetUnsecuredLoanDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUnsecuredLoanDetails(int Loanid)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetUnsecuredLoanDetails(Loanid);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-
-
-        [Route("GetLoanReturnDate")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLoanReturnDate(string LoanNumber)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetLoanReturnDate(LoanNumber);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-        [Route("GetLoanReturnAmount")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLoanReturnAmount(string Loanno)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetLoanReturnAmount(Loanno);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-
-
-        [Route("GetUnsLoanDedDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUnsLoanDedDCA(string loandate)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetUnsLoanDedDCA(loandate);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-
-        [Route("GetCashCostCenter")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashCostCenter()
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetCashCostCenter();
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
         [Route("GetCashCCCode")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCashCCCode(string id, string Type)
@@ -268,22 +110,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness account = new AccountsBusiness();
                 var usernamelist = account.GetCashDCACode(id);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-        [Route("GetCCCash")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCCash(string id)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetCCCash(id);
                 return Ok(usernamelist);
 
             }
@@ -431,22 +257,6 @@ namespace EltaLin.Controllers
                 AccountsBusiness account = new AccountsBusiness();
                 var usernamelist = account.BankDepositCostCenter();
                 return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-        [Route("GetCCAmounts")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCAmounts(string CC)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var result = account.GetCCAmounts(CC);
-                return Ok(result);
 
             }
             catch (Exception e)

@@ -51,22 +51,6 @@ namespace EltaLin.Controllers
 
         }
 
-        [Route("GetTDSConfigdetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTDSConfigdetails(string code)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetTDSConfigDetails(code);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("SaveTDSConfigDetails")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveTDSConfigDetails(TDSConfigure newtcsDetails)
@@ -123,38 +107,6 @@ namespace EltaLin.Controllers
 
         }
 
-        [Route("GetVerificationGeneralInvoice")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationGeneralInvoice(Int32 Roleid)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetGeneralInvoice(Roleid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetGeneralInvoicebyNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGeneralInvoicebyNo(Int64 InvNo)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetGeneralInvoicebyNo(InvNo);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("ApproveGeneralInvoice")]
         [HttpPut]
         public async Task<IHttpActionResult> ApproveGeneralInvoice(GeneralInvoiceCreation InvData)
@@ -184,38 +136,6 @@ namespace EltaLin.Controllers
         #endregion
 
         #region GeneralInvoicePay
-
-        [Route("GetGeneralInvPayAccess")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGeneralInvPayAccess(Int32 Roleid, Int32 Userid)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetGenInvPayAccess(Roleid, Userid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetGeneralInvoice")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGeneralInvoice(string CCCode)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetGeneralInvBankCashDetail(CCCode);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         [Route("SaveGenInvBankPayment")]
         [HttpPost]
@@ -319,94 +239,12 @@ namespace EltaLin.Controllers
             }
 
         }
-
-        [Route("GetVerificationGenInvPay")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationGenInvPay(Int32 RoleId)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetVerificationGenInvPay(RoleId);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetGenInvPayByRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGenInvPayByRefno(string Refno, string Type)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetGeneralInvoicePayByRefno(Refno, Type);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
 
         #region DCAWFCashPayment
-        [Route("GetVerifyCostCenter")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerifyCostCenter(string Rid)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetVeryCostCenter(Rid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        [Route("GetAllCashDCAs")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllCashDCAs(string cc, string Roleid)
-        {
-            try
-            {
-                var result = _accountsBusiness.GetAllDCAWFCashPayment(cc, Roleid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
 
-        [Route("CheckCCForRole")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckCCForRole(Int32 Roleid)
-        {
-            try
-            {
-                _result = _accountsBusiness.CheckCCMappedForRole(Roleid);
-                return (new BadCustomActionResult(_result));
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", Convert.ToInt16(HttpStatusCode.BadRequest), ex.Message);
-                return (new BadCustomActionResult(_result));
-
-            }
-
-        }
-
+        [Route("GetCostCenterDetails")]
         private async Task<IHttpActionResult> GetCostCenterDetails()
         {
             try

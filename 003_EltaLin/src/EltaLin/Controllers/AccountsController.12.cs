@@ -16,21 +16,6 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
-        [Route("GetAllDesignations"), HttpGet]
-        public async Task<IHttpActionResult> GetAllDesignations()
-        {           
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<Designations>> _response = objAccountsBusiness.GetAllDesignations();
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
 
         // Saving the Designation
         [Route("SaveDesignation"), HttpPost]
@@ -76,22 +61,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness objAccountsBusiness = new AccountsBusiness();
                 ResponseResult<List<Users>> _response = objAccountsBusiness.GetAllEmployeeDetails();
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
-        [Route("GetEmployeeDetailsbyUser"), HttpGet]
-        public async Task<IHttpActionResult> GetEmployeeDetailsbyUser(string UserName)
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<Users>> _response = objAccountsBusiness.GetEmployeeDetailsbyUser(UserName);
                 return Ok(_response);
             }
             catch (Exception ex)
@@ -158,22 +127,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetUserbyUsername"), HttpGet]
-        public async Task<IHttpActionResult> GetUserbyUsername(string Username,string Logintype)
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<NewUsers>> _response = objAccountsBusiness.GetUserbyUsername(Username, Logintype);
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
         [Route("GetUserRolesForRoleAssgin"), HttpGet]
         public async Task<IHttpActionResult> GetUserRolesForRoleAssgin(int CurrentRoleId)
         {
@@ -225,22 +178,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetCCStoreTypes"), HttpGet]
-        public async Task<IHttpActionResult> GetCCStoreTypes()
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<CCStoreType>> _response = objAccountsBusiness.GetCCStoreTypes();
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
         [Route("GetGroupsForLedger"), HttpGet]
         public async Task<IHttpActionResult> GetGroupsForLedger(string Ledgertype, string AccHead,string AccHeadRef)
         {
@@ -281,55 +218,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness objAccountsBusiness = new AccountsBusiness();
                 ResponseResult<List<SubGroup>> _response = objAccountsBusiness.GetSubGroupsForLedger(Ledgertype, AccHead: AccHead, AccHeadRef: AccHeadRef, Groupid: Groupid);
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
-        // GetCostCenterBudgetReportTypes
-        [Route("GetCostCenterBudgetReportTypes"), HttpGet]
-        public async Task<IHttpActionResult> GetCostCenterBudgetReportTypes(string Roleid)
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<CCReportList>> _response = objAccountsBusiness.GetCostCenterBudgetReportTypes(Roleid);
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
-        [Route("GetCCForOD"), HttpGet]
-        public async Task<IHttpActionResult> GetCCForOD(string Type)
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<CCOverheadDepreciation>> _response = objAccountsBusiness.GetCCForOd(Type);
-                return Ok(_response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);//Invokes GetFailureResult from Custom result class with exception message
-                return new BadCustomActionResult(_result);//Returns Failure Response To the Action
-            }
-        }
-
-        [Route("GetCCForODAccrued"), HttpGet]
-        public async Task<IHttpActionResult> GetCCForODAccrued(string Otype)
-        {
-            try
-            {
-                AccountsBusiness objAccountsBusiness = new AccountsBusiness();
-                ResponseResult<List<CCOverheadDepreciation>> _response = objAccountsBusiness.GetCCForODAccrued(Otype);
                 return Ok(_response);
             }
             catch (Exception ex)

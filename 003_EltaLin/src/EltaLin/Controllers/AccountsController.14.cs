@@ -166,23 +166,6 @@ namespace EltaLin.Controllers
 
         [HttpGet]
         [Route("GetCostCenters")]
-        public async Task<IHttpActionResult> GetCostCenters()
-        {
-            try
-            {
-                var result = _accountsBusiness.GetCostCenters();
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _controller + "GetCostCenters");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [HttpGet]
-        [Route("GetCostCenters")]
         public async Task<IHttpActionResult> GetCostCenters(string CCTypeID, string SubType)
         {
             try

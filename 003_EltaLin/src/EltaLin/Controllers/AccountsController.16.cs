@@ -17,6 +17,7 @@ namespace EltaLin.Controllers
         /// this method gets the cash cost center
         /// </summary>
         /// <returns>returns the cost center</returns>
+        [Route("GetCashCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentCostCenter>>))]
         public async Task<IHttpActionResult> GetCashCostCenter()
         {
@@ -78,6 +79,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the category</param>
         /// <returns>returns the control heads</returns>
+        [Route("GetCCCash")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.GeneralPayablebyCash>>))]
         public async Task<IHttpActionResult> GetCCCash(string id)
         {
@@ -157,6 +159,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CC">cost center code</param>
         /// <returns>returns the cc amount</returns>
+        [Route("GetCCAmounts")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenterAmount>>))]
         public async Task<IHttpActionResult> GetCCAmounts(string CC)
         {
@@ -178,6 +181,7 @@ namespace EltaLin.Controllers
         /// <param name="CC">cost center code</param>
         /// <param name="BankTranId">bank transaction id</param>
         /// <returns>returns the cc amount</returns>
+        [Route("GetCCAmountsNew")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenterAmount>>))]
         public async Task<IHttpActionResult> GetCCAmountsNew(string CC,string BankTranId)
         {
@@ -197,6 +201,7 @@ namespace EltaLin.Controllers
         /// this method gets the bank details for deposit
         /// </summary>
         /// <returns>returns the bank details</returns>
+        [Route("GetBankDetailsfordeposit")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDetails>>))]
         public async Task<IHttpActionResult> GetBankDetailsfordeposit()
         {
@@ -216,6 +221,7 @@ namespace EltaLin.Controllers
         /// this method gets the cash cost center details
         /// </summary>
         /// <returns>returns the cost center based on details</returns>
+        [Route("GetCashBookPaidAgainstCC")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CostCenter>>))]
         public async Task<IHttpActionResult> GetCashBookPaidAgainstCC()
         {
@@ -236,6 +242,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CCCode">cost center code</param>
         /// <returns>returns the cost center details</returns>
+        [Route("GetCashBookPaidToCC")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CostCenter>>))]
         public async Task<IHttpActionResult> GetCashBookPaidToCC(string CCCode)
         {
@@ -257,6 +264,7 @@ namespace EltaLin.Controllers
         /// <param name="CCCode">cost center code</param>
         /// <param name="PaidAgainstCC">paid against cost centers</param>
         /// <returns>returns the dca details</returns>
+        [Route("GetCashBookDCA")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.DCA>>))]
         public async Task<IHttpActionResult> GetCashBookDCA(string CCCode, string PaidAgainstCC)
         {
@@ -277,6 +285,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="Loanno">loan no</param>
         /// <returns>returns the loan rerurn amount</returns>
+        [Route("GetLoanReturnAmount")]
         [ResponseType(typeof(ResponseResult<decimal>))]
         public async Task<IHttpActionResult> GetLoanReturnAmount(string Loanno)
         {
@@ -297,6 +306,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="loandate">loan date</param>
         /// <returns>returns the DCA details</returns>
+        [Route("GetUnsLoanDedDCA")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.DCA>>))]
         public async Task<IHttpActionResult> GetUnsLoanDedDCA(string loandate)
         {

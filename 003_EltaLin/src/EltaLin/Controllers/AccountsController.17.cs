@@ -11,6 +11,7 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
+        [Route("GetVerificationSubClient")]
         public async Task<IHttpActionResult> GetVerificationSubClient(string Roleid)
         {
             try
@@ -29,6 +30,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationSubClientbycode")]
         public async Task<IHttpActionResult> GetVerificationSubClientbycode(string SubClientcode)
         {
             try
@@ -47,6 +49,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPO")]
         public async Task<IHttpActionResult> GetVerificationClientPO(string Roleid)
         {
             try
@@ -65,6 +68,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPObyNo")]
         public async Task<IHttpActionResult> GetVerificationClientPObyNo(string PoNumber)
         {
             try
@@ -83,6 +87,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPOAmend")]
         public async Task<IHttpActionResult> GetVerificationClientPOAmend(string Roleid)
         {
             try
@@ -101,6 +106,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPOAmendbyno")]
         public async Task<IHttpActionResult> GetVerificationClientPOAmendbyno(string Amendpono)
         {
             try
@@ -119,6 +125,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationBankAccounts")]
         public async Task<IHttpActionResult> GetVerificationBankAccounts(string Roleid)
         {
             try
@@ -137,6 +144,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationBankbyid")]
         public async Task<IHttpActionResult> GetVerificationBankbyid(int Bankid)
         {
             try
@@ -155,6 +163,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGstTaxes")]
         public async Task<IHttpActionResult> GetVerificationGstTaxes(string Roleid)
         {
             try
@@ -173,6 +182,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGstTaxebyid")]
         public async Task<IHttpActionResult> GetVerificationGstTaxebyid(int Taxid)
         {
             try
@@ -191,6 +201,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGeneralTaxes")]
         public async Task<IHttpActionResult> GetVerificationGeneralTaxes(string Roleid)
         {
             try
@@ -210,6 +221,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationGeneralTaxesbyid")]
         public async Task<IHttpActionResult> GetVerificationGeneralTaxesbyid(int Taxid)
         {
             try
@@ -230,6 +242,7 @@ namespace EltaLin.Controllers
 
 
 
+        [Route("GetVerificationMasterGroups")]
         public async Task<IHttpActionResult> GetVerificationMasterGroups(string Roleid)
         {
             try
@@ -248,6 +261,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationMasterGroupsbyid")]
         public async Task<IHttpActionResult> GetVerificationMasterGroupsbyid(string GroupId)
         {
             try
@@ -266,6 +280,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationSubGroupDetials")]
         public async Task<IHttpActionResult> GetVerificationSubGroupDetials(string Roleid)
         {
             try

@@ -38,6 +38,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationClientRecievable")]
         [HttpGet]
         [Route("GetVerificationClientRecievable/{Roleid}")]
         [Authorize]
@@ -57,6 +58,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientRecievablebyTransId")]
         [HttpGet]
         [Route("GetVerificationClientRecievablebyTransId/{TransactionId}")]
         [Authorize]
@@ -77,6 +79,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetClientRecievablebyId")]
         [HttpGet]
         [Route("GetClientRecievablebyId/{TransactionId}")]
         [Authorize]
@@ -97,6 +100,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetClientDeductions")]
         [HttpGet]
         [Route("GetClientDeductions/{InvoiceNo}")]
         [Authorize]
@@ -220,6 +224,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationPendingForRole")]
         [HttpGet]
         [Route("GetVerificationPendingForRole/{Roleid}/{Masterid}/{Levelno}")]
         [Authorize]
@@ -346,6 +351,7 @@ namespace EltaLin.Controllers
 
 
 
+        [Route("GetRoleOperationRoles")]
         [HttpGet]
         [Route("GetRoleOperationRoles/{MasterOperationid}")]
         [Authorize]
@@ -386,6 +392,7 @@ namespace EltaLin.Controllers
 
 
         #region
+        [Route("GetVerificationAdvancePeyments")]
         [HttpGet]
         [Route("GetVerificationAdvancePeyments/{Roleid}")]
         [Authorize]
@@ -407,6 +414,7 @@ namespace EltaLin.Controllers
 
        
 
+        [Route("GetVerificationAdvancePaybyId")]
         [HttpGet]
         [Route("GetVerificationAdvancePaybyId/{TransactionId}")]
         [Authorize]
@@ -426,6 +434,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetAdvancePaybyId")]
         [HttpGet]
         [Route("GetAdvancePaybyId/{TransactionId}")]
         [Authorize]
@@ -445,6 +454,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationRetentionPeyments")]
         [HttpGet]
         [Route("GetVerificationRetentionPeyments/{Roleid}")]
         [Authorize]

@@ -11,32 +11,6 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
-        public async Task<IHttpActionResult> GetVerificationFDInterest(string Roleid)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetVerificationFDInterest(Roleid));
-            }
-            catch(Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationFDInterest");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetFDInterestbyTransno(string Transactionno)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetFDInterestbyTransno(Transactionno));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetFDInterestbyTransno");
-                return new BadCustomActionResult(_result);
-            }
-        }
         public async Task<IHttpActionResult> GetVerificationSubDCA(string Roleid)
         {
             try
@@ -50,6 +24,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetRoleDesign")]
         public async Task<IHttpActionResult> GetRoleDesign()
         {
             try
@@ -63,6 +38,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetVerificationPendingRoleDesign")]
         public async Task<IHttpActionResult> GetVerificationPendingRoleDesign(int Roleid)
         {
             try
@@ -77,6 +53,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetBankCloseVerificationPendings")]
         public async Task<IHttpActionResult> GetBankCloseVerificationPendings(int BankId, int Roleid)
         {
             try
@@ -90,6 +67,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetCCCloseVerificationPendings")]
         public async Task<IHttpActionResult> GetCCCloseVerificationPendings(string CCCode, int Roleid, string CCType)
         {
             try
@@ -103,6 +81,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetDCACloseVerificationPendings")]
         public async Task<IHttpActionResult> GetDCACloseVerificationPendings(int Dcaid, string DCACode, int Roleid)
         {
             try
@@ -116,6 +95,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetStatuslist")]
         public async Task<IHttpActionResult> GetStatuslist(int MOID, int ROID)
         {
             try
@@ -129,6 +109,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetSubDCACloseVerificationPendings")]
         public async Task<IHttpActionResult> GetSubDCACloseVerificationPendings(string SDCACode, int Roleid)
         {
             try
@@ -139,71 +120,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetSubDCACloseVerificationPendings");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetITCloseVerificationPendings(int itId, int Roleid, string ITCode)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetITCloseVerificationPendings(itId,Roleid, ITCode));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetITCloseVerificationPendings");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetClientCloseVerificationPendings(string ClientCode, int Roleid)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetClientCloseVerificationPendings(ClientCode, Roleid));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetClientCloseVerificationPendings");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetSubClientCloseVerificationPendings(string SubClientCode, int Roleid)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetSubClientCloseVerificationPendings(SubClientCode, Roleid));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetSubClientCloseVerificationPendings");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetStatuslistother(string CheckType, int ROID, string CCCode)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetStatuslstother(CheckType, ROID, CCCode));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetStatuslistother");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        public async Task<IHttpActionResult> GetapprstatusDCA(string CheckType, int ROID)
-        {
-            try
-            {
-                return Ok(_accountsBusiness.GetapprstatusDCA(CheckType, ROID));
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetapprstatusDCA");
                 return new BadCustomActionResult(_result);
             }
         }

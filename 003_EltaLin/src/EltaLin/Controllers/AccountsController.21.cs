@@ -18,6 +18,7 @@ namespace EltaLin.Controllers
         /// Gets All Project Mgrs.
         /// </summary>
         /// <returns></returns>
+        [Route("GetAllProjectMgrs")]
         public async Task<IHttpActionResult> GetAllProjectMgrs()
         {
             try
@@ -37,6 +38,7 @@ namespace EltaLin.Controllers
         /// Gets All CCType by Work Flow.
         /// </summary>
         /// <returns></returns>
+        [Route("GetCCTypesbyWorkFlow")]
         public async Task<IHttpActionResult> GetCCTypesbyWorkFlow()
         {
             try
@@ -56,6 +58,7 @@ namespace EltaLin.Controllers
         /// Gets Loan Payment Types.
         /// </summary>
         /// <returns></returns>
+        [Route("GetUnsLoanPaymentTypes")]
         public async Task<IHttpActionResult> GetUnsLoanPaymentTypes()
         {
             try
@@ -75,6 +78,7 @@ namespace EltaLin.Controllers
         /// Gets the Ledger Types.
         /// </summary>
         /// <returns></returns>
+        [Route("GetLedgerTypes")]
         public async Task<IHttpActionResult> GetLedgerTypes()
         {
             try
@@ -94,6 +98,7 @@ namespace EltaLin.Controllers
         /// Gets the  Refund Payment Types.
         /// </summary>
         /// <returns></returns>
+        [Route("GetRefundPaymentTypes")]
         public async Task<IHttpActionResult> GetRefundPaymentTypes()
         {
             try
@@ -113,6 +118,7 @@ namespace EltaLin.Controllers
         /// Gets the Misc Payment Types.
         /// </summary>
         /// <returns></returns>
+        [Route("GetMiscPaymentTypes")]
         public async Task<IHttpActionResult> GetMiscPaymentTypes()
         {
             try
@@ -132,6 +138,7 @@ namespace EltaLin.Controllers
         /// Gets the Gst Tax Nos for Tax DCA.
         /// </summary>
         /// <returns></returns>
+        [Route("GetGstTaxNosForTaxDCA")]
         public async Task<IHttpActionResult> GetGstTaxNosForTaxDCA()
         {
             try
@@ -153,6 +160,8 @@ namespace EltaLin.Controllers
         /// <param name="Username"></param>
         /// <param name="Logintype"></param>
         /// <returns></returns>
+        [HttpGet]
+        [Route("CheckUserbyUsername")]
         public async Task<IHttpActionResult> CheckUserbyUsername(string Username,string Logintype)
         {
             try
@@ -172,6 +181,7 @@ namespace EltaLin.Controllers
         /// Get IXDEVEL Cost Center Branch Types.
         /// </summary>
         /// <returns></returns>
+        [Route("GetIXDEVELCostCenterBranchTypes")]
         public async Task<IHttpActionResult> GetIXDEVELCostCenterBranchTypes()
         {
             try
@@ -191,6 +201,7 @@ namespace EltaLin.Controllers
         /// Get All Ledgers.
         /// </summary>
         /// <returns></returns>
+        [Route("GetAllLedgers")]
         public async Task<IHttpActionResult> GetAllLedgers()
         {
             try
@@ -211,6 +222,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="cc"></param>
         /// <returns></returns>
+        [Route("GetCash")]
         public async Task<IHttpActionResult> GetCash(string cc)
         {
             try
@@ -231,6 +243,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="Refno"></param>
         /// <returns></returns>
+        [Route("Getprint")]
         public async Task<IHttpActionResult> Getprint(string Refno)
         {
             try
@@ -252,6 +265,7 @@ namespace EltaLin.Controllers
         /// <param name="UID"></param>
         /// <param name="RID"></param>
         /// <returns></returns>
+        [Route("GetACCCCCode")]
         public async Task<IHttpActionResult> GetACCCCCode(string UID, string RID)
         {
             try
@@ -272,6 +286,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="NatureGroupId"></param>
         /// <returns></returns>
+        [Route("GetMasterGroupbsbyNature")]
         public async Task<IHttpActionResult> GetMasterGroupbsbyNature(string NatureGroupId)
         {
             try
@@ -292,6 +307,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="GroupId"></param>
         /// <returns></returns>
+        [Route("GetAllSubGroupsbyGroupid")]
         public async Task<IHttpActionResult> GetAllSubGroupsbyGroupid(string GroupId)
         {
             try

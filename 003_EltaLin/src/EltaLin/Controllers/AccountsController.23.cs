@@ -147,6 +147,7 @@ namespace EltaLin.Controllers
 
         }
 
+        [Route("DepriciationConfigGrid")]
         [HttpGet]
         [Route("DepreciationConfigGrid")]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ResponseResult<List<CCOverheadDepreciation>>))]

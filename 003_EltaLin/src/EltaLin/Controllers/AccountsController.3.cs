@@ -12,21 +12,6 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
-        [Route("GetCCAmountsNew")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCAmountsNew(string CC, string BankTranId)
-        {
-            var lstCCAmounts = await BLGetCashFlowFund.GetCCAmountsNew(BankTranId, CC);
-            return Ok(lstCCAmounts);
-        }
-
-        [Route("GetBankDetailsfordeposit")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBankDetailsfordeposit()
-        {
-            var lstbankdetails = await BLGetCashFlowFund.GetBankDetailsfordeposit();
-            return Ok(lstbankdetails);
-        }
 
         [Route("Saveccbankdeposit")]
         [HttpPost]
@@ -74,69 +59,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetCashBookPaidAgainstCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashBookPaidAgainstCC()
-        {
-            var lstpaidagainstCC = await BLAccounts.GetCashBookPaidAgainstCC();
-            return Ok(lstpaidagainstCC);
-        }
-        [Route("GetCashBookPaidToCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashBookPaidToCC(string CCCode)
-        {
-            var lstpaidtoCC = await BLAccounts.GetCashBookPaidToCC(CCCode);
-            return Ok(lstpaidtoCC);
-        }
-        [Route("GetCashBookDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashBookDCA(string CCCode, string PaidAgainstCC)
-        {
-            var lstpaidagainstDCA = await BLAccounts.GetCashBookDCA(CCCode, PaidAgainstCC);
-            return Ok(lstpaidagainstDCA);
-        }
-        [Route("GetCashBookSDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashBookSDCA(string CCCode, string DCACode, string PaidAgainstCC)
-        {
-            var lstpaidagainstSDCA = await BLAccounts.GetCashBookSDCA(CCCode, DCACode, PaidAgainstCC);
-            return Ok(lstpaidagainstSDCA);
-        }
-        [Route("GetCashBookITCodes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashBookITCodes(string CCCode, string PaidAgainstCC)
-        {
-            var lstITCodes = await BLAccounts.GetCashBookITCodes (CCCode, PaidAgainstCC);
-            return Ok(lstITCodes);
-        }
-        [Route("GetCashVocherRepostDetails")]
-        [HttpPost]
-        public async Task<IHttpActionResult> GetCashVocherRepostDetails(GetCashVocher getCashvocher)
-        {
-            var lstCashvocher= await BLCashVoucher.GetCashVocherRepostDetails(getCashvocher);
-            return Ok(lstCashvocher);
-        }
-        [Route("GetCashVocherRepostTotal")]
-        [HttpPost]
-        public async Task<IHttpActionResult> GetCashVocherRepostTotal(GetCashVocher getCashvocher)
-        {
-            var lstCashvocher = await BLCashVoucher.GetCashVocherRepostTotal(getCashvocher);
-            return Ok(lstCashvocher);
-        }
-        [Route("GetNatureofGroups")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetNatureofGroups()
-        {
-            var lstNatureofGroups = await BLAccounts.GetNatureofGroups();
-            return Ok(lstNatureofGroups);
-        }
-        [Route("GetAllChildGroupDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllChildGroupDetails()
-        {
-            var lstAllChildGroupDetails = await BLAccounts.GetAllChildGroupDetails();
-            return Ok(lstAllChildGroupDetails);
-        }
         [Route("SaveUpdateMasterGroup")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveUpdateMasterGroup(MasterGroup masterGroup)
@@ -160,13 +82,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetAllMasterGroupDetials")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllMasterGroupDetials()
-        {
-            var lstAllMasterGroupDetails = await BLAccounts.GetAllMasterGroupDetials();
-            return Ok(lstAllMasterGroupDetails);
-        }
         [Route("UpdateMasterGroup")]
         [HttpPut]
         public async Task<IHttpActionResult> UpdateMasterGroup(MasterGroup masterGroup)
@@ -189,13 +104,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
-        [Route("GetGroups")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGroups()
-        {
-            var lstGroups = await BLAccounts.GetGroups();
-            return Ok(lstGroups);
         }
         [Route("SaveSubGroup")]
         [HttpPost]
@@ -242,20 +150,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
-        [Route("GetAllSubGroupDetials")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllSubGroupDetials()
-        {
-            var lstAllSubGroupDetails = await BLAccounts.GetAllSubGroupDetials();
-            return Ok(lstAllSubGroupDetails);
-        }
-        [Route("GetSubGroupsForChildGroup")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSubGroupsForChildGroup()
-        {
-            var lstSubGroupsForChildGroup = await BLAccounts.GetSubGroupsForChildGroup();
-            return Ok(lstSubGroupsForChildGroup);
         }
         [Route("BindSubGroupsForChildGroup")]
         [HttpGet]

@@ -13,76 +13,6 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
-        [Route("GetITCodes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetITCodes()
-        {
-            try
-            {
-                List<ITCodes> list = _accountsBusiness.GetITCodes();
-                return Ok(list);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetITCodes");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        
-        [Route("GetTypeOfTaxes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTypeOfTaxes()
-        {
-            try
-            {
-                List<TypeofTax> list = _accountsBusiness.GetTypeOfTaxes();
-                return Ok(list);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetTypeOfTaxes");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        
-        [Route("GetNatureOfTaxes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetNatureOfTaxes()
-        {
-            try
-            {
-                List<NatureOfTax> list = _accountsBusiness.GetNatureOfTaxes();
-                return Ok(list);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetNatureOfTaxes");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        
-        [Route("GetTaxNos")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTaxNos()
-        {
-            try
-            {
-                List<TaxNumber> list = _accountsBusiness.GetTaxNos();
-                return Ok(list);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetTaxNos");
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         
         [Route("SaveNewDCA")]
@@ -151,61 +81,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
                 _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllDCAs");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        
-        [Route("GetApprovedDcabyId")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetApprovedDcabyId(int DcaId, int Dcatypeid)
-        {
-            try
-            {
-                ResponseResult<GetAllDCA> result = _accountsBusiness.GetApprovedDcabyId(DcaId, Dcatypeid);
-                return Ok(result);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetApprovedDcabyId");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        
-        [Route("GetAllDcaForSubDca")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllDcaForSubDca()
-        {
-            try
-            {
-                ResponseResult<List<GetAllDCA>> result = _accountsBusiness.GetAllDcaForSubDca();
-                return Ok(result);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllDcaForSubDca");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        
-        [Route("GetAllSubDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllSubDCA()
-        {
-            try
-            {
-                ResponseResult<List<GetAllDCA>> result = _accountsBusiness.GetAllSubDCA();
-                return Ok(result);
-            }
-            catch (Exception e)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, e, "0", _controller + "GetAllSubDCA");
                 return new BadCustomActionResult(_result);
             }
         }

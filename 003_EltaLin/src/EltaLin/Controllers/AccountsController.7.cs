@@ -17,24 +17,6 @@ namespace EltaLin.Controllers
     public partial class AccountsController : ApiController
     {
 
-        [Route("GetAdvancePaybyId")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAdvancePaybyId(int TransactionId)
-        {
-            
-                ResponseResult<AdvancePayment> Output;
-               
-                    AccountsBusiness Business = new AccountsBusiness();
-                    Output = Business.GetAdvancePaybyId(TransactionId);
-                    Output.StatusCode = 200;
-                    Output.Message = "List of Records Retrieved Successfully";
-                    Output.StatusMessage = "Success";
-                    return Ok(Output);
-          
-
-
-        }
-
         [Route("UpdateClientAdvancePayment")]
         [HttpPut]
         public async Task<IHttpActionResult> UpdateClientAdvancePayment(AdvancePayment advPay)
@@ -68,54 +50,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
 
-        }
-
-        [Route("GetVerificationRetentionPeyments")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationRetentionPeyments(string Roleid)
-        {
-
-            ResponseResult<RetentionPayment> Output;
-          
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationRetentionPeyments(Roleid);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-          
-
-        }
-
-        [Route("GetTransactionInvoicebyRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTransactionInvoicebyRefno(string TransRefno)
-        {
-
-            ResponseResult<TransactionInvoice> Output;
-          
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetTransactionInvoicebyRefno(TransRefno);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-          
-        }
-        [Route("GetVerificationRetentionDetailsbyRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationRetentionDetailsbyRefno(string TransRefno)
-        {
-
-            ResponseResult<GetVerificationRetentionDetail> Output;
-           
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationRetentionDetailsbyRefno(TransRefno);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-           
         }
 
         [Route("ApproveRetentionPayment")]
@@ -185,38 +119,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
 
-        }
-
-        [Route("GetVerificationholdPeyments")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationholdPeyments(string Roleid)
-        {
-
-            ResponseResult<HoldPayment> Output;
-            
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationholdPeyments(Roleid);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-          
-        }
-
-        [Route("GetVerificationHoldDetailsbyRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationHoldDetailsbyRefno(string TransRefno)
-        {
-
-            ResponseResult<GetVerificationHoldDetail> Output;
-           
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationHoldDetailsbyRefno(TransRefno);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-           
         }
 
         [Route("ApproveHoldPayment")]
@@ -289,41 +191,6 @@ namespace EltaLin.Controllers
 
         }
 
-
-        [Route("GetVerificationGeneralPayments")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationGeneralPayments(string Roleid)
-        {
-
-            ResponseResult<GeneralPayment> Output;
-            
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationGeneralPayments(Roleid);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-           
-
-        }
-
-        [Route("GetGeneralPaymentsbyRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGeneralPaymentsbyRefno(string TransRefno)
-        {
-
-            ResponseResult<GeneralPayment> Output;
-          
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetGeneralPaymentsbyRefno(TransRefno);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-           
-
-        }
-
         [Route("ApproveGeneralPayment")]
         [HttpPut]
         public async Task<IHttpActionResult> ApproveGeneralPayment(GeneralPayment apprGeneralpay)
@@ -391,41 +258,6 @@ namespace EltaLin.Controllers
                     es.Message);
                 return new BadCustomActionResult(_result);
             }
-
-        }
-
-
-        [Route("GetVerificationUnsecuredLoans")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationUnsecuredLoans(string Roleid, string type)
-        {
-
-            ResponseResult<UnSecuredLoan> Output;
-           
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetVerificationUnsecuredLoans(Roleid,type);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-          
-
-        }
-
-        [Route("GetLoanbyRefno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLoanbyRefno(string TransRefno,string Type)
-        {
-
-            ResponseResult<UnSecuredLoan> Output;
-         
-                AccountsBusiness Business = new AccountsBusiness();
-                Output = Business.GetLoanbyRefno(TransRefno,Type);
-                Output.StatusCode = 200;
-                Output.Message = "List of Records Retrieved Successfully";
-                Output.StatusMessage = "Success";
-                return Ok(Output);
-           
 
         }
         [Route("ApproveLoan")]

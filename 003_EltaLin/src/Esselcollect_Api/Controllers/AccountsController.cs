@@ -70,56 +70,6 @@ namespace EltaLin.Controllers
         }
 
         /// <summary>
-        /// API 2: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Roleid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationSubClient")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSubClient(string Roleid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationSubClient(Roleid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
-        /// API 3: API to get Approval Verification List
-        /// </summary>
-        /// <param name="SubClientcode"></param>
-        /// <returns></returns>
-        [Route("GetVerificationSubClientbycode")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSubClientbycode(string SubClientcode)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationSubClientbycode(SubClientcode);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
         /// API 4: API to Approve SubClient
         /// </summary>
         /// <param name="apprSubclient"></param>
@@ -154,57 +104,6 @@ namespace EltaLin.Controllers
 
             }
 
-        }
-
-
-        /// <summary>
-        /// API 5: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Roleid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationClientPO")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationClientPO(string Roleid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationClientPO(Roleid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
-        /// API 6: API to get Approval Verification List
-        /// </summary>
-        /// <param name="PoNumber"></param>
-        /// <returns></returns>
-        [Route("GetVerificationClientPObyNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationClientPObyNo(string PoNumber)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationClientPObyNo(PoNumber);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
         }
 
         /// <summary>
@@ -282,56 +181,6 @@ namespace EltaLin.Controllers
         }
 
         /// <summary>
-        /// API 9: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Roleid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationClientPOAmend")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationClientPOAmend(string Roleid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationClientPOAmend(Roleid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
-        /// API 10: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Amendpono"></param>
-        /// <returns></returns>
-        [Route("GetVerificationClientPOAmendbyno")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationClientPOAmendbyno(string Amendpono)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationClientPOAmendbyno(Amendpono);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
         /// API 11: API to Approve client Po Amend
         /// </summary>
         /// <param name="apprAmendPO"></param>
@@ -403,56 +252,6 @@ namespace EltaLin.Controllers
 
             }
 
-        }
-
-        /// <summary>
-        /// API 13: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Roleid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationBankAccounts")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationBankAccounts(string Roleid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationBankAccounts(Roleid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
-        /// API 14: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Bankid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationBankbyid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationBankbyid(int Bankid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationBankbyid(Bankid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
         }
 
         /// <summary>
@@ -528,57 +327,6 @@ namespace EltaLin.Controllers
 
             }
 
-        }
-
-
-        /// <summary>
-        /// API 17: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Roleid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationGstTaxes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationGstTaxes(string Roleid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationGstTaxes(Roleid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
-        }
-
-        /// <summary>
-        /// API 18: API to get Approval Verification List
-        /// </summary>
-        /// <param name="Taxid"></param>
-        /// <returns></returns>
-        [Route("GetVerificationGstTaxebyid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationGstTaxebyid(int Taxid)
-        {
-            try
-            {
-                var accDetails = new AccountsBusiness();
-                var result = accDetails.GetVerificationGstTaxebyid(Taxid);
-                return Ok(result);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.PreconditionFailed, ex.Message);
-
-                return new BadCustomActionResult(_result);
-
-            }
         }
     }
 }

@@ -19,6 +19,7 @@ namespace EltaLin.Controllers
     public partial class AccountsController : ApiController
     {
         // Get gEneral Invoice verification
+        [Route("GetGeneralInvPayAccess")]
         [Route("GetGeneralInvPayAccess/{Roleid:int}/{Userid:int}")]
         [HttpGet]
         [SwaggerResponse(System.Net.HttpStatusCode.OK, "", typeof(ResponseResult<InvPaymentAccess>))]
@@ -141,6 +142,7 @@ namespace EltaLin.Controllers
         }
 
         //CheckCCForRole
+        [Route("CheckCCForRole")]
         [Route("GetLoanReturnAmount/{RoleId:int}")]
         [HttpGet]
         [SwaggerResponse(System.Net.HttpStatusCode.OK, "", typeof(ResponseResult<string>))]

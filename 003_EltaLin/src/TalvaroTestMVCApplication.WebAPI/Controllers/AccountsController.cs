@@ -20,85 +20,6 @@ namespace EltaLin.Controllers
         private IAccountBusinessInterface _accountsBusiness;
         private static readonly string _controller;
 
-        [Route("GetMasterWorkFlowStatus")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetMasterWorkFlowStatus(string Masterids, int Roleid)
-        {
-            return null;
-        }
-
-
-
-        [Route("CheckSubClientbyClientCodebyRoleid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckSubClientbyClientCodebyRoleid(string ClientCode, int Roelid)
-        {
-            return null;
-        }
-
-        [Route("GetVerificationPendingForMasterid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationPendingForMasterid(int Masterid)
-        {
-            return null;
-        }
-
-        [Route("GetFDPaymentTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetFDPaymentTypes()
-        {
-            return null;
-        }
-
-        [Route("GetAllProjectMgrs")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllProjectMgrs()
-        {
-            return null;
-        }
-
-        [Route("GetCCTypesbyWorkFlow")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCTypesbyWorkFlow()
-        {
-            return null;
-        }
-
-        [Route("GetUnsLoanPaymentTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUnsLoanPaymentTypes()
-        {
-            return null;
-        }
-
-        [Route("GetLedgerTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLedgerTypes()
-        {
-            return null;
-        }
-
-        [Route("GetRefundPaymentTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetRefundPaymentTypes()
-        {
-            return null;
-        }
-
-        [Route("GetMiscPaymentTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetMiscPaymentTypes()
-        {
-            return null;
-        }
-
-        [Route("GetGstTaxNosForTaxDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGstTaxNosForTaxDCA()
-        { 
-            return null;
-        }
-
         [Route("SaveNewUserRole")]
         [HttpPost()]
         public async Task<IHttpActionResult> SaveNewUserRole(BusinessRoles businessRole)
@@ -127,20 +48,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("CheckUserbyUsername")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckUserbyUsername(string Username, string Logintype)
-        {
-            return null;
-        }
-
-        [Route("GetIXDEVELCostCenterBranchTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetIXDEVELCostCenterBranchTypes()
-        {
-            return null;
-        }
-
         [Route("UpdatePassword")]
         [HttpPut()]
         public async Task<IHttpActionResult> UpdatePassword(Users usr)
@@ -167,97 +74,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
-        [Route("GetAllLedgers")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllLedgers()
-        {
-            return null;
-        }
-
-
-        [Route("GetCash")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCash(string cc)
-        {
-            return null;
-        }
-
-
-        [Route("Getprint")]
-        [HttpGet]
-        public async Task<IHttpActionResult> Getprint(string Refno)
-        {
-            return null;
-        }
-
-
-        [Route("GetACCCCCode")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetACCCCCode(string UID, string RID)
-        {
-            return null;
-        }
-
-        [Route("GetMasterGroupbsbyNature")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetMasterGroupbsbyNature(string NatureGroupId)
-        {
-            return null;
-        }
-
-        [Route("GetAllSubGroupsbyGroupid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllSubGroupsbyGroupid(string GroupId)
-        {
-            return null;
-        }
-
-        [Route("GetApplicableforCCbyRoleid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetApplicableforCCbyRoleid(int RoleId)
-        {
-            return null;
-        }
-
-        [Route("GetRoleCCTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetRoleCCTypes(string CCTypeIds)
-        {
-            return null;
-        }
-
-        [Route("GetCostCenterMenu")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCostCenterMenu(string UID, string RID)
-        {
-            return null;
-        }
-
-        [Route("GetUserCCByRoleid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUserCCByRoleid(int Roleid)
-        {
-            return null;
-        }
-
-        [Route("GetGroupRegions")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGroupRegions()
-        {
-            return null;
-        }
-        [Route("Getledgers")]
-        [HttpGet]
-        public async Task<IHttpActionResult> Getledgers()
-        {
-            return null;
-        }
-        [Route("GetLedgerWithLID")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLedgerWithLID(int Lid)
-        {
-            return null;
         }
         [Route("Savejournal")]
         [HttpPost()]

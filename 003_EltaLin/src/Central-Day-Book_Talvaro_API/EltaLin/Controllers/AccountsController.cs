@@ -116,31 +116,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
-        [Route("GetSubGroupsForLedger")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSubGroupsForLedger()
-        {
-            if (!ModelState.IsValid)
-            {
-                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-
-                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
-
-                return new BadCustomActionResult(_result);
-            }
-            try
-            {
-                AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<SubGroups>> SubGroupsForLedger = _organizationBusiness.GetSubGroupsForLedger();
-
-                return Ok(SubGroupsForLedger);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            };
-        }
         [Route("GetCloseITDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseITDetailsbyRoleid(int Roleid, string Type)
@@ -391,6 +366,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetCloseClientDetailsbyRoleid/{Roleid}/{Type}")]
         [Route("GetCloseClientDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseClientDetailsbyRoleid(int Roleid, string Type)
@@ -416,6 +392,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetCloseSubClientDetailsbyRoleid/{Roleid}/{Type}")]
         [Route("GetCloseSubClientDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseSubClientDetailsbyRoleid(int Roleid, string Type)
@@ -443,6 +420,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetCCBudgetDetailsByCode/{CCCode}/{Year}")]
         [Route("GetCCBudgetDetailsByCodeForReport")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCCBudgetDetailsByCodeForReport(string CCCode, string Year)
@@ -468,6 +446,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetDCABudgetDetailsForReport/{CCCode}/{Year}")]
         [Route("GetDCABudgetDetailsForReport")]
         [HttpGet]
         public async Task<IHttpActionResult> GetDCABudgetDetailsForReport(string CCCode, string Year)
@@ -493,6 +472,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetDCABudgetDetailedSummary/{Role}/{CCType}/{CCCode}/{DCACode}/{Year}/{Year1}")]
         [Route("GetDCABudgetDetailedSummary")]
         [HttpGet]
         public async Task<IHttpActionResult> GetDCABudgetDetailedSummary(string Role, string CCType, string CCCode, string DCACode, string Year, string Year1)
@@ -519,6 +499,7 @@ namespace EltaLin.Controllers
             };
         }
 
+        [Route("GetCCInvoiceSummary/{CCCode}/{TotalDCABudget}/{TotalCosumedDCABudget}")]
         [Route("GetCCInvoiceSummary")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCCInvoiceSummary(string CCCode, decimal TotalDCABudget, decimal TotalCosumedDCABudget)
@@ -545,6 +526,7 @@ namespace EltaLin.Controllers
             };
 
         }
+        [Route("GetAllInvoicebyCCCode/{CCCode}")]
         [Route("GetAllInvoicebyCCCode")]
         [HttpGet]
         public async Task<IHttpActionResult> GetAllInvoicebyCCCode(string CCCode)
@@ -572,6 +554,7 @@ namespace EltaLin.Controllers
 
         }
 
+        [Route("GetUserCC/{Roleid}")]
         [Route("GetUserCC")]
         [HttpGet]
         public async Task<IHttpActionResult> GetUserCC(int Roleid)
@@ -597,6 +580,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetVerificationUsers/{Roleid}")]
         [Route("GetVerificationUsers")]
         [HttpGet]
         public async Task<IHttpActionResult> GetVerificationUsers(int Roleid)
@@ -622,6 +606,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("ViewApproveUserbyid/{userid}/{Roleid}")]
         [Route("ViewApproveUserbyid")]
         [HttpGet]
         public async Task<IHttpActionResult> ViewApproveUserbyid(int userid, int Roleid)

@@ -36,23 +36,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        //GetRoleDesign
-        [Route("GetRoleDesign")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetRoleDesign()
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetRoleDesign();
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         /// On Click
         ///Update User Role
         [Route("UpdateUserRole")]
@@ -69,24 +52,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness _accountsBusiness = new AccountsBusiness();
                 var bytResult = _accountsBusiness.UpdateUserRole(businessRole);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        //GetVerificationPendingRoleDesign
-        [Route("GetVerificationPendingRoleDesign")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationPendingRoleDesign(int Roleid)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetVerificationPendingRoleDesign(Roleid);
                 return Ok(bytResult);
             }
             catch (System.Exception ex)
@@ -197,26 +162,6 @@ namespace EltaLin.Controllers
         }
 
 
-        /// close Bank Verification Pending Notifications
-        ///GetBankCloseVerificationPendings
-        [Route("GetBankCloseVerificationPendings")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBankCloseVerificationPendings(int BankId, int Roleid)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetBankCloseVerificationPendings(BankId, Roleid);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
         /// close bank notifications
         /// On Click
         [Route("SaveBankCloseNotifications")]
@@ -233,27 +178,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness _accountsBusiness = new AccountsBusiness();
                 var bytResult = _accountsBusiness.SaveBankCloseNotifications(saveNotification);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        /// CC Close Verification Pending Notifications
-
-        ///Getting Notifications for Approval
-        [Route("GetCCCloseVerificationPendings")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCCloseVerificationPendings(string CCCode, int Roleid,string CCType)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetCCCloseVerificationPendings(CCCode,  Roleid, CCType);
                 return Ok(bytResult);
             }
             catch (System.Exception ex)
@@ -288,25 +212,6 @@ namespace EltaLin.Controllers
             }
         }
 
-
-        //GetDCACloseVerificationPendings
-        [Route("GetDCACloseVerificationPendings")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDCACloseVerificationPendings(int Dcaid ,string DCACode, int Roleid)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetDCACloseVerificationPendings(Dcaid,DCACode, Roleid);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         /// close DcaNotifications
         /// On Click
         [Route("CloseDcaNotifications")]
@@ -323,42 +228,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness _accountsBusiness = new AccountsBusiness();
                 var bytResult = _accountsBusiness.CloseDcaNotifications(saveNotification);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// GetStatuslist
-        [Route("GetStatuslist")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetStatuslist(int MOID, int ROID)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetStatuslist(MOID,ROID);
-                return Ok(bytResult);
-            }
-            catch (System.Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        //GetSubDCACloseVerificationPendings
-        [Route("GetSubDCACloseVerificationPendings")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSubDCACloseVerificationPendings(string SDCACode, int Roleid)
-        {
-            try
-            {
-                AccountsBusiness _accountsBusiness = new AccountsBusiness();
-                var bytResult = _accountsBusiness.GetSubDCACloseVerificationPendings(SDCACode, Roleid);
                 return Ok(bytResult);
             }
             catch (System.Exception ex)

@@ -40,22 +40,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetIncomeExpenditureAccountHeads")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetIncomeExpenditureAccountHeads()
-        {
-            try
-            {
-                var objAccountsBusiness = new AccountsBusiness();
-                var Result = objAccountsBusiness.GetIncomeExpenditureAccountHeads();
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
 
 
         #region My Created Functions
@@ -79,44 +63,6 @@ namespace EltaLin.Controllers
             {
                 var objAccountsBusiness = new AccountsBusiness();
                 var Result = objAccountsBusiness.SaveITCode(itcode);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetAllItCodeDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllItCodeDetails()
-        {
-            try 
-	        {
-                var objAccountsBusiness = new AccountsBusiness();
-                var Result = objAccountsBusiness.GetAllItCodeDetails();
-                return Ok(Result);
-	        }
-	        catch (Exception ex)
-	        {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-	        }
-        }
-        /// <summary>
-        /// This method used to Check ITCode exists or not
-        /// </summary>
-        /// <param name="Itcode"></param>
-        /// <returns></returns>
-        [Route("CheckITCodeExist")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckITCodeExist(string Itcode)
-        {
-            try
-            {
-                var objAccountsBusiness = new AccountsBusiness();
-                var Result = objAccountsBusiness.CheckITCodeExist(Itcode);
                 return Ok(Result);
             }
             catch (Exception ex)

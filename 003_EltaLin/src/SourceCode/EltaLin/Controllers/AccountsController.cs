@@ -67,28 +67,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetBudgetCostCenters")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBudgetCostCenters()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetBudgetCostCenters();
-
-            return Ok(result);
-        }
-
-        [Route("GetDCABudgetDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDCABudgetDetails(string CCCode, string Subtype, string Year, int CCTypeId)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetDCABudgetDetails(CCCode, Subtype, Year, CCTypeId);
-
-            return Ok(result);
-        }
-
         [Route("SaveCCAmendBudget")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveCCAmendBudget(AmendCCBudget amendCCBudget)
@@ -116,28 +94,6 @@ namespace EltaLin.Controllers
 
                 return new BadCustomActionResult(_result);
             }
-        }
-
-        [Route("GetBudgetAssignedCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBudgetAssignedCC()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetBudgetAssignedCC();
-
-            return Ok(result);
-        }
-
-        [Route("GetBudgetAssignedCCByID")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBudgetAssignedCCByID(string CCCode, string Year)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetBudgetAssignedCC(CCCode, Year);
-
-            return Ok(result);
         }
 
         [Route("AmendDCABudgetTemp")]
@@ -200,17 +156,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetAmendedDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAmendedDCA(string CCCode)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetAmendedDCA(CCCode);
-
-            return Ok(result);
-        }
-
         [Route("DeleteDCAAmendBudget")]
         [HttpPost]
         public async Task<IHttpActionResult> DeleteDCAAmendBudget(AmendDCABudget amendDcaBudget)
@@ -270,17 +215,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetUnAmendedDCAByCCID")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetUnAmendedDCAByCCID(string CCCode, string CCtype, string SubType, string FnYear)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetUnAmendedDCAByCCID(CCCode, CCtype, SubType, FnYear);
-
-            return Ok(result);
-        }
-
         [Route("AssignDCABudgetFromAmendment")]
         [HttpPost]
         public async Task<IHttpActionResult> AssignDCABudgetFromAmendment(AssignDCABudget assingDCABudget)
@@ -308,72 +242,6 @@ namespace EltaLin.Controllers
 
                 return new BadCustomActionResult(_result);
             }
-        }
-
-        [Route("GetBudgetAssignedCCByCCType")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetBudgetAssignedCCByCCType(int CCtypeId, string SubType, string FnYear)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetBudgetAssignedCCByCCType(CCtypeId, SubType, FnYear);
-
-            return Ok(result);
-        }
-
-        [Route("GetAllCostCenters")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllCostCenters()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetAllCostCenters();
-
-            return Ok(result);
-        }
-
-        [Route("GetAllCostCentersclient")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllCostCentersclient()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetAllCostCentersclient();
-
-            return Ok(result);
-        }
-
-        [Route("GetAmendCostCenters")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAmendCostCenters()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetAmendCostCenters();
-
-            return Ok(result);
-        }
-
-        [Route("GetAllClients")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllClients()
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetAllClients();
-
-            return Ok(result);
-        }
-
-        [Route("GetSubClientsbyClientID")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSubClientsbyClientID(string clientcode)
-        {
-            var Controller = new BusinessLayer.AccountsBusiness();
-
-            var result = Controller.GetSubClientsbyClientID(clientcode);
-
-            return Ok(result);
         }
     }
 }

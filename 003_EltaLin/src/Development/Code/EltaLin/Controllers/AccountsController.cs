@@ -216,22 +216,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetAllDCA")]
-        [ResponseType(typeof(ResponseResult<List<DCAdetails>>))]
-        public async Task<IHttpActionResult> GetAllDCAs()
-        {
-            try
-            {
-                ResponseResult<List<DCAdetails>> DCAs = _accountsBusiness.GetAllDCAs();
-                return Ok(DCAs);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, ex, "0", _controller + "GetAllDCA");
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("GetApprovedDcabyId")]
         [ResponseType(typeof(ResponseResult<DCAdetails>))]
 

@@ -75,92 +75,6 @@ namespace EltaLin.Controllers
             }
         }
 
-
-        [RouteAttribute("GetAllConfigs")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllConfigs()
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetAllConfigs();
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [RouteAttribute("GetCodes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCodes(String code)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetCodes(code);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllcodes(String code, String codetext, String codefor)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetAllcodes<CostCenterClass>(code, codetext, codefor);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [RouteAttribute("GetConfigdetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetConfigdetails(String code)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetConfigdetails(code);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        [RouteAttribute("GetConfigCCdetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetConfigCCdetails()
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetConfigCCdetails();
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [RouteAttribute("Saveplcdetails")]
         [HttpPost]
         public async Task<IHttpActionResult> Saveplcdetails(PageConfiguration1 newplcdetails)
@@ -264,41 +178,6 @@ namespace EltaLin.Controllers
             }
         }
 
-
-        [RouteAttribute("GetCheckconfigtype")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCheckconfigtype(String code, String codetext, String codefor)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetCheckconfigtype<Checkconfigdetails>(code, codetext, codefor);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [RouteAttribute("GetAgencyCloseVerificationPendings")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAgencyCloseVerificationPendings(int AgencyId, int Roleid, string AgencyCode)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetAgencyCloseVerificationPendings(AgencyId, Roleid, AgencyCode);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [RouteAttribute("CloseAgencyNotifications")]
         [HttpPut]
         public async Task<IHttpActionResult> CloseAgencyNotifications(AddTermLoan saveNotification)
@@ -315,23 +194,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness objAccounts = new AccountsBusiness();
                 var response = objAccounts.CloseAgencyNotifications(saveNotification);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [RouteAttribute("GetCloseTLAgemcyDetailsbyRoleid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCloseTLAgemcyDetailsbyRoleid(int Roleid, string Type)
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetCloseTLAgemcyDetailsbyRoleid(Roleid, Type);
                 return Ok(response);
             }
             catch (Exception ex)
@@ -358,23 +220,6 @@ namespace EltaLin.Controllers
             {
                 AccountsBusiness objAccounts = new AccountsBusiness();
                 var response = objAccounts.UpdateLeftEmployee(usr);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [RouteAttribute("GetAllDeparments")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllDeparments()
-        {
-            try
-            {
-                AccountsBusiness objAccounts = new AccountsBusiness();
-                var response = objAccounts.GetAllDeparments();
                 return Ok(response);
             }
             catch (Exception ex)

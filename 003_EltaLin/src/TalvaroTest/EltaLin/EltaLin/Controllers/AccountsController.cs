@@ -53,6 +53,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetSubClientDtails")]
         [System.Web.Http.Route("GetSubClientDetails")]
         [System.Web.Http.HttpPost]
         public async Task<IHttpActionResult> GetSubClientDtails(string ClientCode, string Subclient)
