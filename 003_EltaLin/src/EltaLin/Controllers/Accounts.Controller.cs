@@ -19,8 +19,6 @@ namespace EltaLin.Controllers
     {
         #region Variables
 
-        private static readonly String _controller = "Accounts Controller ";
-
         #endregion
 
         #region Sales

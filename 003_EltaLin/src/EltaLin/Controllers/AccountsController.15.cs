@@ -1,7 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.BusinessProvider;
-using EltaLin.BusinessLayer.IBusinessProvider;
-using EltaLin.DataLayer.DomainEntities.Models;
 using EltaLin.Helper;
 using System;
 using System.Net.Http;
@@ -13,7 +10,6 @@ using Microsoft.Win32.SafeHandles;
 using System.Xml.Serialization;
 using System.Net.Http.Headers;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.DataLayer.Interfaces;
 namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController

@@ -1,4 +1,3 @@
-using EltaLin.BusinessLayer.AccountsBusiness;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.Helper;
 using System;

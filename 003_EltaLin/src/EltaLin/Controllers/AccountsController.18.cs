@@ -5,13 +5,11 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.InterfacesBusiness;
 using TalvaroTestApplication.Utilities;
 using EltaLin.Helper;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         /// <summary>

@@ -1,7 +1,5 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.Implementation;
-using EltaLin.BusinessLayer.Interface;
 using EltaLin.Helper;
 using System;
 using System.Net.Http;

@@ -1,9 +1,7 @@
 namespace EltaLin.Controllers
 {
     using TalvaroTestApplication.Utilities;
-    using EltaLin.BusinessLayer.Contracts;
     using EltaLin.BusinessLayer.DomainEntities;
-    using EltaLin.BusinessLayer.Messages;
     using EltaLin.Helper;
     using System;
     using System.Threading.Tasks;

@@ -8,16 +8,12 @@ using System.Net.Http.Headers;
 using System.Web;
 using EltaLin.BusinessLayer.BusinessEntities;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.DataLayer.Entities;
 using EltaLin.Helper;
 using TalvaroTestApplication.Utilities;
 
 
 
 using EltaLin.BusinessLayer.DomainEntities.ReportsDomainEntities;
-using EltaLin.BusinessLayer.DomainEntities.AssetDomainEntities;
-using EltaLin.BusinessLayer.DomainEntities.EmailDomainEntities;
-using EltaLin.BusinessLayer.DomainEntities.LeasingDomainEntities;
 
 namespace EltaLin.Controllers
 {

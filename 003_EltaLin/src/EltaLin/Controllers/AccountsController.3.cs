@@ -1,5 +1,4 @@
 using EltaLin.BusinessLayer;
-using EltaLin.BusinessLayer.BAL;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.Helper;
 using TalvaroTestApplication.Utilities;

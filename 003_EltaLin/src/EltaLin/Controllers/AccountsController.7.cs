@@ -2,8 +2,6 @@ using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.Helper;
-using EltaLin.Helpers;
-using EltaLin.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,14 +14,8 @@ using EltaLin.BusinessLayer.Interfaces;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
-    public class AccountsController : ApiController
+    public partial class AccountsController : ApiController
     {
-        private readonly CustomResult _customResult;
-        private ResultEntity _result;
-        private static readonly string _controller = TalvaroTestApplication.Utilities.UserMessages.AccountsControllerName;
-        private INLogHelper _logHelper;
-        private IAccountBusinessInterface _accountsBusiness;
 
         /// <summary>
         /// To update an Unsecured Loan

@@ -22,6 +22,7 @@ namespace EltaLin.Controllers
         private ResultEntity _result;
         private INLogHelper _logHelper;
         IAccountBusinessInterface _accountsBusiness;
+        private static readonly string _controller = UserMessages.AccountsControllerName;
 
         public AccountsController()
         {

@@ -11,25 +11,15 @@ using EltaLin.Helper;
 using TalvaroTestApplication.Utilities;
 using System.Web.Http.Description;
 using EltaLin.BusinessLayer.Interfaces;
-using EltaLin.Common.Helpers;
 
 
 
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
 
-    public class AccountsController : ApiController
+    public partial class AccountsController : ApiController
     {
-
-        readonly CustomResult _customResult;
-        ResultEntity _result;
-
-        INLogHelper _logHelper;
-        IAccountBusinessInterface _accountsBusiness;
-
-        private static readonly string _controller;
 
 
         /// <summary>

@@ -1,17 +1,12 @@
 using Swashbuckle.Swagger.Annotations;
-using EltaLin.BusinessLayer.Contracts;
 using System.Threading.Tasks;
 using System.Web.Http;
-using EltaLin.Filter;
-using EltaLin.BusinessLayer.DataContracts;
 using EltaLin.Helper;
 using System;
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Factory;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.DataLayer.Common.Exceptions;
 using System.Web;
 
 namespace EltaLin.Controllers

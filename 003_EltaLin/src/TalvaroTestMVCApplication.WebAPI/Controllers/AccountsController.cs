@@ -11,14 +11,8 @@ using System.Linq;
 
 namespace EltaLin.Controllers
 {   
-    [RoutePrefix("api/Accounts")]
-    public class AccountsController : ApiController
+    public partial class AccountsController : ApiController
     {
-        private readonly CustomResult _customResult;
-        private ResultEntity _result;
-        private INLogHelper _logHelper;
-        private IAccountBusinessInterface _accountsBusiness;
-        private static readonly string _controller;
 
         [Route("SaveNewUserRole")]
         [HttpPost()]

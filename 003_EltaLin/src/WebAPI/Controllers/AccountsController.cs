@@ -1,12 +1,7 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer;
-using EltaLin.BusinessLayer.BusinessCore;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.Core;
 using EltaLin.Helper;
-using EltaLin.Helper.HelperProvider;
-using EltaLin.Helper.HelperProvider.LogHelper;
-using EltaLin.Helper.ResponseHelper;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

@@ -1,14 +1,10 @@
 using System;
 using System.Web.Http;
-using EltaLin.Authentication;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer;
-using EltaLin.BusinessLayer.BusinessContracts;
 using Swashbuckle.Swagger.Annotations;
 using System.Threading.Tasks;
 using EltaLin.Helper;
-using EltaLin.DataLayer.DataContracts;
-using EltaLin.BusinessLayer.Util;
 using TalvaroTestApplication.Utilities;
 namespace EltaLin.Controllers
 {

@@ -9,11 +9,8 @@ using System.Web.Http;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
-    public class AccountsController : ApiController
+    public partial class AccountsController : ApiController
     {
-        readonly CustomResult _customResult = new CustomResult();
-        ResultEntity _result;
 
         [Route("GetSubGroup")]
         [HttpGet]

@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Net;
 using System.Linq;
-using EltaLin.DataLayer.Interfaces;
 using EltaLin.DataLayer;
 
 #endregion

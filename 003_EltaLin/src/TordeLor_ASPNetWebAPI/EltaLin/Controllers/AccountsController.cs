@@ -11,7 +11,6 @@ using System.Web.Http.Controllers;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
 
     public partial class AccountsController : ApiController
     {

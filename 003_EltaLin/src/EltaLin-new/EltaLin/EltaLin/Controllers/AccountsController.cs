@@ -1,5 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Accounts_Business;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.Helper;
 using System;
@@ -9,7 +8,6 @@ using System.Web.Http;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         [HttpGet]

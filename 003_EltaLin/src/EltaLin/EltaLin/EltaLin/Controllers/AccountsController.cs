@@ -1,5 +1,4 @@
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.Interface;
 using EltaLin.DataLayer;
 using EltaLin.Helper;
 using System;
@@ -12,7 +11,6 @@ using TalvaroTestApplication.Utilities;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         /// <summary>

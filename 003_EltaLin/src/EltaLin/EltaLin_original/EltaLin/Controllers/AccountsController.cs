@@ -10,7 +10,6 @@ using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.BusinessLayer;
-using EltaLin.DataLayer.Interfaces;
 using EltaLin.DataLayer;
 using EltaLin.Helper;
 

@@ -4,9 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using EltaLin.BusinessLayer.BusinessClasses;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.IBusinessClasses;
 using TalvaroTestApplication.Utilities;
 using EltaLin.Helper;
 

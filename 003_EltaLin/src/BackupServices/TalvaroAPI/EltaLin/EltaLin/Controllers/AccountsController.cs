@@ -1,6 +1,5 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.IBusiness;
 using EltaLin.DataLayer;
 using EltaLin.Helper;
 using Swashbuckle.Swagger.Annotations;
@@ -9,20 +8,13 @@ using System.Collections.Generic;
 using System.Net;
 using System.Web;
 using System.Web.Http;
-using EltaLin.BusinessLayer.Business;
 using Swashbuckle.Swagger;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
-    public class AccountsController : ApiController
+    public partial class AccountsController : ApiController
     {
         #region "Global Decleration"
-        private readonly IAccountsBusiness _accountsBusiness;
-        public static string _controller = UserMessages.Accounts;
-        LogHelper _logHelper = new LogHelper();
-        ResponseResult<object> _result = new ResponseResult<object>();
-        CustomResult<object> _customResult = new CustomResult<object>();
 
         #endregion
 
