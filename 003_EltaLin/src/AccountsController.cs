@@ -86,54 +86,6 @@ namespace EltaLin.Controllers
 
             }
         }
-        [Route("GetCashCCCode")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashCCCode(string id, string Type)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetCashCCCode(id,Type);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-        [Route("GetCashDCACode")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashDCACode(string id)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetCashDCACode(id);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-        [Route("GetCashSDCACode")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCashSDCACode(string id)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.GetCashSDCACode(id);
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
 
         [Route("SaveGeneralCashPayment")]
         [HttpPost]
@@ -183,23 +135,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetTransferCostCenter")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CashTransferCostCenter(string CCode)
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var result = account.CashTransferCostCenter(CCode);
-                return Ok(result);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
-            }
-        }
-
         [Route("Savecccashtransfer")]
         [HttpPost]
         public async Task<IHttpActionResult> SavecccashtransferDetails(CCCashTransfer newcccashtransferdetails)
@@ -245,23 +180,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, e.Message);
                 return new BadCustomActionResult(_result);
 
-            }
-        }
-
-        [Route("GetBankDepositCostCenter")]
-        [HttpGet]
-        public async Task<IHttpActionResult> BankDepositCostCenter()
-        {
-            try
-            {
-                AccountsBusiness account = new AccountsBusiness();
-                var usernamelist = account.BankDepositCostCenter();
-                return Ok(usernamelist);
-
-            }
-            catch (Exception e)
-            {
-                return BadRequest(e.Message);
             }
         }
     }

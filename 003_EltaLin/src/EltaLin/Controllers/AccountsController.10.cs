@@ -261,7 +261,7 @@ namespace EltaLin.Controllers
             try
             {
                 var accountsBusiness = new AccountsBusiness();
-                var result = accountsBusiness.Getstatuslistother(CheckType, ROID, CCCode);
+                var result = accountsBusiness.GetStatuslstother(CheckType, ROID, CCCode);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -287,7 +287,7 @@ namespace EltaLin.Controllers
             try
             {
                 var accountsBusiness = new AccountsBusiness();
-                var result = accountsBusiness.Getapprstatus(CheckType, ROID);
+                var result = accountsBusiness.GetapprstatusDCA(CheckType, ROID);
 
 
                 return Ok(result);

@@ -262,7 +262,7 @@ namespace EltaLin.Controllers
             }
             try
             {
-                var result = _accountsBusiness.GetShareholderinfo();
+                var result = _accountsBusiness.Getshareholderinfo();
                 return Ok(result);
             }
             catch (Exception ex)
@@ -499,7 +499,7 @@ namespace EltaLin.Controllers
             }
             try
             {
-                var casttype = _accountsBusiness.GetTCSSDCSAP();
+                var casttype = _accountsBusiness.GetTCSDCASDCAS();
                 return Ok(casttype);
             }
             catch (Exception ex)
@@ -548,7 +548,7 @@ namespace EltaLin.Controllers
             }
             try
             {
-                var agencycodelist = _accountsBusiness.GetDynamicData(Type);
+                var agencycodelist = _accountsBusiness.GetDynmaicData(Type);
                 return Ok(agencycodelist);
             }
             catch (Exception ex)

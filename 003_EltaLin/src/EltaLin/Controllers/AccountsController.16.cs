@@ -39,6 +39,7 @@ namespace EltaLin.Controllers
         /// <param name="id">id of the cost center</param>
         /// <param name="Type">type of the center</param>
         /// <returns>returns the cost center details</returns>
+        [Route("GetCashCCCode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentCostCenter>>))]
         public async Task<IHttpActionResult> GetCashCostCenternew(string id, string Type)
         {
@@ -59,6 +60,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the DCA</param>
         /// <returns>returns the account heads</returns>
+        [Route("GetCashDCACode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentAccountHead>>))]
         public async Task<IHttpActionResult> GetCashDetailhead(string id)
         {
@@ -100,6 +102,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the DCA</param>
         /// <returns>returns the sub DCA</returns>
+        [Route("GetCashSDCACode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentSubAccountHead>>))]
         public async Task<IHttpActionResult> GetCashSubDetailhead(string id)
         {
@@ -120,6 +123,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CCode">cost center code</param>
         /// <returns>returns the cost center detials</returns>
+        [Route("GetTransferCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashTransferCostCenter>>))]
         public async Task<IHttpActionResult> GettransferCostCenter(string CCode)
         {
@@ -139,6 +143,7 @@ namespace EltaLin.Controllers
         /// this method gets the bank deposit cost center
         /// </summary>
         /// <returns>returns the cost center</returns>
+        [Route("GetBankDepositCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenter>>))]
         public async Task<IHttpActionResult> GetBankdepositCostCenter()
         {

@@ -154,7 +154,7 @@ namespace EltaLin.Controllers
         [HttpGet]
         public async Task<IHttpActionResult> BindSubGroupsForChildGroup()
         {
-            var lstBindSubGroupsForChildGroup = await BLAccounts.BindSubGroupsForChildGroup();
+            var lstBindSubGroupsForChildGroup = _accountsBusiness.GetSubGroupsForChildGroup();
             return Ok(lstBindSubGroupsForChildGroup);
         }
        

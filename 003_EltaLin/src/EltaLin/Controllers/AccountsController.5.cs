@@ -74,7 +74,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<GetAllDCA>> result = _accountsBusiness.GetAllDCAs();
+                ResponseResult<List<DCAdetails>> result = _accountsBusiness.GetAllDCAs();
                 return Ok(result);
             }
             catch (Exception e)

@@ -131,7 +131,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseITDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<ITCode>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseITDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -156,7 +156,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetClosingDetailsForAll();
+                ResponseResult<List<ClosingDetailsForAll>> CloseDetailsbyRoleidResults = _organizationBusiness.GetClosingDetailsForAll();
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -181,7 +181,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseCCDetailsbyRoleid(Roleid, Type, UID);
+                ResponseResult<List<AddCostCenter>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseCCDetailsbyRoleid(Roleid, Type, UID);
                 return Ok(CloseDetailsbyRoleidResults);
             }
             catch (Exception ex)
@@ -206,7 +206,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseBankDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddBankDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseBankDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -231,7 +231,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseDCADetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<DCAdetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseDCADetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -256,7 +256,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubDCADetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<SubDCAdetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubDCADetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -281,7 +281,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<FinanceYear>> FinanceYear = _organizationBusiness.GetAllFinancialYears();
+                ResponseResult<List<Years>> FinanceYear = _organizationBusiness.GetAllFinancialYears();
 
                 return Ok(FinanceYear);
             }
@@ -306,7 +306,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenterTypes>> CostCenters = _organizationBusiness.GetCostCentersbyType(CCType, SubType);
+                ResponseResult<List<CostCenter>> CostCenters = _organizationBusiness.GetCostCentersbyType(CCType, SubType);
 
                 return Ok(CostCenters);
             }
@@ -331,7 +331,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenterTypes>> CostCenters = _organizationBusiness.GetCostCentersbyTypebyrole(CCType, SubType,UID,RID);
+                ResponseResult<List<CostCenter>> CostCenters = _organizationBusiness.GetCostCentersbyTypebyrole(CCType, SubType,UID,RID);
 
                 return Ok(CostCenters);
             }
@@ -356,7 +356,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenters>> CostCenters = _organizationBusiness.GetYearsbyCCCode(CCCode);
+                ResponseResult<List<Years>> CostCenters = _organizationBusiness.GetYearsbyCCCode(CCCode);
 
                 return Ok(CostCenters);
             }
@@ -382,7 +382,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseClientDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddClient>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseClientDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -408,7 +408,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubClientDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddSubClient>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubClientDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -436,7 +436,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CCBudgetFinanceYear>> CCBudgetFinanceYear = _organizationBusiness.GetCCBudgetDetailsByCodeForReport(CCCode, Year);
+                ResponseResult<List<CCDetails>> CCBudgetFinanceYear = _organizationBusiness.GetCCBudgetDetailsByCodeForReport(CCCode, Year);
 
                 return Ok(CCBudgetFinanceYear);
             }
@@ -462,7 +462,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<DCABudget>> DCABudget = _organizationBusiness.GetDCABudgetDetailsForReport(CCCode, Year);
+                ResponseResult<List<DCABudgetDetails>> DCABudget = _organizationBusiness.GetDCABudgetDetailsForReport(CCCode, Year);
 
                 return Ok(DCABudget);
             }
@@ -488,7 +488,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<DCABudgetReportDetails> DCABudget = _organizationBusiness.GetDCABudgetDetailedSummary(Role, CCType,  CCCode,  DCACode,  Year,Year1);
+                ResponseResult<List<BudgetReportDCASummary>> DCABudget = _organizationBusiness.GetDCABudgetDetailedSummary(Role, CCType,  CCCode,  DCACode,  Year,Year1);
 
                 return Ok(DCABudget);
             }
@@ -515,7 +515,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<CCInvoiceSummary> Summary = _organizationBusiness.GetCCInvoiceSummary(CCCode, TotalDCABudget, TotalCosumedDCABudget);
+                ResponseResult<BudgetReportInvoiceData> Summary = _organizationBusiness.GetCCInvoiceSummary(CCCode, TotalDCABudget, TotalCosumedDCABudget);
 
                 return Ok(Summary);
             }
@@ -542,7 +542,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<RaiseInvoice>> Invoice = _organizationBusiness.GetAllInvoicebyCCCode(CCCode);
+                ResponseResult<List<ClientInvoiceCreation>> Invoice = _organizationBusiness.GetAllInvoicebyCCCode(CCCode);
 
                 return Ok(Invoice);
             }
@@ -570,7 +570,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CCModule>> Module = _organizationBusiness.GetUserCCType(Roleid);
+                ResponseResult<List<CostCenter>> Module = _organizationBusiness.GetUserCC(Roleid);
 
                 return Ok(Module);
             }
@@ -622,7 +622,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<Users>> Module = _organizationBusiness.ViewApproveUserbyid(userid, Roleid);
+                ResponseResult<Users> Module = _organizationBusiness.ViewApproveUserbyid(userid, Roleid);
 
                 return Ok(Module);
             }

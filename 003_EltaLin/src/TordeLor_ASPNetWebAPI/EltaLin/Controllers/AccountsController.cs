@@ -121,7 +121,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                var data = _accountsBusiness.ApproveTLAgencyCodes(addTermLoan);
+                var data = _accountsBusiness.ApproveTLAgency(addTermLoan);
                 return Ok(data);
             }
             catch (Exception e)

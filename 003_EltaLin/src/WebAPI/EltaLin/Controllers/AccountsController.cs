@@ -133,7 +133,7 @@ namespace EltaLin.Controllers
             try
             {
                 var accountsBusiness = new AccountsBusiness();
-                var result = accountsBusiness.GetInvoiceTaxDCACodes(CCCode, TaxType, invdate);
+                var result = accountsBusiness.GetClientInvTaxDCA(CCCode, TaxType, invdate);
 
                 return Ok(result);
             }

@@ -275,7 +275,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness accountsBusiness = new AccountsBusiness();
-                ResponseResult<AddCostCenter> result = accountsBusiness.GetApprovalCCbyCC(CCCode, userid);
+                ResponseResult<AddCostCenter> result = accountsBusiness.GetApprovalCCbyCC(CCCode);
                 return Ok(result);
 
             }

@@ -1,0 +1,7 @@
+namespace EltaLin.Helper
+{
+    public enum ResponseResult
+    {
+        BadRequest = 400
+    }
+}
