@@ -243,7 +243,7 @@ namespace EltaLin.Controllers
         #endregion
 
         [Route("GetCostCenterDetails")]
-        private async Task<IHttpActionResult> GetCostCenterDetails()
+        public async Task<IHttpActionResult> GetCostCenterDetails()
         {
             try
             {
