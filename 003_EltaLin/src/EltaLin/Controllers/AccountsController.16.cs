@@ -17,6 +17,7 @@ namespace EltaLin.Controllers
         /// this method gets the cash cost center
         /// </summary>
         /// <returns>returns the cost center</returns>
+        [Route("GetCashCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentCostCenter>>))]
         public async Task<IHttpActionResult> GetCashCostCenter()
         {
@@ -38,6 +39,7 @@ namespace EltaLin.Controllers
         /// <param name="id">id of the cost center</param>
         /// <param name="Type">type of the center</param>
         /// <returns>returns the cost center details</returns>
+        [Route("GetCashCCCode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentCostCenter>>))]
         public async Task<IHttpActionResult> GetCashCostCenternew(string id, string Type)
         {
@@ -58,6 +60,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the DCA</param>
         /// <returns>returns the account heads</returns>
+        [Route("GetCashDCACode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentAccountHead>>))]
         public async Task<IHttpActionResult> GetCashDetailhead(string id)
         {
@@ -78,6 +81,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the category</param>
         /// <returns>returns the control heads</returns>
+        [Route("GetCCCash")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.GeneralPayablebyCash>>))]
         public async Task<IHttpActionResult> GetCCCash(string id)
         {
@@ -98,6 +102,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="id">id of the DCA</param>
         /// <returns>returns the sub DCA</returns>
+        [Route("GetCashSDCACode")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashpaymentSubAccountHead>>))]
         public async Task<IHttpActionResult> GetCashSubDetailhead(string id)
         {
@@ -118,6 +123,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CCode">cost center code</param>
         /// <returns>returns the cost center detials</returns>
+        [Route("GetTransferCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CashTransferCostCenter>>))]
         public async Task<IHttpActionResult> GettransferCostCenter(string CCode)
         {
@@ -137,6 +143,7 @@ namespace EltaLin.Controllers
         /// this method gets the bank deposit cost center
         /// </summary>
         /// <returns>returns the cost center</returns>
+        [Route("GetBankDepositCostCenter")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenter>>))]
         public async Task<IHttpActionResult> GetBankdepositCostCenter()
         {
@@ -157,6 +164,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CC">cost center code</param>
         /// <returns>returns the cc amount</returns>
+        [Route("GetCCAmounts")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenterAmount>>))]
         public async Task<IHttpActionResult> GetCCAmounts(string CC)
         {
@@ -178,6 +186,7 @@ namespace EltaLin.Controllers
         /// <param name="CC">cost center code</param>
         /// <param name="BankTranId">bank transaction id</param>
         /// <returns>returns the cc amount</returns>
+        [Route("GetCCAmountsNew")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDepositCostCenterAmount>>))]
         public async Task<IHttpActionResult> GetCCAmountsNew(string CC,string BankTranId)
         {
@@ -197,6 +206,7 @@ namespace EltaLin.Controllers
         /// this method gets the bank details for deposit
         /// </summary>
         /// <returns>returns the bank details</returns>
+        [Route("GetBankDetailsfordeposit")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.BankDetails>>))]
         public async Task<IHttpActionResult> GetBankDetailsfordeposit()
         {
@@ -216,6 +226,7 @@ namespace EltaLin.Controllers
         /// this method gets the cash cost center details
         /// </summary>
         /// <returns>returns the cost center based on details</returns>
+        [Route("GetCashBookPaidAgainstCC")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CostCenter>>))]
         public async Task<IHttpActionResult> GetCashBookPaidAgainstCC()
         {
@@ -236,6 +247,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="CCCode">cost center code</param>
         /// <returns>returns the cost center details</returns>
+        [Route("GetCashBookPaidToCC")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.CostCenter>>))]
         public async Task<IHttpActionResult> GetCashBookPaidToCC(string CCCode)
         {
@@ -257,6 +269,7 @@ namespace EltaLin.Controllers
         /// <param name="CCCode">cost center code</param>
         /// <param name="PaidAgainstCC">paid against cost centers</param>
         /// <returns>returns the dca details</returns>
+        [Route("GetCashBookDCA")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.DCA>>))]
         public async Task<IHttpActionResult> GetCashBookDCA(string CCCode, string PaidAgainstCC)
         {
@@ -277,6 +290,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="Loanno">loan no</param>
         /// <returns>returns the loan rerurn amount</returns>
+        [Route("GetLoanReturnAmount")]
         [ResponseType(typeof(ResponseResult<decimal>))]
         public async Task<IHttpActionResult> GetLoanReturnAmount(string Loanno)
         {
@@ -297,6 +311,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="loandate">loan date</param>
         /// <returns>returns the DCA details</returns>
+        [Route("GetUnsLoanDedDCA")]
         [ResponseType(typeof(ResponseResult<System.Collections.Generic.List<EltaLin.BusinessLayer.DomainEntities.DCA>>))]
         public async Task<IHttpActionResult> GetUnsLoanDedDCA(string loandate)
         {

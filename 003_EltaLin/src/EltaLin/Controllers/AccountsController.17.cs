@@ -1,4 +1,3 @@
-using EltaLin.BusinessLayer.AccountsBusiness;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.Helper;
 using System;
@@ -11,6 +10,7 @@ namespace EltaLin.Controllers
 {
     public partial class AccountsController : ApiController
     {
+        [Route("GetVerificationSubClient")]
         public async Task<IHttpActionResult> GetVerificationSubClient(string Roleid)
         {
             try
@@ -29,6 +29,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationSubClientbycode")]
         public async Task<IHttpActionResult> GetVerificationSubClientbycode(string SubClientcode)
         {
             try
@@ -47,6 +48,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPO")]
         public async Task<IHttpActionResult> GetVerificationClientPO(string Roleid)
         {
             try
@@ -65,6 +67,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPObyNo")]
         public async Task<IHttpActionResult> GetVerificationClientPObyNo(string PoNumber)
         {
             try
@@ -83,6 +86,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPOAmend")]
         public async Task<IHttpActionResult> GetVerificationClientPOAmend(string Roleid)
         {
             try
@@ -101,6 +105,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientPOAmendbyno")]
         public async Task<IHttpActionResult> GetVerificationClientPOAmendbyno(string Amendpono)
         {
             try
@@ -119,6 +124,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationBankAccounts")]
         public async Task<IHttpActionResult> GetVerificationBankAccounts(string Roleid)
         {
             try
@@ -137,6 +143,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationBankbyid")]
         public async Task<IHttpActionResult> GetVerificationBankbyid(int Bankid)
         {
             try
@@ -155,6 +162,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGstTaxes")]
         public async Task<IHttpActionResult> GetVerificationGstTaxes(string Roleid)
         {
             try
@@ -173,6 +181,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGstTaxebyid")]
         public async Task<IHttpActionResult> GetVerificationGstTaxebyid(int Taxid)
         {
             try
@@ -191,6 +200,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationGeneralTaxes")]
         public async Task<IHttpActionResult> GetVerificationGeneralTaxes(string Roleid)
         {
             try
@@ -210,6 +220,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationGeneralTaxesbyid")]
         public async Task<IHttpActionResult> GetVerificationGeneralTaxesbyid(int Taxid)
         {
             try
@@ -230,6 +241,7 @@ namespace EltaLin.Controllers
 
 
 
+        [Route("GetVerificationMasterGroups")]
         public async Task<IHttpActionResult> GetVerificationMasterGroups(string Roleid)
         {
             try
@@ -248,6 +260,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationMasterGroupsbyid")]
         public async Task<IHttpActionResult> GetVerificationMasterGroupsbyid(string GroupId)
         {
             try
@@ -266,6 +279,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationSubGroupDetials")]
         public async Task<IHttpActionResult> GetVerificationSubGroupDetials(string Roleid)
         {
             try

@@ -5,13 +5,11 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.InterfacesBusiness;
 using TalvaroTestApplication.Utilities;
 using EltaLin.Helper;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         /// <summary>
@@ -38,6 +36,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationClientRecievable")]
         [HttpGet]
         [Route("GetVerificationClientRecievable/{Roleid}")]
         [Authorize]
@@ -57,6 +56,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationClientRecievablebyTransId")]
         [HttpGet]
         [Route("GetVerificationClientRecievablebyTransId/{TransactionId}")]
         [Authorize]
@@ -77,6 +77,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetClientRecievablebyId")]
         [HttpGet]
         [Route("GetClientRecievablebyId/{TransactionId}")]
         [Authorize]
@@ -97,6 +98,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetClientDeductions")]
         [HttpGet]
         [Route("GetClientDeductions/{InvoiceNo}")]
         [Authorize]
@@ -220,6 +222,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetVerificationPendingForRole")]
         [HttpGet]
         [Route("GetVerificationPendingForRole/{Roleid}/{Masterid}/{Levelno}")]
         [Authorize]
@@ -346,6 +349,7 @@ namespace EltaLin.Controllers
 
 
 
+        [Route("GetRoleOperationRoles")]
         [HttpGet]
         [Route("GetRoleOperationRoles/{MasterOperationid}")]
         [Authorize]
@@ -386,6 +390,7 @@ namespace EltaLin.Controllers
 
 
         #region
+        [Route("GetVerificationAdvancePeyments")]
         [HttpGet]
         [Route("GetVerificationAdvancePeyments/{Roleid}")]
         [Authorize]
@@ -407,6 +412,7 @@ namespace EltaLin.Controllers
 
        
 
+        [Route("GetVerificationAdvancePaybyId")]
         [HttpGet]
         [Route("GetVerificationAdvancePaybyId/{TransactionId}")]
         [Authorize]
@@ -426,6 +432,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetAdvancePaybyId")]
         [HttpGet]
         [Route("GetAdvancePaybyId/{TransactionId}")]
         [Authorize]
@@ -445,6 +452,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetVerificationRetentionPeyments")]
         [HttpGet]
         [Route("GetVerificationRetentionPeyments/{Roleid}")]
         [Authorize]

@@ -1,18 +1,12 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.Helper;
-using EltaLin.BusinessLayer.Helper.Utilities;
 using EltaLin.DataLayer;
-using EltaLin.DataLayer.DomainEntities;
-using EltaLin.DataLayer.ORM;
 using EltaLin.Helper;
-using EltaLin.Models;
 using Newtonsoft.Json;
 using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity.Validation;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -147,6 +141,7 @@ namespace EltaLin.Controllers
 
         }
 
+        [Route("DepriciationConfigGrid")]
         [HttpGet]
         [Route("DepreciationConfigGrid")]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ResponseResult<List<CCOverheadDepreciation>>))]

@@ -1,17 +1,12 @@
 using Swashbuckle.Swagger.Annotations;
-using EltaLin.BusinessLayer.Contracts;
 using System.Threading.Tasks;
 using System.Web.Http;
-using EltaLin.Filter;
-using EltaLin.BusinessLayer.DataContracts;
 using EltaLin.Helper;
 using System;
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Factory;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.DataLayer.Common.Exceptions;
 using System.Web;
 
 namespace EltaLin.Controllers
@@ -19,6 +14,7 @@ namespace EltaLin.Controllers
     public partial class AccountsController : ApiController
     {
         // Get gEneral Invoice verification
+        [Route("GetGeneralInvPayAccess")]
         [Route("GetGeneralInvPayAccess/{Roleid:int}/{Userid:int}")]
         [HttpGet]
         [SwaggerResponse(System.Net.HttpStatusCode.OK, "", typeof(ResponseResult<InvPaymentAccess>))]
@@ -141,6 +137,7 @@ namespace EltaLin.Controllers
         }
 
         //CheckCCForRole
+        [Route("CheckCCForRole")]
         [Route("GetLoanReturnAmount/{RoleId:int}")]
         [HttpGet]
         [SwaggerResponse(System.Net.HttpStatusCode.OK, "", typeof(ResponseResult<string>))]

@@ -116,31 +116,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
-        [Route("GetSubGroupsForLedger")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSubGroupsForLedger()
-        {
-            if (!ModelState.IsValid)
-            {
-                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-
-                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
-
-                return new BadCustomActionResult(_result);
-            }
-            try
-            {
-                AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<SubGroups>> SubGroupsForLedger = _organizationBusiness.GetSubGroupsForLedger();
-
-                return Ok(SubGroupsForLedger);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            };
-        }
         [Route("GetCloseITDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseITDetailsbyRoleid(int Roleid, string Type)
@@ -156,7 +131,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseITDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<ITCode>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseITDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -181,7 +156,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetClosingDetailsForAll();
+                ResponseResult<List<ClosingDetailsForAll>> CloseDetailsbyRoleidResults = _organizationBusiness.GetClosingDetailsForAll();
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -206,7 +181,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseCCDetailsbyRoleid(Roleid, Type, UID);
+                ResponseResult<List<AddCostCenter>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseCCDetailsbyRoleid(Roleid, Type, UID);
                 return Ok(CloseDetailsbyRoleidResults);
             }
             catch (Exception ex)
@@ -231,7 +206,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseBankDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddBankDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseBankDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -256,7 +231,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseDCADetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<DCAdetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseDCADetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -281,7 +256,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubDCADetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<SubDCAdetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubDCADetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -306,7 +281,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<FinanceYear>> FinanceYear = _organizationBusiness.GetAllFinancialYears();
+                ResponseResult<List<Years>> FinanceYear = _organizationBusiness.GetAllFinancialYears();
 
                 return Ok(FinanceYear);
             }
@@ -331,7 +306,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenterTypes>> CostCenters = _organizationBusiness.GetCostCentersbyType(CCType, SubType);
+                ResponseResult<List<CostCenter>> CostCenters = _organizationBusiness.GetCostCentersbyType(CCType, SubType);
 
                 return Ok(CostCenters);
             }
@@ -356,7 +331,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenterTypes>> CostCenters = _organizationBusiness.GetCostCentersbyTypebyrole(CCType, SubType,UID,RID);
+                ResponseResult<List<CostCenter>> CostCenters = _organizationBusiness.GetCostCentersbyTypebyrole(CCType, SubType,UID,RID);
 
                 return Ok(CostCenters);
             }
@@ -381,7 +356,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CostCenters>> CostCenters = _organizationBusiness.GetYearsbyCCCode(CCCode);
+                ResponseResult<List<Years>> CostCenters = _organizationBusiness.GetYearsbyCCCode(CCCode);
 
                 return Ok(CostCenters);
             }
@@ -391,6 +366,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetCloseClientDetailsbyRoleid/{Roleid}/{Type}")]
         [Route("GetCloseClientDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseClientDetailsbyRoleid(int Roleid, string Type)
@@ -406,7 +382,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseClientDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddClient>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseClientDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -416,6 +392,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetCloseSubClientDetailsbyRoleid/{Roleid}/{Type}")]
         [Route("GetCloseSubClientDetailsbyRoleid")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCloseSubClientDetailsbyRoleid(int Roleid, string Type)
@@ -431,7 +408,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CloseDetails>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubClientDetailsbyRoleid(Roleid, Type);
+                ResponseResult<List<AddSubClient>> CloseDetailsbyRoleidResults = _organizationBusiness.GetCloseSubClientDetailsbyRoleid(Roleid, Type);
 
                 return Ok(CloseDetailsbyRoleidResults);
             }
@@ -443,6 +420,7 @@ namespace EltaLin.Controllers
         }
 
 
+        [Route("GetCCBudgetDetailsByCode/{CCCode}/{Year}")]
         [Route("GetCCBudgetDetailsByCodeForReport")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCCBudgetDetailsByCodeForReport(string CCCode, string Year)
@@ -458,7 +436,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CCBudgetFinanceYear>> CCBudgetFinanceYear = _organizationBusiness.GetCCBudgetDetailsByCodeForReport(CCCode, Year);
+                ResponseResult<List<CCDetails>> CCBudgetFinanceYear = _organizationBusiness.GetCCBudgetDetailsByCodeForReport(CCCode, Year);
 
                 return Ok(CCBudgetFinanceYear);
             }
@@ -468,6 +446,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetDCABudgetDetailsForReport/{CCCode}/{Year}")]
         [Route("GetDCABudgetDetailsForReport")]
         [HttpGet]
         public async Task<IHttpActionResult> GetDCABudgetDetailsForReport(string CCCode, string Year)
@@ -483,7 +462,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<DCABudget>> DCABudget = _organizationBusiness.GetDCABudgetDetailsForReport(CCCode, Year);
+                ResponseResult<List<DCABudgetDetails>> DCABudget = _organizationBusiness.GetDCABudgetDetailsForReport(CCCode, Year);
 
                 return Ok(DCABudget);
             }
@@ -493,6 +472,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetDCABudgetDetailedSummary/{Role}/{CCType}/{CCCode}/{DCACode}/{Year}/{Year1}")]
         [Route("GetDCABudgetDetailedSummary")]
         [HttpGet]
         public async Task<IHttpActionResult> GetDCABudgetDetailedSummary(string Role, string CCType, string CCCode, string DCACode, string Year, string Year1)
@@ -508,7 +488,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<DCABudgetReportDetails> DCABudget = _organizationBusiness.GetDCABudgetDetailedSummary(Role, CCType,  CCCode,  DCACode,  Year,Year1);
+                ResponseResult<List<BudgetReportDCASummary>> DCABudget = _organizationBusiness.GetDCABudgetDetailedSummary(Role, CCType,  CCCode,  DCACode,  Year,Year1);
 
                 return Ok(DCABudget);
             }
@@ -519,6 +499,7 @@ namespace EltaLin.Controllers
             };
         }
 
+        [Route("GetCCInvoiceSummary/{CCCode}/{TotalDCABudget}/{TotalCosumedDCABudget}")]
         [Route("GetCCInvoiceSummary")]
         [HttpGet]
         public async Task<IHttpActionResult> GetCCInvoiceSummary(string CCCode, decimal TotalDCABudget, decimal TotalCosumedDCABudget)
@@ -534,7 +515,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<CCInvoiceSummary> Summary = _organizationBusiness.GetCCInvoiceSummary(CCCode, TotalDCABudget, TotalCosumedDCABudget);
+                ResponseResult<BudgetReportInvoiceData> Summary = _organizationBusiness.GetCCInvoiceSummary(CCCode, TotalDCABudget, TotalCosumedDCABudget);
 
                 return Ok(Summary);
             }
@@ -545,6 +526,7 @@ namespace EltaLin.Controllers
             };
 
         }
+        [Route("GetAllInvoicebyCCCode/{CCCode}")]
         [Route("GetAllInvoicebyCCCode")]
         [HttpGet]
         public async Task<IHttpActionResult> GetAllInvoicebyCCCode(string CCCode)
@@ -560,7 +542,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<RaiseInvoice>> Invoice = _organizationBusiness.GetAllInvoicebyCCCode(CCCode);
+                ResponseResult<List<ClientInvoiceCreation>> Invoice = _organizationBusiness.GetAllInvoicebyCCCode(CCCode);
 
                 return Ok(Invoice);
             }
@@ -572,6 +554,7 @@ namespace EltaLin.Controllers
 
         }
 
+        [Route("GetUserCC/{Roleid}")]
         [Route("GetUserCC")]
         [HttpGet]
         public async Task<IHttpActionResult> GetUserCC(int Roleid)
@@ -587,7 +570,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<CCModule>> Module = _organizationBusiness.GetUserCCType(Roleid);
+                ResponseResult<List<CostCenter>> Module = _organizationBusiness.GetUserCC(Roleid);
 
                 return Ok(Module);
             }
@@ -597,6 +580,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("GetVerificationUsers/{Roleid}")]
         [Route("GetVerificationUsers")]
         [HttpGet]
         public async Task<IHttpActionResult> GetVerificationUsers(int Roleid)
@@ -622,6 +606,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             };
         }
+        [Route("ViewApproveUserbyid/{userid}/{Roleid}")]
         [Route("ViewApproveUserbyid")]
         [HttpGet]
         public async Task<IHttpActionResult> ViewApproveUserbyid(int userid, int Roleid)
@@ -637,7 +622,7 @@ namespace EltaLin.Controllers
             try
             {
                 AccountsBusiness _organizationBusiness = new AccountsBusiness();
-                ResponseResult<List<Users>> Module = _organizationBusiness.ViewApproveUserbyid(userid, Roleid);
+                ResponseResult<Users> Module = _organizationBusiness.ViewApproveUserbyid(userid, Roleid);
 
                 return Ok(Module);
             }

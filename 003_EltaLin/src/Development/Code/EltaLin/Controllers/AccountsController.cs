@@ -11,7 +11,6 @@ using System.Web.Http.Description;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         [Route("GetVerificationSubGroupbyId")]
@@ -213,22 +212,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
                 _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, ex, "0", _controller + "GetTaxNos");
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetAllDCA")]
-        [ResponseType(typeof(ResponseResult<List<DCAdetails>>))]
-        public async Task<IHttpActionResult> GetAllDCAs()
-        {
-            try
-            {
-                ResponseResult<List<DCAdetails>> DCAs = _accountsBusiness.GetAllDCAs();
-                return Ok(DCAs);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, string.Empty, UserMessages.TalvaroAPI, ex, "0", _controller + "GetAllDCA");
                 return new BadCustomActionResult(_result);
             }
         }

@@ -1,5 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Accounts_Business;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.Helper;
 using System;
@@ -9,7 +8,6 @@ using System.Web.Http;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Accounts")]
     public partial class AccountsController : ApiController
     {
         [HttpGet]
@@ -163,140 +161,13 @@ namespace EltaLin.Controllers
 
         #region "Open FD"
 
-        [HttpGet]
-        [Route("GetVerificationOpenFD")]
-        public async Task<IHttpActionResult> GetVerificationOpenFD(string Roleid)
-        {
-            try
-            {
-                ResponseResult<List<FDPayments>> result = null;
-                result = _accountsBusiness.GetVerificationOpenFD(Roleid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationOpenFD");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        [HttpGet]
-        [Route("GetOpenFDbyTransno")]
-        public async Task<IHttpActionResult> GetOpenFDbyTransno(string Transactionno)
-        {
-            try
-            {
-                ResponseResult<FDPayments> result = null;
-                result = _accountsBusiness.GetOpenFDbyTransno(Transactionno);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetOpenFDbyTransno");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         #endregion
 
         #region "Partial FD"
 
-        [HttpGet]
-        [Route("GetVerificationPartialFD")]
-        public async Task<IHttpActionResult> GetVerificationPartialFD(string Roleid)
-        {
-            try
-            {
-                ResponseResult<List<FDPayments>> result = null;
-                result = _accountsBusiness.GetVerificationPartialFD(Roleid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationPartialFD");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [HttpGet]
-        [Route("GetPartialFDbyTransno")]
-        public async Task<IHttpActionResult> GetPartialFDbyTransno(string Transactionno)
-        {
-            try
-            {
-                ResponseResult<FDPayments> result = null;
-                result = _accountsBusiness.GetPartialFDbyTransno(Transactionno);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetPartialFDbyTransno");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         #endregion
 
         #region "Close FD"
-
-        [HttpGet]
-        [Route("GetVerificationCloseFD")]
-        public async Task<IHttpActionResult> GetVerificationCloseFD(string Roleid)
-        {
-            try
-            {
-                ResponseResult<List<FDPayments>> result = null;
-                result = _accountsBusiness.GetVerificationCloseFD(Roleid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationCloseFD");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [HttpGet]
-        [Route("GetCloseFDbyTransno")]
-        public async Task<IHttpActionResult> GetCloseFDbyTransno(string Transactionno)
-        {
-            try
-            {
-                ResponseResult<FDPayments> result = null;
-                result = _accountsBusiness.GetCloseFDbyTransno(Transactionno);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCloseFDbyTransno");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [HttpGet]
-        [Route("FDDeductionDetails")]
-        public async Task<IHttpActionResult> FDDeductionDetails(string Transactionno)
-        {
-            try
-            {
-                ResponseResult<List<FDDeductionDetails>> result = null;
-                result = _accountsBusiness.FDDeductionDetails(Transactionno);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "FDDeductionDetails");
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
 
     }

@@ -4,9 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using EltaLin.BusinessLayer.BusinessClasses;
 using EltaLin.BusinessLayer.DomainEntities;
-using EltaLin.BusinessLayer.IBusinessClasses;
 using TalvaroTestApplication.Utilities;
 using EltaLin.Helper;
 
@@ -18,30 +16,6 @@ namespace EltaLin.Controllers
     public partial class AccountsController : ApiController
     {
         #region UserManagement
-        /// <summary>
-        /// Getting report data.
-        /// </summary>
-        /// <param name="LedgerId">The Ledger id.</param>
-        /// <returns>Leder Report.</returns>  
-        [HttpGet]
-        [Route("GetLedgerReportData")]
-        public async Task<IHttpActionResult> GetLedgerReportData(int LedgerId, string FromDate, string ToDate, int CurrentYear, int Nextyear)
-        {
-            try
-            {
-                var LedgerReport = _accountsBusiness.GetLedgerReportData(LedgerId, FromDate, ToDate, CurrentYear, Nextyear);
-                return Ok(LedgerReport);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                        "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetLedgerReportData");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         #endregion
 
@@ -152,131 +126,6 @@ namespace EltaLin.Controllers
 
         #region FirmDetails
 
-        /// <summary>
-        /// To get the Firm details
-        /// </summary>
-        /// <returns>firm class</returns>
-        [HttpGet]
-        [Route("GetFirmdetails")]
-        [ResponseType(typeof(List<BasicFirmInfo>))]
-        public async Task<IHttpActionResult> GetFirmdetails()
-        {
-            try
-            {
-                var firmdetails = _accountsBusiness.GetFirmdetails();
-                return Ok(firmdetails);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetFirmdetails");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>
-        /// To get the Capital structure details
-        /// </summary>
-        /// <returns>CapitalStructure class</returns>
-        [HttpGet]
-        [Route("GetCapitaldetails")]
-        [ResponseType(typeof(List<BasicFirmInfo>))]
-        public async Task<IHttpActionResult> GetCapitaldetails()
-        {
-            try
-            {
-                var capitaldetails = _accountsBusiness.GetCapitaldetails();
-                return Ok(capitaldetails);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCapitaldetails");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>
-        /// To get the Promoter details
-        /// </summary>
-        /// <returns>Promoterinfo class</returns>
-        [HttpGet]
-        [Route("GetPromoterinfo")]
-        [ResponseType(typeof(List<BasicFirmInfo>))]
-        public async Task<IHttpActionResult> GetPromoterinfo()
-        {
-            try
-            {
-                var Promoterinfo = _accountsBusiness.GetPromoterinfo();
-                return Ok(Promoterinfo);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetPromoterinfo");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>
-        /// To get the shareholder details
-        /// </summary>
-        /// <returns>Shareholderdetails class</returns>
-        [HttpGet]
-        [Route("Getshareholderinfo")]
-        [ResponseType(typeof(List<BasicFirmInfo>))]
-        public async Task<IHttpActionResult> Getshareholderinfo()
-        {
-            try
-            {
-                var Shareholderdetails = _accountsBusiness.Getshareholderinfo();
-                return Ok(Shareholderdetails);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "Getshareholderinfo");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>
-        /// To get the Directors details
-        /// </summary>
-        /// <returns>Directors details class</returns>
-        [HttpGet]
-        [Route("ViewDirectorsinfo")]
-        [ResponseType(typeof(List<BasicFirmInfo>))]
-        public async Task<IHttpActionResult> ViewDirectorsinfo()
-        {
-            try
-            {
-                var Directorsdetails = _accountsBusiness.ViewDirectorsinfo();
-                return Ok(Directorsdetails);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "ViewDirectorsinfo");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         #endregion
 
         #region FirmRegionDetails
@@ -358,56 +207,6 @@ namespace EltaLin.Controllers
         #endregion
 
         #region AddTermLoan
-        /// <summary>
-        /// Gets all atl details.
-        /// </summary>
-        /// <returns>List of ATL</returns>
-        [HttpGet]
-        [Route("GetAllATLDetails")]
-        [ResponseType(typeof(List<AddTermLoan>))]
-        public async Task<IHttpActionResult> GetAllATLDetails()
-        {
-            try
-            {
-                var atldetails = _accountsBusiness.GetAllATLDetails();
-                return Ok(atldetails);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetAllATLDetails");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>
-        /// Gets the approval TLAgency.
-        /// </summary>
-        /// <param name="Roleid">The roleid.</param>
-        /// <returns>list of ATL based on the RoleId</returns>
-        [HttpGet]
-        [Route("GetApprovalTLAgency")]
-        [ResponseType(typeof(List<AddTermLoan>))]
-        public async Task<IHttpActionResult> GetApprovalTLAgency(string Roleid)
-        {
-            try
-            {
-                var addTLAgency = this._accountsBusiness.GetApprovalTLAgency(Roleid);
-                return Ok(addTLAgency);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-
-                _logHelper.LogException(UserMessages.TalvaroAPI,
-                       "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetApprovalTLAgency");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         #endregion
     }
