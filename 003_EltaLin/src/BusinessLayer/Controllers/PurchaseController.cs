@@ -108,64 +108,6 @@ namespace EltaLin.Controllers
         }
 
 
-
-        [Route("GetItemcodedetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemcodedetails()
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetItemcodedetails();
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-
-        }
-
-
-        [Route("GetItemCategoryDetailsAll")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCategoryDetailsAll()
-        {
-
-            try
-            {
-                var result = new PurchaseBusiness().GetItemCategoryLst();                
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-        [Route("ViewItemCodesGridDetail")]
-        [HttpGet]
-        public async Task<IHttpActionResult> ViewItemCodesGridDetail(string ICC, string MGC)
-        {
-
-            try
-            {
-                var result = new PurchaseBusiness().GetViewItemCodesGridDetail(ICC,MGC);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
         [Route("GetDCAByCCForSPPO")]
         [HttpGet]
         public async Task<IHttpActionResult> GetDCAByCCForSPPO(string CCCode)
@@ -219,49 +161,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
-            }
-
-        }
-
-
-        [Route("GetVerificationSPPO")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSPPO(string RoleId, int Userid)
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetVerificationSPPO(RoleId,Userid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-              
-            }
-
-        }
-
-        
-        [Route("GetSPPObyNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSPPObyNo(string Sppono, string CCCode, string VendorCode)
-        {
-
-            try
-            {
-
-                var result = new PurchaseBusiness().GetSPPObyNo(Sppono, CCCode,VendorCode);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-
             }
 
         }
@@ -323,28 +222,6 @@ namespace EltaLin.Controllers
 
         }
 
-        
-        [Route("GetCloseSPPO")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCloseSPPO(int Roleid, int UserId)
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetCloseSPPO(Roleid, UserId);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-
-            }
-
-        }
-
         [Route("CloseSPPO")]
         [HttpPut]
         public async Task<IHttpActionResult> CloseSPPO(SPPO apprSPPO)
@@ -369,71 +246,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
-            }
-
-        }
-
-        [Route("GetVendorsForSPPOAmend")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVendorsForSPPOAmend()
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetVendorsForSPPOAmend();
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-
-            }
-
-        }
-
-
-        [Route("GetCCForSPPOAmendbyVendor")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCForSPPOAmendbyVendor(string VendorCode)
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetCCForSPPOAmendbyVendor(VendorCode);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-
-            }
-
-        }
-
-
-        [Route("GetPOForSPPOAmend")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPOForSPPOAmend(string VendorCode, string CCCode)
-        {
-
-            try
-            {
-
-
-                var result = new PurchaseBusiness().GetPOForSPPOAmend(VendorCode, CCCode);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-
             }
 
         }

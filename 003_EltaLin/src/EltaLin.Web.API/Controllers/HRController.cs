@@ -98,22 +98,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetAllEmpCategories")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllEmpCategories()
-        {
-            try
-            {
-                var result = _hrBusiness.GetAllEmpCategories();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("SaveNewEmpCategory")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveNewEmpCategory(HRRules objHRRules)
@@ -137,22 +121,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
 
-        }
-        [Route("GetCostCenterStatesList")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCostCenterStatesList()
-        {
-            try
-            {
-                var result = _hrBusiness.GetCostCenterStatesList();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
         }
         [Route("DeleteHoliday")]
         [HttpPut]
@@ -178,21 +146,6 @@ namespace EltaLin.Controllers
             }
 
         }
-        [Route("CheckCustomLeaveExist")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckCustomLeaveExist(int leavetypeid, int CategoryId,string States )
-        {
-            try
-            {
-                var lstResponceResult = _hrBusiness.CheckCustomLeaveExist(leavetypeid, CategoryId, States);
-                return Ok(lstResponceResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("SaveELorPaidLeaveRule")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveELorPaidLeaveRule( HRRules objHRRules)
@@ -208,21 +161,6 @@ namespace EltaLin.Controllers
             {
                 EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
                 var lstResponceResult = hRBusiness.SaveELorPaidLeaveRule(objHRRules);
-                return Ok(lstResponceResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("CheckCustomLeaveExistForPageload")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckCustomLeaveExistForPageload()
-        {
-            try
-            {
-                var lstResponceResult = _hrBusiness.CheckCustomLeaveExistForPageload();
                 return Ok(lstResponceResult);
             }
             catch (Exception ex)
@@ -254,22 +192,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
 
-        }
-        [Route("GetAllLPaidLeavesData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllLPaidLeavesData()
-        {
-            try
-            {
-                var result = _hrBusiness.GetAllLPaidLeavesData();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
         }
         [Route("SaveHRAdvanceRule")]
         [HttpPost]
@@ -317,54 +239,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
 
-        }
-        [Route("GetAllAdvanceRuleData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllAdvanceRuleData()
-        {
-            try
-            {
-                var result = _hrBusiness.GetAllAdvanceRuleData();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetEmpCategoriesForAdvanceRule")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpCategoriesForAdvanceRule()
-        {
-            try
-            {
-                var result = _hrBusiness.GetEmpCategoriesForAdvanceRule();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetEmpCategoriesForNoticePeriod")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpCategoriesForNoticePeriod()
-        {
-            try
-            {
-                var result = _hrBusiness.GetEmpCategoriesForNoticePeriod();
-
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
         }
         [Route("SaveHRNoticePeriodRule")]
         [HttpPost]

@@ -77,40 +77,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetVerificationSPPOAmend")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSPPOAmend(int RoleId, int Userid)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<SPPOAmend>> result = pb.GetVerificationSPPOAmend(RoleId, Userid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetSPPOAmendbyId")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSPPOAmendbyId(int RoleId, int AmendId, int Userid)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<SPPOAmend> result = pb.GetSPPOAmendbyId(RoleId, AmendId, Userid);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("ApproveSPPOAmemd")]
         [HttpPut]
         public async Task<IHttpActionResult> ApproveSPPOAmemd(SPPOAmend apprSPPOAmend)
@@ -170,49 +136,6 @@ namespace EltaLin.Controllers
         }
 
         #endregion
-        
-        /// <summary>
-        /// GetIndentcategoriesDetails
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>Gets All the Indent Categories</capability>
-        [Route("GetIndentcategoriesDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetIndentcategoriesDetails(string CType)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<string>> result = pb.GetIndentcategoriesDetails(CType);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>API to Get Data for Autocomplete for different inputs 
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>Gets Auto complete information.</capability>
-        [Route("GetAutoComplete")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAutoComplete(string Pfx, string Typ, string Cat)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<string>> result = pb.GetAutoComplete(Pfx, Typ, Cat);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         /// <summary>API to save the article information of an indent.
         /// </summary> 
@@ -238,27 +161,6 @@ namespace EltaLin.Controllers
             {
                 PurchaseBusiness pb = new PurchaseBusiness();
                 ResponseResult<string> result = pb.SaveIndentItems(Item);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>API to Get Article codes by passing only cost code.i.e in DropDown 
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>To get Item codes based on Cost Code</capability>
-        [Route("GetItemCodesbyCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyCC(string CCode) 
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<string>> result = pb.GetItemCodesbyCC(CCode);
                 return Ok(result);
             }
             catch (Exception ex)
@@ -396,69 +298,6 @@ namespace EltaLin.Controllers
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
                 _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "VerifyIndentCreationGrid");
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>API to get indent define type as Simple or Enhanced 
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>To get indenttype information</capability>
-        [Route("GetIndentDefineType")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetIndentDefineType(string CCode)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<string> result = pb.GetIndentDefineType(CCode);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>API to Get Article codes with details by passing only cost code.i.e in DropDown 
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>To Get Article code with details based on the cost code</capability>
-        [Route("GetItemCodesbyCCDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyCCDetails(string Indent)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<Indent>> result = pb.GetItemCodesbyCCDetails(Indent);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        /// <summary>API to Get Remarks by passing only cost code.i.e in DropDown 
-        /// </summary> 
-        /// <response code="200">OK</response>
-        /// <capability>Gets remarks based on cost code</capability>
-        [Route("GetRemarksbyCCDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetRemarksbyCCDetails(string Indent)
-        {
-            try
-            {
-                PurchaseBusiness pb = new PurchaseBusiness();
-                ResponseResult<List<Indent>> result = pb.GetRemarksbyCCDetails(Indent);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }

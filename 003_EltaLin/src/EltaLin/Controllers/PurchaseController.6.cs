@@ -15,6 +15,7 @@ namespace EltaLin.Controllers
     public partial class PurchaseController : ApiController
     {
         #region PO To SP Creation
+        [Route("GetCompanyGSTNos")]
         [HttpGet]
         [Route("GetCompanyGSTNos/{Taxtype}")]
         // GET: api/Purchase/GetCompanyGSTNos/CST\GST
@@ -33,6 +34,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetItemsbyMRRNo")]
         [HttpGet]
         [Route("GetItemsbyMRRNo/{Gstno}/{Vendorgstno}/{Mrrno}/{VendorType}")]
         // GET: api/Purchase/GetItemsbyMRRNo/Gstno/Vendorgstno/Mrrno/VendorType
@@ -68,6 +70,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetSupplierOtherDeductionDCA")]
         [HttpGet]
         [Route("GetSupplierOtherDeductionDCA/{MRRno}/{TaxType}")]
         // GET: api/Purchase/GetSupplierOtherDeductionDCA/MRRno/TaxType
@@ -89,6 +92,7 @@ namespace EltaLin.Controllers
 
         #region Pending List
 
+        [Route("GetVerificationSupplierInvoice")]
         [HttpGet]
         [Route("GetVerificationSupplierInvoice/{Roleid}/{Userid}")]
         // GET: api/Purchase/GetVerificationSupplierInvoice/Roleid/Userid
@@ -110,6 +114,7 @@ namespace EltaLin.Controllers
         #endregion
 
         #region Supplier Invoice
+        [Route("GetSupplierInvoiceByNo")]
         [HttpGet]
         [Route("GetSupplierInvoiceByNo/{InvoiceNo}")]
         // GET: api/Purchase/GetSupplierInvoiceByNo/InvoiceNo
@@ -131,6 +136,7 @@ namespace EltaLin.Controllers
         #endregion
 
         #region Daily Issue
+        [Route("GetCostCenterCodesDI")]
         [HttpGet]
         [Route("GetCostCenterCodesDI/{UID}/{RID}")]
         // GET: api/Purchase/GetCostCenterCodesDI
@@ -167,6 +173,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetItemsDailyIssueSK")]
         [HttpGet]
         [Route("GetItemsDailyIssueSK/{CCode}/{RID}")]
         // GET: api/Purchase/GetItemsDailyIssueSK
@@ -189,6 +196,7 @@ namespace EltaLin.Controllers
 
         #region Stock Report
 
+        [Route("GetStockCostCenterCodes")]
         [HttpGet]
         [Route("GetStockCostCenterCodes/{UID}/{RID}")]
         // GET: api/Purchase/GetStockCostCenterCodes
@@ -225,6 +233,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("ViewStockGrid")]
         [HttpGet]
         [Route("ViewStockGrid/{CCode}/{Cattype}")]
         // GET: api/Purchase/ViewStockGrid
@@ -243,6 +252,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("ViewStockGridNew")]
         [HttpGet]
         [Route("ViewStockGridNew/{CCode}/{Cattype}")]
         public async Task<IHttpActionResult> ViewStockGridNew(string CCode, string Cattype)
@@ -260,6 +270,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("ViewItemsGrid")]
         [HttpGet]
         [Route("ViewItemsGrid/{CCode}/{Cat}")]
         // GET: api/Purchase/ViewItemsGrid

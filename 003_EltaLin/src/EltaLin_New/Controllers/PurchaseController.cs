@@ -15,7 +15,6 @@ using System.Threading.Tasks;
 
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Purchase")]
     public partial class PurchaseController : ApiController
     {
 

@@ -20,7 +20,6 @@ namespace EltaLin.Controllers
     /// <summary>
     ///  PurchaseController implements all method to connect with API for purchase.
     /// </summary>
-    [RoutePrefix("api/Purchase")]
     public partial class PurchaseController : ApiController
     {
         #region Controller

@@ -44,22 +44,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetItemCodesSubtotalDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesSubtotalDetails(string Indent)
-        {
-            try
-            {
-                ResponseResult<Indent> outResult = _purchaseBusiness.GetItemCodesSubtotalDetails(Indent);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("VerifyIndent")]
         [HttpPut]
         public async Task<IHttpActionResult> VerifyIndent(Indent IC)
@@ -90,22 +74,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetItemCodesbyCSKDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyCSKDetails(string Indent, string Role)
-        {
-            try
-            {
-                ResponseResult<Indent> outResult = _purchaseBusiness.GetItemCodesbyCSKDetails(Indent, Role);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("GetIndentLevels")]
         [HttpGet]
         public async Task<IHttpActionResult> GetIndentLevels(string MOID, string Roleid)
@@ -125,38 +93,6 @@ namespace EltaLin.Controllers
             try
             {
                 ResponseResult<Indent> outResult = _purchaseBusiness.GetIndentLevels(MOID, Roleid);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetItemCodesbyPUMDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyPUMDetails(string Indent, string Role)
-        {
-            try
-            {
-                ResponseResult<Indent> outResult = _purchaseBusiness.GetItemCodesbyPUMDetails(Indent, Role);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetItemCodesbyOtherDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyOtherDetails(string Indent, string Role)
-        {
-            try
-            {
-                ResponseResult<Indent> outResult = _purchaseBusiness.GetItemCodesbyOtherDetails(Indent, Role);
                 return Ok(outResult);
             }
             catch (Exception ex)
@@ -255,89 +191,6 @@ namespace EltaLin.Controllers
         //SPPO Invoice - Start
         #region "SPPO Invoice"
 
-        [Route("GetPOForSPPOInvoice")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPOForSPPOInvoice(string VendorCode)
-        {
-            try
-            {
-                ResponseResult<PODDL> outResult = _purchaseBusiness.GetPOForSPPOInvoice(VendorCode);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetPODetailsForSPPOInvoice")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPODetailsForSPPOInvoice(string PONo)
-        {
-            try
-            {
-                ResponseResult<SPPOInv_poDetails> outResult = _purchaseBusiness.GetPODetailsForSPPOInvoice(PONo);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        //BB/Coasting SPPO - Start
-
-        [Route("GetSPPOInvTaxDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSPPOInvTaxDCA(string CCCode, string TaxType, string Invdate)
-        {
-            try
-            {
-                ResponseResult<SPPOInvTax> outResult = _purchaseBusiness.GetSPPOInvTaxDCA(CCCode, TaxType, Invdate);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetSPPOInvOtherDeductionDCA")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSPPOInvOtherDeductionDCA(string CCCode, string TaxType, string Invdate)
-        {
-            try
-            {
-                ResponseResult<SPPOInvDeduction> outResult = _purchaseBusiness.GetSPPOInvOtherDeductionDCA(CCCode, TaxType, Invdate);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        //BB/Coasting SPPO - End
-
-        [Route("GetCentralCostCenterMenu")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCentralCostCenterMenu(string UID, string RID)
-        {
-            try
-            {
-                ResponseResult<CentralCostCenterMenu> outResult = _purchaseBusiness.GetCentralCostCenterMenu(UID, RID);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("CheckSPPOInvoiceBudget")]
         [HttpPost]
         public async Task<IHttpActionResult> CheckSPPOInvoiceBudget(SPPOInvoice sppoInvData)
@@ -385,38 +238,6 @@ namespace EltaLin.Controllers
             {
                 PurchaseBusiness _PurchaseBusiness = new PurchaseBusiness();
                 ResponseResult<String> outResult = _PurchaseBusiness.SaveNewSPPOInvoice(InvData);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetVerificationSPPOInvoice")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSPPOInvoice(int RoleId, int Userid)
-        {
-            try
-            {
-                ResponseResult<SPPOInvoice> outResult = _purchaseBusiness.GetVerificationSPPOInvoice(RoleId, Userid);
-                return Ok(outResult);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetSPPOInvoiceByNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSPPOInvoiceByNo(string InvoiceNo)
-        {
-            try
-            {
-                ResponseResult<SPPOInvoice> outResult = _purchaseBusiness.GetSPPOInvoiceByNo(InvoiceNo);
                 return Ok(outResult);
             }
             catch (Exception ex)

@@ -67,6 +67,7 @@ namespace EltaLin.Controllers
         /// <param name="CategoryId">Employee category id</param>
         /// <param name="States">States</param>
         /// <returns>Result<string></returns>
+        [Route("CheckCustomLeaveExist")]
         [HttpGet]
         [Route("CheckCustomLeaveExist/{leavetypeid}/{CategoryId}/{States}")]
         [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Reviewed. Suppression is OK here.")]
@@ -229,6 +230,7 @@ namespace EltaLin.Controllers
         /// </summary>
         /// <param name="Skilltype">Skill type</param>
         /// <returns>GetCostCenterStatesForMinWage</returns>
+        [Route("GetCostCenterStatesForMinWage")]
         [HttpGet]
         [Route("GetCostCenterStatesForMinWage/{Skilltype}")]
         public async System.Threading.Tasks.Task<IHttpActionResult> GetCostCenterStatesForMinWage(string Skilltype)

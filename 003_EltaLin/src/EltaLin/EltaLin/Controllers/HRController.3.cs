@@ -18,6 +18,7 @@ namespace EltaLin.Controllers
 {
     public partial class HRController : ApiController
     {
+        [Route("GetProfessionalTaxData")]
         [Route("GetProfessionalTaxDataById")]             //ProfessionalTaxRules
         [AllowAnonymous]
         [ApiAuthentication]

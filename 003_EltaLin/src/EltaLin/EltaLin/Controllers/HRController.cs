@@ -65,22 +65,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetEmployeeExtenderReport")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmployeeExtenderReport(string Prefix)
-        {
-            try
-            {
-                var EmployeeExtenderReportList = _hrBusiness.GetEmployeeExtenderReport(Prefix);
-                return Ok(EmployeeExtenderReportList);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("VerifyEmployeeTransferReportView")]
         [HttpGet]
         public async Task<IHttpActionResult> VerifyEmployeeTransferReportView(string Lvid)
@@ -127,87 +111,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetCMSReportData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCMSReportData(string Month, string Year)
-        {
-            try
-            {
-                var CMSreport = _hrBusiness.GetCMSReportData(Month, Year);
-                return Ok(CMSreport);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetCreditedPortionForLeave")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCreditedPortionForLeave(int Leavetypeid, int Categoryid)
-        {
-            try
-            {
-                ResponseResult<Leaves> response = _hrBusiness.GetCreditedPortionForLeave(Leavetypeid, Categoryid);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetPSReportData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPSReportData(string Month, string Year, string EmpUID)
-        {
-            try
-            {
-               var PSreport  = _hrBusiness.GetPSReportData(Month ,Year, EmpUID);
-                return Ok(PSreport);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("CheckSalaryRuleForStaffCategory")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckSalaryRuleForStaffCategory(int CategoryId, string CCCode)
-        {
-            try
-            {
-                ResponseResult<HRRules> response = _hrBusiness.CheckSalaryRuleForStaffCategory(CategoryId,CCCode);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetAttendanceData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAttendanceData(string TypeValue, string Month, string year, string ReportType)
-        {
-
-            try
-            {
-                var result = _hrBusiness.GetAttendanceData(TypeValue, Month, year, ReportType);
-                return Ok(result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("UpdateEmpCategory")]
         [HttpPut]
         public async Task<IHttpActionResult> UpdateEmpCategory(HRRules objHRRules)
@@ -223,38 +126,6 @@ namespace EltaLin.Controllers
                 HRBusiness hRBusiness = new HRBusiness();
                 ResponseResult<string> emp = hRBusiness.UpdateEmpCategory(objHRRules);
                 return Ok(emp);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetPFESIHistory")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPFESIHistory()
-        {
-            try
-            {
-                ResponseResult<List<PFESIHistory>> response = _hrBusiness.GetPFESIHistory();
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetEmployeeBanks")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmployeeBanks()
-        {
-            try
-            {
-                ResponseResult<List<EmployeeBanks>> response = _hrBusiness.GetEmployeeBanks();
-                return Ok(response);
             }
             catch (Exception ex)
             {
@@ -282,23 +153,6 @@ namespace EltaLin.Controllers
             catch (Exception ex)
             {
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("CheckifESIExistforCC")]
-        [HttpGet]
-        public async Task<IHttpActionResult> CheckifESIExistforCC(string EmpRefno)
-        {
-            try
-            {
-                ResponseResult<string> response = _hrBusiness.CheckifESIExistforCC(EmpRefno);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetEmpDepartments");
                 return new BadCustomActionResult(_result);
             }
         }

@@ -17,51 +17,6 @@ namespace EltaLin.Controllers
     public partial class PurchaseController : ApiController
     {
         private static readonly string _controller = "Purchase Controller ";
-
-        [Route("GetHSNcodes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetHSNCodes()
-        {
-            try
-            {
-                ResponseResult<List<HSNcodes>> Result = _purchaseBusiness.GetHSNCodes();
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(
-                    UserMessages.TalvaroAPI,
-                    "",
-                    UserMessages.TalvaroAPI,
-                    ex,
-                    "0",
-                    _controller + "GetHSNCodes"
-                ); return new Helper.BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetHSNDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetHSNDetails(string Id)
-        {
-            try
-            {
-                ResponseResult<List<HSN>> Result = _purchaseBusiness.GetHSNDetails(Id);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(
-                    UserMessages.TalvaroAPI,
-                    "",
-                    UserMessages.TalvaroAPI,
-                    ex,
-                    "0",
-                    _controller + "GetHSNDetails"
-                ); return new Helper.BadCustomActionResult(_result);
-            }
-        }
         [Route("ApproveAssetDeAllocation")]
         [HttpPut]
         public async Task<IHttpActionResult> ApproveAssetDeAllocation(EmployeeAssetAllocation IC)
@@ -187,6 +142,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("CashVoucherReportGrid/{CCVal}/{FromDate}/{ToDate}")]
         [Route("CashVoucherReportGrid")]
         [HttpGet]
         public async Task<IHttpActionResult> CashVoucherReportGrid(string CCVal,string FromDate, string ToDate)
@@ -259,6 +215,7 @@ namespace EltaLin.Controllers
                 return new Helper.BadCustomActionResult(_result);
             }
         }
+        [Route("GetVerificationTDSPayment/{Roleid}")]
         [Route("GetVerificationTDSPayment")]
         [HttpGet]
         public async Task<IHttpActionResult> GetVerificationTDSPayment(int Roleid)
@@ -282,6 +239,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetTDSPaymentbyNo/{Transactionno}")]
         [Route("GetTDSPaymentbyNo")]
         [HttpGet]
         public async Task<IHttpActionResult> GetTDSPaymentbyNo(string Transactionno)
@@ -330,6 +288,7 @@ namespace EltaLin.Controllers
             }
         }
        
+        [Route("GetPOExchangeITems/{PONo}")]
         [Route("GetPOExchangeITems")]
         [HttpGet]
         public async Task<IHttpActionResult> GetPOExchangeITems(string PONo)
@@ -354,6 +313,7 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("CheckSupplierPOType/{PONo}")]
         [Route("CheckSupplierPOType")]
         [HttpGet]
         public async Task<IHttpActionResult> CheckSupplierPOType(string PONo)
@@ -377,40 +337,6 @@ namespace EltaLin.Controllers
                 return new Helper.BadCustomActionResult(_result);
             }
         }
-
-        [Route("GetTermloanForPayment")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTermloanForPayment()
-        {
-            try
-            {
-                ResponseResult<List<TermloanDomainEntity>> Result = _purchaseBusiness.GetTermloanForPayment();
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetAgencybyTermloan")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAgencybyTermloan(string Loanno)
-        {
-            try
-            {
-                ResponseResult<SupplierDomainEntity> Result = _purchaseBusiness.GetAgencybyTermloan(Loanno);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
        
         [Route("SaveInvThirdPartyPayment")]
         [HttpPost]
@@ -427,23 +353,6 @@ namespace EltaLin.Controllers
             {
                 var businessProcessor = new PurchaseBusiness();
                 ResponseResult<string> Result = businessProcessor.SaveInvThirdPartyPayment(payData);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetPOForCashPayment")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPOForCashPayment(string VendorCode, string VendorType, string CCCode, string Paymenttype)
-        {
-            try
-            {
-                ResponseResult<List<SPPOMasterDomainEntity>> Result = _purchaseBusiness.GetPOForCashPayment(VendorCode, VendorType, CCCode, Paymenttype);
                 return Ok(Result);
             }
             catch (Exception ex)

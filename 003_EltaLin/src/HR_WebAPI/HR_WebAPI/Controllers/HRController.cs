@@ -45,25 +45,6 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetStaffDetailsbyRefNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetStaffDetailsbyRefNo(string EmpRefNo)
-        {
-          
-            try
-            {
-
-                HRBusiness hrBusiness = new HRBusiness();
-                var response = hrBusiness.GetStaffDetailsbyRefNo(EmpRefNo);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
         [Route("UpdateStaffRegistration")]
         [HttpPut]
         public async Task<IHttpActionResult> UpdateStaffRegistration(EmployeeRegistration empReg)
@@ -84,43 +65,6 @@ namespace EltaLin.Controllers
 
                 HRBusiness hrBusiness = new HRBusiness();
                 var response = hrBusiness.UpdateStaffRegistration(empReg);
-                return Ok(response);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetVerificationStaff")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationStaff(int Roleid)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>>();
-            try
-            {
-                _genResult = _hrBusiness.GetVerificationStaff(Roleid);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCasesForApproval", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCasesForApproval");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetSalaryHeadsForCategory")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetSalaryHeadsForCategory(int CategoryId, string CCCode)
-        {
-          
-            try
-            {
-
-                HRBusiness hrBusiness = new HRBusiness();
-                var response = hrBusiness.GetSalaryHeadsForCategory(CategoryId, CCCode);
                 return Ok(response);
             }
             catch (Exception ex)
@@ -159,119 +103,7 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetAllStaff")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllStaff(int RoleID)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>>();
-            try
-            {
-                _genResult = _hrBusiness.GetAllStaff(RoleID);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCasesForApproval", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCasesForApproval");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetVerificationStaffDatabyId")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationStaffDatabyId(string EmpRefNo, int RoleId)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmployeeRegistration>>();
-            try
-            {
-                _genResult = _hrBusiness.GetVerificationStaffDatabyId(EmpRefNo, RoleId);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCasesForApprovalByID", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCasesForApprovalByID");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-
-        [Route("GetStaffSalaryAccessRole")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetStaffSalaryAccessRole()
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.StaffSalaryAccessRole>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.StaffSalaryAccessRole>>();
-            try
-            {
-                _genResult = _hrBusiness.GetStaffSalaryAccessRole();
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCasesForApprovalByID", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetStaffSalaryAccessRole");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-
         #region Attendance
-
-        [Route("GetAllEmpCostCenters")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllEmpCostCenters()
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmpCostentre>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.EmpCostentre>>();
-            try
-            {
-                _genResult = _hrBusiness.GetAllEmpCostCenters();
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetAllEmpCostCenters", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetAllEmpCostCenters");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetCCHolidays")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCHolidays(string CCCode)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetCCHolidays(CCCode);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCCHolidays", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCCHolidays");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-
-        [Route("GetCCEmpDataForAttendance")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCCEmpDataForAttendance(string CCCode, string Date)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetCCEmpDataForAttendance(CCCode, Date);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetCCEmpDataForAttendance", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCCEmpDataForAttendance");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
 
         [Route("SaveStaffAttendance")]
         [HttpPost]
@@ -300,43 +132,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
-
-        [Route("GetVerificationAttendance")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationAttendance(int Roleid)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetVerificationAttendance(Roleid);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetVerificationAttendance", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationAttendance");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetAttendancebyTransactionNo")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAttendancebyTransactionNo(string TransNo)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetAttendancebyTransactionNo(TransNo);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetAttendancebyTransactionNo", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetCasesForApprovalByID");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
         }
 
         [Route("ApproveStaffAttendance")]
@@ -368,82 +163,9 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetEmployeesForAttendanceReport")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmployeesForAttendanceReport(string Prefix, string PrefixType)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetEmployeesForAttendanceReport(Prefix, PrefixType);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetEmployeesForAttendanceReport", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetAttendancebyTransactionNo");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetEmployeesReportData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmployeesReportData(string TypeValue, string FromDate,string ToDate, string ReportType)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.Attendance>>();
-            try
-            {
-                _genResult = _hrBusiness.GetEmployeesReportData(TypeValue, FromDate,ToDate, ReportType);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetEmployeesReportData", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetAttendancebyTransactionNo");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-
         #endregion
 
         #region LeaveApplicationAposting&&Approving
-        [Route("GetLeaveTypes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLeaveTypes(string UID)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.LeaveApplication>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.LeaveApplication>>();
-            try
-            {
-                _genResult = _hrBusiness.GetLeaveTypes(UID);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetLeaveTypes", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetLeaveTypes");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
-        [Route("GetLeaveCount")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetLeaveCount(string LeaveType,string UID)
-        {
-            BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.LeaveApplication>> _genResult = new BusinessLayer.DomainEntities.ResponseResult<List<BusinessLayer.DomainEntities.HRDomainEntities.LeaveApplication>>();
-            try
-            {
-                _genResult = _hrBusiness.GetLeaveCount(LeaveType,UID);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("GetLeaveCount", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "GetLeaveCount");
-                return new BadCustomActionResult(_result);
-            }
-            return Ok(_genResult);
-
-        }
         [Route("SaveLeavedetails")]
         [HttpPost]
         public async Task<IHttpActionResult> SaveLeavedetails(LeaveApplication newdetails)

@@ -91,25 +91,6 @@ namespace EltaLin.Controllers
 
         #region AssetAllocation
 
-        [Route("Getemployees")]
-        [HttpGet]
-        public async Task<IHttpActionResult> Getemployees()
-        {
-
-            try
-            {
-
-                ResponseResult<ApiEmployee> FirstResult = _purchaseBusiness.Getemployees();
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-
-        }
-
         [Route("AutoCompleteEmpAsset")]
         [HttpGet]
         public async Task<IHttpActionResult> AutoCompleteEmpAsset(string prefix, string CCCode)
@@ -143,23 +124,6 @@ namespace EltaLin.Controllers
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
                 ResponseResult<string> FirstResult = _Business.SaveAssetItems(Item);
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetItemCodesbyempid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyempid(string EmpRefno)
-        {
-            try
-            {
-
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.GetItemCodesbyempid(EmpRefno);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -283,42 +247,6 @@ namespace EltaLin.Controllers
         #endregion
 
         #region AssetAllocationDe
-
-        [Route("GetDeAllocationemployees")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDeAllocationemployees()
-        {
-
-            try
-            {
-
-                ResponseResult<Allocatedemployees> FirstResult = _purchaseBusiness.GetDeAllocationemployees();
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-
-        }
-
-        [Route("GetDeItemCodesbyempid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDeItemCodesbyempid(string EmpRefno)
-        {
-            try
-            {
-
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.GetDeItemCodesbyempid(EmpRefno);
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         [Route("SaveEmployeeAssetsDeAllocation")]
         [HttpPost]

@@ -15,7 +15,6 @@ using TalvaroTestApplication.Utilities;
 using EltaLin.DataLayer;
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Purchase")]
     public partial class PurchaseController : ApiController
     {
         #region GetSpecificationcode

@@ -37,23 +37,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetNoticePeriodData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetNoticePeriodData()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            HRRules objHRRules = await Task.Run(() => objbusiness.GetNoticePeriodData());
-            return Ok(objHRRules);
-        }
-
-        [Route("GetCostCenterStatesForMinWage")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetCostCenterStatesForMinWage(string Skilltype)
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            SalaryMinWages objSalaryMinWages = await Task.Run(() => objbusiness.GetCostCenterStatesForMinWage(Skilltype));
-            return Ok(objSalaryMinWages);
-        }
         #region Salary
         [Route("SaveHRSalaryRules")]
         [HttpPost]
@@ -77,25 +60,6 @@ namespace EltaLin.Controllers
                 _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
-
-        [Route("GetAllStaffSalryHeads")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllStaffSalryHeads()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            HRRules objHRRules = await Task.Run(() => objbusiness.GetNoticePeriodData());
-            return Ok(objHRRules);
-        }
-
-        [Route("GetAllMinWageRule")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllMinWageRule()
-        {
-
-            HRBusiness objbusiness = new HRBusiness();
-            SalaryMinWages objSalaryMinWages = await Task.Run(() => objbusiness.GetAllMinWageRule());
-            return Ok(objSalaryMinWages);
         }
 
         [Route("DeleteHRSalaryHeadMinWage")]
@@ -124,14 +88,6 @@ namespace EltaLin.Controllers
 
         #endregion
         #region Graduity
-        [Route("GetEmpCategoriesForSalaryHeadRule")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpCategoriesForSalaryHeadRule()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            SalaryMinWages objSalaryMinWages = await Task.Run(() => objbusiness.GetEmployeeCatgDropdownvalues());
-            return Ok(objSalaryMinWages);
-        }
 
         [Route("SaveHRGratuityRule")]
         [HttpPost]
@@ -157,30 +113,10 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetGratuityeRuleData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetGratuityeRuleData()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            GratuityEligibility objGratuityEligibility = await Task.Run(() => objbusiness.GetGratuityeRuleData());
-            return Ok(objGratuityEligibility);
-        }
-
 
         #endregion
 
         #region Tax
-
-
-        [Route("GetEmpCategoriesForTaxRule")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpCategoriesForTaxRule()
-        {
-
-            HRBusiness objbusiness = new HRBusiness();
-            ProfessionalTaxRules objProfessionalTaxRules = await Task.Run(() => objbusiness.GetEmpCategoriesForTaxRule());
-            return Ok(objProfessionalTaxRules);
-        }
 
         [Route("SaveHRTaxRule")]
         [HttpPost]
@@ -230,28 +166,10 @@ namespace EltaLin.Controllers
             }
         }
 
-        [Route("GetProfessionalTaxData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetProfessionalTaxData()
-        {
-
-            HRBusiness objbusiness = new HRBusiness();
-            ProfessionalTaxRules objProfessionalTaxRules = await Task.Run(() => objbusiness.GetProfessionalTaxData());
-            return Ok(objProfessionalTaxRules);
-        }
-
 
         #endregion
 
         #region other Leaves
-        [Route("GetEmpCategoriesForOtherLeaves")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpCategoriesForOtherLeaves(int Leavetypeid)
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            OtherLeaves objOtherLeaves = await Task.Run(() => objbusiness.GetEmpCategoriesForOtherLeaves(Leavetypeid));
-            return Ok(objOtherLeaves);
-        }
         #endregion
 
         #region PFESI
@@ -279,56 +197,11 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-
-        [Route("GetPFESIRuleData")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPFESIRuleData()
-        {
-
-            HRBusiness objbusiness = new HRBusiness();
-            PFESIRules objPFESIRules = await Task.Run(() => objbusiness.GetPFESIRuleData());
-            return Ok(objPFESIRules);
-        }
         #endregion
 
         #region Re-joining
-        [Route("GetOldEmpForRejoin")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetOldEmpForRejoin(string Category, string Prefix)
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            ReJoinEmployees objReJoinEmployees = await Task.Run(() => objbusiness.GetOldEmpForRejoin(Category, Prefix));
-            return Ok(objReJoinEmployees);
-        }
         #endregion
         #region Employee Profile
-        [Route("GetEmpDegrees")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpDegrees()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            EmpDegrees objEmpDegrees = await Task.Run(() => objbusiness.GetEmpDegrees());
-            return Ok(objEmpDegrees);
-        }
-     
-        [Route("GetEmpDocuments")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpDocuments()
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            EmpDocuments objEmpDocuments = await Task.Run(() => objbusiness.GetEmpDocuments());
-            return Ok(objEmpDocuments);
-        }
-
-
-        [Route("GetEmpReportToCategories")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetEmpReportToCategories(int Categoryid)
-        {
-            HRBusiness objbusiness = new HRBusiness();
-            EmpReportToCategories objEmpReportToCategories = await Task.Run(() => objbusiness.GetEmpReportToCategories(Categoryid));
-            return Ok(objEmpReportToCategories);
-        }
         #endregion
     }
 }

@@ -16,50 +16,8 @@ namespace EltaLin.Controllers
     public partial class PurchaseController : ApiController
     {
         #region Route GetAllVendor
-        /// <summary>
-        /// To Get the All  vendor master items.
-        /// </summary>
-        [Route("GetAllVendors")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAllVendors()
-        {
-            try
-            {
-                var _ref = _purchaseBusiness.GetAllVendors();
-                return Ok(_ref);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "",
-                        UserMessages.TalvaroAPI, ex, "0", _controller + "GetAllVendors");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
         #region Route GetAllVendorcode
-        /// <summary>
-        /// To Get the All  vendor Code.
-        /// </summary>
-        [Route("GetVerificationVendor")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetVerificationVendor(string RoleId)
-        {
-            try
-            {
-                var _ref = _purchaseBusiness.GetVerificationVendor(RoleId);
-                return Ok(_ref);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "",
-                        UserMessages.TalvaroAPI, ex, "0", _controller + "GetVerificationVendor");
-
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
 
         /// <summary>
