@@ -1,6 +1,5 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.Purchase;
 using EltaLin.DataLayer.Data_Entities;
 using EltaLin.Helper;
 using System;

@@ -1,5 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Contracts;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
 using EltaLin.Helper;

@@ -9,7 +9,6 @@ using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
-using EltaLin.BusinessLayer.DomainEntities.ITManagerDomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.Helper;
 

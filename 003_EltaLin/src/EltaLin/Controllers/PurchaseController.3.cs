@@ -3,7 +3,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.DataLayer;
 using EltaLin.Helper;
-using EltaLin.Helper.Controller;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -24,7 +23,7 @@ namespace EltaLin.Controllers
         #region Gate
         #region SecurityDesk
         [Route("DeleteLostDamagedItem"), HttpPut]
-        public async Task<IHttpActionResult> DeleteLostDamagedItem(PurchaseDomainEntities.LostOrDamageItem LDdata)
+        public async Task<IHttpActionResult> DeleteLostDamagedItem(LostOrDamageItem LDdata)
         {
             if (!ModelState.IsValid)
             {
@@ -38,7 +37,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.DeleteLostDamagedItem(LDdata);
+                ResponseResult<string> result = TI.DeleteLostDamagedItem(LDdata);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -50,7 +49,7 @@ namespace EltaLin.Controllers
         #endregion
         #region Logistics
         [Route("ApproveLostDamagedItems"), HttpPut]
-        public async Task<IHttpActionResult> ApproveLostDamagedItems(PurchaseDomainEntities.LostDamagedData LDdata)
+        public async Task<IHttpActionResult> ApproveLostDamagedItems(LostDamagedData LDdata)
         {
             if (!ModelState.IsValid)
             {
@@ -64,7 +63,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.ApproveLostDamagedItems(LDdata);
+                ResponseResult<string> result = TI.ApproveLostDamagedItems(LDdata);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -80,7 +79,7 @@ namespace EltaLin.Controllers
         #region SupplierPO API
         #region SupplierInvoiceInwardDock
         [Route("CheckSuppleirInvoiceBudget"), HttpPost]
-        public async Task<IHttpActionResult> CheckSuppleirInvoiceBudget(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> CheckSuppleirInvoiceBudget(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -92,7 +91,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.CheckSuppleirInvoiceBudget(InvData);
+                ResponseResult<string> result = TI.CheckSuppleirInvoiceBudget(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -102,7 +101,7 @@ namespace EltaLin.Controllers
             }
         }
         [Route("SaveSupplierPOInvoice"), HttpPost]
-        public async Task<IHttpActionResult> SaveSupplierPOInvoice(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> SaveSupplierPOInvoice(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -116,7 +115,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.SaveSupplierPOInvoice(InvData);
+                ResponseResult<string> result = TI.SaveSupplierPOInvoice(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -128,7 +127,7 @@ namespace EltaLin.Controllers
         #endregion
         #region SupplierInvoiceVerification
         [Route("ApproveSupplierInvoice"), HttpPut]
-        public async Task<IHttpActionResult> ApproveSupplierInvoice(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> ApproveSupplierInvoice(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -140,7 +139,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.ApproveSupplierInvoice(InvData);
+                ResponseResult<string> result = TI.ApproveSupplierInvoice(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -157,7 +156,7 @@ namespace EltaLin.Controllers
         #endregion
         #region SKDI
         [Route("SaveIssueItems"), HttpPost]
-        public async Task<IHttpActionResult> SaveIssueItems(PurchaseDomainEntities.DailyIssue Item)
+        public async Task<IHttpActionResult> SaveIssueItems(DailyIssue Item)
         {
             if (!ModelState.IsValid)
             {
@@ -171,7 +170,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.SaveIssueItems(Item);
+                ResponseResult<string> result = TI.SaveIssueItems(Item);
                 return Ok(result);
             }
             catch (Exception exception)

@@ -43,7 +43,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<string> response = objectBusiness.DeleteDailyIssueItems(Ind);
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<string> response = objectBusiness.DeleteDailyIssueItems(Ind);
                 return Ok(response);
             }
             catch (Exception ex)
@@ -67,7 +67,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<string> response = objectBusiness.SaveDailyIssueItems(Ind);
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<string> response = objectBusiness.SaveDailyIssueItems(Ind);
                 return Ok(response);
             }
             catch (Exception ex)
@@ -115,7 +115,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.DailyIssue>> response = objectBusiness.GetDailyIssueDetails(TranNo, CCCode); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.DailyIssue>> response = objectBusiness.GetDailyIssueDetails(TranNo, CCCode); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -139,7 +139,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.DailyIssueRemarks>> response = objectBusiness.GetDailyIssueRemarks(Refno); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.DailyIssueRemarks>> response = objectBusiness.GetDailyIssueRemarks(Refno); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -211,7 +211,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TransferReciept>> response = objectBusiness.GridTransferRecieptMultiData(Mrrno, Pono); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TransferReciept>> response = objectBusiness.GridTransferRecieptMultiData(Mrrno, Pono); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -259,7 +259,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetVerificationSPPOClose(Roleid); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetVerificationSPPOClose(Roleid); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -283,7 +283,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.Bank>> response = objectBusiness.GetBanks(); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.Bank>> response = objectBusiness.GetBanks(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -307,7 +307,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ViewBankStatement>> response = objectBusiness.ViewBankStatementGrid(BankVal,FromDate,ToDate); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ViewBankStatement>> response = objectBusiness.ViewBankStatementGrid(BankVal,FromDate,ToDate); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -331,7 +331,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.POInvoice>> response = objectBusiness.GetPOInvoiceForPayment(Vendor,PO,type); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.POInvoice>> response = objectBusiness.GetPOInvoiceForPayment(Vendor,PO,type); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -355,7 +355,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetTDSCostCenterCodes(UID, RID); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetTDSCostCenterCodes(UID, RID); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -379,7 +379,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSCatagory>> response = objectBusiness.GetTDScategories(); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSCatagory>> response = objectBusiness.GetTDScategories(); ;
                 return Ok(response);
             }
              catch (Exception ex)
@@ -403,7 +403,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.TDSDetailedReport(CCVal, Catid, FromDate, ToDate, Type, ItSdca); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.TDSDetailedReport(CCVal, Catid, FromDate, ToDate, Type, ItSdca); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -427,7 +427,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSSubdca(); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSSubdca(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -451,7 +451,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSITCode(); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSITCode(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -499,7 +499,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.GSTReport>> response = objectBusiness.GSTDetailedReport(FromDate,ToDate,Type, Gst); ;
+                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.GSTReport>> response = objectBusiness.GSTDetailedReport(FromDate,ToDate,Type, Gst); ;
                 return Ok(response);
             }
             catch (Exception ex)

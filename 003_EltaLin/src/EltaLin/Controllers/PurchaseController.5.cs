@@ -1,7 +1,6 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.Database;
 using EltaLin.DataLayer.Data_Entities;
 using EltaLin.Helper;
 using Newtonsoft.Json;

@@ -1,4 +1,5 @@
 using TalvaroTestApplication.Utilities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.DataLayer.Data_Entities;
@@ -8,7 +9,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
 using System.Web.Http;
-using static EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.PurchaseDomainEntities1;
 
 namespace EltaLin.Controllers
 {

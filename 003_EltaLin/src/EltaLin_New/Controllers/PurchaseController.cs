@@ -1,10 +1,8 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.BusinessInterface;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.DataLayer.Data_Entities;
 using EltaLin.Helper;
-using EltaLin.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,12 +1,7 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.DomainEntities.ManagePOV4DomainEntities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.IRepository;
-using EltaLin.BusinessLayer.Repository;
-using EltaLin.DataLayer.DataModel;
 using EltaLin.Helper;
-using EltaLin.Models;
-using ModelManagePOV4;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.Business;
-using EltaLin.BusinessLayer.IBusiness;
-using EltaLin.DataLayer.Models;
 using EltaLin.Helper;
 using System;
 using System.Net;

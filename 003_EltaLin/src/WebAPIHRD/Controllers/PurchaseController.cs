@@ -5,7 +5,6 @@ using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.DomainEntities.MasterSettingEntities;
 using System.Threading.Tasks;
 using System.Web.Http;
 using EltaLin.Helper;

@@ -1,10 +1,8 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
-using EltaLin.BusinessLayer.Services;
 using EltaLin.Filters;
 using EltaLin.Helper;
-using EltaLin.Models;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.BusinessLogic;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.Helper;
 using System;

@@ -10,7 +10,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.DataLayer.DTOModels;
 
 namespace EltaLin.Controllers
 {

@@ -3,7 +3,6 @@ using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.Helper;
-using EltaLin.Models;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,9 +1,7 @@
 using EltaLin.BusinessLayer;
-using EltaLin.BusinessLayer.Classes.Helper;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
-using EltaLin.DataLayer.Classes;
 using EltaLin.Helper;
 using TalvaroTestApplication.Utilities;
 using System;

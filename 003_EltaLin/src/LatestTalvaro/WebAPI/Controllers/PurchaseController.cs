@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Http;
 using System.Threading.Tasks;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.Helper;
 using EltaLin.BusinessLayer;

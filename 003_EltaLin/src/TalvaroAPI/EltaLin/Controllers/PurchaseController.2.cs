@@ -3,14 +3,9 @@ using System.Net;
 using System.Web.Http;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using EltaLin.ContextCache;
-using EltaLin.BusinessLayer.DomainEntities.CommonDomainEntities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.Purchase;
 using EltaLin.Helper;
-using EltaLin.ActionFilter;
-using EltaLin.Security;
-using EltaLin.Exceptions;
 using TalvaroTestApplication.Utilities;
 using EltaLin.DataLayer;
 namespace EltaLin.Controllers

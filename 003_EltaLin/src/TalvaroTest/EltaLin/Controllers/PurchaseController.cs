@@ -6,7 +6,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.Helper;
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.DomainEntities.ProductionDomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using System.Linq;
 using System.Web.Http.ModelBinding;

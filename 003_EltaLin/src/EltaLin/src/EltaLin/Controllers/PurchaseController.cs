@@ -1,6 +1,5 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.BusinessContract.PurchaseContract;
-using EltaLin.BusinessLayer.BusinessImplementation.PurchaseBusiness;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.Helper;
 using System;
