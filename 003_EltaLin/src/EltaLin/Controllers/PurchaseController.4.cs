@@ -35,8 +35,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -59,8 +59,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -83,8 +83,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -107,8 +107,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -131,15 +131,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.DailyIssueRemarks>> response = objectBusiness.GetDailyIssueRemarks(Refno); ;
+                var response = objectBusiness.GetDailyIssueRemarks(Refno); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -155,8 +155,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -179,8 +179,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -203,8 +203,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -227,8 +227,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -251,15 +251,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetVerificationSPPOClose(Roleid); ;
+                var response = objectBusiness.GetVerificationSPPOClose(Roleid); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -275,15 +275,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.Bank>> response = objectBusiness.GetBanks(); ;
+                var response = objectBusiness.GetBanks(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -299,15 +299,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.ViewBankStatement>> response = objectBusiness.ViewBankStatementGrid(BankVal,FromDate,ToDate); ;
+                var response = objectBusiness.ViewBankStatementGrid(BankVal,FromDate,ToDate); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -323,15 +323,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.POInvoice>> response = objectBusiness.GetPOInvoiceForPayment(Vendor,PO,type); ;
+                var response = objectBusiness.GetPOInvoiceForPayment(Vendor,PO,type); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -347,15 +347,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.VerifyClosePO>> response = objectBusiness.GetTDSCostCenterCodes(UID, RID); ;
+                var response = objectBusiness.GetTDSCostCenterCodes(UID, RID); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -371,15 +371,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSCatagory>> response = objectBusiness.GetTDScategories(); ;
+                var response = objectBusiness.GetTDScategories(); ;
                 return Ok(response);
             }
              catch (Exception ex)
@@ -395,15 +395,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.TDSDetailedReport(CCVal, Catid, FromDate, ToDate, Type, ItSdca); ;
+                var response = objectBusiness.TDSDetailedReport(CCVal, Catid, FromDate, ToDate, Type, ItSdca); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -419,15 +419,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSSubdca(); ;
+                var response = objectBusiness.BindTDSSubdca(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -443,15 +443,15 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
                 PurchaseBusiness objectBusiness = new PurchaseBusiness();
-                EltaLin.BusinessLayer.DomainEntities.ResponseResult<List<EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities.TDSReport>> response = objectBusiness.BindTDSITCode(); ;
+                var response = objectBusiness.BindTDSITCode(); ;
                 return Ok(response);
             }
             catch (Exception ex)
@@ -467,14 +467,14 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
-                ResponseResult<List<GSTReport>> result = _purchaseBusiness.GetGSTNos();
+                var result = _purchaseBusiness.GetGSTNos();
                 return Ok(result);
             }
             catch (Exception ex)
@@ -491,8 +491,8 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
@@ -515,14 +515,14 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
-                ResponseResult<List<TransitEntries>> result = _purchaseBusiness.GetPendingVendorsForPayment( VendorType, CCCode,  Transtype); ;
+                var result = _purchaseBusiness.GetPendingVendorsForPayment( VendorType, CCCode,  Transtype); ;
                 return Ok(result);
             }
             catch (Exception ex)
@@ -539,14 +539,14 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
-                ResponseResult<List<TransitEntries>> result = _purchaseBusiness.GetTransitGridData(TomarrowDate);
+                var result = _purchaseBusiness.GetTransitGridData(TomarrowDate);
                 return Ok(result);
             }
             catch (Exception ex)
@@ -563,14 +563,14 @@ namespace EltaLin.Controllers
         {
             if (!ModelState.IsValid)
             {
-                var error = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, error);
+                var errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult(UserMessages.InValidInput, (int)HttpStatusCode.BadRequest, errors);
                 return new BadCustomActionResult(_result);
             }
 
             try
             {
-                ResponseResult<List<TransitEntries>> result = _purchaseBusiness.GetPODetailsforExpiry(Pono, TransitType);
+                var result = _purchaseBusiness.GetPODetailsforExpiry(Pono, TransitType);
                 return Ok(result);
             }
             catch (Exception ex)

@@ -23,7 +23,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<TaxNo>> purchase = _purchaseBusiness.GetCompanyGSTNos(Taxtype);
+                var purchase = _purchaseBusiness.GetCompanyGSTNos(Taxtype);
                 return Ok(purchase);
             }
             catch (Exception Ex)

@@ -28,7 +28,7 @@ namespace EltaLin.Controllers
             try
             {
                   ResponseResult<List<SPPOInvoice>> responseresult =
-                        _purchaseBusiness.GetVerificationSPPOInvoice(RoleId, Userid);
+                        _purchaseBusiness.GetVerificationSPPOInvoice(RoleId);
                 return Ok(responseresult);
             }
             catch (Exception ex)

@@ -53,7 +53,7 @@ namespace EltaLin.Controllers
 
             try
             {
-                ResponseResult<List<EmployeeAssetDetails>> Result = _purchaseBusiness.GetEmployeeRepDetails(Id);
+                var Result = _purchaseBusiness.GetEmployeeRepDetails(Id);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -77,7 +77,7 @@ namespace EltaLin.Controllers
 
             try
             {
-                ResponseResult<List<EmployeeAssetDetails>> Result = _purchaseBusiness.ViewemployeeitemsDetails(EmpRefno, Type);
+                var Result = _purchaseBusiness.ViewemployeeitemsDetails(EmpRefno, Type);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<TDSDomainEntity>> Result = _purchaseBusiness.GetAllTdsCodes();
+                var Result = _purchaseBusiness.GetAllTdsCodes();
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -123,7 +123,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<CashvoucherCCsDomain>> Result = _purchaseBusiness.GetCashvoucherCCs();
+                var Result = _purchaseBusiness.GetCashvoucherCCs();
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -148,7 +148,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<CashVoucherReportDomain>> Result = _purchaseBusiness.CashVoucherReportGrid(CCVal,FromDate, ToDate);
+                var Result = _purchaseBusiness.CashVoucherReportGrid(CCVal,FromDate, ToDate);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -245,7 +245,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<VendorTDSPayment> Result = _purchaseBusiness.GetTDSPaymentbyNo(Transactionno);
+                var Result = _purchaseBusiness.GetTDSPaymentbyNo(Transactionno);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -294,7 +294,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<SPPOItemsDomainEntity>> Result = _purchaseBusiness.GetPOExchangeITems(PONo);
+                var Result = _purchaseBusiness.GetPOExchangeITems(PONo);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -319,7 +319,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<SPPOItemsDomainEntity> Result = _purchaseBusiness.CheckSupplierPOType(PONo);
+                var Result = _purchaseBusiness.CheckSupplierPOType(PONo);
                 return Ok(Result);
             }
             catch (Exception ex)

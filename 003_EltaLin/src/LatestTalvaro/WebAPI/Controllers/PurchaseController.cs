@@ -52,7 +52,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
-                ResponseResult<APIInvConfigGstdca> FirstResult = _Business.GetInvoiceGSTConfigDCASDCA( CompanyGST,VendorClientGSTNo, InvoiceType,Cccode,Taxtype,PONO,InvDate,Configtyp, VendorOrClient);
+                var FirstResult = _Business.GetInvoiceGSTConfigDCASDCA( CompanyGST,VendorClientGSTNo, InvoiceType,Cccode,Taxtype,PONO,InvDate,Configtyp, VendorOrClient);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -77,7 +77,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
-                ResponseResult<SuccessResults<ApigetVendorClientGST>> FirstResult = _Business.GetVendorClientGSTNos( Taxtype, Taxfor);
+                var FirstResult = _Business.GetVendorClientGSTNos( Taxtype, Taxfor);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -100,7 +100,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.AutoCompleteEmpAsset(prefix, CCCode);
+                var FirstResult = _purchaseBusiness.AutoCompleteEmpAsset(prefix, CCCode);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -210,7 +210,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<EmployeeAssetAllocationView> FirstResult = _purchaseBusiness.ViewemployeeAssetitemsDetailsVerify(AllRefno, Roleid);
+                var FirstResult = _purchaseBusiness.ViewemployeeAssetitemsDetailsVerify(AllRefno, Roleid);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -302,7 +302,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<EmployeeAssetAllocationView> FirstResult = _purchaseBusiness.ViewempAssetDeAllocationitemsDetailsverify(DeAllRefno, Roleid);
+                var FirstResult = _purchaseBusiness.ViewempAssetDeAllocationitemsDetailsverify(DeAllRefno, Roleid);
                 return Ok(FirstResult);
             }
             catch (Exception ee)

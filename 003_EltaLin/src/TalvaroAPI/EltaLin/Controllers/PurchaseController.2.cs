@@ -121,7 +121,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<SPPO>> response = _purchaseBusiness.GetVerificationSPPO(RoleId, Userid);
+                ResponseResult<List<SPPO>> response = _purchaseBusiness.GetVerificationSPPO(RoleId);
                 return Ok(response);
 
             }
@@ -252,7 +252,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<SPPOAmend>> response = _purchaseBusiness.GetVerificationSPPOAmend(RoleId, Userid);
+                ResponseResult<List<SPPOAmend>> response = _purchaseBusiness.GetVerificationSPPOAmend(RoleId);
                 return Ok(response);
 
             }
@@ -274,7 +274,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<SPPOAmend> response = _purchaseBusiness.GetSPPOAmendbyId(RoleId, AmendId, Userid);
+                ResponseResult<SPPOAmend> response = _purchaseBusiness.GetSPPOAmendbyId(RoleId, AmendId);
                 return Ok(response);
 
             }

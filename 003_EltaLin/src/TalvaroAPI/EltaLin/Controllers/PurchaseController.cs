@@ -282,7 +282,7 @@ namespace EltaLin.Controllers
             }
             try
             {
-                var vendors = _purchaseBusiness.GetVendordetails();
+                var vendors = _purchaseBusiness.GetAllVendors();
                 return Ok(vendors);
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<object> data;
+                object data;
                 data = _purchaseBusiness.GetTransferCostCenterCodes(UID, RID);
                 return Ok(data);
             }
