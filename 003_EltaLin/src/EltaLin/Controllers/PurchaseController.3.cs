@@ -3,7 +3,6 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.DataLayer;
 using EltaLin.Helper;
-using EltaLin.Helper.Controller;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -24,7 +23,7 @@ namespace EltaLin.Controllers
         #region Gate
         #region SecurityDesk
         [Route("DeleteLostDamagedItem"), HttpPut]
-        public async Task<IHttpActionResult> DeleteLostDamagedItem(PurchaseDomainEntities.LostOrDamageItem LDdata)
+        public async Task<IHttpActionResult> DeleteLostDamagedItem(LostOrDamageItem LDdata)
         {
             if (!ModelState.IsValid)
             {
@@ -38,7 +37,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.DeleteLostDamagedItem(LDdata);
+                ResponseResult<string> result = TI.DeleteLostDamagedItem(LDdata);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -49,38 +48,8 @@ namespace EltaLin.Controllers
         }
         #endregion
         #region Logistics
-        [Route("GetVerificationLDItems"), HttpGet]
-        public async Task<IHttpActionResult> GetVerificationLDItems(int Roleid)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.LostOrDamageItem>> result = TI.GetVerificationLDItems(Roleid);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetVerificationLDItemsbyRefno"), HttpGet]
-        public async Task<IHttpActionResult> GetVerificationLDItemsbyRefno(string Refno)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.LostOrDamageItem>> result = TI.GetVerificationLDItemsbyRefno(Refno);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("ApproveLostDamagedItems"), HttpPut]
-        public async Task<IHttpActionResult> ApproveLostDamagedItems(PurchaseDomainEntities.LostDamagedData LDdata)
+        public async Task<IHttpActionResult> ApproveLostDamagedItems(LostDamagedData LDdata)
         {
             if (!ModelState.IsValid)
             {
@@ -94,7 +63,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.ApproveLostDamagedItems(LDdata);
+                ResponseResult<string> result = TI.ApproveLostDamagedItems(LDdata);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -109,98 +78,8 @@ namespace EltaLin.Controllers
 
         #region SupplierPO API
         #region SupplierInvoiceInwardDock
-        [Route("GetMRRForUser"), HttpGet]
-        public async Task<IHttpActionResult> GetMRRForUser(int Roleid, int Userid)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.GetMRRForUser(Roleid, Userid);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetVendorDetailsbyMRR"), HttpGet]
-        public async Task<IHttpActionResult> GetVendorDetailsbyMRR(string MRRNo)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<object> result = TI.GetVendorDetailsbyMRR(MRRNo);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetCompanyGSTNos"), HttpGet]
-        public async Task<IHttpActionResult> GetCompanyGSTNos(string Taxtype)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.GetCompanyGSTNos(Taxtype);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetItemsbyMRRNo"), HttpGet]
-        public async Task<IHttpActionResult> GetItemsbyMRRNo(string Gstno, string Vendorgstno, string Mrrno, string VendorType)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<InvoiceItemResult> result = TI.GetItemsbyMRRNo(Gstno, Vendorgstno, Mrrno, VendorType);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetSupplierPOTransportDCA"), HttpGet]
-        public async Task<IHttpActionResult> GetSupplierPOTransportDCA()
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.TransporterDishonestCh>> result = TI.GetSupplierPOTransportDCA();
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetSupplierOtherDeductionDCA"), HttpGet]
-        public async Task<IHttpActionResult> GetSupplierOtherDeductionDCA(string MRRNo, string TaxType)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.TransporterDishonestCh>> result = TI.GetSupplierOtherDeductionDCA(MRRNo, TaxType);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("CheckSuppleirInvoiceBudget"), HttpPost]
-        public async Task<IHttpActionResult> CheckSuppleirInvoiceBudget(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> CheckSuppleirInvoiceBudget(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -212,7 +91,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.CheckSuppleirInvoiceBudget(InvData);
+                ResponseResult<string> result = TI.CheckSuppleirInvoiceBudget(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -222,7 +101,7 @@ namespace EltaLin.Controllers
             }
         }
         [Route("SaveSupplierPOInvoice"), HttpPost]
-        public async Task<IHttpActionResult> SaveSupplierPOInvoice(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> SaveSupplierPOInvoice(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -236,7 +115,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.SaveSupplierPOInvoice(InvData);
+                ResponseResult<string> result = TI.SaveSupplierPOInvoice(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -247,38 +126,8 @@ namespace EltaLin.Controllers
         }
         #endregion
         #region SupplierInvoiceVerification
-        [Route("GetVerificationSupplierInvoice"), HttpGet]
-        public async Task<IHttpActionResult> GetVerificationSupplierInvoice(int Roleid, int Userid)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPOInvoice>> result = TI.GetVerificationSupplierInvoice(Roleid, Userid);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetSupplierInvoiceByNo"), HttpGet]
-        public async Task<IHttpActionResult> GetSupplierInvoiceByNo(string InvoiceNo)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.SupplierPOInvoice>> result = TI.GetSupplierInvoiceByNo(InvoiceNo);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("ApproveSupplierInvoice"), HttpPut]
-        public async Task<IHttpActionResult> ApproveSupplierInvoice(PurchaseDomainEntities.SupplierPOInvoice InvData)
+        public async Task<IHttpActionResult> ApproveSupplierInvoice(SupplierPOInvoice InvData)
         {
             if (!ModelState.IsValid)
             {
@@ -290,7 +139,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.ApproveSupplierInvoice(InvData);
+                ResponseResult<string> result = TI.ApproveSupplierInvoice(InvData);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -304,116 +153,10 @@ namespace EltaLin.Controllers
 
         #region DailyIssueSK API
         #region SKStock
-        [Route("GetStockCostCenterCodes"), HttpGet]
-        public async Task<IHttpActionResult> GetStockCostCenterCodes(string UID, string RID)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.GetStockCostCenterCodes(UID, RID);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("Getcategoriesstock"), HttpGet]
-        public async Task<IHttpActionResult> Getcategoriesstock()
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.Getcategoriesstock();
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("ViewStockGrid"), HttpGet]
-        public async Task<IHttpActionResult> ViewStockGrid(string CCode, string Cattype)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.DIItems>> result = TI.ViewStockGrid(CCode, Cattype);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("ViewStockGridNew"), HttpGet]
-        public async Task<IHttpActionResult> ViewStockGridNew(string CCode, string Cattype)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.DIItems>> result = TI.ViewStockGridNew(CCode, Cattype);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("ViewItemsGrid"), HttpGet]
-        public async Task<IHttpActionResult> ViewItemsGrid(string CCode, string Cat)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.DIItems>> result = TI.ViewItemsGrid(CCode, Cat);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
         #region SKDI
-        [Route("GetCostCenterCodesDI"), HttpGet]
-        public async Task<IHttpActionResult> GetCostCenterCodesDI(string UID, string RID)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.GetCostCenterCodesDI(UID, RID);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetcategoriesDI"), HttpGet]
-        public async Task<IHttpActionResult> GetcategoriesDI()
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<string>> result = TI.GetcategoriesDI();
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         [Route("SaveIssueItems"), HttpPost]
-        public async Task<IHttpActionResult> SaveIssueItems(PurchaseDomainEntities.DailyIssue Item)
+        public async Task<IHttpActionResult> SaveIssueItems(DailyIssue Item)
         {
             if (!ModelState.IsValid)
             {
@@ -427,7 +170,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<string> result = TI.SaveIssueItems(Item);
+                ResponseResult<string> result = TI.SaveIssueItems(Item);
                 return Ok(result);
             }
             catch (Exception exception)
@@ -438,21 +181,6 @@ namespace EltaLin.Controllers
         }
         #endregion
         #region SKDWLGrid
-        [Route("GetItemsDailyIssueSK"), HttpGet]
-        public async Task<IHttpActionResult> GetItemsDailyIssueSK(string CCode, string RID)
-        {
-            try
-            {
-                PurchaseBusiness TI = new PurchaseBusiness();
-                PurchaseDomainEntities.ResponseResult<List<PurchaseDomainEntities.DIItems>> result = TI.GetItemsDailyIssueSK(CCode,RID);
-                return Ok(result);
-            }
-            catch (Exception exception)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, exception.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
         #endregion
         #endregion
     }

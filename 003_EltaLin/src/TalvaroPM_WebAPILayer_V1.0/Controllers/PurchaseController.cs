@@ -1,12 +1,7 @@
 using TalvaroTestApplication.Utilities;
-using EltaLin.BusinessLayer.DomainEntities.ManagePOV4DomainEntities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.IRepository;
-using EltaLin.BusinessLayer.Repository;
-using EltaLin.DataLayer.DataModel;
 using EltaLin.Helper;
-using EltaLin.Models;
-using ModelManagePOV4;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -20,7 +15,6 @@ namespace EltaLin.Controllers
     /// <summary>
     ///  PurchaseController implements all method to connect with API for purchase.
     /// </summary>
-    [RoutePrefix("api/Purchase")]
     public partial class PurchaseController : ApiController
     {
         #region Controller
@@ -34,7 +28,7 @@ namespace EltaLin.Controllers
             try
             {
                   ResponseResult<List<SPPOInvoice>> responseresult =
-                        _purchaseBusiness.GetVerificationSPPOInvoice(RoleId, Userid);
+                        _purchaseBusiness.GetVerificationSPPOInvoice(RoleId);
                 return Ok(responseresult);
             }
             catch (Exception ex)

@@ -1,10 +1,8 @@
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
-using EltaLin.BusinessLayer.Services;
 using EltaLin.Filters;
 using EltaLin.Helper;
-using EltaLin.Models;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -18,6 +16,7 @@ namespace EltaLin.Controllers
 {
     public partial class HRController : ApiController
     {
+        [Route("GetProfessionalTaxData")]
         [Route("GetProfessionalTaxDataById")]             //ProfessionalTaxRules
         [AllowAnonymous]
         [ApiAuthentication]

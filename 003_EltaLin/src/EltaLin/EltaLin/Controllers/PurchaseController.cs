@@ -10,58 +10,12 @@ using EltaLin.BusinessLayer.DomainEntities;
 using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.DataLayer.DTOModels;
 
 namespace EltaLin.Controllers
 {
     public partial class PurchaseController : ApiController
     {
         private static readonly string _controller = "Purchase Controller ";
-
-        [Route("GetHSNcodes")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetHSNCodes()
-        {
-            try
-            {
-                ResponseResult<List<HSNcodes>> Result = _purchaseBusiness.GetHSNCodes();
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(
-                    UserMessages.TalvaroAPI,
-                    "",
-                    UserMessages.TalvaroAPI,
-                    ex,
-                    "0",
-                    _controller + "GetHSNCodes"
-                ); return new Helper.BadCustomActionResult(_result);
-            }
-        }
-        [Route("GetHSNDetails")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetHSNDetails(string Id)
-        {
-            try
-            {
-                ResponseResult<List<HSN>> Result = _purchaseBusiness.GetHSNDetails(Id);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(
-                    UserMessages.TalvaroAPI,
-                    "",
-                    UserMessages.TalvaroAPI,
-                    ex,
-                    "0",
-                    _controller + "GetHSNDetails"
-                ); return new Helper.BadCustomActionResult(_result);
-            }
-        }
         [Route("ApproveAssetDeAllocation")]
         [HttpPut]
         public async Task<IHttpActionResult> ApproveAssetDeAllocation(EmployeeAssetAllocation IC)
@@ -99,7 +53,7 @@ namespace EltaLin.Controllers
 
             try
             {
-                ResponseResult<List<EmployeeAssetDetails>> Result = _purchaseBusiness.GetEmployeeRepDetails(Id);
+                var Result = _purchaseBusiness.GetEmployeeRepDetails(Id);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -123,7 +77,7 @@ namespace EltaLin.Controllers
 
             try
             {
-                ResponseResult<List<EmployeeAssetDetails>> Result = _purchaseBusiness.ViewemployeeitemsDetails(EmpRefno, Type);
+                var Result = _purchaseBusiness.ViewemployeeitemsDetails(EmpRefno, Type);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -145,7 +99,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<TDSDomainEntity>> Result = _purchaseBusiness.GetAllTdsCodes();
+                var Result = _purchaseBusiness.GetAllTdsCodes();
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -169,7 +123,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<CashvoucherCCsDomain>> Result = _purchaseBusiness.GetCashvoucherCCs();
+                var Result = _purchaseBusiness.GetCashvoucherCCs();
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -187,13 +141,14 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("CashVoucherReportGrid/{CCVal}/{FromDate}/{ToDate}")]
         [Route("CashVoucherReportGrid")]
         [HttpGet]
         public async Task<IHttpActionResult> CashVoucherReportGrid(string CCVal,string FromDate, string ToDate)
         {
             try
             {
-                ResponseResult<List<CashVoucherReportDomain>> Result = _purchaseBusiness.CashVoucherReportGrid(CCVal,FromDate, ToDate);
+                var Result = _purchaseBusiness.CashVoucherReportGrid(CCVal,FromDate, ToDate);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -259,6 +214,7 @@ namespace EltaLin.Controllers
                 return new Helper.BadCustomActionResult(_result);
             }
         }
+        [Route("GetVerificationTDSPayment/{Roleid}")]
         [Route("GetVerificationTDSPayment")]
         [HttpGet]
         public async Task<IHttpActionResult> GetVerificationTDSPayment(int Roleid)
@@ -282,13 +238,14 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("GetTDSPaymentbyNo/{Transactionno}")]
         [Route("GetTDSPaymentbyNo")]
         [HttpGet]
         public async Task<IHttpActionResult> GetTDSPaymentbyNo(string Transactionno)
         {
             try
             {
-                ResponseResult<VendorTDSPayment> Result = _purchaseBusiness.GetTDSPaymentbyNo(Transactionno);
+                var Result = _purchaseBusiness.GetTDSPaymentbyNo(Transactionno);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -330,13 +287,14 @@ namespace EltaLin.Controllers
             }
         }
        
+        [Route("GetPOExchangeITems/{PONo}")]
         [Route("GetPOExchangeITems")]
         [HttpGet]
         public async Task<IHttpActionResult> GetPOExchangeITems(string PONo)
         {
             try
             {
-                ResponseResult<List<SPPOItemsDomainEntity>> Result = _purchaseBusiness.GetPOExchangeITems(PONo);
+                var Result = _purchaseBusiness.GetPOExchangeITems(PONo);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -354,13 +312,14 @@ namespace EltaLin.Controllers
             }
         }
 
+        [Route("CheckSupplierPOType/{PONo}")]
         [Route("CheckSupplierPOType")]
         [HttpGet]
         public async Task<IHttpActionResult> CheckSupplierPOType(string PONo)
         {
             try
             {
-                ResponseResult<SPPOItemsDomainEntity> Result = _purchaseBusiness.CheckSupplierPOType(PONo);
+                var Result = _purchaseBusiness.CheckSupplierPOType(PONo);
                 return Ok(Result);
             }
             catch (Exception ex)
@@ -374,40 +333,6 @@ namespace EltaLin.Controllers
                     "0",
                     _controller + "CheckSupplierPOType"
                 );
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetTermloanForPayment")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetTermloanForPayment()
-        {
-            try
-            {
-                ResponseResult<List<TermloanDomainEntity>> Result = _purchaseBusiness.GetTermloanForPayment();
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetAgencybyTermloan")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetAgencybyTermloan(string Loanno)
-        {
-            try
-            {
-                ResponseResult<SupplierDomainEntity> Result = _purchaseBusiness.GetAgencybyTermloan(Loanno);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
                 return new Helper.BadCustomActionResult(_result);
             }
         }
@@ -427,23 +352,6 @@ namespace EltaLin.Controllers
             {
                 var businessProcessor = new PurchaseBusiness();
                 ResponseResult<string> Result = businessProcessor.SaveInvThirdPartyPayment(payData);
-                return Ok(Result);
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-               
-                return new Helper.BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetPOForCashPayment")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetPOForCashPayment(string VendorCode, string VendorType, string CCCode, string Paymenttype)
-        {
-            try
-            {
-                ResponseResult<List<SPPOMasterDomainEntity>> Result = _purchaseBusiness.GetPOForCashPayment(VendorCode, VendorType, CCCode, Paymenttype);
                 return Ok(Result);
             }
             catch (Exception ex)

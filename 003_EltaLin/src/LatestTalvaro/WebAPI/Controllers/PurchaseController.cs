@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Http;
 using System.Threading.Tasks;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
 using EltaLin.Helper;
 using EltaLin.BusinessLayer;
@@ -51,7 +52,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
-                ResponseResult<APIInvConfigGstdca> FirstResult = _Business.GetInvoiceGSTConfigDCASDCA( CompanyGST,VendorClientGSTNo, InvoiceType,Cccode,Taxtype,PONO,InvDate,Configtyp, VendorOrClient);
+                var FirstResult = _Business.GetInvoiceGSTConfigDCASDCA( CompanyGST,VendorClientGSTNo, InvoiceType,Cccode,Taxtype,PONO,InvDate,Configtyp, VendorOrClient);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -76,7 +77,7 @@ namespace EltaLin.Controllers
             try
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
-                ResponseResult<SuccessResults<ApigetVendorClientGST>> FirstResult = _Business.GetVendorClientGSTNos( Taxtype, Taxfor);
+                var FirstResult = _Business.GetVendorClientGSTNos( Taxtype, Taxfor);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -91,25 +92,6 @@ namespace EltaLin.Controllers
 
         #region AssetAllocation
 
-        [Route("Getemployees")]
-        [HttpGet]
-        public async Task<IHttpActionResult> Getemployees()
-        {
-
-            try
-            {
-
-                ResponseResult<ApiEmployee> FirstResult = _purchaseBusiness.Getemployees();
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-
-        }
-
         [Route("AutoCompleteEmpAsset")]
         [HttpGet]
         public async Task<IHttpActionResult> AutoCompleteEmpAsset(string prefix, string CCCode)
@@ -118,7 +100,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.AutoCompleteEmpAsset(prefix, CCCode);
+                var FirstResult = _purchaseBusiness.AutoCompleteEmpAsset(prefix, CCCode);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -143,23 +125,6 @@ namespace EltaLin.Controllers
             {
                 PurchaseBusiness _Business = new PurchaseBusiness();
                 ResponseResult<string> FirstResult = _Business.SaveAssetItems(Item);
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-        [Route("GetItemCodesbyempid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetItemCodesbyempid(string EmpRefno)
-        {
-            try
-            {
-
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.GetItemCodesbyempid(EmpRefno);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -245,7 +210,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<EmployeeAssetAllocationView> FirstResult = _purchaseBusiness.ViewemployeeAssetitemsDetailsVerify(AllRefno, Roleid);
+                var FirstResult = _purchaseBusiness.ViewemployeeAssetitemsDetailsVerify(AllRefno, Roleid);
                 return Ok(FirstResult);
             }
             catch (Exception ee)
@@ -283,42 +248,6 @@ namespace EltaLin.Controllers
         #endregion
 
         #region AssetAllocationDe
-
-        [Route("GetDeAllocationemployees")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDeAllocationemployees()
-        {
-
-            try
-            {
-
-                ResponseResult<Allocatedemployees> FirstResult = _purchaseBusiness.GetDeAllocationemployees();
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-
-        }
-
-        [Route("GetDeItemCodesbyempid")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDeItemCodesbyempid(string EmpRefno)
-        {
-            try
-            {
-
-                ResponseResult<APIItemcode> FirstResult = _purchaseBusiness.GetDeItemCodesbyempid(EmpRefno);
-                return Ok(FirstResult);
-            }
-            catch (Exception ee)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", 400, ee.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
 
         [Route("SaveEmployeeAssetsDeAllocation")]
         [HttpPost]
@@ -373,7 +302,7 @@ namespace EltaLin.Controllers
             try
             {
 
-                ResponseResult<EmployeeAssetAllocationView> FirstResult = _purchaseBusiness.ViewempAssetDeAllocationitemsDetailsverify(DeAllRefno, Roleid);
+                var FirstResult = _purchaseBusiness.ViewempAssetDeAllocationitemsDetailsverify(DeAllRefno, Roleid);
                 return Ok(FirstResult);
             }
             catch (Exception ee)

@@ -3,19 +3,13 @@ using System.Net;
 using System.Web.Http;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using EltaLin.ContextCache;
-using EltaLin.BusinessLayer.DomainEntities.CommonDomainEntities;
+using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities;
-using EltaLin.BusinessLayer.Purchase;
 using EltaLin.Helper;
-using EltaLin.ActionFilter;
-using EltaLin.Security;
-using EltaLin.Exceptions;
 using TalvaroTestApplication.Utilities;
 using EltaLin.DataLayer;
 namespace EltaLin.Controllers
 {
-    [RoutePrefix("api/Purchase")]
     public partial class PurchaseController : ApiController
     {
         #region GetSpecificationcode
@@ -127,7 +121,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<SPPO>> response = _purchaseBusiness.GetVerificationSPPO(RoleId, Userid);
+                ResponseResult<List<SPPO>> response = _purchaseBusiness.GetVerificationSPPO(RoleId);
                 return Ok(response);
 
             }
@@ -258,7 +252,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<List<SPPOAmend>> response = _purchaseBusiness.GetVerificationSPPOAmend(RoleId, Userid);
+                ResponseResult<List<SPPOAmend>> response = _purchaseBusiness.GetVerificationSPPOAmend(RoleId);
                 return Ok(response);
 
             }
@@ -280,7 +274,7 @@ namespace EltaLin.Controllers
         {
             try
             {
-                ResponseResult<SPPOAmend> response = _purchaseBusiness.GetSPPOAmendbyId(RoleId, AmendId, Userid);
+                ResponseResult<SPPOAmend> response = _purchaseBusiness.GetSPPOAmendbyId(RoleId, AmendId);
                 return Ok(response);
 
             }

@@ -187,6 +187,7 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
+        [Route("GetHSNcodes")]
         [Route("GetHSNCodes")]
         [HttpGet]
         public async Task<IHttpActionResult> GetHSNCodes()
@@ -281,7 +282,7 @@ namespace EltaLin.Controllers
             }
             try
             {
-                var vendors = _purchaseBusiness.GetVendordetails();
+                var vendors = _purchaseBusiness.GetAllVendors();
                 return Ok(vendors);
             }
             catch (Exception ex)
