@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web.Http;
+using System.Web.Http.Description;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -46,7 +47,7 @@ namespace EltaLin.Tests
             {
                 var prefix = controller.GetCustomAttribute<RoutePrefixAttribute>();
                 var routes = controller.GetMethods()
-                    .Where(m => m.GetCustomAttribute<NonActionAttribute>() == null)
+                    .Where(m => m.GetCustomAttribute<NonActionAttribute>() == null && m.GetCustomAttribute<ApiExplorerSettingsAttribute>()?.IgnoreApi != true)
                     .SelectMany(m => m.GetCustomAttributes<RouteAttribute>())
                     .Select(r => r.Template.StartsWith("~/") ? r.Template.Substring(2)
                         : prefix == null ? r.Template : (prefix.Prefix + "/" + r.Template).TrimEnd('/'))
