@@ -371,6 +371,9 @@ namespace EltaLin.BusinessLayer.Interfaces
         ResponseResult<DomainEntities.PurchaseDomainEntities.TDSPayData> GetTDSPaymentbyNo(string Transactionno);
         ResponseResult<string> ApproveTDSPayment(DomainEntities.PurchaseDomainEntities.VendorTDSPayment apprTDS);
         #endregion
+        ResponseResult<List<DomainEntities.PurchaseDomainEntities.TransferNote>> GetSearchListTransactions(string TranNo, string CCCode);
+        ResponseResult<List<DomainEntities.PurchaseDomainEntities.BankStatement>> ViewBankReport();
+        ResponseResult<string> GetTaxRate(string Taxtype);
     }
 
 }

@@ -233,6 +233,7 @@ namespace EltaLin.BusinessLayer
             CreateMap<DataLayer.Data_Entities.PurchaseDataEntities.ToCC, DomainEntities.PurchaseDomainEntities.ToCC>();
             CreateMap<DataLayer.Data_Entities.PurchaseDataEntities.Transfer, DomainEntities.PurchaseDomainEntities.Transfer>();
             CreateMap<DataLayer.Data_Entities.PurchaseDataEntities.TransferCostCenters, DomainEntities.PurchaseDomainEntities.TransferCostCenters>();
+            CreateMap<DataLayer.Data_Entities.PurchaseDataEntities.TransferNote, DomainEntities.PurchaseDomainEntities.TransferNote>();
             CreateMap<DomainEntities.PurchaseDomainEntities.TransferReciept, DataLayer.Data_Entities.PurchaseDataEntities.TransferReciept>().ReverseMap();
             CreateMap<DomainEntities.PurchaseDomainEntities.TransitDays, DataLayer.Data_Entities.PurchaseDataEntities.TransitDays>();
             CreateMap<DataLayer.Data_Entities.PurchaseDataEntities.TransportData, DomainEntities.PurchaseDomainEntities.TransportData>();

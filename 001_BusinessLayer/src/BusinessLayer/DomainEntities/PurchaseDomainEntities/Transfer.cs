@@ -26,6 +26,19 @@ namespace EltaLin.BusinessLayer.DomainEntities.PurchaseDomainEntities
         public string Remarks { get; set; }
         public List<TransferCostCenters> CCList { get; set; }
     }
+    public class TransferNote
+    {
+        public string TranNo { get; set; }
+        public string CCCode { get; set; }
+        public string Date { get; set; }
+        public string FromCC { get; set; }
+        public string ToCC { get; set; }
+        public string ItemCode { get; set; }
+        public string ItemName { get; set; }
+        public string TransferredQty { get; set; }
+        public string Status { get; set; }
+    }
+
     public class TransferCostCenters
     {
         public string CCID { get; set; }
