@@ -187,7 +187,6 @@ namespace EltaLin.Controllers
                 return new BadCustomActionResult(_result);
             }
         }
-        [Route("GetHSNcodes")]
         [Route("GetHSNCodes")]
         [HttpGet]
         public async Task<IHttpActionResult> GetHSNCodes()
