@@ -20,7 +20,7 @@ namespace EltaLin.Tests
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
         }
 
-        [Fact(Skip = "The user check's SQL (SecurityDataLayer.GetValidUser) does not run on the database yet")]
+        [Fact]
         public void WrongCredentialsAnswer401()
         {
             var request = new HttpRequestMessage(HttpMethod.Get, StartTests.Url + Route);

@@ -36,11 +36,11 @@ namespace EltaLin.DataLayer
                 string encdata1 = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(passWord));
 
                 const string Sql = "Select i.userName,i.userPassword,i.UserRoleId,i.UserRoleCode,i.UID,SUBSTRING(i.CCCode, 2, LEN(i.CCCode) - 1) AS ccCodes,SUBSTRING(i.CC_Name, 5, LEN(i.CC_Name) - 4) AS ccCodeswithnames,SUBSTRING(i.PMCCCode, 2, LEN(i.PMCCCode) - 1) AS pmCodes,i.isFirstTimeLogin isFirstTimeLogin from(" +
-                                   "Select UserName As userName,[Password] As userPassword, UA.UserRoleId As[UserRoleId], UserRoleCode As[UserRoleCode], u.UserID as UID,u.isFirstTimeLogin,(SELECT ',' + '''' + CCCode + '''' 'data()' From UserCostCenters Where" +
-                                   "    U.Status = 'Approved' and userid = u.UserID group by CCCode   FOR XML PATH('')) AS PMCCCode,(SELECT ' | | ' + UCC.CCCode + '-' + CC.CC_Name AS 'data()' From UserCostCenters UCC JOIN Cost_Center CC ON UCC.CCCode = CC.CC_Code " +
+                                   "Select UserName As userName,[Password] As userPassword, UA.UserRoleId As[UserRoleId], UserRoleCode As[UserRoleCode], u.UserID as UID,u.isFirstTimeLogin,(SELECT GROUP_CONCAT(DISTINCT CONCAT(',', '''', CCCode, '''') ORDER BY CCCode SEPARATOR ' ') From UserCostCenters Where" +
+                                   "    U.Status = 'Approved' and userid = u.UserID) AS PMCCCode,(SELECT GROUP_CONCAT(DISTINCT CONCAT(' | | ', UCC.CCCode, '-', CC.CC_Name) SEPARATOR ' ') From UserCostCenters UCC JOIN Cost_Center CC ON UCC.CCCode = CC.CC_Code " +
                                    "Where" +
-                                   "    U.Status = 'Approved' and userid = u.UserID group by CC_Name,CCCode   FOR XML PATH('')) As CC_Name ,(SELECT ',' + ''+ CCCode 'data()' From UserCostCenters Where" +
-                                   "    U.Status = 'Approved' and userid = u.UserID group by CCCode   For Xml Path('')) As CCCode From Users U join UserAccess UA on U.UserId = UA.UserId join UserRole UR on UA.UserRoleId = UR.UserRoleId " +
+                                   "    U.Status = 'Approved' and userid = u.UserID) As CC_Name ,(SELECT GROUP_CONCAT(DISTINCT CONCAT(',', CCCode) ORDER BY CCCode SEPARATOR ' ') From UserCostCenters Where" +
+                                   "    U.Status = 'Approved' and userid = u.UserID) As CCCode From Users U join UserAccess UA on U.UserId = UA.UserId join UserRole UR on UA.UserRoleId = UR.UserRoleId " +
                                    "Where" +
                                    "    UserName = @userName and Password = @passWord and U.Status = 'Approved')i";
 
