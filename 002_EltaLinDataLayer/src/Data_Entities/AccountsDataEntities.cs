@@ -1155,6 +1155,15 @@ namespace EltaLin.DataLayer.Data_Entities
         public int MOID { get; set; }
     }
 
+    public class VerificationStatus
+    {
+        public string TransRefno { get; set; }
+        public string Status { get; set; }
+        public int Roleid { get; set; }
+        public string Createdby { get; set; }
+        public string Remarks { get; set; }
+    }
+
     public class ClientDeductions
     {
         public int ClientDeducationsId { get; set; }

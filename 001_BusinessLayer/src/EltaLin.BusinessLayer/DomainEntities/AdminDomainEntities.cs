@@ -329,6 +329,15 @@ namespace EltaLin.BusinessLayer.DomainEntities
     }
 
 
+    public class VerificationStatus
+    {
+        public string TransRefno { get; set; }
+        public string Status { get; set; }
+        public int Roleid { get; set; }
+        public string Createdby { get; set; }
+        public string Remarks { get; set; }
+    }
+
     public class CloseVerificationPending
     {
         public string PaymentTypeName { get; set; }

@@ -62,7 +62,7 @@ namespace EltaLin.BusinessLayer
             CreateMap<CheckSubClient, DomainEntities.CheckSubClient>();
             CreateMap<DomainEntities.ChequeBook, ChequeBook>().ReverseMap();
             CreateMap<Client, DomainEntities.Client>();
-            CreateMap<ClientDeductions, DomainEntities.ClientDeductions>();
+            CreateMap<ClientDeductions, DomainEntities.ClientDeductions>().ReverseMap();
             CreateMap<ClientInvoice, DomainEntities.ClientInvoice>();
             CreateMap<DomainEntities.ClientInvoiceCreation, ClientInvoiceCreation>().ReverseMap();
             CreateMap<DomainEntities.ClientNewAndAmendPO, ClientNewAndAmendPO>().ReverseMap();
@@ -283,6 +283,7 @@ namespace EltaLin.BusinessLayer
             CreateMap<UserRoles, DomainEntities.UserRoles>();
             CreateMap<DomainEntities.Users, Users>().ReverseMap();
             CreateMap<VerificationPending, DomainEntities.VerificationPending>();
+            CreateMap<DomainEntities.VerificationStatus, VerificationStatus>();
             CreateMap<VerifyAccountHead, DomainEntities.VerifyAccountHead>();
             CreateMap<VerifyCostCenter, DomainEntities.VerifyCostCenter>();
             CreateMap<DomainEntities.Withdrawal, Withdrawal>().ReverseMap();

@@ -1107,5 +1107,25 @@ namespace EltaLin.BusinessLayer.Interfaces
         ResponseResult<List<VerifyCostCenter>> GetVerifyCostCenter(string Rid);
 
         ResponseResult<List<VerifyAccountHead>> GetAllCashDCAs(string cc,string Roleid);
+
+        bool UpdateRejVerificationStatus(string TransRefno);
+
+        bool UpdateVerificationStatus(string TransRefno);
+
+        ResponseResult<bool> StartVerificationProcess(VerificationStatus verificationStatus);
+
+        ResponseResult<bool> StartClientDispute(VerificationStatus verificationStatus);
+
+        ResponseResult<bool> StartClientApprovalProcess(VerificationStatus verificationStatus);
+
+        bool UpdateClientRecievables(ClientRecievables clientReceivables);
+
+        bool UpdateClientDeductions(List<ClientDeductions> clientDeductions);
+
+        ResponseResult<List<CashBook>> GetCashVocherRepostDetailsGroup(GetCashVocher getCashvocher);
+
+        ResponseResult<string> CheckCCForRole(int Roleid);
+
+        ResponseResult<List<GeneralPayablebyCashDetails>> GetgeneralpayablebycashFirst(string Roleid);
     }
 }
