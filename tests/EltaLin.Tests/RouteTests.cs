@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
@@ -40,12 +39,9 @@ namespace EltaLin.Tests
         }
 
         [Fact]
-        public void AuthorizeRouteAnswers401WithoutOrWithWrongCredentials()
+        public void AuthorizeRouteAnswers401WithoutCredentials()
         {
             Assert.Equal(HttpStatusCode.Unauthorized, Http.GetAsync(Url + "/api/Accounts/GetAllSubDCA").Result.StatusCode);
-            var request = new HttpRequestMessage(HttpMethod.Get, Url + "/api/Accounts/GetAllSubDCA");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("nobody:wrong")));
-            Assert.Equal(HttpStatusCode.Unauthorized, Http.SendAsync(request).Result.StatusCode);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace EltaLin.Controllers
         [ResponseType(typeof(ITCode))]
         [ApiExplorerSettings(IgnoreApi = true)]
         [SwaggerOperation("GetApprovalItCodeDetailsbyId")]
-        [HttpGet, Route("api/Accounts/GetApprovalItCodeDetailsbyId/{id}")]
+        [HttpGet, Route("~/api/Accounts/GetApprovalItCodeDetailsbyId/{id}")]
         public async Task<IHttpActionResult> GetApprovalItCodeDetailsbyId(int id)
         {
             try
