@@ -11,14 +11,6 @@ namespace EltaLin.BusinessLayer
     }
 }
 
-namespace EltaLin.BusinessLayer.Common
-{
-    public enum ResponseCode
-    {
-        Success = 200
-    }
-}
-
 namespace EltaLin.BusinessLayer.BusinessEntities
 {
     public enum ResponseHttpStatus

@@ -5,7 +5,7 @@ using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
 using AutoMapper;
 using DataLayer = EltaLin.DataLayer.Data_Entities;
-using EltaLin.BusinessLayer.Common;
+using TalvaroTestApplication.Utilities.Helpers;
 using TalvaroTestApplication.Utilities;
 
 namespace EltaLin.BusinessLayer
