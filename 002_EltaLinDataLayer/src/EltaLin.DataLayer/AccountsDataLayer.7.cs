@@ -171,7 +171,7 @@ namespace EltaLin.DataLayer
             {
 
                 string storedProc = "spGetLedgernew";
-                _salesprofitlist = dapperConnection.Query<Ledgers>(storedProc, null, null, true, null, CommandType.StoredProcedure).ToList();
+                _salesprofitlist = dapperConnection.Query<Ledgers>(storedProc, new { LID = 0 }, null, true, null, CommandType.StoredProcedure).ToList();
                 
 
             }

@@ -528,6 +528,8 @@ namespace EltaLin.DataLayer
                 namedDB.AddInParameter(command, "@Naturegrouppid", DbType.String, itcode.NatureGroupId);
                 namedDB.AddInParameter(command, "@Roleid", DbType.Int32, itcode.RoleId);
                 namedDB.AddInParameter(command, "@CheckUpdationType", DbType.String, itcode.CheckUpdationType);
+                namedDB.AddInParameter(command, "@Groupid", DbType.String, itcode.GroupId);
+                namedDB.AddInParameter(command, "@SubgroupId", DbType.Int32, itcode.SubGroupId);
                 namedDB.AddOutParameter(command, "@Addupdateitstatus", DbType.String, 500);                
                 namedDB.ExecuteNonQuery(command);
                 if ((namedDB.GetParameterValue(command, "@Addupdateitstatus")).ToString() == "Submitted")
@@ -624,7 +626,7 @@ namespace EltaLin.DataLayer
             string query = "";
             try
             {
-                query = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,Remarks,REPLACE(CONVERT(VARCHAR, ApplicableFrom, 106), ' ', '-') as ApplicableFrom from Taxes Where Status='Approved' and TaxType='General'";
+                query = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,Remarks,REPLACE(DATE_FORMAT(ApplicableFrom, '%d %b %Y'), ' ', '-') as ApplicableFrom from Taxes Where Status='Approved' and TaxType='General'";
                 resultList = dapperConnection.Query<CreateTaxes>(query).AsList();
 
             }

@@ -94,7 +94,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                var strSQL = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,Remarks,REPLACE(CONVERT(VARCHAR, ApplicableFrom, 106), ' ', '-') as ApplicableFrom,StateName State from Taxes t 
+                var strSQL = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,Remarks,REPLACE(DATE_FORMAT(ApplicableFrom, '%d %b %Y'), ' ', '-') as ApplicableFrom,StateName State from Taxes t 
                                           join CountryStates s on t.StateId = s.StateId Where Status not in ('Rejected')
                                          and TaxType = 'GST'";
                 data = dapperConnection.Query<CreateTaxes>(strSQL).AsList();
@@ -273,6 +273,7 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCommand, "@Ledrid", DbType.Int32, ledg.LedgerId);
                 db.AddInParameter(dbCommand, "@Action", DbType.String, ledg.Action);
                 db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, ledg.RoleId);
+                db.AddInParameter(dbCommand, "@Ledgertypeid", DbType.Int32, ledg.LedgerTypeId);
                 db.AddOutParameter(dbCommand, "@Addupdateresult", DbType.String, 500);
                 db.ExecuteNonQuery(dbCommand);
                 if (db.GetParameterValue(dbCommand, "@Addupdateresult").ToString() == "Submitted")

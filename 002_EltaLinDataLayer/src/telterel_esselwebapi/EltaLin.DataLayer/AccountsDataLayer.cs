@@ -225,7 +225,7 @@ namespace EltaLin.DataLayer
             List<CreateTaxes> viewGST = new List<CreateTaxes>();
             try
             {
-                string viewGstapproveby = "Select TaxId,TaxNo,TaxName,TaxFor from Taxes T where TaxType='GST' and"
+                string viewGstapproveby = "Select TaxId,TaxNo,TaxName,TaxFor from Taxes T where TaxType='GST' and Status not in ('Approved','Rejected') and"
                                          + " Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=T.WorkFlowLevelId) ";
                 viewGST = dapperConnection.Query<CreateTaxes>(viewGstapproveby, new { Roleid }).AsList();
 
@@ -244,7 +244,7 @@ namespace EltaLin.DataLayer
             CreateTaxes viewGSTbyid = new CreateTaxes();
             try
             {
-                string viewGst = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,StateName State,REPLACE(CONVERT(VARCHAR, ApplicableFrom, 106), ' ', '-')
+                string viewGst = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,StateName State,REPLACE(DATE_FORMAT(ApplicableFrom, '%d %b %Y'), ' ', '-')
                                           AppFrom,Remarks,Status,t.WorkFlowLevelId as MOID from Taxes  t join CountryStates cs on t.StateId=cs.StateId
                                           where TaxType='GST'  and TaxId=" + Taxid + "" ?? "";
                 viewGSTbyid = dapperConnection.QuerySingle<CreateTaxes>(viewGst);
@@ -316,7 +316,7 @@ namespace EltaLin.DataLayer
             CreateTaxes viewGeneraltybyid = new CreateTaxes();
             try
             {
-                string viewGeneraltax = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,REPLACE(CONVERT(VARCHAR, ApplicableFrom, 106), ' ', '-')
+                string viewGeneraltax = @"Select TaxId,TaxNo,TaxName,TaxFor,SubDCA,REPLACE(DATE_FORMAT(ApplicableFrom, '%d %b %Y'), ' ', '-')
                                           ApplicableFrom,Status,Remarks,WorkFlowLevelId MOID from Taxes  
                                           where TaxType='General'  and TaxId='" + Taxid + "'";
                 viewGeneraltybyid = dapperConnection.QuerySingle<CreateTaxes>(viewGeneraltax);

@@ -270,7 +270,7 @@ namespace EltaLin.DataLayer
             List<ITCodes> iTCodesList = new List<ITCodes>();
             try
             {
-                string query = "Select IT_ID AS ITCodeID,IT_Name AS ITCode,(IT_Code+' , '+IT_Name) as ITCodename From IT where ITStatus='Open' and Status='Approved'";
+                string query = "Select IT_ID AS ITCodeID,IT_Name AS ITCode,CONCAT(IT_Code,' , ',IT_Name) as ITCodename From IT where ITStatus='Open' and Status='Approved'";
                 iTCodesList = dapperConnection.Query<ITCodes>(query).AsList();
             }
             catch (Exception ex)
