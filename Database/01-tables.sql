@@ -3,6 +3,7 @@
 -- Users and their roles and cost centres (SecurityDataLayer.GetValidUser).
 CREATE TABLE UserRole (
   UserRoleId INT AUTO_INCREMENT PRIMARY KEY,
+  ApplicableForCC VARCHAR(10) NULL,
   UserRoleCode VARCHAR(100) NOT NULL
 );
 
@@ -22,6 +23,7 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
+  CC_Type VARCHAR(50) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 

@@ -195,7 +195,7 @@ namespace EltaLin.DataLayer
                 Data = dapperConnection.Query<ItemsTransfer>(sql, new
                 {
                     CCode = CCode,
-                    Roleid = RID
+                    Roleid = RID, Type = (string)null
                 }
                 , commandTimeout: null
                 , commandType: CommandType.StoredProcedure).ToList();
@@ -352,7 +352,7 @@ namespace EltaLin.DataLayer
                 {
                     refno = Refno,
                     IndPLevel = PLevel,
-                    IndDLevel = DLevel
+                    IndDLevel = DLevel, CCCode = (string)null
                 }
                 , commandTimeout: null
                 , commandType: CommandType.StoredProcedure).ToList();

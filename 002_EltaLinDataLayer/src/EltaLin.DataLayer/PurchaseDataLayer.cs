@@ -137,7 +137,7 @@ namespace EltaLin.DataLayer
                 var CCCode = IndentNo.Split('/')[0];
 
                 var CheckIfPOExist = @"Select Count(IndentNo) from SupplierPO where IndentNo in(Select i.IndentNo from
-                                    (Select IndentNo IndentNo,Sum(isnull(il.Quantity,0))-Sum(isnull(il.TransferredQty,0)) Quantity,IndentListId from IndentList il where CCCode=@CCCode group by IndentNo,Quantity,IndentListId)i where i.Quantity>0)";
+                                    (Select IndentNo IndentNo,Sum(IFNULL(il.Quantity,0))-Sum(IFNULL(il.TransferredQty,0)) Quantity,IndentListId from IndentList il where CCCode=@CCCode group by IndentNo,Quantity,IndentListId)i where i.Quantity>0)";
 
                 var IndentCount = dapperConnection.QuerySingleOrDefault<int>(CheckIfPOExist, new { CCCode = CCCode });
 

@@ -148,7 +148,7 @@ public List<LostDamagedData> GetVerificationLDItems(int Roleid)
 
             try
             {
-                string query = @"Select Id,RefNo,CCCode,REPLACE(CONVERT(VARCHAR,Date,106),' ', '-') Date,ApprovedUser from LostDamagedReport LDR where " +
+                string query = @"Select Id,RefNo,CCCode,DATE_FORMAT(Date,'%d-%b-%Y') Date,ApprovedUser from LostDamagedReport LDR where " +
                                @"  status not in ('Approved','Rejected') and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID='" + Roleid +
                                @"' and MasterOperationID=LDR.WorkFlowLevelId)";
                 LDlistsquery = dapperConnection.Query<LostDamagedData>(query).AsList();

@@ -251,7 +251,7 @@ namespace EltaLin.DataLayer
             {
                 string query = "spGetEmployeeAssetAllocationGrid";
 
-                VerifyEmployeeAssetAllocationGrid = dapperConnection.Query<EmployeeAssetAllocation>(query, new { roleid = Roleid, UserId = Userid }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
+                VerifyEmployeeAssetAllocationGrid = dapperConnection.Query<EmployeeAssetAllocation>(query, new { roleid = Roleid, UserId = Userid, AllRefno = (string)null }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
             }
 
             catch (Exception e)
@@ -269,7 +269,7 @@ namespace EltaLin.DataLayer
             {
                 string query = "spGetEmployeeAssetAllocationGrid";
 
-                EmployeeAsset = dapperConnection.Query<EmployeeAssetAllocation>(query, new { @AllRefno = AllRefno, @roleid = Roleid }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
+                EmployeeAsset = dapperConnection.Query<EmployeeAssetAllocation>(query, new { @AllRefno = AllRefno, @roleid = Roleid, UserId = (string)null }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
             }
 
             catch (Exception e)
@@ -414,7 +414,7 @@ namespace EltaLin.DataLayer
             {
                 string query = "spGetEmployeeAssetDeAllocationGrid";
 
-                VerifyEmployeeAssetDeAllocationGrid = dapperConnection.Query<EmployeeAssetAllocation>(query, new { roleid = Roleid, UserId=Userid }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
+                VerifyEmployeeAssetDeAllocationGrid = dapperConnection.Query<EmployeeAssetAllocation>(query, new { roleid = Roleid, UserId=Userid, AllRefno = (string)null }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
             }
 
             catch (Exception e)
@@ -432,7 +432,7 @@ namespace EltaLin.DataLayer
             {
                 string query = "spGetEmployeeAssetDeAllocationGrid";
 
-                ViewempAssetDeAllocationitemsDetailsverify = dapperConnection.Query<EmployeeAssetAllocation>(query, new {@AllRefno = DeAllRefno, @roleid = Roleid }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
+                ViewempAssetDeAllocationitemsDetailsverify = dapperConnection.Query<EmployeeAssetAllocation>(query, new {@AllRefno = DeAllRefno, @roleid = Roleid, UserId = (string)null }, null, true, null, CommandType.StoredProcedure).ToList<EmployeeAssetAllocation>();
             }
 
             catch (Exception e)

@@ -71,7 +71,7 @@ namespace EltaLin.DataLayer
             {
 
                 string storedProcedure = "spGetItemCodedetailsgrid";
-                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure, new { RoleId = RoleId }, commandType: CommandType.StoredProcedure).ToList();
+                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure, new { RoleId = RoleId, RowId = (string)null }, commandType: CommandType.StoredProcedure).ToList();
 
             }
             catch (Exception ex)
@@ -94,7 +94,7 @@ namespace EltaLin.DataLayer
             {
 
                 string storedProcedure = "spGetItemCodedetailsgrid";
-                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure, new { RowId = Rowid }, commandType: CommandType.StoredProcedure).ToList();
+                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure, new { RoleId = (string)null, RowId = Rowid }, commandType: CommandType.StoredProcedure).ToList();
 
             }
             catch (Exception ex)
@@ -154,7 +154,7 @@ namespace EltaLin.DataLayer
             {
 
                 string storedProcedure = "spGetItemCodedetailsgrid";
-                Item = dapperConnection.QuerySingle<ItemCodeCreation>(storedProcedure, new { RowId = Rowid }, commandType: CommandType.StoredProcedure);
+                Item = dapperConnection.QuerySingle<ItemCodeCreation>(storedProcedure, new { RoleId = (string)null, RowId = Rowid }, commandType: CommandType.StoredProcedure);
 
             }
             catch (Exception ex)
@@ -219,7 +219,7 @@ namespace EltaLin.DataLayer
             {
 
                 string storedProcedure = "spGetItemCodesView";
-                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure).ToList();
+                employees = dapperConnection.Query<ItemCodeCreation>(storedProcedure, commandType: CommandType.StoredProcedure).ToList();
                     
             }
             catch (Exception ex)

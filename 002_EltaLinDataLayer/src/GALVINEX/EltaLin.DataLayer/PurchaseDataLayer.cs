@@ -270,7 +270,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string strSp = "spGetRemarksbyCCDetails";
-                _iUser = dapperConnection.Query<Indent>(strSp, new { Indent = Indent }, null, true, null, CommandType.StoredProcedure).ToList();
+                _iUser = dapperConnection.Query<Indent>(strSp, new { IndentNo = Indent }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception Ex)
             {

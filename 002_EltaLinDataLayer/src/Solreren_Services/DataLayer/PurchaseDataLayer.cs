@@ -79,7 +79,7 @@ namespace EltaLin.DataLayer
                 try
                 {
                     string strtblname = "spGetHsndetailsgrid";
-                    var param = new { pRowId = RoleId};
+                    var param = new { pRowId = RoleId, Id = (string)null};
                     List = dapperConnection.Query<HSN>(strtblname, param, commandType: CommandType.StoredProcedure).ToList();
 
                 }
@@ -101,7 +101,7 @@ namespace EltaLin.DataLayer
                 try
                 {
                     string strtblname = "spGetHsndetailsgrid";
-                    var param = new { Id = Rowid};
+                    var param = new { pRowId = (string)null, Id = Rowid};
                     List = dapperConnection.Query<HSN>(strtblname, param, commandType: CommandType.StoredProcedure).ToList();
 
                 }
@@ -157,7 +157,7 @@ namespace EltaLin.DataLayer
                 try
                 {
                     string strtblname = "spGetHsndetailsgrid";
-                    var param = new { Id = Rowid};
+                    var param = new { pRowId = (string)null, Id = Rowid};
                     Return = dapperConnection.QuerySingle<HSN>(strtblname, param, commandType: CommandType.StoredProcedure);
 
                 }

@@ -376,7 +376,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string Query2 = "spGetDailyIssueItemsdetailsbyCC";
-                item = dapperConnection.Query<DailyIssue>(Query2, new { CostCenter = CCode, }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
+                item = dapperConnection.Query<DailyIssue>(Query2, new { CostCenter = CCode, TransactionNo = (string)null }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
 
             }
             catch (Exception ex)
