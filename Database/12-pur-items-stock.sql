@@ -986,7 +986,7 @@ BEGIN
   DECLARE v_mrr VARCHAR(100);
   DECLARE v_cc VARCHAR(50);
   DECLARE v_tcc VARCHAR(50);
-  SET v_tcc = (SELECT t.ToCC FROM ItemsTransfer t WHERE t.Refno = Refno AND t.Status = 'Approved' AND t.ReceiptStatus IS NULL);
+  SET v_tcc = (SELECT IFNULL(t.ToCC, NULLIF(ListItem(ICCCodes, 1), '')) FROM ItemsTransfer t WHERE t.Refno = Refno AND t.Status = 'Approved' AND t.ReceiptStatus IS NULL);
   IF ListCount(ItemCodes) = 0 THEN
     SET AddITranStatus = 'No items to receive';
   ELSEIF IFNULL(Type, '') = 'Transfer' AND v_tcc IS NULL THEN
@@ -1270,13 +1270,13 @@ END //
 -- Stock
 CREATE PROCEDURE spGetStockDetail(IN CCId VARCHAR(50), IN Cat VARCHAR(20))
 SELECT s.CCCode Costcenter, i.ItemCodeType ItemCategoryCode, s.ItemCode Itemcode, i.ItemName, i.Specification, i.DcaCode DCA, i.SubDcaCode SubDca,
-  CAST(s.Basic AS CHAR) Basic, i.Units, CAST(s.Quantity AS CHAR) Qty, CAST(s.Quantity * IFNULL(s.Basic, 0) AS CHAR) TotalValue
+  CAST(s.Basic AS CHAR) Basic, i.Units, CAST(s.Quantity AS CHAR) Qty, CAST(ROUND(s.Quantity * IFNULL(s.Basic, 0), 2) AS CHAR) TotalValue
 FROM Stock s JOIN ItemCodes i ON i.ItemCode = s.ItemCode
 WHERE (IFNULL(CCId, '') = '' OR s.CCCode = CCId) AND (IFNULL(Cat, '') = '' OR i.ItemCodeType = Cat) ORDER BY s.CCCode, s.ItemCode //
 
 CREATE PROCEDURE spGetViewItemsDetail(IN CCId VARCHAR(50), IN Type VARCHAR(20))
 SELECT s.CCCode Costcenter, i.ItemCodeType ItemCategoryCode, s.ItemCode Itemcode, i.ItemName, i.Specification, i.DcaCode DCA, i.SubDcaCode SubDca,
-  CAST(s.Basic AS CHAR) Basic, i.Units, CAST(s.Quantity AS CHAR) Qty, CAST(s.Quantity * IFNULL(s.Basic, 0) AS CHAR) TotalValue
+  CAST(s.Basic AS CHAR) Basic, i.Units, CAST(s.Quantity AS CHAR) Qty, CAST(ROUND(s.Quantity * IFNULL(s.Basic, 0), 2) AS CHAR) TotalValue
 FROM Stock s JOIN ItemCodes i ON i.ItemCode = s.ItemCode
 WHERE (IFNULL(CCId, '') = '' OR s.CCCode = CCId) AND (IFNULL(Type, '') = '' OR i.ItemCodeType = Type) AND s.Quantity > 0 ORDER BY s.ItemCode //
 DELIMITER ;
