@@ -993,8 +993,8 @@ BEGIN
     SET AddITranStatus = 'Transfer not awaiting receipt';
   ELSE
     SET v_cc = IFNULL(v_tcc, ListItem(ICCCodes, 1));
-    INSERT INTO TransferReceipt (RefNo, Type, IndentNo, CCCode, Date, Remarks, SumLostQty, SumDamagedQty, Createdby)
-    VALUES (Refno, Type, NULLIF(Indentno, ''), v_cc, fnPurDate(Date), Remarks, NULLIF(SumLostQty, ''), NULLIF(SumDamagedQty, ''), Createdby);
+    INSERT INTO TransferReceipt (RefNo, PoNo, Type, IndentNo, CCCode, Date, Remarks, SumLostQty, SumDamagedQty, Createdby)
+    VALUES (Refno, IF(Type = 'PO', Refno, NULL), Type, NULLIF(Indentno, ''), v_cc, fnPurDate(Date), Remarks, NULLIF(SumLostQty, ''), NULLIF(SumDamagedQty, ''), Createdby);
     SET v_mrr = CONCAT(v_cc, '/MRR/', LPAD(LAST_INSERT_ID(), 4, '0'));
     UPDATE TransferReceipt r SET r.MrrNo = v_mrr WHERE r.Id = LAST_INSERT_ID();
     WHILE i <= ListCount(ItemCodes) DO

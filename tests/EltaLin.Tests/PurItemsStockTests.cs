@@ -167,6 +167,7 @@ namespace EltaLin.Tests
             Assert.Equal(10m, (decimal)line["AvlQuantity"]);
             var refno = Data(Api.Post(P + "SaveItemsTransfer", new { ItId = (string)line["ItId"], IssQuantity = "4", StockType = "New", Date = "10/12/2026", Days = 2, Remarks = "send", FromCC = from, Createdby = Api.Admin, RoleID = "1" })).Split(',')[1];
             Assert.Contains(Api.Get(P + "VerifyItemsTransferGrid?Roleid=1&Created=admin&Userid=1")["Data"], t => (string)t["Refno"] == refno);
+            Assert.Equal(1, (int)Api.Get(P + "GetItemtransferLevels?MOID=" + TransferOp + "&Roleid=1")["Data"]["IndentPresentLevel"]);
             Assert.Equal(4m, (decimal)Api.Get(P + "GetItemstransferDetails?Refno=" + Esc(refno) + "&PLevel=1&DLevel=1")["Data"].Single()["IssQuantity"]);
             Assert.Equal("Submitted", Data(Put(P + "VerifyitemstrasnferBelowDefinelevel", new { Refno = refno, Remarks = "ok", Appstatus = "Approve", IndentPresentLevel = 1, IndentDefineLevel = 1, RoleID = "1", Createdby = Api.Admin })));
             Assert.Equal(6m, Stock(from, item));
@@ -178,6 +179,25 @@ namespace EltaLin.Tests
             Assert.Equal(3m, Stock(to, item));
             Assert.Equal("Approved", (string)Api.Get(P + "ViewTransferGrid?CCode=" + from + "&Fdate=&TDate=")["Data"].Single()["Status"]);
             Assert.Equal(2, Api.Get(P + "ViewTransferItemsRemarks?Refno=" + Esc(refno))["Data"].Count());
+        }
+
+        [Fact]
+        public void ReturnedTransferIsCorrectedAndLinesOnlyLeaveTheListWhileOpen()
+        {
+            string category;
+            var item = ApprovedItem(out category);
+            string from = Api.Unique("CC"), to = Api.Unique("CC");
+            ReceiveStock(from, item, 5);
+            Api.Post(P + "SaveItemsTransferItems", new { ItemCode = item, FromCC = from });
+            var id = (string)Api.Get(P + "GetItemTransferDetails?CCode=" + from + "&RID=1")["Data"].Single()["ItId"];
+            var refno = Data(Api.Post(P + "SaveCSKItemsTransfer", new { ItId = id, IssQuantity = "3", StockType = "Used", Days = 1, FromCC = from, ToCC = to, Amount = "300", EffAmount = "270", DepAmounts = "30", Depcsk = "10", Createdby = Api.Admin, RoleID = "1" })).Split(',')[1];
+            Assert.Equal("Transfer not returned", Data(Put(P + "ReturnUpdateItemsTransfer", new { ItId = id, Refno = refno, IssQuantity = "1", FromCC = from, Createdby = Api.Admin, RoleID = "1" })));
+            Assert.Equal("Submitted", Data(Put(P + "VerifyitemstrasnferBelowDefinelevel", new { Refno = refno, Remarks = "less", Appstatus = "Return", RoleID = "1", Createdby = Api.Admin })));
+            Assert.Equal("Submitted", Data(Put(P + "ReturnUpdateItemsTransfer", new { ItId = id, Refno = refno, IssQuantity = "1", StockType = "Used", Remarks = "one", FromCC = from, Createdby = Api.Admin, RoleID = "1" })));
+            var line = Api.Get(P + "GetItemstransferDetailsUpd?Refno=" + Esc(refno) + "&PLevel=1&DLevel=1&CCCode=" + from)["Data"].Single();
+            Assert.Equal(1m, (decimal)line["IssQuantity"]);
+            Assert.Equal(to, (string)line["ToCC"]);
+            Assert.Equal("Not found", Data(Api.Post(P + "DeleteItemsTransferItem", new { ItId = id, FromCC = from })));
         }
 
         [Fact]
