@@ -236,7 +236,7 @@ namespace EltaLin.DataLayer
             List<UnSecuredLoan> responseDescription = new List<UnSecuredLoan>();
             try
             {
-                string Query = @"Select top 1 REPLACE(CONVERT(VARCHAR(11),Date, 106), ' ', '-')as LoanDate from UnsecuredLoan where LoanNumber=@LoanNumber and Status='Approved'";
+                string Query = @"Select REPLACE(DATE_FORMAT(Date,'%d %b %Y'), ' ', '-')as LoanDate from UnsecuredLoan where LoanNumber=@LoanNumber and Status='Approved' LIMIT 1";
                 responseDescription = dapperConnection.Query<UnSecuredLoan>(Query, new { LoanNumber = LoanNumber }).ToList();
             }
             catch (Exception Ex)
@@ -255,7 +255,7 @@ namespace EltaLin.DataLayer
             retBalance = 0;
             try
             {
-                string Query = @"	Select ISNULL(sum(credit),0)-ISNULL(sum(debit),0)  from BankTransactions bt
+                string Query = @"	Select IFNULL(sum(credit),0)-IFNULL(sum(debit),0)  from BankTransactions bt
                                 join UnsecuredLoan ul on bt.TransactionRefNo=ul.TransactionRefNo where 								                        
 								 bt.TransactionStatus not in ('Rejected') and LoanNumber=@Loanno  ";
 
@@ -278,7 +278,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string sqlCommand = "Select distinct d.DCAID as DCAID,d.DCACode as DCACode,(d.DCACode +' , '+d.DCAName)  DCAIDSTR from DCA d join DCABudget db on d.dcacode = db.DCACode where CCCode = 'CCC'  and FYyear = (Select dbo.FinancialYear(@loandate))";
+                string sqlCommand = "Select distinct d.DCAID as DCAID,d.DCACode as DCACode,CONCAT(d.DCACode,' , ',d.DCAName)  DCAIDSTR from DCA d join DCABudget db on d.dcacode = db.DCACode where CCCode = 'CCC'  and FYyear = (Select FinancialYear(@loandate))";
                 objDCA = dapperConnection.Query<DCA>(sqlCommand, new { loandate = loandate }).ToList();
             }
             catch (Exception Ex)
@@ -298,7 +298,7 @@ namespace EltaLin.DataLayer
             List<CashpaymentCostCenter> cashCCode = new List<CashpaymentCostCenter>();
             try
             {
-                String sqlCommand = "Select CC_Code as CC_Id,(CC_Code + ' , ' + CC_Name)as CC_Code from Cost_Center where CC_Status = 'Open' and Status = 'Approved' GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code = 'CCC' THEN CC_Code end ASC, CASE WHEN CC_Code!= 'CCC' THEN CONVERT(INT, REPLACE(CC_Code,'CC-','')) END ASC";
+                String sqlCommand = "Select CC_Code as CC_Id,CONCAT(CC_Code,' , ',CC_Name)as CC_Code from Cost_Center where CC_Status = 'Open' and Status = 'Approved' GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code = 'CCC' THEN CC_Code end ASC, CASE WHEN CC_Code!= 'CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                 cashCCode = dapperConnection.Query<CashpaymentCostCenter>(sqlCommand).ToList();
             }
             catch (Exception Ex)
@@ -317,7 +317,7 @@ namespace EltaLin.DataLayer
             List<CashpaymentCostCenter> cashCCode = new List<CashpaymentCostCenter>();
             try
             {
-                sqlCommand = "select cc_code as CC_Id, (cc_code+' , '+cc_name+' , '+(CASE WHEN cc.CC_Type='Performing' THEN 'PCC' Else 'IXDEVEL' END ))as CC_Code from Cost_Center cc join UserCostCenters ucc on cc.CC_Code=ucc.CCCode where cc_code !=@cccode and cc.Status='Approved'GROUP by cc_code,cc_name,CC_Type ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                sqlCommand = "select cc_code as CC_Id, CONCAT(cc_code,' , ',cc_name,' , ',(CASE WHEN cc.CC_Type='Performing' THEN 'PCC' Else 'IXDEVEL' END ))as CC_Code from Cost_Center cc join UserCostCenters ucc on cc.CC_Code=ucc.CCCode where cc_code !=@cccode and cc.Status='Approved'GROUP by cc_code,cc_name,CC_Type ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                 cashCCode = dapperConnection.Query<CashpaymentCostCenter>(sqlCommand, new { cccode = cccode }).ToList();
             }
             catch (Exception Ex)
@@ -336,7 +336,7 @@ namespace EltaLin.DataLayer
             try
             {
                 
-                String sqlCommand = "select distinct db.dcacode as CashDCA_Id,(db.dcacode+' , '+d.dcaname)as CashDCA_Code from dcabudget db join dca d on d.dcacode=db.dcacode where db.cccode=@cccode and d.Status='Approved' and d.DcaStatus='Open' ";
+                String sqlCommand = "select distinct db.dcacode as CashDCA_Id,CONCAT(db.dcacode,' , ',d.dcaname)as CashDCA_Code from dcabudget db join dca d on d.dcacode=db.dcacode where db.cccode=@cccode and d.Status='Approved' and d.DcaStatus='Open' ";
                 cashAccount = dapperConnection.Query<CashpaymentAccountHead>(sqlCommand, new { cccode = cccode }).ToList();
             }
             catch (Exception Ex)
@@ -372,7 +372,7 @@ namespace EltaLin.DataLayer
             List<CashpaymentSubAccountHead> cashsubaccount = new List<CashpaymentSubAccountHead>();
             try
             {
-                String sqlCommand = "select SubDCACode as CashSDCA_Id,(SubDCACode+' , '+SubDCAName)as CashSDCA_Code from SubDCA sd join DCA d on d.DCAID=sd.DCAID where d.dcacode=@DcaCode";
+                String sqlCommand = "select SubDCACode as CashSDCA_Id,CONCAT(SubDCACode,' , ',SubDCAName)as CashSDCA_Code from SubDCA sd join DCA d on d.DCAID=sd.DCAID where d.dcacode=@DcaCode";
                 
                 cashsubaccount = dapperConnection.Query<CashpaymentSubAccountHead>(sqlCommand, new { DcaCode = DcaCode }).ToList();
             }

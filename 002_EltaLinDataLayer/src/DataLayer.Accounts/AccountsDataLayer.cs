@@ -143,6 +143,8 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(cmd, "@Bankid", DbType.Int32, closeBankAcc.Bankid);
                 db.AddInParameter(cmd, "@Action", DbType.String, "Close");
                 db.AddInParameter(cmd, "@Createdby", DbType.String, closeBankAcc.Createdby);
+                foreach (var p in new[] { "@BankName", "@Role", "@BankLocation", "@AccountType", "@AccountNo", "@AccountHolderName", "@OpeningBalance", "@MinimumBalance", "@Naturegrouppid", "@Roleid", "@Groupid", "@SubgroupId" })
+                    db.AddInParameter(cmd, p, DbType.String, null);
                 db.AddInParameter(cmd, "@AccountOpeningdate", DbType.DateTime, DateTime.Now);
                 db.AddInParameter(cmd, "@BalanceAsOndate", DbType.DateTime, DateTime.Now);
                 db.AddOutParameter(cmd, "@AddBankStatus", DbType.String, 100);

@@ -49,7 +49,7 @@ namespace EltaLin.DataLayer
             {
                 #region Query
                 qry += "select distinct cb.DCACode as DCACode," +
-                        "(cb.DCACode + ' , ' + DCAName) as DCAName " +
+                        "CONCAT(cb.DCACode,' , ',DCAName) as DCAName " +
                         "from CashBook cb join DCA cc on cc.DCACode = cb.DCACode " +
                          "where VoucherType = 'General' and cb.Status not in ('Rejected', 'Approved') " +
                          "and cb.Status in  (select LevelOfApproval - 1 from WorkFlowLevels where UserRoleID = @Roleid " +

@@ -116,8 +116,9 @@ namespace EltaLin.DataLayer
                 }
                 else
                 {
-                    db.AddInParameter(dbCommand, "@No", DbType.String, withdrawamount.No);
+                    db.AddInParameter(dbCommand, "@ChequeId", DbType.String, "0");
                 }
+                db.AddInParameter(dbCommand, "@No", DbType.String, withdrawamount.No);
 
                 db.AddInParameter(dbCommand, "@Date", DbType.DateTime, withdrawamount.Date);
                 db.AddInParameter(dbCommand, "@Remarks", DbType.String, withdrawamount.Remarks);
@@ -168,8 +169,8 @@ namespace EltaLin.DataLayer
                 else
                 {
                     db.AddInParameter(dbCommand, "@ChequeId", DbType.String, "0");
-                    db.AddInParameter(dbCommand, "@No", DbType.String, withdraw.No);
                 }
+                db.AddInParameter(dbCommand, "@No", DbType.String, withdraw.No);
 
                 db.AddInParameter(dbCommand, "@Date", DbType.DateTime, withdraw.Date);
                 db.AddInParameter(dbCommand, "@Remarks", DbType.String, withdraw.Remarks);
@@ -205,7 +206,7 @@ namespace EltaLin.DataLayer
             var bank_Deposit = new List<BankDepositCostCenter>();
             try
             {
-                string selectCommand = @"select cc.cc_code as CC_Id, (cc.cc_code + ' , ' + cc.cc_name) as CC_Code from Cost_Center cc join CostCenterBalance ccb on cc.CC_Code = ccb.CC_Code  where CC_status = 'Open' and Status = 'Approved' GROUP by cc.CC_Code,cc_name ORDER BY CASE WHEN cc.CC_Code='CCC' THEN cc.CC_Code end ASC ,CASE WHEN cc.CC_Code!='CCC' THEN CONVERT(INT,REPLACE(cc.CC_Code,'CC-','')) END ASC";
+                string selectCommand = @"select cc.cc_code as CC_Id, CONCAT(cc.cc_code,' , ',cc.cc_name) as CC_Code from Cost_Center cc join CostCenterBalance ccb on cc.CC_Code = ccb.CC_Code  where CC_status = 'Open' and Status = 'Approved' GROUP by cc.CC_Code,cc_name ORDER BY CASE WHEN cc.CC_Code='CCC' THEN cc.CC_Code end ASC ,CASE WHEN cc.CC_Code!='CCC' THEN CAST(REPLACE(cc.CC_Code,'CC-','') AS SIGNED) END ASC";
                 bank_Deposit = dapperConnection.Query<BankDepositCostCenter>(selectCommand, null, null, true, (int?)null, (System.Data.CommandType?)null).AsList();
             }
             catch (Exception exception)
@@ -331,8 +332,8 @@ namespace EltaLin.DataLayer
                 else
                 {
                     db.AddInParameter(dbCommand, "@ChequeId", DbType.String, "0");
-                    db.AddInParameter(dbCommand, "@Number", DbType.String, banktransfer.No);
                 }
+                db.AddInParameter(dbCommand, "@Number", DbType.String, banktransfer.No);
                 db.AddInParameter(dbCommand, "@Date", DbType.String, banktransfer.Date);
                 db.AddInParameter(dbCommand, "@Remarks", DbType.String, banktransfer.Remarks);
                 db.AddInParameter(dbCommand, "@Amount", DbType.Decimal, banktransfer.Amount);

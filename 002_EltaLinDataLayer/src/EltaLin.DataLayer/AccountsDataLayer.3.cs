@@ -99,73 +99,73 @@ namespace EltaLin.DataLayer
                 {
                     if (paidTo == "Select" && Paid_Against != "Select")
                     {
-                        query = "Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,"
-                            + "VoucherId,Remarks,PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), Debit), '.0000', '.00') Debit,REPLACE(convert(varchar(50), Balance), '.0000', '.00') Balance from CashBook where Id > 0"
-                            + "and CCCode = @Paid_Against and Paid_Against is NULL and (Debit != '0' OR convert(varchar, Credit)<> 'NULL') " + condition + " union all "
-                            + "Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-')"
-                            + "as ModifiedDate,REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), Debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), Balance), '.0000', '.00') Balance "
-                            + "from CashBook where Id > 0"
-                            + "and(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against = @Paid_Against " + condition + " "
+                        query = "Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,"
+                            + "VoucherId,Remarks,PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(Debit AS CHAR), '.0000', '.00') Debit,REPLACE(CAST(Balance AS CHAR), '.0000', '.00') Balance from CashBook where Id > 0 "
+                            + "and CCCode = @Paid_Against and Paid_Against is NULL and (Debit != '0' OR CAST(Credit AS CHAR)<> 'NULL') " + condition + " union all "
+                            + "Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-')"
+                            + "as ModifiedDate,REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(Debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(Balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where Id > 0 "
+                            + "and(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against = @Paid_Against " + condition + " "
                             + "order by ModifiedDate desc, Id desc";
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
                             + " ModifiedDate desc, id desc";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
                         
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
                             + " ModifiedDate desc, id desc";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                                + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                                + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                                 + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                                + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                                + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                                + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                                + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
+                                + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                                + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                                + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                                + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against" + condition + " order by "
                                 + " ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo == "SelectAll")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') " + condition + "" +
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + "" +
                             "order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                                + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                                + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                                 + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                                + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                                + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                                + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                                + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against is not null " + condition + " order by"
+                                + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                                + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                                + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                                + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against is not null " + condition + " order by"
                                 + " ModifiedDate desc,Id desc";
                     }
                 }
@@ -173,75 +173,75 @@ namespace EltaLin.DataLayer
                 {
                     if (paidTo == "Select" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against and Paid_Against is null" + condition +
-                            " union all Select Id,REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against and Paid_Against is null" + condition +
+                            " union all Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against = @Paid_Against"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against = @Paid_Against"
                             + condition + " order by ModifiedDate desc, Id desc";
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against"
                             + condition + " order by ModifiedDate desc, id desc";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against"
                             + condition + " order by ModifiedDate desc, Id desc";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @Paid_Against"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against"
                             + condition + "order by ModifiedDate desc, Id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo == "SelectAll")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') " + condition + " and cc_code in"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + " and cc_code in"
                             + " (Select CCCode from cc_user where user_name = @User) order by modifiedby_date desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against in"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against in"
                             + " (Select CCCode from cc_user where user_name = @User) " + condition + "order by ModifiedDate desc, Id desc";
                     }
                 }
@@ -249,64 +249,64 @@ namespace EltaLin.DataLayer
                 {
                     if (paidTo == "Select")
                     {
-                        query = " Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,"
+                        query = " Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @SessionCC"
-                            + " and paid_against is null " + condition + " union all Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @SessionCC"
+                            + " and paid_against is null " + condition + " union all Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against = @Paid_Against"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against = @Paid_Against"
                             + condition + " order by ModifiedDate desc, id desc";
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "Select")
                     {
-                        query = "Select Id, REPLACE(CONVERT(VARCHAR(11), ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11), VoucherDate, 106), ' ', '-') as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id, REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-') as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @SessionCC" +
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @SessionCC" +
                             condition + " order by ModifiedDate desc, id desc";
                     }
                     else if(Paid_Against != "SelectAll")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and CCCode = @SessionCC"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @SessionCC"
                             + condition + "order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo == "SelectAll")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL')  and CCCode = @SessionCC"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL')  and CCCode = @SessionCC"
                             + condition + "order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select Id,REPLACE(CONVERT(VARCHAR(11),ModifiedDate, 106), ' ', '-') as ModifiedDate,"
-                            + "REPLACE(CONVERT(VARCHAR(11),VoucherDate, 106), ' ', '-')as VoucherDate,VoucherId,Remarks,"
+                        query = "Select Id,REPLACE(DATE_FORMAT(ModifiedDate,'%d %b %Y'), ' ', '-') as ModifiedDate,"
+                            + "REPLACE(DATE_FORMAT(VoucherDate,'%d %b %Y'), ' ', '-')as VoucherDate,VoucherId,Remarks,"
                             + "PaidTo,CCCode,Paid_Against,DCACode,SubDca,ITCode,"
-                            + "REPLACE(convert(varchar(50), Credit), '.0000', '.00') Credit,"
-                            + "REPLACE(convert(varchar(50), debit), '.0000', '.00') Debit,"
-                            + "REPLACE(convert(varchar(50), balance), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR convert(varchar, Credit) <> 'NULL') and Paid_Against is not null " + condition + " order by"
+                            + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
+                            + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
+                            + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against is not null " + condition + " order by"
                             + " ModifiedDate desc, Id desc";
                     }
                 }
@@ -398,83 +398,83 @@ namespace EltaLin.DataLayer
                 {
                     if (paidTo == "Select" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and CCCode = @Paid_Against" +
-                                " and paid_against is null " + condition + " union all " + "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and Paid_Against = @Paid_Against" +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and CCCode = @Paid_Against" +
+                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and Paid_Against = @Paid_Against" +
                                 "   " + condition;
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where Id>0 and CCCode = @Paid_Against" + condition + " ";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where Id>0 and CCCode = @Paid_Against" + condition + " ";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo == "SelectAll")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against is not null " + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against is not null " + condition + "";
                     }
                 }
                 else if (Role == "Project Manager")
                 {
                     if (paidTo == "Select" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode = @Paid_Against" +
-                                " and paid_against is null " + condition + " union all " + "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0" +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode = @Paid_Against" +
+                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 " +
                                 "and Paid_Against = @Paid_Against " + condition + "";
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from cash_book where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from cash_book where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo == "SelectAll")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + 
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + 
                             " and CCCode in (Select cc_code from cc_user where user_name = @User)";
                     }
                     else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against in" +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against in" +
                                 " (Select cc_code from cc_user where user_name=@User) " + condition + "";
                     }
                 }
                 else if (paidTo == "Select")
                 {
-                    query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" +
-                            " and Paid_Against is null " + condition + " union all " + "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from " +
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" +
+                            " and Paid_Against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from " +
                             "CashBook where id>0 and Paid_Against=@Paid_Against " + condition + "";
                 }
                 else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                 {
-                    query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against=@SessionCC" + condition + "";
                 }
                 else if (paidTo != "SelectAll")
                 {
-                    query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@SessionCC" + condition + "";
                 }
                 else if (Paid_Against == "" && paidTo == "SelectAll")
                 {
-                    query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and cc_code=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and cc_code=@SessionCC" + condition + "";
                 }
                 else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                 {
-                    query = "Select CAST(isnull(sum(Credit),0) AS Decimal(20,2)),CAST(isnull(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against is not null " + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against is not null " + condition + "";
                 }
 
                 results = dapperConnection.Query<CashBookTotal>(query, new { FromDate, ToDate, DCA, SubDca = subDCA, ITCode, paidTo, Paid_Against, SessionCC, User }).AsList();

@@ -538,7 +538,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as InvoiceDate,Paid_Against as PaidAgainstCCCode,CAST(debit AS numeric(10,2))as Amount,status as ApprovalStatus from CashBook cb where VoucherType='CCTransfer' and Status not in ('Approved','Rejected')and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cb.WorkFlowLevelID)";
+            var a = "select voucherid as Voucherno,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as InvoiceDate,Paid_Against as PaidAgainstCCCode,CAST(debit AS DECIMAL(10,2))as Amount,status as ApprovalStatus from CashBook cb where VoucherType='CCTransfer' and Status not in ('Approved','Rejected')and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cb.WorkFlowLevelID)";
             Misc = dapperConnection.Query<CCCashTransferDetails>(a, new
             {
                 RoleId = RoleId
@@ -562,7 +562,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,CCCode as SelfCCCode,Paid_Against as PaidAgainstCCCode,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as InvoiceDate,REPLACE(CONVERT(VARCHAR(11), VoucherPaidDate, 106), ' ', '-') as PaymentDate,DCACode,SubDca as SubDCACode,PaidTo as Name,Remarks as Remarks,CAST(debit AS numeric(10,2))as Amount,cb.WorkFlowLevelId as MOID,(cb.CCCode+' , '+cc.CC_Name)as SelfCCCodename,(cb.Paid_Against+' , '+ccc.CC_Name)as OtherCCCodename from CashBook cb join Cost_Center cc on cc.CC_Code=cb.CCCode join Cost_Center ccc on cb.Paid_Against=ccc.CC_Code where voucherType='CCTransfer' and VoucherId=@Tranno";
+            var a = "select voucherid as Voucherno,CCCode as SelfCCCode,Paid_Against as PaidAgainstCCCode,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as InvoiceDate,REPLACE(DATE_FORMAT(VoucherPaidDate,'%d %b %Y'), ' ', '-') as PaymentDate,DCACode,SubDca as SubDCACode,PaidTo as Name,Remarks as Remarks,CAST(debit AS DECIMAL(10,2))as Amount,cb.WorkFlowLevelId as MOID,CONCAT(cb.CCCode,' , ',cc.CC_Name)as SelfCCCodename,CONCAT(cb.Paid_Against,' , ',ccc.CC_Name)as OtherCCCodename from CashBook cb join Cost_Center cc on cc.CC_Code=cb.CCCode join Cost_Center ccc on cb.Paid_Against=ccc.CC_Code where voucherType='CCTransfer' and VoucherId=@Tranno";
             cc = dapperConnection.Query<CCCashTransferDetails>(a, new
             {
                 Tranno = Tranno
@@ -586,7 +586,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,CCCode as GPSessionCCCode,Paid_Against as CashTransferCCCode,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as CCTransferDate,Remarks as CCTransferRemarks,CAST(debit AS numeric(10,2))as CCTransferAmount,(cb.CCCode+' , '+cc.CC_Name)as SelfCCCodename,(cb.Paid_Against+' , '+ccc.CC_Name)as OtherCCCodename  from CashBook cb join Cost_Center cc on cc.CC_Code=cb.CCCode join Cost_Center ccc on cb.Paid_Against=ccc.CC_Code where voucherType='CCTransfer' and VoucherId=@voucherno";
+            var a = "select voucherid as Voucherno,CCCode as GPSessionCCCode,Paid_Against as CashTransferCCCode,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as CCTransferDate,Remarks as CCTransferRemarks,CAST(debit AS DECIMAL(10,2))as CCTransferAmount,CONCAT(cb.CCCode,' , ',cc.CC_Name)as SelfCCCodename,CONCAT(cb.Paid_Against,' , ',ccc.CC_Name)as OtherCCCodename  from CashBook cb join Cost_Center cc on cc.CC_Code=cb.CCCode join Cost_Center ccc on cb.Paid_Against=ccc.CC_Code where voucherType='CCTransfer' and VoucherId=@voucherno";
 
             cc = dapperConnection.QuerySingle<CCCashTransfer>(a, new
             {

@@ -438,7 +438,7 @@ namespace EltaLin.DataLayer
             List<CCCashTransfer> cct = new List<CCCashTransfer>();
             try
             {
-                string CashLimit = "Select isnull(OpenningBalance,0)as SessionCCBalance from CostCenterBalance where CC_Code=@CC_Code";
+                string CashLimit = "Select IFNULL(OpenningBalance,0)as SessionCCBalance from CostCenterBalance where CC_Code=@CC_Code";
                 cct = dapperConnection.Query<CCCashTransfer>(CashLimit, new { CC_Code = cc }).AsList();
             }
             catch (Exception E)

@@ -254,7 +254,7 @@ namespace EltaLin.DataLayer
                 {
                     Roleid = Roleid
                 };
-                string storedProc = @"	Select REPLACE(CONVERT(VARCHAR(11),JVCreationDate, 106), ' ', '-')as Date ,TransactionRefno as TranNo,Description as JVRemarks,cast(Amount as decimal(16,2)) as Amount,jv.Status as Status,jv.WorkFlowLevelId as MOID
+                string storedProc = @"	Select REPLACE(DATE_FORMAT(JVCreationDate,'%d %b %Y'), ' ', '-')as Date ,TransactionRefno as TranNo,Description as JVRemarks,cast(Amount as decimal(16,2)) as Amount,jv.Status as Status,jv.WorkFlowLevelId as MOID
                                            from JVDetails jv where jv.Status not in ('Approved','Rejected') and 
                                            jv.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=jv.WorkFlowLevelId)";
                 _jvlist = dapperConnection.Query<JournalVoucherCreation>(storedProc, parms).AsList();
@@ -286,7 +286,7 @@ namespace EltaLin.DataLayer
                 {
                     TranNo=TranNo
                 };
-                string storedProc = @"Select REPLACE(CONVERT(VARCHAR(11),JVCreationDate, 106), ' ', '-')as Date ,TransactionRefno as TranNo,Description as JVRemarks,cast(Amount as decimal(16,2)) as Amount,jv.Status as Status,jv.WorkFlowLevelId as MOID
+                string storedProc = @"Select REPLACE(DATE_FORMAT(JVCreationDate,'%d %b %Y'), ' ', '-')as Date ,TransactionRefno as TranNo,Description as JVRemarks,cast(Amount as decimal(16,2)) as Amount,jv.Status as Status,jv.WorkFlowLevelId as MOID
                                            from JVDetails jv where transactionrefno=@TranNo";
                 _jv= dapperConnection.QuerySingle<JournalVoucherCreation>(storedProc, parms);
 

@@ -234,6 +234,7 @@ namespace EltaLin.DataLayer
                 Database dbn = this._namedDb;
                 DbCommand dbct = dbn.GetStoredProcCommand("spSaveCentralDayBook");
                 dbct.CommandTimeout = this._commandTimeOut;
+                dbn.AddInParameter(dbct, "@Rowid", DbType.String, cdb.Rowid);
                 dbn.AddInParameter(dbct, "@Transferdate", DbType.DateTime, cdb.TransferDate);
                 dbn.AddInParameter(dbct, "@TransferType", DbType.String, cdb.TransferType);
                 dbn.AddInParameter(dbct, "@BankId", DbType.String, cdb.Bankname);
@@ -306,7 +307,7 @@ namespace EltaLin.DataLayer
             {
                 string spName = "spGetcentraldaybookgrid";
                 lcentraldaybook = dapperConnection.Query<CentralDayBook>(spName,
-                    new { RoleId = @RoleId },
+                    new { RoleId = @RoleId, Rowid = "" },
                     commandType: CommandType.StoredProcedure).
                     ToList();
             }
@@ -325,7 +326,7 @@ namespace EltaLin.DataLayer
             {
                 string spName = "spGetcentraldaybookgrid";
                 lcentraldaybook = dapperConnection.Query<CentralDayBook>(spName,
-                    new { @Rowid },
+                    new { @Rowid, RoleId = "" },
                     commandType: CommandType.StoredProcedure).
                     ToList();
             }
@@ -399,6 +400,10 @@ namespace EltaLin.DataLayer
                 DbCommand dbct = dbn.GetStoredProcCommand("spSaveCentralDayBook");
                 dbct.CommandTimeout = this._commandTimeOut;
                 dbn.AddInParameter(dbct, "@Rowid", DbType.String, cdb.Rowid);
+                dbn.AddInParameter(dbct, "@Transferdate", DbType.DateTime, cdb.TransferDate);
+                dbn.AddInParameter(dbct, "@TransferType", DbType.String, cdb.TransferType);
+                dbn.AddInParameter(dbct, "@BankId", DbType.String, cdb.Bankname);
+                dbn.AddInParameter(dbct, "@CCCode", DbType.String, cdb.CostCenter);
                 dbn.AddInParameter(dbct, "@Description", DbType.String, cdb.Remarks);
                 dbn.AddInParameter(dbct, "@Amount", DbType.String, cdb.Amount);
                 dbn.AddInParameter(dbct, "@Roleid", DbType.Int32, cdb.RoleID);

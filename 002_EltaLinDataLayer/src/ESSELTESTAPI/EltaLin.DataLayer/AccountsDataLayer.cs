@@ -19,7 +19,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string sQuery = "spGettermloanpaymentgrid";
-                Termlist = dapperConnection.Query<Termloanpayment>(sQuery, new { id = Rowid }, commandType: CommandType.StoredProcedure).ToList();
+                Termlist = dapperConnection.Query<Termloanpayment>(sQuery, new { id = Rowid, RoleId = "" }, commandType: CommandType.StoredProcedure).ToList();
             }
             catch (Exception Ex)
             {
@@ -66,7 +66,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string sQuery = "spGettermloanpaymentgrid";
-                TLp = dapperConnection.QuerySingle<Termloanpayment>(sQuery, new { id = Rowid }, commandType: CommandType.StoredProcedure);
+                TLp = dapperConnection.QuerySingle<Termloanpayment>(sQuery, new { id = Rowid, RoleId = "" }, commandType: CommandType.StoredProcedure);
             }
             catch (Exception Ex)
             {

@@ -21,6 +21,8 @@ namespace EltaLin.DataLayer
                 var db = _namedDb;
                 DbCommand cmd = db.GetStoredProcCommand("spInsertUpdateAgency");
                 cmd.CommandTimeout = _commandTimeOut;
+                db.AddInParameter(cmd, "@Agencyid", DbType.String, agency.AgencyId);
+                db.AddInParameter(cmd, "@CheckUpdationType", DbType.String, agency.CheckUpdationType);
                 db.AddInParameter(cmd, "@Agencyname", DbType.String, agency.AgencyName);
                 db.AddInParameter(cmd, "@AgencyAddress", DbType.String, agency.AgencyAddress);
                 db.AddInParameter(cmd, "@Createdby", DbType.String, agency.Createdby);
@@ -134,6 +136,9 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(cmd, "@Action", DbType.String, agency.Action);
                 db.AddInParameter(cmd, "@Roleid", DbType.Int32, agency.RoleId);
                 db.AddInParameter(cmd, "@CheckUpdationType", DbType.String, agency.CheckUpdationType);
+                db.AddInParameter(cmd, "@Naturegrouppid", DbType.String, agency.NatureGroupId);
+                db.AddInParameter(cmd, "@Groupid", DbType.String, agency.GroupId);
+                db.AddInParameter(cmd, "@SubgroupId", DbType.Int32, agency.SubGroupId);
                 db.AddOutParameter(cmd, "@Addupdateagencystatus", DbType.String, 500);
                 db.ExecuteNonQuery(cmd);
                 if (db.GetParameterValue(cmd, "@Addupdateagencystatus").ToString() == "Submitted")
@@ -305,7 +310,7 @@ namespace EltaLin.DataLayer
                 var storename = "spGettermloangrid";
                 cdb = dapperConnection.Query<Termloancreation>(storename, new
                 {
-                    RoleId = RoleId
+                    RoleId = RoleId, Rowid = ""
                 }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
@@ -323,7 +328,7 @@ namespace EltaLin.DataLayer
                 var storename = "spGettermloangrid";
                 cdb = dapperConnection.Query<Termloancreation>(storename, new
                 {
-                    Rowid = Rowid
+                    Rowid = Rowid, RoleId = ""
                 },null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
@@ -371,7 +376,7 @@ namespace EltaLin.DataLayer
                 var storename = "spGettermloangrid";
                 cdb = dapperConnection.QuerySingle<Termloancreation>(storename, new
                 {
-                    Rowid = Rowid
+                    Rowid = Rowid, RoleId = ""
                 }, null, null, CommandType.StoredProcedure);
             }
             catch (Exception ex)
@@ -517,7 +522,7 @@ namespace EltaLin.DataLayer
                 var storename = "spGettermloanpaymentgrid";
                 cdb = dapperConnection.Query<Termloanpayment>(storename, new
                 {
-                    RoleId = RoleId
+                    RoleId = RoleId, id = ""
                 }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)

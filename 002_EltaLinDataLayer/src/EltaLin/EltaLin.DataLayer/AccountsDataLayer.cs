@@ -105,7 +105,7 @@ namespace EltaLin.DataLayer
             List<FDPayments> verifyOpenfd = new List<FDPayments>();
             try
             {
-                string sqlQuery = "Select fd.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(CONVERT(VARCHAR, FDBeginDate, 106), ' ', '-') ReturnFromDate,\r\n\t                                         REPLACE(CONVERT(VARCHAR, FDEndDate, 106), ' ', '-') ReturnToDate,CONVERT(numeric(18,2),FDValue) FDRAmount,\r\n\t                                         fd.Status from FixedDeposit fd join BankTransactions bt on bt.TransactionRefNo=fd.TransactionRefNo \r\n                                             where Status not in ('Approved','Rejected') and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=bt.WorkFlowLevelId) and FDType='NewFD'";
+                string sqlQuery = "Select fd.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(DATE_FORMAT(FDBeginDate,'%d %b %Y'), ' ', '-') ReturnFromDate,\r\n\t                                         REPLACE(DATE_FORMAT(FDEndDate,'%d %b %Y'), ' ', '-') ReturnToDate,CAST(FDValue AS DECIMAL(18,2)) FDRAmount,\r\n\t                                         fd.Status from FixedDeposit fd join BankTransactions bt on bt.TransactionRefNo=fd.TransactionRefNo \r\n                                             where Status not in ('Approved','Rejected') and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=bt.WorkFlowLevelId) and FDType='NewFD'";
                 verifyOpenfd = dapperConnection.Query<FDPayments>(sqlQuery, new { Roleid }).AsList();
 
             }
@@ -123,7 +123,7 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string sqlQuery = " Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(CONVERT(VARCHAR, FDBeginDate, 106), ' ', '-') ReturnFromDate,\r\n\t                                          REPLACE(CONVERT(VARCHAR, FDEndDate, 106), ' ', '-') ReturnToDate,CONVERT(numeric(18,2),FDValue) FDRAmount,\r\n\t                                          CONVERT(numeric(18,2),RateOfInterest) FDRROI,bt.BankId Bankid,BankName,Remarks,ModeOfPay ModeofPay,Number No,CONVERT(numeric(18,2),Debit) PaymentAmount,\r\n\t                                          REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-')  ReturnPayDate,bt.TransactionStatus Status,bt.WorkFlowLevelId as MOID\r\n\t                                          from FixedDeposit fd inner join BankTransactions bt on fd.TransactionRefNo=bt.TransactionRefNo\t  \r\n\t                                          inner join BankDetails bd on bd.BankId=bt.BankID\r\n\t                                          where fd.TransactionRefNo=@Transactionno";
+                string sqlQuery = " Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(DATE_FORMAT(FDBeginDate,'%d %b %Y'), ' ', '-') ReturnFromDate,\r\n\t                                          REPLACE(DATE_FORMAT(FDEndDate,'%d %b %Y'), ' ', '-') ReturnToDate,CAST(FDValue AS DECIMAL(18,2)) FDRAmount,\r\n\t                                          CAST(RateOfInterest AS DECIMAL(18,2)) FDRROI,bt.BankId Bankid,BankName,Remarks,ModeOfPay ModeofPay,Number No,CAST(Debit AS DECIMAL(18,2)) PaymentAmount,\r\n\t                                          REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')  ReturnPayDate,bt.TransactionStatus Status,bt.WorkFlowLevelId as MOID\r\n\t                                          from FixedDeposit fd inner join BankTransactions bt on fd.TransactionRefNo=bt.TransactionRefNo\t  \r\n\t                                          inner join BankDetails bd on bd.BankId=bt.BankID\r\n\t                                          where fd.TransactionRefNo=@Transactionno";
                 openfd = dapperConnection.QuerySingle<FDPayments>(sqlQuery, new { Transactionno });
 
             }
@@ -215,8 +215,8 @@ namespace EltaLin.DataLayer
             List<FDPayments> verifyPartialfd = new List<FDPayments>();
             try
             {
-                string sqlQuery = @"Select bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CONVERT(numeric(18,2),bt.Credit) FDRAmount,
-                                            REPLACE(CONVERT(VARCHAR, FDClosingDate, 106), ' ', '-')  FDRClosingDate,
+                string sqlQuery = @"Select bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CAST(bt.Credit AS DECIMAL(18,2)) FDRAmount,
+                                            REPLACE(DATE_FORMAT(FDClosingDate,'%d %b %Y'), ' ', '-')  FDRClosingDate,
                                             bt.TransactionStatus Status from BankTransactions bt 
                                             join BankTransactionsLog bl on bt.TransactionRefNo=bl.TransactionRefNo 
 											inner join FixedDeposit fd on fd.FDRNumber=bl.No where
@@ -242,9 +242,9 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string partialquery = @"Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CONVERT(numeric(18,2),bl.Amount) FDRAmount,
-                                            REPLACE(CONVERT(VARCHAR, FDClosingDate, 106), ' ', '-') FDRClosingDate,CONVERT(numeric(18,2),RateOfInterest) FDRROI,
-                                            bt.BankID Bankid,BankName,ModeOfPay ModeofPay,Number No,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') PaymentDate,
+                string partialquery = @"Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CAST(bl.Amount AS DECIMAL(18,2)) FDRAmount,
+                                            REPLACE(DATE_FORMAT(FDClosingDate,'%d %b %Y'), ' ', '-') FDRClosingDate,CAST(RateOfInterest AS DECIMAL(18,2)) FDRROI,
+                                            bt.BankID Bankid,BankName,ModeOfPay ModeofPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,
                                             TransactionStatus Status,Remarks,bt.WorkFlowLevelId as MOID
                                             from BankTransactions bt
                                             inner join BankTransactionsLog bl on bl.TransactionRefNo=bt.TransactionRefNo
@@ -253,15 +253,15 @@ namespace EltaLin.DataLayer
                                             where bt.TransactionRefNo=@Transactionno and fd.Status='Approved'";
 
                 partialFD = dapperConnection.QuerySingle<FDPayments>(partialquery, new { Transactionno });
-                string fdrquery = @"Select REPLACE(CONVERT(VARCHAR, FDBeginDate, 106), ' ', '-') NewFDRFromDate,REPLACE(CONVERT(VARCHAR, FDEndDate, 106), ' ', '-') NewFDRToDate,
-                                                CONVERT(numeric(18,2),Balance) NewFDBalance,CONVERT(numeric(18,2),FDValue) NewFDRAmount,CONVERT(numeric(18,2),RateOfInterest) NewFDRROI
+                string fdrquery = @"Select REPLACE(DATE_FORMAT(FDBeginDate,'%d %b %Y'), ' ', '-') NewFDRFromDate,REPLACE(DATE_FORMAT(FDEndDate,'%d %b %Y'), ' ', '-') NewFDRToDate,
+                                                CAST(Balance AS DECIMAL(18,2)) NewFDBalance,CAST(FDValue AS DECIMAL(18,2)) NewFDRAmount,CAST(RateOfInterest AS DECIMAL(18,2)) NewFDRROI
                                                 from FixedDeposit where FDRNumber=@FDRNo and Status='Approved' ";
                 NewDetails = dapperConnection.QuerySingle<NewFDDetials>(fdrquery, new { FDRNo = partialFD.FDRNo });
                 partialFD.NewFDDetails = NewDetails;
-                string dedquery = "Select DCACode,SubDCACode,CONVERT(numeric(18,2),DeductionValue) DeductionValue from FDDeduction where DeductionType = " +
+                string dedquery = "Select DCACode,SubDCACode,CAST(DeductionValue AS DECIMAL(18,2)) DeductionValue from FDDeduction where DeductionType = " +
                     "'FDDeduction' and TransactionRefNo = @Transactionno";
                 deductList = dapperConnection.Query<FDDeductionDetails>(dedquery, new { Transactionno }).AsList();
-                var intquery = "Select CONVERT(numeric(18,2),Value) Value from FDPayments where TransactionRefNo=@Transactionno" + 
+                var intquery = "Select CAST(Value AS DECIMAL(18,2)) Value from FDPayments where TransactionRefNo=@Transactionno" + 
                 " and PaymentType='Interest'";
                 decimal intvalue = dapperConnection.QuerySingle<decimal>(intquery, new { Transactionno });
                 partialFD.FDRROI = intvalue;
@@ -286,9 +286,9 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string partialquery = @"Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CONVERT(numeric(18,2),bl.Amount) FDRAmount,
-                                            REPLACE(CONVERT(VARCHAR, FDClosingDate, 106), ' ', '-') FDRClosingDate,CONVERT(numeric(18,2),RateOfInterest) FDRROI,
-                                            bt.BankID Bankid,BankName,ModeOfPay ModeofPay,Number No,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') PaymentDate,
+                string partialquery = @"Select BankTransactionId,bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CAST(bl.Amount AS DECIMAL(18,2)) FDRAmount,
+                                            REPLACE(DATE_FORMAT(FDClosingDate,'%d %b %Y'), ' ', '-') FDRClosingDate,CAST(RateOfInterest AS DECIMAL(18,2)) FDRROI,
+                                            bt.BankID Bankid,BankName,ModeOfPay ModeofPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,
                                             TransactionStatus Status,Remarks,bt.WorkFlowLevelId as MOID
                                             from BankTransactions bt
                                             inner join BankTransactionsLog bl on bl.TransactionRefNo=bt.TransactionRefNo
@@ -297,15 +297,15 @@ namespace EltaLin.DataLayer
                                             where bt.TransactionRefNo=@Transactionno";
 
                 partialFD = dapperConnection.QuerySingle<FDPayments>(partialquery, new { Transactionno });
-                string fdrquery = @"Select REPLACE(CONVERT(VARCHAR, FDBeginDate, 106), ' ', '-') NewFDRFromDate,REPLACE(CONVERT(VARCHAR, FDEndDate, 106), ' ', '-') NewFDRToDate,
-                                                CONVERT(numeric(18,2),Balance) NewFDBalance,CONVERT(numeric(18,2),FDValue) NewFDRAmount,CONVERT(numeric(18,2),RateOfInterest) NewFDRROI
+                string fdrquery = @"Select REPLACE(DATE_FORMAT(FDBeginDate,'%d %b %Y'), ' ', '-') NewFDRFromDate,REPLACE(DATE_FORMAT(FDEndDate,'%d %b %Y'), ' ', '-') NewFDRToDate,
+                                                CAST(Balance AS DECIMAL(18,2)) NewFDBalance,CAST(FDValue AS DECIMAL(18,2)) NewFDRAmount,CAST(RateOfInterest AS DECIMAL(18,2)) NewFDRROI
                                                 from FixedDeposit where FDRNumber=@FDRNo";
                 NewDetails = dapperConnection.QuerySingle<NewFDDetials>(fdrquery, new { FDRNo = partialFD.FDRNo });
                 partialFD.NewFDDetails = NewDetails;
-                 string dedquery = "Select DCACode,SubDCACode,CONVERT(numeric(18,2),DeductionValue) DeductionValue from FDDeduction where DeductionType = " +
+                 string dedquery = "Select DCACode,SubDCACode,CAST(DeductionValue AS DECIMAL(18,2)) DeductionValue from FDDeduction where DeductionType = " +
                     "'FDDeduction' and TransactionRefNo = @Transactionno";
                 deductList = dapperConnection.Query<FDDeductionDetails>(dedquery, new { Transactionno }).AsList();
-                var intquery = "Select CONVERT(numeric(18,2),Value) Value from FDPayments where TransactionRefNo=@Transactionno" + 
+                var intquery = "Select CAST(Value AS DECIMAL(18,2)) Value from FDPayments where TransactionRefNo=@Transactionno" + 
                 " and PaymentType='Interest'";
                 decimal intvalue = dapperConnection.QuerySingle<decimal>(intquery, new { Transactionno });
                 partialFD.FDRROI = intvalue;
@@ -327,7 +327,7 @@ namespace EltaLin.DataLayer
             List<FDDeductionDetails> Deductionlist = new List<FDDeductionDetails>();
             try
             {
-                string dedquery = @"Select DCACode,SubDCACode,CONVERT(numeric(18,2),DeductionValue) DeductionValue from FDDeduction where DeductionType = 'FDDeduction'
+                string dedquery = @"Select DCACode,SubDCACode,CAST(DeductionValue AS DECIMAL(18,2)) DeductionValue from FDDeduction where DeductionType = 'FDDeduction'
                                             and TransactionRefNo = @Transactionno";
                 Deductionlist = dapperConnection.Query<FDDeductionDetails>(dedquery, new { Transactionno }).AsList();
 

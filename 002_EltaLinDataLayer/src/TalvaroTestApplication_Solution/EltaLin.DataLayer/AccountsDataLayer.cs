@@ -221,6 +221,8 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sqlCommand, "@BalanceAsOndate", DbType.DateTime, newBankDetails.BalanceAsOn);
                 _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, newBankDetails.NatureGroupId);
                 _namedDb.AddInParameter(sqlCommand, "@Action", DbType.String, "Update");
+                _namedDb.AddInParameter(sqlCommand, "@Groupid", DbType.String, newBankDetails.GroupId);
+                _namedDb.AddInParameter(sqlCommand, "@SubgroupId", DbType.Int32, newBankDetails.SubGroupId);
                 _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, newBankDetails.RoleId);
                 _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, newBankDetails.Createdby);
                 _namedDb.AddOutParameter(sqlCommand, "@AddBankStatus", DbType.String, 100);

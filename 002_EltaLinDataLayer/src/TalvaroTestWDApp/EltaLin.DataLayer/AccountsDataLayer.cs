@@ -68,8 +68,8 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string strQuery = @"Select bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CONVERT(numeric(18,2),bt.Credit) FDRAmount,
-                                            REPLACE(CONVERT(VARCHAR, FDClosingDate, 106), ' ', '-')  FDRClosingDate,
+                string strQuery = @"Select bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,CAST(bt.Credit AS DECIMAL(18,2)) FDRAmount,
+                                            REPLACE(DATE_FORMAT(FDClosingDate,'%d %b %Y'), ' ', '-')  FDRClosingDate,
                                             bt.TransactionStatus Status from BankTransactions bt 
                                             join BankTransactionsLog bl on bt.TransactionRefNo=bl.TransactionRefNo 
 					                                    inner join FixedDeposit fd on fd.FDRNumber=bl.No where
@@ -93,7 +93,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string strQuery = @"Select  bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(CONVERT(VARCHAR, InterestDate, 106), ' ', '-') IntDate,CONVERT(numeric(18,2),InterestValue) IntAmount,
+                string strQuery = @"Select  bt.TransactionRefNo BankTransactionRefNo,FDRNumber FDRNo,REPLACE(DATE_FORMAT(InterestDate,'%d %b %Y'), ' ', '-') IntDate,CAST(InterestValue AS DECIMAL(18,2)) IntAmount,
                                              TransactionStatus Status from FDMonthlyInterest fmi join BankTransactions bt on bt.TransactionRefNo=fmi.TransactionRefNo
                                              where TransactionStatus not in ('Approved','Rejected') and TransactionStatus in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=bt.WorkFlowLevelId) and TypeOfTransactionId=(select PaymentTypeID from  PaymentType where PaymentTypeName='FDInterest')";
                 //Define Source
@@ -113,15 +113,15 @@ namespace EltaLin.DataLayer
             List<FDDeductionDetails> resultSet2 = new List<FDDeductionDetails>();
             try
             {
-                string strQuery = @"Select FDRNumber FDRNo,REPLACE(CONVERT(VARCHAR, InterestDate, 106), ' ', '-') IntDate,CONVERT(numeric(18,2),InterestValue) IntAmount,bt.TransactionRefNo BankTransactionRefNo,
-                                            bt.BankID Bankid,BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') FDRPaymentDate,
+                string strQuery = @"Select FDRNumber FDRNo,REPLACE(DATE_FORMAT(InterestDate,'%d %b %Y'), ' ', '-') IntDate,CAST(InterestValue AS DECIMAL(18,2)) IntAmount,bt.TransactionRefNo BankTransactionRefNo,
+                                            bt.BankID Bankid,BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') FDRPaymentDate,
                                             Remarks PaymentRemarks,BankTransactionId,bt.WorkFlowLevelId as MOID from FDMonthlyInterest fmi
                                             inner join BankTransactions bt on bt.TransactionRefNo=fmi.TransactionRefNo
                                             inner join BankDetails bd on bt.BankID=bd.BankId
                                             where  bt.TransactionRefNo=@Transactionno";
                 resultSet = dapperConnection.QuerySingle<FDPayments>(strQuery, new { Transactionno });
 
-                string strQuery1 = @"Select CCCode,DCACode,SubDCACode,CONVERT(numeric(18,2),DeductionValue) DeductionValue from FDDeduction where DeductionType = 'FDIntDeduction' 
+                string strQuery1 = @"Select CCCode,DCACode,SubDCACode,CAST(DeductionValue AS DECIMAL(18,2)) DeductionValue from FDDeduction where DeductionType = 'FDIntDeduction' 
                                              and TransactionRefNo = @Transactionno";
                 resultSet2 = dapperConnection.Query<FDDeductionDetails>(strQuery1, new { Transactionno }).ToList();
                 resultSet.FDDeductionList = resultSet2;
@@ -297,7 +297,7 @@ namespace EltaLin.DataLayer
             List<BankWithDrawnDetails> resultSet = new List<BankWithDrawnDetails>();
             try
             {
-                string strQuery = @"select distinct bt.BankTransactionId as Id, bd.BankName as BankName,bt.Remarks as Remarks,bt.ModeOfPay as Modeofpay,bt.Number as No,cast(bt.Debit as decimal(10,2)) as Amount,btl.No as Name,REPLACE(CONVERT(VARCHAR(11),TransactionDate, 106), ' ', '-')as Date,bt.WorkFlowLevelID as MOID from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo join BankDetails bd on bd.BankId=bt.BankID join PaymentType pt on pt.PaymentTypeID=bt.TypeOfTransactionId where bt.TransactionStatus not in ('Approved','Rejected') and pt.PaymentTypeName='Withdraw' and bt.BankTransactionId='" + BankTranId + "'";
+                string strQuery = @"select distinct bt.BankTransactionId as Id, bd.BankName as BankName,bt.Remarks as Remarks,bt.ModeOfPay as Modeofpay,bt.Number as No,cast(bt.Debit as decimal(10,2)) as Amount,btl.No as Name,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')as Date,bt.WorkFlowLevelID as MOID from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo join BankDetails bd on bd.BankId=bt.BankID join PaymentType pt on pt.PaymentTypeID=bt.TypeOfTransactionId where bt.TransactionStatus not in ('Approved','Rejected') and pt.PaymentTypeName='Withdraw' and bt.BankTransactionId='" + BankTranId + "'";
                 //Define Source
                 resultSet = dapperConnection.Query<BankWithDrawnDetails>(strQuery).ToList();
 
@@ -314,7 +314,7 @@ namespace EltaLin.DataLayer
             Withdrawal resultSet = new Withdrawal();
             try
             {
-                string strQuery = @"select distinct bt.BankTransactionId as Id, bd.BankName as [BankName], bt.BankID as [From],bt.Remarks as Remarks,bt.ModeOfPay as Mode_of_Pay,bt.Number as No,cast(bt.Debit as decimal(10,2)) as Amount,btl.No as Name,REPLACE(CONVERT(VARCHAR(11),TransactionDate, 106), ' ', '-')as [Date] from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo join BankDetails bd on bd.BankId=bt.BankID join PaymentType pt on pt.PaymentTypeID=bt.TypeOfTransactionId where bt.TransactionStatus not in ('Approved','Rejected') and pt.PaymentTypeName='Withdraw' and bt.BankTransactionId='" + BankTranId + "'";
+                string strQuery = @"select distinct bt.BankTransactionId as Id, bd.BankName as [BankName], bt.BankID as [From],bt.Remarks as Remarks,bt.ModeOfPay as Mode_of_Pay,bt.Number as No,cast(bt.Debit as decimal(10,2)) as Amount,btl.No as Name,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')as [Date] from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo join BankDetails bd on bd.BankId=bt.BankID join PaymentType pt on pt.PaymentTypeID=bt.TypeOfTransactionId where bt.TransactionStatus not in ('Approved','Rejected') and pt.PaymentTypeName='Withdraw' and bt.BankTransactionId='" + BankTranId + "'";
                 //Define Source
                 resultSet = dapperConnection.QuerySingle<Withdrawal>(strQuery);
 
@@ -364,7 +364,7 @@ namespace EltaLin.DataLayer
             List<DepositDetails> resultSet = new List<DepositDetails>();
             try
             {
-                string strQuery = @"select distinct BankTransactionId as Id,BankName as Bank,Remarks,cast(Credit as decimal(10,2)) as Amount,No as TransferCostCenter,REPLACE(CONVERT(VARCHAR(11),TransactionDate, 106), ' ', '-')as Date,bt.TransactionStatus as TranStatus FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo  WHERE TransactionStatus in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID= @RoleId and MasterOperationID=BT.WorkFlowLevelId) and TypeOfTransactionId='9' and TransactionStatus Not in ('Approved','Rejected')";
+                string strQuery = @"select distinct BankTransactionId as Id,BankName as Bank,Remarks,cast(Credit as decimal(10,2)) as Amount,No as TransferCostCenter,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')as Date,bt.TransactionStatus as TranStatus FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo  WHERE TransactionStatus in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID= @RoleId and MasterOperationID=BT.WorkFlowLevelId) and TypeOfTransactionId='9' and TransactionStatus Not in ('Approved','Rejected')";
                 //Define Source
                 resultSet = dapperConnection.Query<DepositDetails>(strQuery, new { RoleId }).ToList();
 
@@ -381,7 +381,7 @@ namespace EltaLin.DataLayer
             List<DepositDetails> resultSet = new List<DepositDetails>();
             try
             {
-                string strQuery = @"select distinct BankTransactionId as Id,BankName as Bank,Remarks,cast(Credit as decimal(10,2)) as Amount,No as TransferCostCenter,REPLACE(CONVERT(VARCHAR(11),TransactionDate, 106), ' ', '-')as Date,BT.TransactionStatus,bt.WorkFlowLevelID as MOID  FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo  WHERE TypeOfTransactionId='9' and BT.BankTransactionId='" + BankTranId + "'";
+                string strQuery = @"select distinct BankTransactionId as Id,BankName as Bank,Remarks,cast(Credit as decimal(10,2)) as Amount,No as TransferCostCenter,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')as Date,BT.TransactionStatus,bt.WorkFlowLevelID as MOID  FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo  WHERE TypeOfTransactionId='9' and BT.BankTransactionId='" + BankTranId + "'";
                 //Define Source
                 resultSet = dapperConnection.Query<DepositDetails>(strQuery).ToList();
 
@@ -398,7 +398,7 @@ namespace EltaLin.DataLayer
             Deposit resultSet = new Deposit();
             try
             {
-                string strQuery = @"select distinct BankTransactionId as Id,BankName as Transfer_Bank,ApprovalNote as Description,cast(Credit as decimal(10,2)) as Transfer_Amount,No as Transfer_Cost_Center,REPLACE(CONVERT(VARCHAR(11),TransactionDate, 106), ' ', '-')as Transfer_Date,BT.TransactionStatus,cast(isnull(Credit,0)+isnull(ccb.OpenningBalance,0) as decimal(10,2)) as CCAmount  FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo join CostCenterBalance ccb on ccb.CC_Code=BTL.No  WHERE TransactionStatus='0' and TypeOfTransactionId='9' and BT.BankTransactionId='" + BankTranId + "'";
+                string strQuery = @"select distinct BankTransactionId as Id,BankName as Transfer_Bank,ApprovalNote as Description,cast(Credit as decimal(10,2)) as Transfer_Amount,No as Transfer_Cost_Center,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')as Transfer_Date,BT.TransactionStatus,cast(IFNULL(Credit,0)+IFNULL(ccb.OpenningBalance,0) as decimal(10,2)) as CCAmount  FROM BankTransactions BT JOIN BankDetails BD ON BT.BankID=BD.BankId JOIN BankTransactionsLog BTL ON BTL.TransactionRefNo=BT.TransactionRefNo join CostCenterBalance ccb on ccb.CC_Code=BTL.No  WHERE TransactionStatus='0' and TypeOfTransactionId='9' and BT.BankTransactionId='" + BankTranId + "'";
                 //Define Source
                 resultSet = dapperConnection.QuerySingle<Deposit>(strQuery);
 

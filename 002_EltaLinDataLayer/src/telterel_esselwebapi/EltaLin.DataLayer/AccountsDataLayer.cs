@@ -134,9 +134,9 @@ namespace EltaLin.DataLayer
             try
             {
                 string bankaccumu = "Select BankId Bankid,BankName,AccountNo Accountno, BankLocation Banklocation,NatureGroupName,AccountType,"
-                                          + @"AccountHolderName,CONVERT(numeric(18, 2), Balance) OpeningBalance,REPLACE(CONVERT(VARCHAR, AccountOpeningDate, 106), ' ', '-')
-                                          AccOpeningDate,REPLACE(CONVERT(VARCHAR, BalanceAsOnDate, 106), ' ', '-')  BalanceAsOn,b.Status Status,
-                                          CONVERT(numeric(18, 2), MinimunBalance) MinimumBalance,b.BankStatus BankStatus, b.WorkFlowLevelId as MOID,
+                                          + @"AccountHolderName,CAST(Balance AS DECIMAL(18,2)) OpeningBalance,REPLACE(DATE_FORMAT(AccountOpeningDate,'%d %b %Y'), ' ', '-')
+                                          AccOpeningDate,REPLACE(DATE_FORMAT(BalanceAsOnDate,'%d %b %Y'), ' ', '-')  BalanceAsOn,b.Status Status,
+                                          CAST(MinimunBalance AS DECIMAL(18,2)) MinimumBalance,b.BankStatus BankStatus, b.WorkFlowLevelId as MOID,
 										  b.Groupid GroupId, b.SubGroupId,GroupName,(Select Name from SubGroup where Id = b.SubGroupId) SubGroupName
                                           from BankDetails b inner join NatureOfGroup ng on b.NatureGroupId = ng.NatureGroupId join MasterGroups m on m.GroupId = b.groupid where
                                           BankId = '" + Bankid + "'";

@@ -303,7 +303,7 @@ namespace EltaLin.DataLayer
             try
             {
                 
-                string sql = @"select cm.chequeid as chequeid,cm.bankname,REPLACE(CONVERT(VARCHAR(11),cm.issuedate, 106), ' ', '-')as CreationDate,cm.description as Remarks,(select Min(chequeno) from Cheque_Nos where chequeid=cm.chequeid)[From],(select MAX(chequeno) from Cheque_Nos where chequeid=cm.chequeid)[To],cm.status as Approvalstatus from cheque_Master cm where cm.status not in ('Approved','Rejected') and cm.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cm.WorkFlowLevelId)";
+                string sql = @"select cm.chequeid as chequeid,cm.bankname,REPLACE(DATE_FORMAT(cm.issuedate,'%d %b %Y'), ' ', '-')as CreationDate,cm.description as Remarks,(select Min(chequeno) from Cheque_Nos where chequeid=cm.chequeid)[From],(select MAX(chequeno) from Cheque_Nos where chequeid=cm.chequeid)[To],cm.status as Approvalstatus from cheque_Master cm where cm.status not in ('Approved','Rejected') and cm.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cm.WorkFlowLevelId)";
                 var param = new { RoleId = RoleId };
 
                 chqlist =  dapperConnection.Query<ChequeBook>(sql, param).AsList();
@@ -327,7 +327,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string sql = @"select cm.chequeid as chequeid,cm.bankname as BankName,bd.BankId as BankId,REPLACE(CONVERT(VARCHAR(11),cm.issuedate, 106), ' ', '-')as CreationDate,cm.[from] as FirstChequeno,cm.[to] as LastChequeno,cm.description as Remarks,cm.status as Apprstatus,cm.WorkFlowLevelID AS MOID  from cheque_Master cm join BankDetails bd on cm.bankname=bd.BankName where cm.chequeid=@chqid";
+                string sql = @"select cm.chequeid as chequeid,cm.bankname as BankName,bd.BankId as BankId,REPLACE(DATE_FORMAT(cm.issuedate,'%d %b %Y'), ' ', '-')as CreationDate,cm.[from] as FirstChequeno,cm.[to] as LastChequeno,cm.description as Remarks,cm.status as Apprstatus,cm.WorkFlowLevelID AS MOID  from cheque_Master cm join BankDetails bd on cm.bankname=bd.BankName where cm.chequeid=@chqid";
                 var param = new { chqid = chqid };
            
                 sqlresult = dapperConnection.Query<ChequeBook>(sql, param).AsList();
@@ -391,7 +391,7 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string sql = @"select cm.chequeid as chequeid,cm.bankname as BankName,bd.BankId as BankId,REPLACE(CONVERT(VARCHAR(11),cm.issuedate, 106), ' ', '-')as CreationDate,cm.[from] as FirstChequeno,cm.[to] as LastChequeno,cm.description as Remarks,cm.status as Apprstatus  from cheque_Master cm join BankDetails bd on cm.bankname=bd.BankName where cm.chequeid=@chequeid";
+                string sql = @"select cm.chequeid as chequeid,cm.bankname as BankName,bd.BankId as BankId,REPLACE(DATE_FORMAT(cm.issuedate,'%d %b %Y'), ' ', '-')as CreationDate,cm.[from] as FirstChequeno,cm.[to] as LastChequeno,cm.description as Remarks,cm.status as Apprstatus  from cheque_Master cm join BankDetails bd on cm.bankname=bd.BankName where cm.chequeid=@chequeid";
                 var param = new { chequeid = chequeid };
 
                 Getreturnlist = dapperConnection.QuerySingle<ChequeBook>(sql, param);

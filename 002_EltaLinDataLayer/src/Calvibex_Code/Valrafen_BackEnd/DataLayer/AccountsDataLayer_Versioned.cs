@@ -99,8 +99,8 @@ namespace EltaLin.DataLayer
             var query = "";
             try
             {
-                query = @"Select REPLACE(CONVERT(VARCHAR, FDBeginDate, 106), ' ', '-') FDRFromDate,REPLACE(CONVERT(VARCHAR, FDEndDate, 106), ' ', '-') FDRToDate,CONVERT(numeric(18,2),Balance) 
-                                            FDRBalanceAmount,CONVERT(numeric(18,2),RateOfInterest) FDRROI, CONVERT(numeric(18,2),FDValue) as FDRAmount
+                query = @"Select REPLACE(DATE_FORMAT(FDBeginDate,'%d %b %Y'), ' ', '-') FDRFromDate,REPLACE(DATE_FORMAT(FDEndDate,'%d %b %Y'), ' ', '-') FDRToDate,CAST(Balance AS DECIMAL(18,2)) 
+                                            FDRBalanceAmount,CAST(RateOfInterest AS DECIMAL(18,2)) FDRROI, CAST(FDValue AS DECIMAL(18,2)) as FDRAmount
                                             from FixedDeposit where FDRNumber=@Fdno and Status='Approved'";
                 _all = dapperConnection.Query<FDPayments>(query, new { Fdno }).AsList();
 
@@ -126,25 +126,25 @@ namespace EltaLin.DataLayer
               
             try
             {
-                var query1 = @"select  top 1 bt.TransactionRefNo TranRefno,TypeOfTransactionId TypeoftransactionId from BankTransactions bt
+                var query1 = @"select  bt.TransactionRefNo TranRefno,TypeOfTransactionId TypeoftransactionId from BankTransactions bt
                                             join BankTransactionsLog bl on bl.TransactionRefNo=bt.TransactionRefNo 
                                             join FixedDeposit fd on fd.FDRNumber=bl.No where  
                                             TypeOfTransactionId in 
                                             (Select PaymentTypeID from PaymentType where 
-                                            PaymentTypeName in ('FDOpen','FDPartial','FDClose')) and FDRNumber=@Fdno and TransactionStatus='Approved' order by BankTransactionId desc";
+                                            PaymentTypeName in ('FDOpen','FDPartial','FDClose')) and FDRNumber=@Fdno and TransactionStatus='Approved' order by BankTransactionId desc LIMIT 1";
                 FdLastTransaction =  dapperConnection.QuerySingle<FDLastTransactionDetails>(query1, new { Fdno });
 
                 var query = "";
                 if (FdLastTransaction.TypeoftransactionId==11)
                 {
-                     query = @"Select BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,CONVERT(numeric(18,2),Debit) PaymentAmount,
-                                            REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') FDRPaymentDate from BankTransactions  bt
+                     query = @"Select BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,CAST(Debit AS DECIMAL(18,2)) PaymentAmount,
+                                            REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') FDRPaymentDate from BankTransactions  bt
                                             inner join BankDetails bd on bt.BankID=bd.BankId where bt.TransactionRefNo=@TranRefno";
                 }
                 else
                 {
-                     query = @"Select BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,CONVERT(numeric(18,2),Credit) PaymentAmount,
-                                            REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') FDRPaymentDate from BankTransactions  bt
+                     query = @"Select BankName PaymentBankName,ModeOfPay PaymentModeofPay,Number PaymentNo,CAST(Credit AS DECIMAL(18,2)) PaymentAmount,
+                                            REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') FDRPaymentDate from BankTransactions  bt
                                             inner join BankDetails bd on bt.BankID=bd.BankId where bt.TransactionRefNo=@TranRefno";
                 }
                 _all = dapperConnection.Query<FDPayments>(query, new { FdLastTransaction.TranRefno }).AsList();
@@ -174,7 +174,7 @@ namespace EltaLin.DataLayer
      
                cc=dapperConnection.QuerySingle<CostCenter>(query);
 
-                var query1 = "Select distinct  DCAID as DCAID,d.DCACode DCACode,(d.DCACode+','+DCAName) DCAIDSTR from dca d inner join DCABudget db on d.DCACode=db.DCACode where CCCode=@CC_Code and  DCABudgetBalance <> 0 and db.Status='Approved'  and FYyear=(dbo.Financialyear('" + closingdate + "'))";
+                var query1 = "Select distinct  DCAID as DCAID,d.DCACode DCACode,CONCAT(d.DCACode,',',DCAName) DCAIDSTR from dca d inner join DCABudget db on d.DCACode=db.DCACode where CCCode=@CC_Code and  DCABudgetBalance <> 0 and db.Status='Approved'  and FYyear=(Financialyear('" + closingdate + "'))";
                 _all =dapperConnection.Query<DCA>(query1, new { cc.CC_Code }).AsList();
                     
 
@@ -261,7 +261,7 @@ namespace EltaLin.DataLayer
             List<DataLayer.Data_Entities.DCABalance> _all = new List<DataLayer.Data_Entities.DCABalance>();
             try
             {
-                var query1 = "Select DCABudgetBalance as Balance from DCABudget where DCACode=@IntDCACode and CCCode=@IntCC and  Status='Approved' and FYyear=(dbo.Financialyear('" + Intdate + "'))";
+                var query1 = "Select DCABudgetBalance as Balance from DCABudget where DCACode=@IntDCACode and CCCode=@IntCC and  Status='Approved' and FYyear=(Financialyear('" + Intdate + "'))";
 
                 _all = dapperConnection.Query<DCABalance>(query1, new { IntDCACode, IntCC }).AsList();
 
