@@ -398,83 +398,83 @@ namespace EltaLin.DataLayer
                 {
                     if (paidTo == "Select" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and CCCode = @Paid_Against" +
-                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 and Paid_Against = @Paid_Against" +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) DebitTotal from CashBook where id > 0 and CCCode = @Paid_Against" +
+                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) DebitTotal from CashBook where id > 0 and Paid_Against = @Paid_Against" +
                                 "   " + condition;
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where Id>0 and CCCode = @Paid_Against" + condition + " ";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where Id>0 and CCCode = @Paid_Against" + condition + " ";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo == "SelectAll")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 " + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against is not null " + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and Paid_Against is not null " + condition + "";
                     }
                 }
                 else if (Role == "Project Manager")
                 {
                     if (paidTo == "Select" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode = @Paid_Against" +
-                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) from CashBook where id > 0 " +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode = @Paid_Against" +
+                                " and paid_against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit), 0) AS Decimal(20, 2)) DebitTotal from CashBook where id > 0 " +
                                 "and Paid_Against = @Paid_Against " + condition + "";
                     }
                     else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from cash_book where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from cash_book where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (Paid_Against == "" && paidTo == "SelectAll")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 " + condition + 
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 " + condition + 
                             " and CCCode in (Select cc_code from cc_user where user_name = @User)";
                     }
                     else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and Paid_Against in" +
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and Paid_Against in" +
                                 " (Select cc_code from cc_user where user_name=@User) " + condition + "";
                     }
                 }
                 else if (paidTo == "Select")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@Paid_Against" +
-                            " and Paid_Against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from " +
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" +
+                            " and Paid_Against is null " + condition + " union all " + "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from " +
                             "CashBook where id>0 and Paid_Against=@Paid_Against " + condition + "";
                 }
                 else if (paidTo != "Select" && paidTo != "SelectAll" && Paid_Against != "")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and paid_against=@SessionCC" + condition + "";
                 }
                 else if (paidTo != "SelectAll")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and CCCode=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@SessionCC" + condition + "";
                 }
                 else if (Paid_Against == "" && paidTo == "SelectAll")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and cc_code=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and cc_code=@SessionCC" + condition + "";
                 }
                 else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)),CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) from CashBook where id>0 and paid_against is not null " + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and paid_against is not null " + condition + "";
                 }
 
                 results = dapperConnection.Query<CashBookTotal>(query, new { FromDate, ToDate, DCA, SubDca = subDCA, ITCode, paidTo, Paid_Against, SessionCC, User }).AsList();

@@ -75,7 +75,7 @@ namespace EltaLin.DataLayer
             var query = "";
             try
             {
-                query = @"Select FDRId,FDRNumber as FdNo from FixedDeposit where Status='Approved' and Balance!=0 and FDStatus!='Closed'
+                query = @"Select FDRId as FdID,FDRNumber as FdNo from FixedDeposit where Status='Approved' and Balance!=0 and FDStatus!='Closed'
                                         and FDRNumber not in (Select distinct FDRNumber from FDPayments where Status not in ('Approved','Rejected'));";
                 _all = dapperConnection.Query<FDNumber>(query).AsList();
                 
