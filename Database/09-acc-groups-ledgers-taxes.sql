@@ -195,25 +195,6 @@ CREATE TABLE IF NOT EXISTS SubDCA (
   Status VARCHAR(50) NOT NULL DEFAULT '0'
 );
 
--- borrowed: JVDetails (owner 10)
-CREATE TABLE IF NOT EXISTS JVDetails (
-  TransactionRefno VARCHAR(50) PRIMARY KEY,
-  JVCreationDate DATETIME NULL,
-  Description VARCHAR(500) NULL,
-  Amount DECIMAL(18,2) NULL,
-  Status VARCHAR(50) NOT NULL DEFAULT '0',
-  WorkFlowLevelId INT NULL
-);
-
--- borrowed: JVTransactionDetails (owner 10)
-CREATE TABLE IF NOT EXISTS JVTransactionDetails (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefno VARCHAR(50) NOT NULL,
-  LedgerId INT NOT NULL,
-  TransactionType VARCHAR(20) NOT NULL,
-  Amount DECIMAL(18,2) NOT NULL
-);
-
 -- borrowed: CapitalType (owner 07)
 CREATE TABLE IF NOT EXISTS CapitalType (
   CapitalTypeId INT PRIMARY KEY,
@@ -523,14 +504,6 @@ CREATE FUNCTION LedgerDate(s VARCHAR(30)) RETURNS DATE DETERMINISTIC
 RETURN CASE WHEN s REGEXP '^[0-9]{4}-[0-9]{1,2}-[0-9]{1,2}' THEN STR_TO_DATE(LEFT(s, 10), '%Y-%m-%d')
   WHEN s REGEXP '^[0-9]{1,2}-[A-Za-z]{3}-[0-9]{4}' THEN STR_TO_DATE(s, '%d-%b-%Y')
   WHEN s REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}' THEN STR_TO_DATE(s, '%d/%m/%Y') END //
-
--- A ledger's approved journal entries, signed (debit +, credit -), with the other ledgers of each entry.
-CREATE VIEW LedgerEntries AS
-  SELECT t.Id, t.LedgerId, j.TransactionRefno AS VoucherNo, j.JVCreationDate AS EntryDate, j.Description,
-    IF(t.TransactionType LIKE 'D%', t.Amount, 0) AS Debit, IF(t.TransactionType LIKE 'D%', 0, t.Amount) AS Credit,
-    (SELECT GROUP_CONCAT(o.LedgerName SEPARATOR ', ') FROM JVTransactionDetails x JOIN Ledger o ON o.LedgerId = x.LedgerId
-     WHERE x.TransactionRefno = t.TransactionRefno AND x.LedgerId <> t.LedgerId) AS Particular
-  FROM JVTransactionDetails t JOIN JVDetails j ON j.TransactionRefno = t.TransactionRefno WHERE j.Status = 'Approved' //
 
 -- The ledger report between two dates (by default the financial year CurrentYear-Nextyear, 1 April
 -- to 31 March): the opening balance then each entry with the running balance.

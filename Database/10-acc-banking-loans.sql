@@ -168,6 +168,14 @@ CREATE TABLE JVTransactionDetails (
   Amount DECIMAL(18,2) NOT NULL
 );
 
+-- A ledger's approved journal entries, signed (debit +, credit -), with the other ledgers of each entry.
+CREATE VIEW LedgerEntries AS
+  SELECT t.Id, t.LedgerId, j.TransactionRefno AS VoucherNo, j.JVCreationDate AS EntryDate, j.Description,
+    IF(t.TransactionType LIKE 'D%', t.Amount, 0) AS Debit, IF(t.TransactionType LIKE 'D%', 0, t.Amount) AS Credit,
+    (SELECT GROUP_CONCAT(o.LedgerName SEPARATOR ', ') FROM JVTransactionDetails x JOIN Ledger o ON o.LedgerId = x.LedgerId
+     WHERE x.TransactionRefno = t.TransactionRefno AND x.LedgerId <> t.LedgerId) AS Particular
+  FROM JVTransactionDetails t JOIN JVDetails j ON j.TransactionRefno = t.TransactionRefno WHERE j.Status = 'Approved';
+
 CREATE TABLE TermLoanAgency (
   termloanagencyid INT AUTO_INCREMENT PRIMARY KEY,
   Agencycode VARCHAR(50) NULL,
@@ -336,38 +344,6 @@ CREATE TABLE IF NOT EXISTS ClosingDetails (
   CreatedBy VARCHAR(100) NULL
 );
 
--- borrowed: NatureOfGroup (owner 09)
-CREATE TABLE IF NOT EXISTS NatureOfGroup (
-  NatureGroupId INT PRIMARY KEY,
-  NatureGroupName VARCHAR(100) NOT NULL
-);
-INSERT IGNORE INTO NatureOfGroup (NatureGroupId, NatureGroupName) VALUES
-  (1, 'Assets'), (2, 'Liabilities'), (3, 'Income'), (4, 'Expenses');
-
--- borrowed: MasterGroups (owner 09)
-CREATE TABLE IF NOT EXISTS MasterGroups (
-  GroupId INT AUTO_INCREMENT PRIMARY KEY,
-  GroupName VARCHAR(200) NOT NULL
-);
-
--- borrowed: SubGroup (owner 09)
-CREATE TABLE IF NOT EXISTS SubGroup (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  Name VARCHAR(200) NOT NULL
-);
-
--- borrowed: Ledger (owner 09)
-CREATE TABLE IF NOT EXISTS Ledger (
-  LedgerId INT AUTO_INCREMENT PRIMARY KEY,
-  LedgerName VARCHAR(200) NOT NULL
-);
-
--- borrowed: IT (owner 09)
-CREATE TABLE IF NOT EXISTS IT (
-  IT_ID INT AUTO_INCREMENT PRIMARY KEY,
-  IT_Code VARCHAR(50) NOT NULL
-);
-
 DELIMITER //
 -- The financial year (April to March, e.g. '2026-27') of a date given as text.
 CREATE FUNCTION IF NOT EXISTS FinancialYear(d VARCHAR(50)) RETURNS VARCHAR(20) DETERMINISTIC
@@ -517,22 +493,6 @@ CREATE PROCEDURE spGetBankDetails()
 BEGIN
   SELECT CAST(b.BankId AS CHAR) AS Bank_Id, b.BankName AS Bank_Name FROM BankDetails b
   WHERE b.Status = 'Approved' AND b.BankStatus = 'Open' ORDER BY b.BankName;
-END //
-
-CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(50), IN ROID INT)
-BEGIN
-  DECLARE moid INT;
-  DECLARE st VARCHAR(20);
-  IF CheckType LIKE 'Bank%' THEN
-    SELECT b.WorkFlowLevelId, b.Status INTO moid, st FROM BankDetails b WHERE b.BankId = ROID;
-  ELSE
-    SELECT m.MasterOperationID INTO moid FROM MasterOperation m WHERE m.MasterOperationCode = CheckType OR CAST(m.MasterOperationID AS CHAR) = CheckType LIMIT 1;
-  END IF;
-  SELECT CheckType AS Type, CAST(w.LevelOfApproval AS CHAR) AS Value,
-    CONCAT(r.UserRoleCode, ' : ', CASE WHEN st = 'Rejected' THEN 'Rejected'
-      WHEN st = 'Approved' OR (st REGEXP '^[0-9]+$' AND CAST(st AS SIGNED) >= w.LevelOfApproval) THEN 'Done' ELSE 'Pending' END) AS Text
-  FROM WorkFlowLevels w JOIN UserRole r ON r.UserRoleId = w.UserRoleID
-  WHERE w.MasterOperationID = moid AND w.Status = '1' ORDER BY w.LevelOfApproval;
 END //
 
 -- Cheque books --------------------------------------------------------------------------------

@@ -31,7 +31,7 @@ namespace EltaLin.Tests
         {
             BankName = "Bank " + accountNo, Banklocation = "Hyderabad", AccountType = "Current", Accountno = accountNo,
             AccountHolderName = "Firm", OpeningBalance = opening, MinimumBalance = 1000, AccOpeningDate = "2026-01-01",
-            BalanceAsOn = "2026-01-01", NatureGroupId = "1", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin
+            BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin
         };
 
         // An approved bank account; its id.
@@ -137,9 +137,9 @@ namespace EltaLin.Tests
         public void JournalVoucherIsSavedUpdatedAndApproved()
         {
             var remarks = Api.Unique("jv");
-            Assert.Equal("Successfull", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = remarks, Amount = "500", Ledgers = "1,2", Trantypes = "Debit,Credit", Ledgeramounts = "500,500", Roleid = 1, CreatedBy = Api.Admin }));
+            Assert.Equal("Successfull", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = remarks, Amount = "500", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "500,500", Roleid = 1, CreatedBy = Api.Admin }));
             var tranNo = (string)Row("GetVerificationJV?Roleid=1", "JVRemarks", remarks)["TranNo"];
-            Assert.Equal("Successfull", Post("Saveupdatejournal", new { JVCreationDate = "2026-03-16", JVRemarks = remarks, Amount = "600", Ledgers = "1,2", Trantypes = "Debit,Credit", Ledgeramounts = "600,600", TranNo = tranNo, Roleid = 1, CreatedBy = Api.Admin }));
+            Assert.Equal("Successfull", Post("Saveupdatejournal", new { JVCreationDate = "2026-03-16", JVRemarks = remarks, Amount = "600", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "600,600", TranNo = tranNo, Roleid = 1, CreatedBy = Api.Admin }));
             Assert.Equal("Successfull", Put("ApproveJV", new { Action = "Approve", Roleid = 1, TranNo = tranNo, ApprovalNote = "ok", CreatedBy = Api.Admin }));
             var jv = Api.Get(A + "GetVerificationJVbyNo?TranNo=" + tranNo)["Data"];
             Assert.Equal("Approved", (string)jv["Status"]);
@@ -150,7 +150,7 @@ namespace EltaLin.Tests
         public void TermLoanAgencyLoanAndPaymentAreApproved()
         {
             var agencyName = Api.Unique("Agency");
-            Assert.Equal("Submitted", Post("SaveAgency", new { AgencyName = agencyName, AgencyAddress = "Mumbai", Action = "Add", RoleId = 1, NatureGroupId = "2", GroupId = "1", SubGroupId = "1", Createdby = Api.Admin }));
+            Assert.Equal("Submitted", Post("SaveAgency", new { AgencyName = agencyName, AgencyAddress = "Mumbai", Action = "Add", RoleId = 1, NatureGroupId = "L", GroupId = "1", SubGroupId = "1", Createdby = Api.Admin }));
             var agency = (string)Row("GetApprovalTLAgency?Roleid=1", "AgencyName", agencyName)["AgencyId"];
             Assert.Equal("Submitted", Put("EditTermLoanAgency", new { AgencyId = agency, AgencyName = agencyName, AgencyAddress = "Mumbai 1", Action = "Update", RoleId = 1, Createdby = Api.Admin }));
             Assert.Equal("Submitted", Put("ApproveTLAgency", new { RoleId = 1, AgencyId = agency, Action = "Approve", RemarksNote = "ok", Createdby = Api.Admin }));
@@ -264,7 +264,7 @@ namespace EltaLin.Tests
             update["Bankid"] = bank;
             Assert.Equal("Failed", Put("UpdateBankDetails", update));
             Assert.Equal("Insufficient Balance", Post("SaveWithdrawl", new { Name = "x", From = bank.ToString(), Mode_of_Pay = "NEFT", No = "1", Date = "2026-03-01", Amount = 9000, RoleID = 1 }));
-            Assert.Equal("Not Balanced", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = "x", Ledgers = "1,2", Trantypes = "Debit,Credit", Ledgeramounts = "500,400", Roleid = 1 }));
+            Assert.Equal("Not Balanced", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = "x", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "500,400", Roleid = 1 }));
         }
 
         [Fact]
