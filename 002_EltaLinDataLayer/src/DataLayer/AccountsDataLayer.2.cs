@@ -23,11 +23,11 @@ namespace EltaLin.DataLayer
             try
             {
                 string query1 = @"Select ClientInvoiceId,ClientInvoiceNo,PONumber,CCCode,ct.CCInvoiceTypeDescription InvoiceSubType,ci.ClientCode Clientcode,ci.SubClientCode SubClientcode,
-	                                     RANO,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') InvoiceDate,REPLACE(CONVERT(VARCHAR, InvoiceMakingDate, 106), ' ', '-') InvoiceMakingDate,
-                                         CONVERT(numeric(18,2),BasicValue) BasicValue,ci.Status Status,InvoiceRemarks,ci.WorkFlowLevelId as MOID,
-                                         REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') VerificationInvDate,
-										 REPLACE(CONVERT(VARCHAR, InvoiceMakingDate, 106), ' ', '-') VerificationMakingDate,
-										 (ci.ClientCode+','+c.ClientName) ClientName,(ci.SubClientCode+','+sc.Address) SubClientName,
+	                                     RANO,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') InvoiceDate,REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'), ' ', '-') InvoiceMakingDate,
+                                         CAST(BasicValue AS DECIMAL(18,2)) BasicValue,ci.Status Status,InvoiceRemarks,ci.WorkFlowLevelId as MOID,
+                                         REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') VerificationInvDate,
+										 REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'), ' ', '-') VerificationMakingDate,
+										 CONCAT(ci.ClientCode,',',c.ClientName) ClientName,CONCAT(ci.SubClientCode,',',sc.Address) SubClientName,
                                           ClientGSTNo ClientGST,CompanyGST,ci.IsGSTApplicable as IsGstApplicable,ci.IsTCSApplicable as IsTCSApplicable
 										  from ClientInvoice ci 	                                     
 										 inner join CCInvoiceType ct on ci.CCInvoiceTypeId=ct.CCInvoiceTypeId
@@ -39,7 +39,7 @@ namespace EltaLin.DataLayer
 
                 if (clientInvData.IsGstApplicable == "Yes")
                 {
-                    string querytax = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CONVERT(numeric(18,2),TaxValue) TaxValue,TypesOfTaxName from ClientTaxes ct
+                    string querytax = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CAST(TaxValue AS DECIMAL(18,2)) TaxValue,TypesOfTaxName from ClientTaxes ct
                                           inner join TypesOfTax tft on ct.TypesOfTaxID=tft.TypesOfTaxID
                                           inner join Taxes tx on ct.TaxId=tx.TaxId
                                           where ClientInvoiceNo=@InvoiceNo and ct.Taxtype='GST'";
@@ -92,7 +92,7 @@ namespace EltaLin.DataLayer
 
                 if (clientInvData.IsTCSApplicable == "Yes")
                 {
-                    string querytcs = "select DCACode as TCSDca,SubDCACode as TCSSDca,CONVERT(numeric(18,2),TaxValue)as TCSValue from ClientTaxes where ClientInvoiceNo=@InvoiceNo and Taxtype='TCS'";
+                    string querytcs = "select DCACode as TCSDca,SubDCACode as TCSSDca,CAST(TaxValue AS DECIMAL(18,2))as TCSValue from ClientTaxes where ClientInvoiceNo=@InvoiceNo and Taxtype='TCS'";
 
                     clientInvcTCS = dapperConnection.Query<ClientTaxes>(querytcs, new { InvoiceNo }, buffered: true, commandType: CommandType.Text).AsList<ClientTaxes>();
                     foreach (var item in clientInvcTCS)
@@ -122,7 +122,7 @@ namespace EltaLin.DataLayer
             List<ClientTaxes> clientInvoiceTaxDetails = new List<ClientTaxes>();
             try
             {
-                string clientInvcTaxquery = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CONVERT(numeric(18,2),TaxValue) TaxValue,TypesOfTaxName from ClientTaxes ct
+                string clientInvcTaxquery = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CAST(TaxValue AS DECIMAL(18,2)) TaxValue,TypesOfTaxName from ClientTaxes ct
                                           inner join TypesOfTax tft on ct.TypesOfTaxID=tft.TypesOfTaxID
                                           inner join Taxes tx on ct.TaxId=tx.TaxId
                                           where ClientInvoiceNo=@InvNo";
@@ -178,8 +178,8 @@ namespace EltaLin.DataLayer
             List<ClientRecievables> recievabledata = new List<ClientRecievables>();
             try
             {
-                string query = @"Select BankTransactionId, PONumber PONo,No InvoiceNo,CONVERT(numeric(18,2),Amount) Amount,REPLACE(CONVERT(VARCHAR, TransactionDate,106),' ','-') TransactionDate,BankName Bank,
-                                             REPLACE(CONVERT(VARCHAR,TransactionDate,106),' ', '-') TransactionDate,TransactionStatus Status,Remarks from BankTransactions bt
+                string query = @"Select BankTransactionId, PONumber PONo,No InvoiceNo,CAST(Amount AS DECIMAL(18,2)) Amount,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'),' ','-') TransactionDate,BankName Bank,
+                                             REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'),' ', '-') TransactionDate,TransactionStatus Status,Remarks from BankTransactions bt
                                              inner join PaymentType pt on bt.TypeOfTransactionId=pt.PaymentTypeID
                                              inner join BankTransactionsLog bl on bt.TransactionRefNo= bl.TransactionRefNo
                                              inner join ClientInvoice ci on bl.No= ci.ClientInvoiceNo
@@ -202,11 +202,11 @@ namespace EltaLin.DataLayer
             List<ClientRecievables> recievabledata = new List<ClientRecievables>();
             try
             {
-                string query = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo, CONVERT(numeric(18, 2), Credit)  Amount,
-                                              REPLACE(CONVERT(VARCHAR, InvoiceDate,106),' ', '-') InvoiceDate,REPLACE(CONVERT(VARCHAR, InvoiceMakingDate,106),' ','-') InvoiceMakingDate,
-                                              CONVERT(numeric(18,2),BasicValue) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
-                                              CONVERT(numeric(18,2),AdvanceBalance) Advance,CONVERT(numeric(18,2),RetentionBalance) Rentention,
-                                              CONVERT(numeric(18,2),HoldBalance) Hold,BankName Bank, Number, CONVERT(numeric(18, 2), Amount) Amount,bt.WorkFlowLevelId as MOID
+                string query = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo, CAST(Credit AS DECIMAL(18,2))  Amount,
+                                              REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'),' ', '-') InvoiceDate,REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'),' ','-') InvoiceMakingDate,
+                                              CAST(BasicValue AS DECIMAL(18,2)) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
+                                              CAST(AdvanceBalance AS DECIMAL(18,2)) Advance,CAST(RetentionBalance AS DECIMAL(18,2)) Rentention,
+                                              CAST(HoldBalance AS DECIMAL(18,2)) Hold,BankName Bank, Number, CAST(Amount AS DECIMAL(18,2)) Amount,bt.WorkFlowLevelId as MOID
                                               from BankTransactions bt
                                               inner join BankTransactionsLog bl on bt.TransactionRefNo= bl.TransactionRefNo
                                               inner join ClientInvoice ci on bl.No= ci.ClientInvoiceNo
@@ -233,7 +233,7 @@ namespace EltaLin.DataLayer
             List<ClientDeductions> recievabledeductdata = new List<ClientDeductions>();
             try
             {
-                string clientRecdeductionquery = "Select ClientDeducationsId,CCCode,DCACode,SubDcaCode,CONVERT(numeric(18,2),DeducationValue) DeducationValue from ClientDeducations where ClientInvoiceNo=@InvoiceNo";
+                string clientRecdeductionquery = "Select ClientDeducationsId,CCCode,DCACode,SubDcaCode,CAST(DeducationValue AS DECIMAL(18,2)) DeducationValue from ClientDeducations where ClientInvoiceNo=@InvoiceNo";
                 recievabledeductdata = dapperConnection.Query<ClientDeductions>(clientRecdeductionquery, new { InvoiceNo }, buffered: true, commandType: CommandType.Text).AsList<ClientDeductions>();
                 return recievabledeductdata;
             }
@@ -252,12 +252,12 @@ namespace EltaLin.DataLayer
             try
             {
                 string recievablquery = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo,
-                                              REPLACE(CONVERT(VARCHAR, InvoiceDate,106),' ', '-') InvoiceDate,REPLACE(CONVERT(VARCHAR, InvoiceMakingDate,106),' ','-') InvoiceMakingDate,
-                                              CONVERT(numeric(18,2),BasicValue) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
-                                              CONVERT(numeric(18,2),AdvanceBalance) Advance,CONVERT(numeric(18,2),RetentionBalance) Rentention,
-                                              CONVERT(numeric(18,2),HoldBalance) Hold,BankName Bank, Number,CONVERT(numeric(18, 2), Credit)  Amount,bt.Remarks,                                              
-                                              REPLACE(CONVERT(VARCHAR, TransactionDate,106),' ', '-') TransactionDate,
-                                              REPLACE(CONVERT(VARCHAR, TransactionDate,106),' ', '-') ReturnPayDate,
+                                              REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'),' ', '-') InvoiceDate,REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'),' ','-') InvoiceMakingDate,
+                                              CAST(BasicValue AS DECIMAL(18,2)) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
+                                              CAST(AdvanceBalance AS DECIMAL(18,2)) Advance,CAST(RetentionBalance AS DECIMAL(18,2)) Rentention,
+                                              CAST(HoldBalance AS DECIMAL(18,2)) Hold,BankName Bank, Number,CAST(Credit AS DECIMAL(18,2))  Amount,bt.Remarks,                                              
+                                              REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'),' ', '-') TransactionDate,
+                                              REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'),' ', '-') ReturnPayDate,
                                               CC.CC_Name CCName
                                               from BankTransactions bt
                                               inner join BankTransactionsLog bl on bt.TransactionRefNo= bl.TransactionRefNo
@@ -268,12 +268,12 @@ namespace EltaLin.DataLayer
                                               where bt.BankTransactionId=@TransactionId";
 
                 recievableobj = dapperConnection.QuerySingle<ClientRecievables>(recievablquery, new { TransactionId });
-                string clientInvcTaxquery = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CONVERT(numeric(18,2),TaxValue) TaxValue,TypesOfTaxName from ClientTaxes ct
+                string clientInvcTaxquery = @"Select TaxName,TaxNo,CCCode,DCACode,SubDCACode,CAST(TaxValue AS DECIMAL(18,2)) TaxValue,TypesOfTaxName from ClientTaxes ct
                                           inner join TypesOfTax tft on ct.TypesOfTaxID=tft.TypesOfTaxID
                                           inner join Taxes tx on ct.TaxId=tx.TaxId
                                           where ClientInvoiceNo=@InvoiceNo";
                 recievableobj.InvoiceClienttaxeslist = dapperConnection.Query<ClientTaxes>(clientInvcTaxquery, new { recievableobj.InvoiceNo }, buffered: true, commandType: CommandType.Text).AsList<ClientTaxes>();
-                string clientRecdeductionquery = "Select ClientDeducationsId,CCCode,DCACode,SubDcaCode,CONVERT(numeric(18,2),DeducationValue) DeducationValue from ClientDeducations where ClientInvoiceNo=@InvoiceNo";
+                string clientRecdeductionquery = "Select ClientDeducationsId,CCCode,DCACode,SubDcaCode,CAST(DeducationValue AS DECIMAL(18,2)) DeducationValue from ClientDeducations where ClientInvoiceNo=@InvoiceNo";
                 recievableobj.InvoiceClientDeductionlist = dapperConnection.Query<ClientDeductions>(clientRecdeductionquery, new { recievableobj.InvoiceNo }, buffered: true, commandType: CommandType.Text).AsList<ClientDeductions>();
 
 

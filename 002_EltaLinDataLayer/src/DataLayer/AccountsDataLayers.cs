@@ -290,14 +290,14 @@ namespace EltaLin.DataLayer
                 string query = "";
                 if (CCCode == "SelectAll" && PO == "SelectAll")
                 {
-                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') as InvoiceDate,replace(isnull(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
+                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') as InvoiceDate,replace(IFNULL(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
 	                               where  HoldBalance<>0 and ClientInvoiceNo not in (select distinct No from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
 	                               where TypeOfTransactionId=4 and TransactionStatus='1') and ci.ClientCode=@ClientCode and ci.SubClientCode=@SClientcode";
                     clientholdbalanceinvoice = (List<ClientInvoiceCreation>)dapperConnection.Query<ClientInvoiceCreation>(query, new { ClientCode = ClientCode, SClientcode = SClientcode }).AsList();
                 }
                 else if (CCCode != "SelectAll" && PO == "SelectAll")
                 {
-                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') as InvoiceDate,replace(isnull(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
+                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') as InvoiceDate,replace(IFNULL(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
                                     where  HoldBalance<>0 and ClientInvoiceNo not in (select distinct No from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                     join PaymentType p on bt.TypeOfTransactionId=p.PaymentTypeID 
                                     where PaymentTypeName='Hold' and TransactionStatus='1') and ci.ClientCode=@ClientCode and ci.SubClientCode=@SClientcode and ci.CCCode=@CCCode";
@@ -305,7 +305,7 @@ namespace EltaLin.DataLayer
                 }
                 else if (CCCode == "SelectAll" && PO != "SelectAll")
                 {
-                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') as InvoiceDate,replace(isnull(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci" +
+                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') as InvoiceDate,replace(IFNULL(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci" +
                                     " where HoldBalance<>0  and  ClientInvoiceNo not in (select distinct No from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo" +
                                     " join PaymentType p on bt.TypeOfTransactionId=p.PaymentTypeID where PaymentTypeName='Hold' and TransactionStatus='1')" +
                                     " and ci.ClientCode=@ClientCode and ci.SubClientCode=@SClientcode and ci.PONumber=@PO";
@@ -314,7 +314,7 @@ namespace EltaLin.DataLayer
                 }
                 else
                 {
-                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') as InvoiceDate,replace(isnull(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
+                    query = @"Select ClientInvoiceNo,PONumber,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') as InvoiceDate,replace(IFNULL(HoldBalance,0),'.0000','.00') as HoldBalance from clientinvoice ci
                                    where HoldBalance<>0  and  ClientInvoiceNo not in (select distinct No from BankTransactions bt join BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                     join PaymentType p on bt.TypeOfTransactionId=p.PaymentTypeID where PaymentTypeName='Hold' and TransactionStatus='1') and ci.ClientCode=@ClientCode and ci.SubClientCode=@SClientcode and ci.PONumber=@PO and ci.CCCode=@CCCode";
                     clientholdbalanceinvoice = (List<ClientInvoiceCreation>)dapperConnection.Query<ClientInvoiceCreation>(query, new { ClientCode = ClientCode, SClientcode = SClientcode, PO = PO, CCCode = CCCode }).AsList();
@@ -374,7 +374,7 @@ namespace EltaLin.DataLayer
             List<Client> Clients = new List<Client>();
             try
             {
-                string query = @"Select distinct ClientID,cl.ClientCode as ClientCode,(cl.ClientCode+' , '+ClientName) ClientName from Client cl join ClientPO cp on
+                string query = @"Select distinct ClientID,cl.ClientCode as ClientCode,CONCAT(cl.ClientCode,' , ',ClientName) ClientName from Client cl join ClientPO cp on
                                             cl.ClientCode=cp.ClientCode where 
                                             cl.status='Approved'";
                 Clients = (List<Client>)dapperConnection.Query<Client>(query).AsList();
@@ -392,7 +392,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string query = @"Select distinct SubClientId,sc.SubClientCode as SubClientCode,
-                    (sc.SubClientCode+','+Address) SubClientCodename from  SubClient sc join ClientPO cp on sc.SubClientCode=cp.SubClientCode where cp.status='Approved'
+                    CONCAT(sc.SubClientCode,',',Address) SubClientCodename from  SubClient sc join ClientPO cp on sc.SubClientCode=cp.SubClientCode where cp.status='Approved'
                                              and sc.ClientCode=@ClientCode and sc.Status='Approved';";
                 SubClients = (List<SubClient>)dapperConnection.Query<SubClient>(query, new { ClientCode = ClientCode }).AsList();
             }
@@ -409,7 +409,7 @@ namespace EltaLin.DataLayer
             List<CostCenter> CC = new List<CostCenter>();
             try
             {
-                string query = @"Select distinct CC_Id,CC_Code,(CC_Code+' , '+CC_Name) CC_Name
+                string query = @"Select distinct CC_Id,CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name
                                          from Cost_Center cc join ClientPO cp on cc.CC_Code=cp.CCCode where cp.Status='Approved' and cp.SubClientCode=@SubClientCode";
                 CC = (List<CostCenter>)dapperConnection.Query<CostCenter>(query, new { SubClientCode = SubClientCode }).AsList();
             }

@@ -425,7 +425,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as InvoiceDate,paidto as Name,CAST(debit AS numeric(10,2))as Amount,status as ApprovalStatus,cb.DCACode as DCACode,cb.SubDca as SubDCACode  from CashBook cb where VoucherType='General' and Status not in ('Rejected','Approved') and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=cb.WorkFlowLevelID) and cb.CCCode=@cc and cb.DCACode=@dca and CONVERT(varchar(11), DATENAME(MONTH, voucherDate))=@month and YEAR(voucherDate)=@year";
+            var a = "select voucherid as Voucherno,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as InvoiceDate,paidto as Name,CAST(debit AS DECIMAL(10,2))as Amount,status as ApprovalStatus,cb.DCACode as DCACode,cb.SubDca as SubDCACode  from CashBook cb where VoucherType='General' and Status not in ('Rejected','Approved') and Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=cb.WorkFlowLevelID) and cb.CCCode=@cc and cb.DCACode=@dca and MONTHNAME(voucherDate)=@month and YEAR(voucherDate)=@year";
             General = dapperConnection.Query<GeneralPayablebyCashDetails>(a, new
             {
                 Roleid = Roleid,
@@ -453,7 +453,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,CCCode as SelfCCCode,Paid_Against as PaidAgainstCCCode,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as InvoiceDate,REPLACE(CONVERT(VARCHAR(11), VoucherPaidDate, 106), ' ', '-') as PaymentDate,DCACode,SubDca as SubDCACode,PaidTo as Name,Remarks as Remarks,CAST(debit AS numeric(10,2))as Amount,WorkFlowLevelID as MOID from CashBook where voucherType='General' and VoucherId=@Tranno";
+            var a = "select voucherid as Voucherno,CCCode as SelfCCCode,Paid_Against as PaidAgainstCCCode,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as InvoiceDate,REPLACE(DATE_FORMAT(VoucherPaidDate,'%d %b %Y'), ' ', '-') as PaymentDate,DCACode,SubDca as SubDCACode,PaidTo as Name,Remarks as Remarks,CAST(debit AS DECIMAL(10,2))as Amount,WorkFlowLevelID as MOID from CashBook where voucherType='General' and VoucherId=@Tranno";
 
             General = dapperConnection.Query<GeneralPayablebyCashDetails>(a, new
             {
@@ -478,7 +478,7 @@ namespace EltaLin.DataLayer
 
         try
         {
-            var a = "select voucherid as Voucherno,CCCode as GPCash_CCCode,Paid_Against as PaidAgainstCCCode,REPLACE(CONVERT(VARCHAR(11),voucherdate, 106), ' ', '-') as GPCash_Date,REPLACE(CONVERT(VARCHAR(11), VoucherPaidDate, 106), ' ', '-') as GPCash_PaidDate,DCACode as GPCash_DCACode,SubDca as GPCash_SDCACode,PaidTo as GPCash_Name,Approvalnote as GPCash_Remarks,CAST(debit AS numeric(10,2))as GPCash_Amount from CashBook where voucherType='General' and VoucherId=@voucherno";
+            var a = "select voucherid as Voucherno,CCCode as GPCash_CCCode,Paid_Against as PaidAgainstCCCode,REPLACE(DATE_FORMAT(voucherdate,'%d %b %Y'), ' ', '-') as GPCash_Date,REPLACE(DATE_FORMAT(VoucherPaidDate,'%d %b %Y'), ' ', '-') as GPCash_PaidDate,DCACode as GPCash_DCACode,SubDca as GPCash_SDCACode,PaidTo as GPCash_Name,Approvalnote as GPCash_Remarks,CAST(debit AS DECIMAL(10,2))as GPCash_Amount from CashBook where voucherType='General' and VoucherId=@voucherno";
             General = dapperConnection.QuerySingle<GeneralPayablebyCash>(a, new
             {
                 voucherno = voucherno

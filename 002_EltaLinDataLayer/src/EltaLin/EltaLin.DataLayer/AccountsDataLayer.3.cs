@@ -214,7 +214,7 @@ namespace EltaLin.DataLayer
             List<GeneralInvoiceCreation> collection = new List<GeneralInvoiceCreation>();
             try
             {
-               var queryName = @"Select Id,InvoiceNo,(CCCode+','+CC_Name) CostCenter,CONVERT(numeric(18,2),Amount)InvoiceAmount,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-')  InvoiceDate,g.Status Status from GeneralInvoices g 
+               var queryName = @"Select Id,InvoiceNo,CONCAT(CCCode,',',CC_Name) CostCenter,CAST(Amount AS DECIMAL(18,2))InvoiceAmount,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-')  InvoiceDate,g.Status Status from GeneralInvoices g 
                                             join Cost_Center cc on cc.CC_Code=g.CCCode
                                             where  g.Status 
                                             not in ('Approved','Rejected')  and g.Status in 
@@ -289,7 +289,7 @@ namespace EltaLin.DataLayer
                 access = dapperConnection.QuerySingleOrDefault<InvPaymentAccess>(queryName, new { Roleid = Roleid }, null, null, CommandType.StoredProcedure);
                 if(access!=null)
                 {
-                    var queryName2 = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center where   CC_Status='Open' and Status='Approved'  
+                    var queryName2 = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where   CC_Status='Open' and Status='Approved'  
 				                        GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' 
 				                        THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
                     collection = dapperConnection.Query<CostCenter>(queryName2, new { }, null, true, null, CommandType.Text).ToList();
@@ -312,7 +312,7 @@ namespace EltaLin.DataLayer
             List<GeneralInvoiceCreation> collection = new List<GeneralInvoiceCreation>();
             try
             {
-                var queryName = @"Select distinct InvoiceNo,(Name+'('+CAST(InvoiceNo as varchar(50))+')') Name from GeneralInvoices where CCCode=@CCCode and Balance>0 and Status='Approved'";
+                var queryName = @"Select distinct InvoiceNo,CONCAT(Name,'(',CAST(InvoiceNo as char(50)),')') Name from GeneralInvoices where CCCode=@CCCode and Balance>0 and Status='Approved'";
                 collection = dapperConnection.Query<GeneralInvoiceCreation>(queryName, new { CCCode = CCCode ?? "" }, null, true, null, null).AsList();
             }
             catch (Exception cc)

@@ -219,7 +219,7 @@ namespace EltaLin.DataLayer
                        
             try
             {
-                string sqlComm = @"Select bt.TransactionRefNo BankTransactionRefNo,BankName Bank,TransactionDate PaymentDate,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') ReturnPayDate,
+                string sqlComm = @"Select bt.TransactionRefNo BankTransactionRefNo,BankName Bank,TransactionDate PaymentDate,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate,
                                        (Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) PaymentAmount,ClientCode,
                                        TransactionStatus Status from BankTransactions bt join
                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
@@ -252,9 +252,9 @@ namespace EltaLin.DataLayer
 
                 if (modeofpay == "Cheque")
                 {
-                     sqlComm = @"Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') PaymentDate,
-                                        CONVERT(numeric(18,2),(Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo)) PaymentAmount,ClientCode,
-                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,chequeid,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') ReturnPayDate
+                     sqlComm = @"Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,
+                                        CAST((Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,
+                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,chequeid,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate
                                          from BankTransactions bt join
                                          BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                          Inner join BankDetails bd on bt.BankID=bd.BankId
@@ -264,9 +264,9 @@ namespace EltaLin.DataLayer
                 }
                 else
                 {
-                     sqlComm = @"Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') PaymentDate,
-                                        CONVERT(numeric(18,2),(Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo)) PaymentAmount,ClientCode,
-                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') ReturnPayDate
+                     sqlComm = @"Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,
+                                        CAST((Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,
+                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate
                                          from BankTransactions bt join
                                          BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                          Inner join BankDetails bd on bt.BankID=bd.BankId
@@ -275,7 +275,7 @@ namespace EltaLin.DataLayer
                 }
 
                 retPay = dapperConnection.QuerySingle<RetentionPayment>(sqlComm, new { TransRefno = TransRefno });
-                string sql1 = @"Select clientinvoiceno,PONumber,REPLACE(CONVERT(VARCHAR, InvoiceDate, 106), ' ', '-') InvoiceDate,isnull(CONVERT(numeric(18,2),Amount),0) RetBalance from 
+                string sql1 = @"Select clientinvoiceno,PONumber,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-') InvoiceDate,IFNULL(CAST(Amount AS DECIMAL(18,2)),0) RetBalance from 
                                                     clientinvoice ci inner join BankTransactionsLog btl on ci.ClientInvoiceNo=btl.No
                                                     where  TransactionRefNo=@TransRefno";
                 retrefno = dapperConnection.Query<RetInvoiceDetails>(sql1, new { TransRefno = TransRefno }).AsList();
@@ -401,8 +401,8 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string sqlComm = @"Select bt.TransactionRefNo BankTransactionRefNo,BankName Bank,TransactionDate PaymentDate,REPLACE(CONVERT(VARCHAR, TransactionDate, 106), ' ', '-') ReturnPayDate,
-                                       CONVERT(numeric(18,2),(Select Sum(Amount) Credit from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo)) PaymentAmount,ClientCode,
+                string sqlComm = @"Select bt.TransactionRefNo BankTransactionRefNo,BankName Bank,TransactionDate PaymentDate,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate,
+                                       CAST((Select Sum(Amount) Credit from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,
                                        TransactionStatus Status from BankTransactions bt join
                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                        Inner join BankDetails bd on bt.BankID=bd.BankId

@@ -19,11 +19,11 @@ namespace EltaLin.DataLayer
             try
             {
                 string clientapprovebyid = @"Select ClientPOAmendmentId as ROWID,POAmendedNumber Amendpono,cpa.PONumber oldPONO,cp.CCCode CostCenter,
-                                                    REPLACE(CONVERT(VARCHAR,Amendedate, 106), ' ', '-') amendpocompletiondate,
-                                                    CONVERT(numeric(18,2),AmendedBasicValue) Amendpovalue,
-                                                    CONVERT(numeric(18,2),AmendedGSTValue) Amendegst,
-                                                    CONVERT(numeric(18,2),TotalAmendedValue) Amendtotalvalue,
-                                                    REPLACE(CONVERT(VARCHAR,cpa.CreatedDate, 106), ' ', '-') CreatedDate,
+                                                    REPLACE(DATE_FORMAT(Amendedate,'%d %b %Y'), ' ', '-') amendpocompletiondate,
+                                                    CAST(AmendedBasicValue AS DECIMAL(18,2)) Amendpovalue,
+                                                    CAST(AmendedGSTValue AS DECIMAL(18,2)) Amendegst,
+                                                    CAST(TotalAmendedValue AS DECIMAL(18,2)) Amendtotalvalue,
+                                                    REPLACE(DATE_FORMAT(cpa.CreatedDate,'%d %b %Y'), ' ', '-') CreatedDate,
                                                     cpa.status Status,cpa.WorkFlowLevelId as MOID
                                                     from ClientPOAmendment cpa join clientpo cp on cp.PONumber=cpa.PONumber   
                                                     where POAmendedNumber=@Amendpono";

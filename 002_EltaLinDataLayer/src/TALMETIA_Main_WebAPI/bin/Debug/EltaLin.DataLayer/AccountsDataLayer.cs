@@ -177,7 +177,7 @@ namespace EltaLin.DataLayer
             {
                 #region SQL
                 string sql = @"Select ClientID,ClientCode Client_Code,ClientName Client_Name,NatureGroupName,c.Status Status,ClientStatus from Client c
-                                             inner join NatureOfGroup ng on c.NatureGroupId=ng.NatureGroupId where c.Status not in('Approved','Rejected') and c.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=c.WorkFlowLevelId)";
+                                             left join NatureOfGroup ng on c.NatureGroupId=ng.NatureGroupId where c.Status not in('Approved','Rejected') and c.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=c.WorkFlowLevelId)";
                 _result = dapperConnection.Query<AddClient>(sql, new { Roleid }).AsList();
                 #endregion
             }
@@ -195,10 +195,10 @@ namespace EltaLin.DataLayer
             {
                 #region SQL
                 string sql = @"Select ClientID, ClientCode Client_Code,ClientName Client_Name, NatureGroupName, Address,
-                                                  REPLACE(CONVERT(VARCHAR, ClientCreationDate, 106), ' ', '-')  CreatedDate,ContactPerson Contact_Person_Name,
+                                                  REPLACE(DATE_FORMAT(ClientCreationDate,'%d %b %Y'), ' ', '-')  CreatedDate,ContactPerson Contact_Person_Name,
                                                   ContactPersonPhoneNo Person_PhoneNo,TINNo,PANNo,TANNo,REPLACE(REPLACE(IsGSTApplicable, 0, 'No'), 1, 'YES') AS GST_Applicable, c.Status Status,
                                                   ClientStatus, c.WorkFlowLevelId as MOID,c.Groupid GroupId, c.SubGroupId,GroupName,(Select Name from SubGroup where Id = c.SubGroupId) SubGroupName
-                                                  from Client c inner join NatureOfGroup ng on c.NatureGroupId = ng.NatureGroupId join MasterGroups m on m.GroupId = c.groupid where
+                                                  from Client c left join NatureOfGroup ng on c.NatureGroupId = ng.NatureGroupId left join MasterGroups m on m.GroupId = c.groupid where
                                                   ClientCode =@ClientCode";
                 _result = dapperConnection.QuerySingle<AddClient>(sql, new { ClientCode });
                 #endregion
@@ -288,11 +288,11 @@ namespace EltaLin.DataLayer
             {
                 #region SQL
                 string sql = @"Select SubClientCode,ClientCode,Address,  
-                                                      REPLACE(CONVERT(VARCHAR,SubClientCreationDate, 106), ' ', '-') CreatedDate,BranchName Branch, 
+                                                      REPLACE(DATE_FORMAT(SubClientCreationDate,'%d %b %Y'), ' ', '-') CreatedDate,BranchName Branch, 
                                                       ContactPersonName SC_Person_Name,PhoneNumber SC_Phone_No,TINNO SC_TINNo,PANNO SC_PANNo,
                                                       TANNO SC_TANNo,NatureGroupName ,s.Status Status,SubClientStatus,WorkFlowLevelId as MOID,
                                                       REPLACE(REPLACE(IsGSTApplicable,0,'No'),1,'YES') AS GST_Applicable
-                                                      from SubClient s join NatureOfGroup  ng on s.NatureGroupId=ng.NatureGroupId where SubClientCode=@SubClientcode";
+                                                      from SubClient s left join NatureOfGroup  ng on s.NatureGroupId=ng.NatureGroupId where SubClientCode=@SubClientcode";
                 _result = dapperConnection.QuerySingle<AddSubClient>(sql, new { SubClientcode });
                 #endregion
             }
@@ -361,13 +361,13 @@ namespace EltaLin.DataLayer
             try
             {
                 #region SQL
-                string sql = @"Select PONumber pono,REPLACE(CONVERT(VARCHAR,PODate, 106), ' ', '-') postartdate,
-                                                  REPLACE(CONVERT(VARCHAR,POComdate, 106), ' ', '-') pocompletiondate,CONVERT(numeric(18,2),Basicvalue) total,
-                                                  CONVERT(numeric(18,2),POValue) povalue ,CONVERT(numeric(18,2),POGSTValue) gst,ClientCode clientid,
+                string sql = @"Select PONumber pono,REPLACE(DATE_FORMAT(PODate,'%d %b %Y'), ' ', '-') postartdate,
+                                                  REPLACE(DATE_FORMAT(POComdate,'%d %b %Y'), ' ', '-') pocompletiondate,CAST(Basicvalue AS DECIMAL(18,2)) total,
+                                                  CAST(POValue AS DECIMAL(18,2)) povalue ,CAST(POGSTValue AS DECIMAL(18,2)) gst,ClientCode clientid,
                                                   SubClientCode subclientid,REPLACE(REPLACE(MobilizationAdvance,0,'No'),1,'YES') Mobilizeadvance,
                                                    RABill as rabill,PaydueofRABill as rabilldues,
                                                   AdvanceSettlement as advancesettelment,CCCode CostCenter,
-                                                  REPLACE(CONVERT(VARCHAR,CreatedDate, 106), ' ', '-') CreatedDate,Status,WorkFlowLevelId as MOID from clientpo where 
+                                                  REPLACE(DATE_FORMAT(CreatedDate,'%d %b %Y'), ' ', '-') CreatedDate,Status,WorkFlowLevelId as MOID from clientpo where 
                                                   PONumber=@PoNumber";
                 _result = dapperConnection.QuerySingle<ClientNewAndAmendPO>(sql, new { PoNumber });
                 #endregion

@@ -149,7 +149,7 @@ namespace EltaLin.DataLayer
             List<SubDCA> getSubDCA = new List<SubDCA>();
             try
             {
-                string query = "select SubDCACode as SubDCACode,(SubDCACode+' , '+SubDCAName) as SubDCAIDSTR from SubDCA where DCAId=(select DCAID from DCA where DCACode=@DCACode )";
+                string query = "select SubDCACode as SubDCACode,CONCAT(SubDCACode,' , ',SubDCAName) as SubDCAIDSTR from SubDCA where DCAId=(select DCAID from DCA where DCACode=@DCACode )";
                 getSubDCA = dapperConnection.Query<SubDCA>(query, new { DCACode }).AsList();
             }
             catch (Exception ex)
@@ -167,7 +167,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string query = @"select ClientCode as ClientCode,(clientcode+' , '+Clientname)as ClientName from client where status='Approved' and ClientStatus='Open'";
+                string query = @"select ClientCode as ClientCode,CONCAT(clientcode,' , ',Clientname)as ClientName from client where status='Approved' and ClientStatus='Open'";
                 getClient = dapperConnection.Query<MiscClient>(query).AsList();
             }
             catch (Exception ex)
@@ -183,7 +183,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string query = "select SubClientCode as SubClientCode,(SubClientCode+' , '+BranchName) as SubClientName from subclient where  ClientCode=@clientid";
+                string query = "select SubClientCode as SubClientCode,CONCAT(SubClientCode,' , ',BranchName) as SubClientName from subclient where  ClientCode=@clientid";
                 getSubClient = dapperConnection.Query<MiscSubClient>(query, new { clientid }).AsList();
             }
             catch (Exception ex)

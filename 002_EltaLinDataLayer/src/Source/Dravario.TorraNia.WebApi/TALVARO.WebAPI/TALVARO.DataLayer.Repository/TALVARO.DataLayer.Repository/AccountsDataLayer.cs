@@ -421,7 +421,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string strQry = "Select Id,InvoiceNo,CCCode,(CC_Code+','+CC_Name)  CCName,CONVERT(numeric(18,2),Amount) InvoiceAmount,Name PartyName,G.Status Status from GeneralInvoices G " +
+                string strQry = "Select Id,InvoiceNo,CCCode,CONCAT(CC_Code,',',CC_Name)  CCName,CAST(Amount AS DECIMAL(18,2)) InvoiceAmount,Name PartyName,G.Status Status from GeneralInvoices G " +
                                     "join Cost_Center cc on cc.CC_Code=G.CCCode"
                                     + " where G.status not in ('Approved','Rejected') and G.Status in "
                                     + " (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=G.WorkFlowLevelId)";
