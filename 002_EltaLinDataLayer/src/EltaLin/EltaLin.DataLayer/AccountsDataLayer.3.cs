@@ -291,7 +291,7 @@ namespace EltaLin.DataLayer
                 {
                     var queryName2 = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where   CC_Status='Open' and Status='Approved'  
 				                        GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' 
-				                        THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+				                        THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                     collection = dapperConnection.Query<CostCenter>(queryName2, new { }, null, true, null, CommandType.Text).ToList();
                     access.UserCCList = collection;
                 }

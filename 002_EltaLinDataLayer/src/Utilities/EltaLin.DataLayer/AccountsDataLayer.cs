@@ -223,7 +223,7 @@ namespace EltaLin.DataLayer
                                        (Select Sum(Amount) from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) PaymentAmount,ClientCode,
                                        TransactionStatus Status from BankTransactions bt join
                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
-                                       Inner join BankDetails bd on bt.BankID=bd.BankId
+                                       left join BankDetails bd on bt.BankID=bd.BankId
                                        Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo where
                                        bt.TransactionStatus  not in ('Approved','Rejected') and
                                        bt.TransactionStatus in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=bt.WorkFlowLevelId) and TypeOfTransactionId=(Select PaymentTypeID from PaymentType where PaymentTypeName='Retention') group by bt.TransactionRefNo,BankName,TransactionDate,ClientCode,TransactionStatus";
@@ -257,7 +257,7 @@ namespace EltaLin.DataLayer
                                         SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,chequeid,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate
                                          from BankTransactions bt join
                                          BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
-                                         Inner join BankDetails bd on bt.BankID=bd.BankId
+                                         left join BankDetails bd on bt.BankID=bd.BankId
                                          Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo
                                          join Cheque_Nos cn on cn.chequeno=bt.Number
                                          where bt.TransactionRefNo=@TransRefno group by bt.TransactionRefNo,BankName,ModeOfPay,Number,TransactionDate,Credit,ClientCode,SubClientCode,Remarks,bt.WorkFlowLevelId,chequeid";
@@ -269,7 +269,7 @@ namespace EltaLin.DataLayer
                                         SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate
                                          from BankTransactions bt join
                                          BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
-                                         Inner join BankDetails bd on bt.BankID=bd.BankId
+                                         left join BankDetails bd on bt.BankID=bd.BankId
                                          Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo
                                          where bt.TransactionRefNo=@TransRefno group by bt.TransactionRefNo,BankName,ModeOfPay,Number,TransactionDate,Credit,ClientCode,SubClientCode,Remarks,bt.WorkFlowLevelId";
                 }
@@ -405,7 +405,7 @@ namespace EltaLin.DataLayer
                                        CAST((Select Sum(Amount) Credit from BankTransactionsLog where TransactionRefNo= bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,
                                        TransactionStatus Status from BankTransactions bt join
                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
-                                       Inner join BankDetails bd on bt.BankID=bd.BankId
+                                       left join BankDetails bd on bt.BankID=bd.BankId
                                        Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo where 
                                        bt.TransactionStatus not in ('Approved','Rejected') and
                                        bt.TransactionStatus in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=bt.WorkFlowLevelId) and  TypeOfTransactionId=(Select PaymentTypeID from PaymentType where PaymentTypeName='Hold') group by bt.TransactionRefNo,BankName,TransactionDate,ClientCode,TransactionStatus";
