@@ -27,6 +27,11 @@ CREATE TABLE Cost_Center (
   CC_Id INT NULL,
   CC_Status VARCHAR(20) NULL,
   Status VARCHAR(20) NULL,
+  CC_Id INT NULL,
+  CC_TypeId INT NULL,
+  CC_SubType VARCHAR(50) NULL,
+  CC_Status VARCHAR(50) NULL,
+  Status VARCHAR(50) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 
