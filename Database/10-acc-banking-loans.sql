@@ -30,10 +30,10 @@ CREATE TABLE PaymentType (
   PaymentTypeName VARCHAR(100) NOT NULL
 );
 INSERT INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES
-  (9, 'CCBankDeposit'), (11, 'FDOpen'), (12, 'FDPartial'), (13, 'FDClose'), (14, 'FDInterest'),
+  (1, 'Invoice Service'), (2, 'Advance'), (3, 'Retention'), (4, 'Hold'), (6, 'General'), (9, 'CCBankDeposit'), (11, 'FDOpen'), (12, 'FDPartial'), (13, 'FDClose'), (14, 'FDInterest'),
   (15, 'Withdraw'), (16, 'BankTransfer'), (17, 'UnsecuredLoanNew'), (18, 'UnsecuredLoanExisting'),
   (19, 'UnsecuredLoanReturn'), (20, 'CentralDayBook'), (21, 'TermLoan'), (22, 'TermLoanPayment'),
-  (23, 'Invoice Service'), (24, 'Hold'), (25, 'Retention'), (26, 'TDS'), (27, 'Vendor Invoice'),
+  (26, 'TDS'), (27, 'Vendor Invoice'),
   (28, 'Vendor Advance');
 
 CREATE TABLE BankDetails (
@@ -63,6 +63,8 @@ CREATE TABLE BankDetails (
 
 CREATE TABLE BankTransactions (
   BankTransactionId INT AUTO_INCREMENT PRIMARY KEY,
+  VerificationStatus VARCHAR(50) NULL,
+  VerificationRemarks VARCHAR(500) NULL,
   TransactionRefNo BIGINT NOT NULL,
   BankID INT NOT NULL,
   TypeOfTransactionId INT NOT NULL,

@@ -23,43 +23,10 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1416, 'CloseClient', 'Close client'),
   (1417, 'CloseSubClient', 'Close sub client');
 
--- borrowed: NatureOfGroup (owner 09)
-CREATE TABLE IF NOT EXISTS NatureOfGroup (
-  NatureGroupId INT AUTO_INCREMENT PRIMARY KEY,
-  NatureGroupName VARCHAR(200) NULL
-);
-
--- borrowed: MasterGroups (owner 09)
-CREATE TABLE IF NOT EXISTS MasterGroups (
-  GroupId INT AUTO_INCREMENT PRIMARY KEY,
-  GroupName VARCHAR(200) NULL
-);
-
--- borrowed: SubGroup (owner 09)
-CREATE TABLE IF NOT EXISTS SubGroup (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  Name VARCHAR(200) NULL
-);
-
 -- borrowed: CountryStates (owner 09)
 CREATE TABLE IF NOT EXISTS CountryStates (
   StateId INT AUTO_INCREMENT PRIMARY KEY,
   StateName VARCHAR(100) NULL
-);
-
--- borrowed: Taxes (owner 09)
-CREATE TABLE IF NOT EXISTS Taxes (
-  TaxId INT AUTO_INCREMENT PRIMARY KEY,
-  TaxNo VARCHAR(100) NULL,
-  TaxName VARCHAR(200) NULL,
-  TaxType VARCHAR(50) NULL,
-  TaxFor VARCHAR(100) NULL,
-  StateId INT NULL,
-  DcaId INT NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL,
-  CreatedBy VARCHAR(100) NULL,
-  CreatedDate DATETIME NULL DEFAULT CURRENT_TIMESTAMP
 );
 
 -- borrowed: TaxNo (owner 09)
@@ -67,12 +34,6 @@ CREATE TABLE IF NOT EXISTS TaxNo (
   TaxNoID INT AUTO_INCREMENT PRIMARY KEY,
   TaxNoName VARCHAR(100) NULL,
   Status INT NULL
-);
-
--- borrowed: TypesOfTax (owner 09)
-CREATE TABLE IF NOT EXISTS TypesOfTax (
-  TypesOfTaxID INT AUTO_INCREMENT PRIMARY KEY,
-  TypesOfTaxName VARCHAR(100) NULL
 );
 
 -- borrowed: GSTAccount (owner 09)
@@ -107,77 +68,7 @@ CREATE TABLE IF NOT EXISTS SubDCA (
   SubDcaStatus VARCHAR(50) NULL
 );
 
--- borrowed: BankDetails (owner 10)
-CREATE TABLE IF NOT EXISTS BankDetails (
-  BankId INT AUTO_INCREMENT PRIMARY KEY,
-  BankName VARCHAR(200) NULL
-);
-
--- borrowed: Cheque_Nos (owner 10)
-CREATE TABLE IF NOT EXISTS Cheque_Nos (
-  chequeid INT AUTO_INCREMENT PRIMARY KEY,
-  chequeno VARCHAR(50) NULL
-);
-
--- borrowed: PaymentType (owner 10)
-CREATE TABLE IF NOT EXISTS PaymentType (
-  PaymentTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  PaymentTypeName VARCHAR(100) NULL
-);
 -- The kinds of bank transaction that these records make (the code names Hold as 4, general as 6).
-INSERT IGNORE INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES
-  (1, 'Invoice Service'), (2, 'Advance'), (3, 'Retention'), (4, 'Hold'), (6, 'General');
-
--- borrowed: BankTransactions (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactions (
-  BankTransactionId INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo VARCHAR(50) NULL,
-  BankID INT NULL,
-  TransactionDate DATETIME NULL,
-  ModeOfPay VARCHAR(50) NULL,
-  Number VARCHAR(100) NULL,
-  Credit DECIMAL(18,2) NULL,
-  Debit DECIMAL(18,2) NULL,
-  Remarks VARCHAR(500) NULL,
-  TypeOfTransactionId INT NULL,
-  TransactionStatus VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL,
-  VerificationStatus VARCHAR(100) NULL,
-  VerificationRemarks VARCHAR(500) NULL,
-  ApprovalNote VARCHAR(500) NULL,
-  CreatedBy VARCHAR(100) NULL,
-  CreatedOn DATETIME NULL DEFAULT CURRENT_TIMESTAMP
-);
-
--- borrowed: BankTransactionsLog (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactionsLog (
-  BankTransactionsLogId INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo VARCHAR(50) NULL,
-  No VARCHAR(100) NULL,
-  Amount DECIMAL(18,2) NULL
-);
-
--- borrowed: CashBook (owner 10)
-CREATE TABLE IF NOT EXISTS CashBook (
-  CashBookId INT AUTO_INCREMENT PRIMARY KEY,
-  VoucherId VARCHAR(50) NULL,
-  VoucherType VARCHAR(50) NULL,
-  VoucherDate DATETIME NULL,
-  VoucherPaidDate DATETIME NULL,
-  CCCode VARCHAR(50) NULL,
-  Paid_Against VARCHAR(50) NULL,
-  DCACode VARCHAR(50) NULL,
-  SubDca VARCHAR(50) NULL,
-  PaidTo VARCHAR(200) NULL,
-  Remarks VARCHAR(500) NULL,
-  Approvalnote VARCHAR(500) NULL,
-  Debit DECIMAL(18,2) NULL,
-  Credit DECIMAL(18,2) NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelID INT NULL,
-  CreatedBy VARCHAR(100) NULL
-);
-
 -- Clients and sub-clients.
 CREATE TABLE Client (
   ClientID INT AUTO_INCREMENT PRIMARY KEY,
