@@ -3,11 +3,21 @@
 -- Users and their roles and cost centres (SecurityDataLayer.GetValidUser).
 CREATE TABLE UserRole (
   UserRoleId INT AUTO_INCREMENT PRIMARY KEY,
+  Status VARCHAR(50) NOT NULL DEFAULT 'Approved',
+  ApplicableForCC VARCHAR(10) NOT NULL DEFAULT 'No',
+  Role_CCTypes VARCHAR(500) NULL,
+  CreatedBy VARCHAR(100) NULL,
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   UserRoleCode VARCHAR(100) NOT NULL
 );
 
 CREATE TABLE Users (
   UserID INT AUTO_INCREMENT PRIMARY KEY,
+  UserRoleId INT NULL,
+  WorkFlowLevelId INT NULL,
+  Note VARCHAR(1000) NULL,
+  CreatedBy VARCHAR(100) NULL,
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   UserName VARCHAR(100) NOT NULL UNIQUE,
   [Password] VARCHAR(200) NOT NULL,
   Status VARCHAR(50) NULL,
@@ -22,14 +32,35 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
+  CC_TypeId INT NULL,
+  CC_Status VARCHAR(20) NULL,
+  Status VARCHAR(50) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 
 CREATE TABLE UserCostCenters (
   UserId INT NOT NULL,
+  Roleid INT NULL,
   CCCode VARCHAR(50) NOT NULL
 );
 
 CREATE TABLE Firm (
-  IsFirmExist BOOLEAN NOT NULL DEFAULT 0
+  IsFirmExist BOOLEAN NOT NULL DEFAULT 0,
+  FirmID INT AUTO_INCREMENT PRIMARY KEY,
+  FirmName VARCHAR(200) NULL,
+  FirmDescription VARCHAR(1000) NULL,
+  FirmLogo TINYINT UNSIGNED NULL,
+  IsRegionExist BOOLEAN NOT NULL DEFAULT 0,
+  NatureOfBusiness VARCHAR(500) NULL,
+  AccCapitalNoofShares INT NULL,
+  AccCapitalEachSharePrice DECIMAL(18,2) NULL,
+  AccCapitalAmount DECIMAL(18,2) NULL,
+  IssuedCapitalNoofShares INT NULL,
+  IssuedCapitalEachSharePrice DECIMAL(18,2) NULL,
+  IssuedCapitalAmount DECIMAL(18,2) NULL,
+  PaidCapitalNoofShares INT NULL,
+  PaidCapitalEachSharePrice DECIMAL(18,2) NULL,
+  PaidCapitalAmount DECIMAL(18,2) NULL,
+  CreatedBy VARCHAR(100) NULL,
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );

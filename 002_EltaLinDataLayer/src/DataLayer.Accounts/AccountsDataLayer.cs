@@ -172,7 +172,7 @@ namespace EltaLin.DataLayer
                 string sqlCheck = "Select Id as Exist from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID  where ClosingFor='" + BankId + "' and mo.MasterOperationID=200";
                 if (dapperConnection.QuerySingleOrDefault<int>(sqlCheck, commandType: CommandType.Text) > 0)
                 {
-                    string sql = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,cd.Status as CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor='" + BankId + "' and mo.MasterOperationID=200";
+                    string sql = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,cd.Status as CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor='" + BankId + "' and mo.MasterOperationID=200";
                     bankDetails = dapperConnection.QuerySingle<AddBankDetails>(sql, commandType: CommandType.Text);
                     bankDetails.CloseNotificationExist = 1;
                 }
@@ -188,16 +188,16 @@ namespace EltaLin.DataLayer
                 string sqlMasterOpId = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseBankAccount' ";
                 MasterOperationId = dapperConnection.QuerySingleOrDefault<int>(sqlMasterOpId, commandType: CommandType.Text);
 
-                string sqlLevelAccess = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
+                string sqlLevelAccess = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
                 bankDetails.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(sqlLevelAccess, commandType: CommandType.Text);
 
-                string sqlCurrentRoleLevel = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
+                string sqlCurrentRoleLevel = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
                 bankDetails.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCurrentRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMaxRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc";
+                string sqlCloseMaxRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc LIMIT 1";
                 bankDetails.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMaxRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMinRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc";
+                string sqlCloseMinRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc LIMIT 1";
                 bankDetails.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMinRoleLevel, commandType: CommandType.Text);
             }
             catch (Exception ex)
@@ -248,7 +248,7 @@ namespace EltaLin.DataLayer
                 string sqlCheck = "Select Id as Exist from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId=202";
                 if (dapperConnection.QuerySingleOrDefault<int>(sqlCheck, new { CCCode = CCCode }, commandType: CommandType.Text) > 0)
                 {
-                    string sql = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId=202";
+                    string sql = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId=202";
                     CCDetails = dapperConnection.QuerySingle<AddCostCenter>(sql, new { CCCode = CCCode }, commandType: CommandType.Text);
                     CCDetails.CloseNotificationExist = 1;
                 }
@@ -275,16 +275,16 @@ namespace EltaLin.DataLayer
                     MasterOperationId = dapperConnection.QuerySingleOrDefault<int>(sqlMasterOpId2, commandType: CommandType.Text);
                 }
 
-                string sqlLevelAccess = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
+                string sqlLevelAccess = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
                 CCDetails.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(sqlLevelAccess, commandType: CommandType.Text);
 
-                string sqlCurrentRoleLevel = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
+                string sqlCurrentRoleLevel = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
                 CCDetails.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCurrentRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMaxRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc";
+                string sqlCloseMaxRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc LIMIT 1";
                 CCDetails.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMaxRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMinRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc";
+                string sqlCloseMinRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc LIMIT 1";
                 CCDetails.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMinRoleLevel, commandType: CommandType.Text);
 
 
@@ -339,7 +339,7 @@ namespace EltaLin.DataLayer
                 string sqlCheck = "Select Id as Exist from ClosingDetails where ClosingFor=@DCACode and WorkFlowLevelId=204";
                 if (dapperConnection.QuerySingleOrDefault<int>(sqlCheck, new { DCACode = DCACode }, commandType: CommandType.Text) > 0)
                 {
-                    string sql = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@DCACode and WorkFlowLevelId=204";
+                    string sql = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@DCACode and WorkFlowLevelId=204";
                     bankDetails = dapperConnection.QuerySingle<DCAdetails>(sql, new { DCACode = DCACode }, commandType: CommandType.Text);
                     bankDetails.CloseNotificationExist = 1;
                 }
@@ -356,16 +356,16 @@ namespace EltaLin.DataLayer
                 string sqlMasterOpId = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseAccountHead'";
                 MasterOperationId = dapperConnection.QuerySingleOrDefault<int>(sqlMasterOpId, commandType: CommandType.Text);
 
-                string sqlLevelAccess = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
+                string sqlLevelAccess = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationId + ")";
                 bankDetails.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(sqlLevelAccess, commandType: CommandType.Text);
 
-                string sqlCurrentRoleLevel = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
+                string sqlCurrentRoleLevel = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationId + ")";
                 bankDetails.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCurrentRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMaxRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc";
+                string sqlCloseMaxRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval desc LIMIT 1";
                 bankDetails.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMaxRoleLevel, commandType: CommandType.Text);
 
-                string sqlCloseMinRoleLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc";
+                string sqlCloseMinRoleLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationId + "' order by LevelOfApproval asc LIMIT 1";
                 bankDetails.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlCloseMinRoleLevel, commandType: CommandType.Text);
             }
             catch (Exception ex)

@@ -21,9 +21,9 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string QueryNewuser = @"Select UserID Userid,u.UserName Username,u.Status Status,Password,Password CongfirmPassword,u.UserRoleId RoleId,u.WorkFlowLevelId MOID,UserRoleCode Appointed,
-                                        EmployeeId,FirstName Firstname,MiddleName Middlename,LastName Lastname,Gender,REPLACE(CONVERT(VARCHAR,DOB, 106), ' ', '-') UpDob,Age,Martialstatus MartialStatus,
-                                        REPLACE(CONVERT(VARCHAR,DOMarriage, 106), ' ', '-') UpDateofMarriage,
+                string QueryNewuser = @"Select UserID Userid,u.UserName Username,u.Status Status,u.Password,u.Password CongfirmPassword,u.UserRoleId RoleId,u.WorkFlowLevelId MOID,UserRoleCode Appointed,
+                                        EmployeeId,FirstName Firstname,MiddleName Middlename,LastName Lastname,Gender,DATE_FORMAT(DOB,'%d-%b-%Y') UpDob,Age,Martialstatus MartialStatus,
+                                        DATE_FORMAT(DOMarriage,'%d-%b-%Y') UpDateofMarriage,
                                         [Spouse/HusbandName] SpouseName,NomineeName,NomineeGender,Relation,
                                         Mobileno Mobile,MailId workemail,PermanentAddress,JobType Jobtype,Department,JoiningCategory,JoiningType,Category,Appointmenttype Appointmenttype,u.Status Status
                                         from Users u
@@ -38,8 +38,8 @@ namespace EltaLin.DataLayer
                 ObjUser.ApplicableForCC = CcapplicableforRole;
                 if (CcapplicableforRole == "Yes")
                 {
-                    string F_usersCCDetails = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
-	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@UserId and Roleid=@Roleid) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                    string F_usersCCDetails = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
+	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@UserId and Roleid=@Roleid) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                     lstccdetails = dapperConnection.Query<CostCenter>(F_usersCCDetails, new { UserId = userid, Roleid = Roleid }).AsList();
                     foreach (CostCenter ct in lstccdetails)
                     {
@@ -159,7 +159,7 @@ namespace EltaLin.DataLayer
             {
                 string storedProcedureName = "spCheckVerificationPendingbyMid";
                 ObjVerPendng = dapperConnection.Query<VerificationPending>(storedProcedureName,
-                    new { Masterid = Masterid }, commandType: CommandType.StoredProcedure).ToList();
+                    new { MID = Masterid }, commandType: CommandType.StoredProcedure).ToList();
 
             }
             catch (Exception E)

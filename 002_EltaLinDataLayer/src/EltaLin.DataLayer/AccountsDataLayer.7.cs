@@ -459,7 +459,7 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string storedProc = "select firmname as firmName,firmdescription as firmDescription,(SELECT ',' + ' '+Regionname+'' 'data()' From FirmRegionInfo  group by Regionname FOR XML PATH('')) as Regionslist  from firm ";
+                string storedProc = "select firmname as firmName,firmdescription as firmDescription,(SELECT GROUP_CONCAT(DISTINCT CONCAT(', ',Regionname) SEPARATOR '') From FirmRegionInfo) as Regionslist  from firm ";
                 _firmlist = dapperConnection.Query<BasicFirmInfo>(storedProc).AsList();
 
             }

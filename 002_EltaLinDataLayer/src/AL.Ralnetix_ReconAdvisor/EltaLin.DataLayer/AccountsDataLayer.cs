@@ -25,7 +25,7 @@ namespace EltaLin.DataLayer
                 var sqlchkexistornot = "Select Id as Exist from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID  where ClosingFor=@SubClientCode and mo.MasterOperationID=212";
                 if (dapperConnection.QuerySingleOrDefault<int>(sqlchkexistornot, new { SubClientCode }) > 0)
                 {
-                    var sqlclieddt = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,cd.Status CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor=@SubClientCode and mo.MasterOperationID=212";
+                    var sqlclieddt = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,cd.Status CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor=@SubClientCode and mo.MasterOperationID=212";
                     objAddSubClient = dapperConnection.QuerySingle<AddSubClient>(sqlclieddt, new { SubClientCode });
                     objAddSubClient.CloseNotificationExist = 1;
                 }
@@ -50,16 +50,16 @@ namespace EltaLin.DataLayer
                 var sqlgettransferchainid = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseSubClient'";
                 MastoperationId = dapperConnection.QuerySingleOrDefault<int>(sqlgettransferchainid);
 
-                var sqlgetcloseaccess = @"Select dbo.GetRoleCloseAccess(@Roleid,@MastoperationId)";
+                var sqlgetcloseaccess = @"Select GetRoleCloseAccess(@Roleid,@MastoperationId)";
                 objAddSubClient.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(sqlgetcloseaccess, new { Roleid, MastoperationId });
 
-                var sqlgetrolelevel = @"Select dbo.GetCloseRoleLevel(@Roleid,@MastoperationId)";
+                var sqlgetrolelevel = @"Select GetCloseRoleLevel(@Roleid,@MastoperationId)";
                 objAddSubClient.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlgetrolelevel, new { Roleid, MastoperationId });
 
-                var sqlgetmaxrolelevel = @"Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID=@MastoperationId order by LevelOfApproval desc";
+                var sqlgetmaxrolelevel = @"Select LevelOfApproval from WorkFlowLevels where MasterOperationID=@MastoperationId order by LevelOfApproval desc LIMIT 1";
                 objAddSubClient.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlgetmaxrolelevel, new { MastoperationId });
 
-                var sqlgetminrolelevel = @"Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID=@MastoperationId order by LevelOfApproval asc";
+                var sqlgetminrolelevel = @"Select LevelOfApproval from WorkFlowLevels where MasterOperationID=@MastoperationId order by LevelOfApproval asc LIMIT 1";
                 objAddSubClient.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(sqlgetminrolelevel, new { MastoperationId });
 
             }

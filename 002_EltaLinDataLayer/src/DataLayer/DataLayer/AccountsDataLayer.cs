@@ -463,7 +463,7 @@ namespace EltaLin.DataLayer
             try
             {
                 var db = _namedDb;
-                var dbCommand = db.GetStoredProcCommand("spInsertUpdateUser");
+                var dbCommand = db.GetStoredProcCommand("spUpdateUser");
                 dbCommand.CommandTimeout = _commandTimeOut;
                 db.AddInParameter(dbCommand, "@Username", DbType.String, usr.Username);
                 db.AddInParameter(dbCommand, "@Createdby", DbType.String, usr.Createdby);

@@ -332,7 +332,7 @@ namespace EltaLin.DataLayer
                 string sQuery = "Select Id as Exist from ClosingDetails where ClosingFor=@AgencyCode and WorkFlowLevelId=242";
                 if (dapperConnection.QuerySingleOrDefault<int>(sQuery, new { AgencyCode = AgencyCode }) > 0)
                 {
-                    string sQueryDate = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate," +
+                    string sQueryDate = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate," +
                     "Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@AgencyCode and WorkFlowLevelId=242";
                     Close = dapperConnection.QuerySingle<AddTermLoan>(sQueryDate, new { AgencyCode = AgencyCode });
                     Close.CloseNotificationExist = 1;
@@ -350,13 +350,13 @@ namespace EltaLin.DataLayer
                 int Mid = 0;
                 string queryMasterOpId = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseTLAgency'";
                 Mid = dapperConnection.QuerySingleOrDefault<int>(queryMasterOpId);
-                string queryRoleLevelAccess = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + Mid + ")";
+                string queryRoleLevelAccess = "Select GetRoleCloseAccess(" + Roleid + "," + Mid + ")";
                 Close.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(queryRoleLevelAccess);
-                string queryUserethCurrentLevel = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + Mid + ")";
+                string queryUserethCurrentLevel = "Select GetCloseRoleLevel(" + Roleid + "," + Mid + ")";
                 Close.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(queryUserethCurrentLevel);
-                string queryMaxLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + Mid + "' order by LevelOfApproval desc";
+                string queryMaxLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + Mid + "' order by LevelOfApproval desc LIMIT 1";
                 Close.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(queryMaxLevel);
-                string queryMinLevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + Mid + "' order by LevelOfApproval asc";
+                string queryMinLevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + Mid + "' order by LevelOfApproval asc LIMIT 1";
                 Close.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(queryMinLevel);
             }
             catch (Exception Ex)
@@ -424,7 +424,7 @@ namespace EltaLin.DataLayer
             try
             {
                 Database db = _namedDb;
-                var dbCommand = db.GetStoredProcCommand("spInsertUpdateUser");
+                var dbCommand = db.GetStoredProcCommand("spUpdateLeftEmployee");
                 dbCommand.CommandTimeout = _commandTimeOut;
                 db.AddInParameter(dbCommand, "@Username", DbType.String, usr.Username);
                 db.AddInParameter(dbCommand, "@Createdby", DbType.String, usr.Createdby);

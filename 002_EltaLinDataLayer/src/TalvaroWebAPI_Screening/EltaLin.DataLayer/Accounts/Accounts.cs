@@ -62,7 +62,7 @@ namespace EltaLin.DataLayer
                 string strSQL = "Select Id as Exist from ClosingDetails where ClosingFor=@SDCACode and WorkFlowLevelId=206";
                 if (dapperConnection.QuerySingleOrDefault<int>(strSQL, new { SDCACode }) > 0)
                 {
-                    strSQL = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@SDCACode and WorkFlowLevelId=206";
+                    strSQL = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@SDCACode and WorkFlowLevelId=206";
                     objITCode = dapperConnection.QuerySingle<SubDCAdetails>(strSQL, new { SDCACode });
                     objITCode.CloseNotificationExist = 1;
                 }
@@ -81,16 +81,16 @@ namespace EltaLin.DataLayer
                 string closeaccessrole = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseSubAccountHead'";
                 MasterOperationID = dapperConnection.QuerySingleOrDefault<int>(closeaccessrole);
 
-                string Close = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
+                string Close = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(Close);
 
-                string DSRactive = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
+                string DSRactive = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(DSRactive);
 
-                string closemaxlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc";
+                string closemaxlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc LIMIT 1";
                 objITCode.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closemaxlevel);
 
-                string closeminlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc";
+                string closeminlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc LIMIT 1";
                 objITCode.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closeminlevel);
             }
             catch (Exception ex)
@@ -153,7 +153,7 @@ namespace EltaLin.DataLayer
                 string strSQL = "Select Id as Exist from ClosingDetails where ClosingFor='" + itId + "' and WorkFlowLevelId=208";
                 if (dapperConnection.QuerySingleOrDefault<int>(strSQL) > 0)
                 {
-                    strSQL = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor='" + itId + "' and WorkFlowLevelId=208";
+                    strSQL = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor='" + itId + "' and WorkFlowLevelId=208";
                     objITCode = dapperConnection.QuerySingle<ITCode>(strSQL);
                     objITCode.CloseNotificationExist = 1;
                 }
@@ -180,16 +180,16 @@ namespace EltaLin.DataLayer
                 string closeaccessrole = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseIT'";
                 MasterOperationID = dapperConnection.QuerySingleOrDefault<int>(closeaccessrole);
 
-                string Close = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
+                string Close = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(Close);
 
-                string DSRactive = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
+                string DSRactive = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(DSRactive);
 
-                string closemaxlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc";
+                string closemaxlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc LIMIT 1";
                 objITCode.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closemaxlevel);
 
-                string closeminlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc";
+                string closeminlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc LIMIT 1";
                 objITCode.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closeminlevel);
             }
             catch (Exception ex)
@@ -252,7 +252,7 @@ namespace EltaLin.DataLayer
                 string strSQL = "Select Id as Exist from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID  where ClosingFor=@ClientCode and mo.MasterOperationID=210";
                 if (dapperConnection.QuerySingleOrDefault<int>(strSQL, new { ClientCode }) > 0)
                 {
-                    strSQL = "Select REPLACE(CONVERT(VARCHAR, ClosingAsOnDate, 106), ' ', '-') as ClosingDate,Remarks CloseRemarks,cd.Status CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor=@ClientCode and mo.MasterOperationID=210";
+                    strSQL = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,cd.Status CloseStatus from ClosingDetails cd join MasterOperation mo on cd.workflowlevelid=mo.MasterOperationID where ClosingFor=@ClientCode and mo.MasterOperationID=210";
                     objITCode = dapperConnection.QuerySingle<AddClient>(strSQL, new { ClientCode });
                     objITCode.CloseNotificationExist = 1;
                 }
@@ -274,16 +274,16 @@ namespace EltaLin.DataLayer
                 string closeaccessrole = "Select MasterOperationID from MasterOperation where MasterOperationCode='CloseClient'";
                 MasterOperationID = dapperConnection.QuerySingleOrDefault<int>(closeaccessrole);
 
-                string Close = "Select dbo.GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
+                string Close = "Select GetRoleCloseAccess(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CloseLevelAccess = dapperConnection.QuerySingleOrDefault<string>(Close);
 
-                string DSRactive = "Select dbo.GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
+                string DSRactive = "Select GetCloseRoleLevel(" + Roleid + "," + MasterOperationID + ")";
                 objITCode.CurrentRoleLevel = dapperConnection.QuerySingleOrDefault<int>(DSRactive);
 
-                string closemaxlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc";
+                string closemaxlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval desc LIMIT 1";
                 objITCode.CloseMaxRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closemaxlevel);
 
-                string closeminlevel = "Select top 1 LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc";
+                string closeminlevel = "Select LevelOfApproval from WorkFlowLevels where MasterOperationID='" + MasterOperationID + "' order by LevelOfApproval asc LIMIT 1";
                 objITCode.CloseMinRoleLevel = dapperConnection.QuerySingleOrDefault<int>(closeminlevel);
             }
             catch (Exception ex)

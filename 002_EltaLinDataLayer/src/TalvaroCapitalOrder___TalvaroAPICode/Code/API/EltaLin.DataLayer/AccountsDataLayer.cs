@@ -75,9 +75,9 @@ namespace EltaLin.DataLayer
                 Users user = new Users();
 
 
-                string query1 = @"Select Top 1 UserID as Userid,u.Username Username,r.UserRoleCode as UserRole,r.UserRoleID RoleID,'Active' Status
+                string query1 = @"Select UserID as Userid,u.Username Username,r.UserRoleCode as UserRole,r.UserRoleID RoleID,'Active' Status
                                                 from Users u
-                                                inner join UserRole r on u.UserRoleId = r.UserRoleID";
+                                                inner join UserRole r on u.UserRoleId = r.UserRoleID LIMIT 1";
 
 
                 string query = "Select  Status,FirstName Firstname,MiddleName Middlename,LastName Lastname,Username Username,Status from EmpolyeeInfo";
@@ -104,8 +104,8 @@ namespace EltaLin.DataLayer
                         if (u.ApplicableForCC == "Yes")
                         {
                             string CCTypes = RoleDetails.ApplicableForCCType;
-                            string query5 = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
-	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleID) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                            string query5 = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
+	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleID) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                             CostCenter = dapperConnection.Query<CostCenter>(query5, new { Userid = newuser.Userid, RoleID = newuser.RoleID }).ToList();
                         }
                         newuser.UserCCList = CostCenter;
@@ -168,8 +168,8 @@ namespace EltaLin.DataLayer
 
                         if (ApplicableForCC == "Yes")
                         {
-                            string query2 = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
-	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleId) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                            string query2 = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
+	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleId) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                             SelectedCC = dapperConnection.Query<CostCenter>(query2, new { Userid = Users.Userid, RoleId = newuser.RoleId }).ToList();
                             foreach (var item in SelectedCC)
                             {
@@ -318,10 +318,10 @@ namespace EltaLin.DataLayer
                 Users user = new Users();
 
 
-                string query1 = @"Select Top 1 UserID as Userid,u.Username Username,r.UserRoleCode as UserRole,r.UserRoleID RoleID,'Active' Status
+                string query1 = @"Select UserID as Userid,u.Username Username,r.UserRoleCode as UserRole,r.UserRoleID RoleID,'Active' Status
                                                 ,FirstName Firstname,MiddleName Middlename,LastName Lastname from Users u
                                                 inner join UserRole r on u.UserRoleId = r.UserRoleID
-                                                 inner join EmpolyeeInfo e on e.Username=u.Username";
+                                                 inner join EmpolyeeInfo e on e.Username=u.Username LIMIT 1";
 
                 user = dapperConnection.QuerySingleOrDefault<Users>(query1, null);
                 user.isSuperAdmin = true;
@@ -359,8 +359,8 @@ namespace EltaLin.DataLayer
                         if (u.ApplicableForCC == "Yes")
                         {
                             string CCTypes = RoleDetails.ApplicableForCCType;
-                            string query5 = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
-	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleID) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                            string query5 = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center where CC_Status='Open' and 
+	                                        Status='Approved' and CC_Code in (Select CCCode from UserCostCenters where UserId=@Userid and Roleid=@RoleID) GROUP by CC_Code,CC_Name ORDER BY CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                             CostCenter = dapperConnection.Query<CostCenter>(query5, new { Userid = newuser.Userid, RoleID = newuser.RoleID }).ToList();
                             newuser.UserCCList = CostCenter;
                         }
