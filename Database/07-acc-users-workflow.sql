@@ -95,7 +95,8 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (242, 'CloseTLAgency', 'Close Term Loan Agency', 'Close TL Agency', 1),
   (1002, 'CloseRoleCreation', 'Close Role Creation', 'Close Role Creation', 1);
 
--- Employees (HR's staff records; a user is an employee given a role).
+-- Employees (HR's staff records): 'InActive' when registered, 'Active' once given a role (a user),
+-- 'Left' when gone.
 CREATE TABLE EmpolyeeInfo (
   EmpRefNo VARCHAR(50) NOT NULL PRIMARY KEY,
   EmployeeId INT AUTO_INCREMENT UNIQUE,
@@ -128,7 +129,7 @@ CREATE TABLE EmpolyeeInfo (
   Aadharno VARCHAR(20) NULL,
   Panno VARCHAR(20) NULL,
   ReportTo VARCHAR(100) NULL,
-  Status VARCHAR(20) NOT NULL DEFAULT 'Active',
+  Status VARCHAR(20) NOT NULL DEFAULT 'InActive',
   ApprovalStatus VARCHAR(20) NOT NULL DEFAULT 'Approved',
   CreatedBy VARCHAR(100) NULL,
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
@@ -331,12 +332,12 @@ CREATE FUNCTION GetCloseRoleLevel(p_RoleId INT, p_MasterOperationID INT) RETURNS
 RETURN IFNULL(WorkFlowRoleLevel(p_MasterOperationID, p_RoleId), 0) //
 
 -- The records of every table under maker-checker (columns WorkFlowLevelId and Status) that meet
--- p_where: PendingNo (the record's first column), Code (its table), Status, WorkFlowLevelId.
+-- p_where (on the record x): PendingNo (the record's first column), Code (its table), Status, WorkFlowLevelId.
 CREATE PROCEDURE WorkFlowPendingRecords(IN p_where LONGTEXT)
 BEGIN
   DECLARE q LONGTEXT;
-  SELECT GROUP_CONCAT(CONCAT('SELECT CAST(`', f.COLUMN_NAME, '` AS CHAR(100)) AS PendingNo, ''', c.TABLE_NAME,
-           ''' AS Code, CAST(`Status` AS CHAR(50)) AS Status, WorkFlowLevelId FROM `', c.TABLE_NAME, '` WHERE ', p_where)
+  SELECT GROUP_CONCAT(CONCAT('SELECT CAST(x.`', f.COLUMN_NAME, '` AS CHAR(100)) AS PendingNo, ''', c.TABLE_NAME,
+           ''' AS Code, CAST(x.`Status` AS CHAR(50)) AS Status, x.WorkFlowLevelId FROM `', c.TABLE_NAME, '` x WHERE ', p_where)
          SEPARATOR ' UNION ALL ') INTO q
   FROM information_schema.COLUMNS c
   JOIN information_schema.COLUMNS s ON s.TABLE_SCHEMA = c.TABLE_SCHEMA AND s.TABLE_NAME = c.TABLE_NAME AND s.COLUMN_NAME = 'Status'
@@ -373,16 +374,16 @@ END //
 -- Verification pendings: every record of a master operation not yet approved or rejected; the
 -- records waiting at a role's level; those waiting at any level of a role.
 CREATE PROCEDURE spCheckVerificationPendingbyMid(IN MID INT)
-  CALL WorkFlowPendingRecords(CONCAT('WorkFlowLevelId = ', IFNULL(MID, 0), ' AND CAST(`Status` AS CHAR(50)) NOT IN (''Approved'', ''Rejected'')')) //
+  CALL WorkFlowPendingRecords(CONCAT('x.WorkFlowLevelId = ', IFNULL(MID, 0), ' AND CAST(x.`Status` AS CHAR(50)) NOT IN (''Approved'', ''Rejected'')')) //
 
 CREATE PROCEDURE spCheckVerificationPendingForRole(IN roleid INT, IN MID INT, IN levelno INT)
-  CALL WorkFlowPendingRecords(CONCAT('WorkFlowLevelId = ', IFNULL(MID, 0), ' AND CAST(`Status` AS CHAR(50)) = ''', IFNULL(levelno, 0) - 1,
+  CALL WorkFlowPendingRecords(CONCAT('x.WorkFlowLevelId = ', IFNULL(MID, 0), ' AND CAST(x.`Status` AS CHAR(50)) = ''', IFNULL(levelno, 0) - 1,
     ''' AND EXISTS (SELECT 1 FROM WorkFlowLevels w WHERE w.MasterOperationID = ', IFNULL(MID, 0), ' AND w.UserRoleID = ', IFNULL(roleid, 0),
     ' AND w.LevelOfApproval = ', IFNULL(levelno, 0), ' AND w.Status = ''1'')')) //
 
 CREATE PROCEDURE spCheckVerificationPendingRoleDesign(IN Roleid INT)
-  CALL WorkFlowPendingRecords(CONCAT('CAST(`Status` AS CHAR(50)) IN (SELECT CAST(w.LevelOfApproval - 1 AS CHAR) FROM WorkFlowLevels w',
-    ' WHERE w.UserRoleID = ', IFNULL(Roleid, 0), ' AND w.Status = ''1'' AND w.MasterOperationID = WorkFlowLevelId)')) //
+  CALL WorkFlowPendingRecords(CONCAT('CAST(x.`Status` AS CHAR(50)) IN (SELECT CAST(w.LevelOfApproval - 1 AS CHAR) FROM WorkFlowLevels w',
+    ' WHERE w.UserRoleID = ', IFNULL(Roleid, 0), ' AND w.Status = ''1'' AND w.MasterOperationID = x.WorkFlowLevelId)')) //
 
 -- UpdateApprovalHierarchy: a master operation's levels replaced (the old ones made 'Inactive').
 CREATE PROCEDURE spUpdateApprovalHierarchy(IN Masteroperationid INT, IN Roleids LONGTEXT, IN Levels LONGTEXT,
@@ -448,15 +449,17 @@ BEGIN
   END IF;
 END //
 
--- Role operations: the roles that may create, update, read and delete a master operation's records.
+-- Role operations: the roles that may create, update, read and delete a master operation's records
+-- (saving them again replaces the old ones).
 CREATE PROCEDURE spInsertRoleOperations(IN Masteroperationid INT, IN Createstatus INT, IN Updatestatus INT, IN Readstatus INT,
   IN Deletestatus INT, IN Createoperroleid VARCHAR(1000), IN Updateoperroleid VARCHAR(1000), IN Readoperroleid VARCHAR(1000),
   IN Deleteoperroleid VARCHAR(1000), IN Createdby VARCHAR(100), IN Ismasterworkflow INT, OUT RoleoperationStatus VARCHAR(100))
 BEGIN
   DECLARE i INT;
-  IF EXISTS (SELECT 1 FROM UserOperation o WHERE o.MasterOperationID = Masteroperationid AND o.Status = '1') THEN
-    SET RoleoperationStatus = 'Exists';
+  IF IFNULL(Masteroperationid, 0) = 0 THEN
+    SET RoleoperationStatus = 'Invalid';
   ELSE
+    UPDATE UserOperation o SET o.Status = '0' WHERE o.MasterOperationID = Masteroperationid AND o.Status = '1';
     SET i = 1;
     WHILE IFNULL(Createstatus, 0) = 1 AND i <= ListCount(Createoperroleid) DO
       INSERT INTO UserOperation (MasterOperationID, UserRoleID, OperationType, IsMasterWorkflow, CreatedBy) VALUES (Masteroperationid, ListItem(Createoperroleid, i), 'Create', Ismasterworkflow, Createdby);
@@ -483,7 +486,7 @@ END //
 
 -- The cost centres open to a role's cost-centre types (all open approved ones when it names none).
 CREATE PROCEDURE spGetUserCC(IN Roleid INT)
-  SELECT cc.CC_TypeId AS CC_Id, cc.CC_Code, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS CC_Name
+  SELECT cc.CC_Code, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS CC_Name
   FROM Cost_Center cc JOIN UserRole r ON r.UserRoleId = Roleid
   WHERE cc.CC_Status = 'Open' AND cc.Status = 'Approved'
     AND (IFNULL(r.Role_CCTypes, '') = '' OR FIND_IN_SET(cc.CC_TypeId, REPLACE(r.Role_CCTypes, ' ', '')))
@@ -541,30 +544,29 @@ BEGIN
   SET UserCreationSucess = IF(ROW_COUNT() > 0 OR EXISTS (SELECT 1 FROM EmpolyeeInfo e WHERE e.UserName = Username AND e.Status <> 'Left'), 'Submitted', 'NotExist');
 END //
 
--- An employee who leaves (or is made inactive/active again); a leaver's user can no longer sign in.
+-- An employee who leaves (or is made inactive); the user can no longer sign in.
 CREATE PROCEDURE spUpdateLeftEmployee(IN Username VARCHAR(100), IN Createdby VARCHAR(100), IN Action VARCHAR(50), OUT UserCreationSucess VARCHAR(500))
 BEGIN
-  DECLARE st VARCHAR(20) DEFAULT IF(Action IN ('Active', 'InActive'), Action, 'Left');
+  DECLARE st VARCHAR(20) DEFAULT IF(Action = 'InActive', Action, 'Left');
   UPDATE EmpolyeeInfo e SET e.Status = st WHERE e.UserName = Username AND e.Status <> 'Left';
   IF ROW_COUNT() = 0 THEN
     SET UserCreationSucess = 'NotExist';
   ELSE
-    IF st <> 'Active' THEN
-      DELETE a FROM UserAccess a JOIN Users u ON u.UserID = a.UserId WHERE u.UserName = Username;
-      UPDATE Users u SET u.Status = st WHERE u.UserName = Username;
-    END IF;
+    DELETE a FROM UserAccess a JOIN Users u ON u.UserID = a.UserId WHERE u.UserName = Username;
+    UPDATE Users u SET u.Status = st WHERE u.UserName = Username;
     SET UserCreationSucess = 'Submitted';
   END IF;
 END //
 
--- A role (and cost centres) given to an employee: a user of that role waiting for approval.
+-- A role (and cost centres) given to an employee, who becomes active: a user of that role waiting
+-- for approval.
 CREATE PROCEDURE spInsertUpdateEmpRoleAssign(IN UserId VARCHAR(20), IN Username VARCHAR(100), IN RoleId INT, IN Createdby VARCHAR(100),
   IN Action VARCHAR(50), IN CCCode VARCHAR(4000), OUT UserCreationSucess VARCHAR(500))
 BEGIN
   DECLARE uid INT;
   DECLARE i INT DEFAULT 1;
   DECLARE moid INT DEFAULT (SELECT MIN(mo.MasterOperationID) FROM MasterOperation mo WHERE mo.MasterOperationCode = 'UserCreation');
-  IF NOT EXISTS (SELECT 1 FROM EmpolyeeInfo e WHERE e.UserName = Username AND e.Status = 'Active')
+  IF NOT EXISTS (SELECT 1 FROM EmpolyeeInfo e WHERE e.UserName = Username AND e.Status <> 'Left')
      OR NOT EXISTS (SELECT 1 FROM UserRole r WHERE r.UserRoleId = RoleId AND r.Status = 'Approved') THEN
     SET UserCreationSucess = 'NotExist';
   ELSEIF Action NOT LIKE 'Update%' AND EXISTS (SELECT 1 FROM Users u WHERE u.UserName = Username) THEN
@@ -582,6 +584,7 @@ BEGIN
       SELECT e.UserName, e.[Password], '0', e.isFirstTimeLogin, RoleId, moid, Createdby FROM EmpolyeeInfo e WHERE e.UserName = Username;
       SET uid = LAST_INSERT_ID();
     END IF;
+    UPDATE EmpolyeeInfo e SET e.Status = 'Active' WHERE e.UserName = Username;
     WHILE i <= ListCount(CCCode) DO
       INSERT INTO UserCostCenters (UserId, Roleid, CCCode) VALUES (uid, RoleId, ListItem(CCCode, i));
       SET i = i + 1;
@@ -867,7 +870,8 @@ CREATE PROCEDURE spGetCloseDetailsbyRoleid(IN Roleid INT, IN Type VARCHAR(100))
 BEGIN
   DECLARE k VARCHAR(100) DEFAULT CASE Type WHEN 'CC' THEN 'CostCenter' WHEN 'DCA' THEN 'AccountHead' WHEN 'SubDCA' THEN 'SubAccountHead'
     WHEN 'Agency' THEN 'TLAgency' WHEN 'TLAgency' THEN 'TLAgency' ELSE Type END;
-  SELECT cd.Id, cd.Id AS ID, cd.ClosingFor, cd.ClosingFor AS CCCode, cd.ClosingFor AS Client_Code, cd.ClosingFor AS DCACode,
+  SELECT cd.Id, cd.Id AS ID, cd.ClosingFor, cd.ClosingFor AS CCCode, cd.ClosingFor AS Client_Code,
+         CASE WHEN mo.MasterOperationCode = 'CloseAccountHead' THEN cd.ClosingFor END AS DCACode,
          cd.ClosingFor AS SubDCACode, cd.ClosingFor AS SubClientCode, cd.ClosingFor AS AgencyId, cd.ClosingFor AS ItCode,
          CASE WHEN mo.MasterOperationCode = 'CloseBankAccount' THEN cd.ClosingFor END AS Bankid,
          CASE WHEN mo.MasterOperationCode = 'CloseIT' THEN cd.ClosingFor END AS Itid,
