@@ -544,7 +544,8 @@ BEGIN
   SET UserCreationSucess = IF(ROW_COUNT() > 0 OR EXISTS (SELECT 1 FROM EmpolyeeInfo e WHERE e.UserName = Username AND e.Status <> 'Left'), 'Submitted', 'NotExist');
 END //
 
--- An employee who leaves (or is made inactive); the user can no longer sign in.
+-- An employee who leaves (or is made inactive); the user is closed ('Rejected', out of every pending
+-- list) and can no longer sign in.
 CREATE PROCEDURE spUpdateLeftEmployee(IN Username VARCHAR(100), IN Createdby VARCHAR(100), IN Action VARCHAR(50), OUT UserCreationSucess VARCHAR(500))
 BEGIN
   DECLARE st VARCHAR(20) DEFAULT IF(Action = 'InActive', Action, 'Left');
@@ -553,7 +554,7 @@ BEGIN
     SET UserCreationSucess = 'NotExist';
   ELSE
     DELETE a FROM UserAccess a JOIN Users u ON u.UserID = a.UserId WHERE u.UserName = Username;
-    UPDATE Users u SET u.Status = st WHERE u.UserName = Username;
+    UPDATE Users u SET u.Status = 'Rejected', u.Note = CONCAT('Employee ', st) WHERE u.UserName = Username;
     SET UserCreationSucess = 'Submitted';
   END IF;
 END //
