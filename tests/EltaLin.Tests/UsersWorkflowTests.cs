@@ -18,7 +18,7 @@ namespace EltaLin.Tests
             return Api.Client(user, password).GetAsync("api/Accounts/GetUserRoles").Result.StatusCode;
         }
 
-        // An employee registered, given a role and cost centres, approved; then signs in as a user.
+        // An employee registered and given a role: a user waiting for approval.
         static string NewUser(string password)
         {
             var name = Api.Unique("usr");
