@@ -22,6 +22,33 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
+  CC_Id INT NOT NULL AUTO_INCREMENT UNIQUE,
+  CC_Type VARCHAR(50) NULL,
+  CC_TypeId INT NULL,
+  CC_SubType VARCHAR(50) NULL,
+  State_Id INT NULL,
+  CC_Inchargename VARCHAR(200) NULL,
+  CC_Incharge_Phno VARCHAR(50) NULL,
+  CC_Phoneno VARCHAR(50) NULL,
+  Address VARCHAR(500) NULL,
+  Day_Limit DECIMAL(18,2) NULL,
+  Voucher_Limit DECIMAL(18,2) NULL,
+  Final_Offerdate DATETIME NULL,
+  Final_Offerno VARCHAR(100) NULL,
+  Ref_No VARCHAR(100) NULL,
+  Ref_Date DATETIME NULL,
+  CC_Status VARCHAR(20) NOT NULL DEFAULT 'Open',
+  Status VARCHAR(20) NOT NULL DEFAULT '0',
+  WorkFlowLevelId INT NULL,
+  Region VARCHAR(100) NULL,
+  IXDEVELTypeId INT NULL,
+  IsStoreApplicable VARCHAR(10) NULL,
+  StoreType VARCHAR(50) NULL,
+  ClientInchargeName VARCHAR(200) NULL,
+  ClientInchargePhno VARCHAR(50) NULL,
+  ClientInchargeMailid VARCHAR(200) NULL,
+  Createdby VARCHAR(100) NULL,
+  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   CC_Name VARCHAR(200) NOT NULL
 );
 

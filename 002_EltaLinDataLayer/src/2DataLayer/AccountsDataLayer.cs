@@ -74,7 +74,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string sqlCommand = @"Select distinct d.DCAID as DCAID,DCACode,(DCACode+' , '+DCAName) DCAIDSTR from DCA d join DCACostCenter dcc on d.DCAID=dcc.DCAID where CCTypeID=
+                string sqlCommand = @"Select distinct d.DCAID as DCAID,DCACode,CONCAT(DCACode,' , ',DCAName) DCAIDSTR from DCA d join DCACostCenter dcc on d.DCAID=dcc.DCAID where CCTypeID=
                                          (Select CostCenterTypeID from CostCenterType ct join cost_center cc on ct.CostCenterTypeName=cc.CC_type where CC_Code=@CCCode)";
                 objDCA = dapperConnection.Query<DCA>(sqlCommand, new { CCCode = CCCode }).ToList();            
         }

@@ -21,12 +21,12 @@ namespace EltaLin.DataLayer
                 #region Query
 
                 string qry = "select CCCode as CCCode," +
-                                "(CCCode+' , '+CC_Name) as CCNAME " +
+                                "CONCAT(CCCode,' , ',CC_Name) as CCNAME " +
                                 "from CashBook cb join Cost_Center cc on cc.CC_Code=cb.CCCode " +
                                 "where VoucherType='General' and cb.Status not in ('Rejected','Approved') and cb.Status in " +
                                 "(select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Rid and MasterOperationID=cb.WorkFlowLevelID) " +
                                 "and cc.Status='Approved'  GROUP by CCCode,CC_Name ORDER BY CASE WHEN CCCode='CCC' THEN CCCode end ASC " +
-                                ",CASE WHEN CCCode!='CCC' THEN CONVERT(INT,REPLACE(CCCode,'CC-','')) END ASC";
+                                ",CASE WHEN CCCode!='CCC' THEN CAST(REPLACE(CCCode,'CC-','') AS SIGNED) END ASC";
 
                 #endregion
 

@@ -223,7 +223,7 @@ namespace EltaLin.DataLayer
             var bank_DepositAmount = new List<BankDepositCostCenterAmount>();
             try
             {
-                string selectcommand = @"select isnull(openningbalance,0) as CCAmount from CostCenterBalance where cc_code=@CC";
+                string selectcommand = @"select IFNULL(openningbalance,0) as CCAmount from CostCenterBalance where cc_code=@CC";
                 bank_DepositAmount = dapperConnection.Query<BankDepositCostCenterAmount>(selectcommand, new { CC = CC }, null, true, (int?)null, (System.Data.CommandType?)null).AsList();
             }
             catch (Exception exception)

@@ -394,7 +394,7 @@ namespace EltaLin.DataLayer
                 Users pm = new Users();
                 if (cCDetails.CCType == "Performing")
                 {
-                    var sqlpm = "Select u.UserId UserId,(LastName+' '+FirstName+' '+MiddleName) UserName from UserCostCenters uc \r\n                                                inner join Users u on u.UserID=uc.UserId\r\n                                                join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode and Type = 'Project Manager'";
+                    var sqlpm = "Select u.UserId UserId,CONCAT(LastName,' ',FirstName,' ',MiddleName) UserName from UserCostCenters uc \r\n                                                inner join Users u on u.UserID=uc.UserId\r\n                                                join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode and Type = 'Project Manager'";
                     pm = dapperConnection.QuerySingle<Users>(sqlpm, new
                     {
                         cCDetails.CCCode
@@ -441,6 +441,7 @@ namespace EltaLin.DataLayer
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@UId", DbType.Int32, updateCostCenter.UID);
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@Action", DbType.String, updateCostCenter.Action);
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@Group", DbType.String, updateCostCenter.Group);
+                namedParameterDatabase.AddInParameter(storedProcCommand, "@IXDEVELBranch", DbType.String, updateCostCenter.IXDEVELOfficeType);
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@StoreType", DbType.String, updateCostCenter.StoreType);
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@StoreApplicable", DbType.String, updateCostCenter.IsStoreApplicable);
                 namedParameterDatabase.AddInParameter(storedProcCommand, "@clientinchargename", DbType.String, updateCostCenter.ClientInchargeName);

@@ -132,7 +132,7 @@ namespace EltaLin.DataLayer
             List<DCA> listDCA = new List<DCA>();
             try
             {
-                    string sSql = @"Select D.DCAID AS DCAID,D.DCACode AS DCACode,(D.DCACode+' , '+DCAName) as DCAIDSTR From DCA D  where
+                    string sSql = @"Select D.DCAID AS DCAID,D.DCACode AS DCACode,CONCAT(D.DCACode,' , ',DCAName) as DCAIDSTR From DCA D  where
                                    D.Status='Approved' and DCAStatus='Open'";
 
                     listDCA = dapperConnection.Query<DCA>(sSql, null, null, true, null, null).AsList();
@@ -157,7 +157,7 @@ namespace EltaLin.DataLayer
                                                         SD.SubDCACode AS SubDCACode, 
                                                         SD.SubDCAName AS SubDCAName, 
                                                         SD.ITCodeID AS ITCodeID,                                                         
-                                                        (I.IT_Code+' , '+I.IT_Name) AS ITCodeDescription,
+                                                        CONCAT(I.IT_Code,' , ',I.IT_Name) AS ITCodeDescription,
                                                         SD.Status AS Status,
                                                         (Select Status from ClosingDetails where ClosingFor=SD.SubDCACode) as CloseStatus
                                                         From SubDCA SD 

@@ -161,12 +161,12 @@ namespace EltaLin.DataLayer
                 string sqlCommand = "";
                 if(Year==null)
                 {
-                    sqlCommand = "Select top 1 * from DCABudgetAmendment where CCCode=@CCCode and status not in ('Approved','Rejected')";
+                    sqlCommand = "Select * from DCABudgetAmendment where CCCode=@CCCode and status not in ('Approved','Rejected') LIMIT 1";
                     IsAmended = dapperConnection.QuerySingleOrDefault<bool>(sqlCommand, new { CCCode = CCCode });
                 }
                 else
                 {
-                    sqlCommand = "Select top 1 * from DCABudgetAmendment where CCCode=@CCCode and FYyear=@Year and status not in ('Approved','Rejected')";
+                    sqlCommand = "Select * from DCABudgetAmendment where CCCode=@CCCode and FYyear=@Year and status not in ('Approved','Rejected') LIMIT 1";
                     IsAmended = dapperConnection.QuerySingleOrDefault<bool>(sqlCommand, new { CCCode = CCCode, Year = Year });
                 }
 

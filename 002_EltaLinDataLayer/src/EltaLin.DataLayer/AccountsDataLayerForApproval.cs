@@ -100,8 +100,8 @@ namespace EltaLin.DataLayer
                 if (RoleId !="108")
                 {
                     strobj = @"Select CCBudgetId Budgetid,CC_Id,CC_Code CostCenter,CC_Name,CC_Type CCType,CC_SubType SubType,
-                                                CONVERT(numeric(18,2),BudgetValue) Amount,
-                                                REPLACE(CONVERT(VARCHAR, BudgetCreationDate, 106), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
+                                                CAST(BudgetValue AS DECIMAL(18,2)) Amount,
+                                                REPLACE(DATE_FORMAT(BudgetCreationDate,'%d %b %Y'), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
                                                 FYyear Year,CB.Status Status
                                                 from ccBudget CB inner join Cost_Center CC
                                                 on CB.CCCode=CC.CC_Code where CC.Status='Approved'and CB.status not in ('Approved','Rejected') and CB.status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=CB.WorkFlowLevelId)";
@@ -109,8 +109,8 @@ namespace EltaLin.DataLayer
                 else
                 {
                     strobj = @"Select CCBudgetId Budgetid,CC_Id,CC_Code CostCenter,CC_Name,CC_Type CCType,CC_SubType SubType,
-                                                CONVERT(numeric(18,2),BudgetValue) Amount,
-                                                REPLACE(CONVERT(VARCHAR, BudgetCreationDate, 106), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
+                                                CAST(BudgetValue AS DECIMAL(18,2)) Amount,
+                                                REPLACE(DATE_FORMAT(BudgetCreationDate,'%d %b %Y'), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
                                                 FYyear Year,CB.Status Status
                                                 from ccBudget CB inner join Cost_Center CC
                                                 on CB.CCCode=CC.CC_Code where CC.Status='Approved'and CB.status not in ('Approved','Rejected') and CB.status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=CB.WorkFlowLevelId) and CB.CCCode in (select CCCode from UserCostCenters where UserId=@UID )";
@@ -132,10 +132,10 @@ namespace EltaLin.DataLayer
             try
             {
                 string strObj = @"Select CCBudgetId Budgetid,CC_Id,CC_Code CostCenter,CC_Name,CC_Type CCType,CC_SubType SubType,
-                                                CONVERT(numeric(18,2),BudgetValue) Amount,
-                                                REPLACE(CONVERT(VARCHAR, BudgetCreationDate, 106), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
+                                                CAST(BudgetValue AS DECIMAL(18,2)) Amount,
+                                                REPLACE(DATE_FORMAT(BudgetCreationDate,'%d %b %Y'), ' ', '-') as BudgetCreationDate,CB.Remarks Remarks,
                                                 FYyear Year,CB.Status Status,cb.WorkFlowLevelId as MOID,
-                                                REPLACE(CONVERT(VARCHAR, BudgetCreationDate, 106), ' ', '-') as ReturnCreatedate
+                                                REPLACE(DATE_FORMAT(BudgetCreationDate,'%d %b %Y'), ' ', '-') as ReturnCreatedate
                                                 from ccBudget CB inner join Cost_Center CC
                                                 on CB.CCCode=CC.CC_Code where CC.status='Approved' and CB.CCBudgetId=@Budgetid";
 
@@ -154,8 +154,8 @@ namespace EltaLin.DataLayer
             List<CCDetails> lstassignccBudet = new List<CCDetails>();
             try
             {
-                string strobj = @"Select CCBudgetId,CC_Id,CC_Code,CC_Name,CC_Type,CONVERT(numeric(18,2),cb.BudgetValue) as BudgetValue,CONVERT(numeric(18,2),cb.BalanceBudget) as BalanceBudget,
-                                             REPLACE(CONVERT(VARCHAR, cb.CreatedDate, 106), ' ', '-') as CreatedDate from Cost_Center cc join 
+                string strobj = @"Select CCBudgetId,CC_Id,CC_Code,CC_Name,CC_Type,CAST(cb.BudgetValue AS DECIMAL(18,2)) as BudgetValue,CAST(cb.BalanceBudget AS DECIMAL(18,2)) as BalanceBudget,
+                                             REPLACE(DATE_FORMAT(cb.CreatedDate,'%d %b %Y'), ' ', '-') as CreatedDate from Cost_Center cc join 
                                                 CCBudget cb on cc.CC_Code=cb.CCCode where CC.Status='Approved' and cb.Status='1' and CCBudgetId=@BudgetId";
                 lstassignccBudet = dapperConnection.Query<CCDetails>(strobj, new { @BudgetId = BudgetId }).AsList();
 
@@ -211,8 +211,8 @@ namespace EltaLin.DataLayer
                 
                 if (RoleId != "108")
                 {
-                    strobj = @"Select CCBudgetAmendmentid,cba.CCCode as CCCode,CONVERT(numeric(18,2),AmendedValue) AmendedValue,AmendmentType,
-                                                REPLACE(CONVERT(VARCHAR,AmendmentDate, 106), ' ', '-') AmendmentDate,
+                    strobj = @"Select CCBudgetAmendmentid,cba.CCCode as CCCode,CAST(AmendedValue AS DECIMAL(18,2)) AmendedValue,AmendmentType,
+                                                REPLACE(DATE_FORMAT(AmendmentDate,'%d %b %Y'), ' ', '-') AmendmentDate,
                                                 cba.FYYear FYYear,cc.CC_Name as CCName,cba.Status Status,cba.WorkFlowLevelId as MOID from CCBudgetAmendment cba 
                                                 inner join Cost_Center cc on cba.CCCode=cc.CC_Code
                                                 where cc.status='Approved' and cba.Status not in ('Rejected','Approved') and cba.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cba.WorkFlowLevelId)";
@@ -220,8 +220,8 @@ namespace EltaLin.DataLayer
 
                 }
                 else {
-                    strobj = @"Select CCBudgetAmendmentid,cba.CCCode as CCCode,CONVERT(numeric(18,2),AmendedValue) AmendedValue,AmendmentType,
-                                                REPLACE(CONVERT(VARCHAR,AmendmentDate, 106), ' ', '-') AmendmentDate,
+                    strobj = @"Select CCBudgetAmendmentid,cba.CCCode as CCCode,CAST(AmendedValue AS DECIMAL(18,2)) AmendedValue,AmendmentType,
+                                                REPLACE(DATE_FORMAT(AmendmentDate,'%d %b %Y'), ' ', '-') AmendmentDate,
                                                 cba.FYYear FYYear,cc.CC_Name as CCName,cba.Status Status,cba.WorkFlowLevelId as MOID from CCBudgetAmendment cba 
                                                 inner join Cost_Center cc on cba.CCCode=cc.CC_Code
                                                 where cc.status='Approved' and cba.Status not in ('Rejected','Approved') and cba.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=cba.WorkFlowLevelId) and cba.CCCode in (select CCCode from UserCostCenters where UserId=@UID )";
@@ -320,8 +320,8 @@ namespace EltaLin.DataLayer
             {
                 if (CCType != "Performing")
                 {
-                    string strObj = @"Select cc_ID,CCCode,DCABudgetId,db.DCACode DCACode,DCAName,db.FYyear FYyear,CONVERT(numeric(18,2),DCABudgetValue) DCABudgetValue,
-                                                  REPLACE(CONVERT(VARCHAR,DCABudgetCreationdate, 106), ' ', '-') DCABudgetCreationdate,Remarks,db.WorkFlowLevelId as MOID from DCABudget db
+                    string strObj = @"Select cc_ID,CCCode,DCABudgetId,db.DCACode DCACode,DCAName,db.FYyear FYyear,CAST(DCABudgetValue AS DECIMAL(18,2)) DCABudgetValue,
+                                                  REPLACE(DATE_FORMAT(DCABudgetCreationdate,'%d %b %Y'), ' ', '-') DCABudgetCreationdate,Remarks,db.WorkFlowLevelId as MOID from DCABudget db
                                                   inner join DCA dca on dca.DCACode=db.DCACode 
                                                   inner join Cost_Center cc on db.CCCode=cc.CC_Code
                                                   where cc.status='Approved' and CCCode=@CCCode and FYyear=@Year and db.Status not in ('Rejected','Approved') and db.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=db.WorkFlowLevelId)";
@@ -329,8 +329,8 @@ namespace EltaLin.DataLayer
                     lstdcabudget = dapperConnection.Query<DCABudgetDetails>(strObj, new { @CCCode = CCCode, @Year = Year, @RoleId = RoleId }).AsList();
                 }
                 else {
-                    string strObj1 = @"Select cc_ID, CCCode, DCABudgetId, db.DCACode DCACode, DCAName,CONVERT(numeric(18, 2), DCABudgetValue) DCABudgetValue,
-                                                  REPLACE(CONVERT(VARCHAR, DCABudgetCreationdate, 106), ' ', '-') DCABudgetCreationdate,Remarks,db.WorkFlowLevelId as MOID from DCABudget db
+                    string strObj1 = @"Select cc_ID, CCCode, DCABudgetId, db.DCACode DCACode, DCAName,CAST(DCABudgetValue AS DECIMAL(18,2)) DCABudgetValue,
+                                                  REPLACE(DATE_FORMAT(DCABudgetCreationdate,'%d %b %Y'), ' ', '-') DCABudgetCreationdate,Remarks,db.WorkFlowLevelId as MOID from DCABudget db
                                                   inner join DCA dca on dca.DCACode = db.DCACode
                                                   inner join Cost_Center cc on db.CCCode = cc.CC_Code
                                                   where cc.status='Approved' and CCCode = @CCCode and db.Status not in ('Rejected','Approved') and db.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@RoleId and MasterOperationID=db.WorkFlowLevelId) ";
@@ -361,8 +361,8 @@ namespace EltaLin.DataLayer
                                                 where cc.status='Approved' and CCCode=@CCCode and FYyear=@Year ";
                     appdca = dapperConnection.QuerySingle<AssignDCABudget>(strObj, new { @CCCode = CCCode, @Year = Year });
 
-                    string strObj1 = @"Select cc_ID,CCCode,DCABudgetId,db.DCACode DCACode,DCAName,db.FYyear FYyear,CONVERT(numeric(18,2),DCABudgetValue) DCABudgetValue,
-                                                  REPLACE(CONVERT(VARCHAR,DCABudgetCreationdate, 106), ' ', '-') DCABudgetCreationdate,Remarks from DCABudget db
+                    string strObj1 = @"Select cc_ID,CCCode,DCABudgetId,db.DCACode DCACode,DCAName,db.FYyear FYyear,CAST(DCABudgetValue AS DECIMAL(18,2)) DCABudgetValue,
+                                                  REPLACE(DATE_FORMAT(DCABudgetCreationdate,'%d %b %Y'), ' ', '-') DCABudgetCreationdate,Remarks from DCABudget db
                                                   inner join DCA dca on dca.DCACode=db.DCACode 
                                                   inner join Cost_Center cc on db.CCCode=cc.CC_Code
                                                   where cc.status='Approved' and CCCode=@CCCode and FYyear=@Year and db.Status='0'";
@@ -378,8 +378,8 @@ namespace EltaLin.DataLayer
                                                   where cc.status='Approved' and CCCode=@CCCode ";
                     appdca = dapperConnection.QuerySingle<AssignDCABudget>(strObj, new { @CCCode = CCCode });
 
-                    string strObj1 = @"Select cc_ID, CCCode, DCABudgetId, db.DCACode DCACode, DCAName,CONVERT(numeric(18, 2), DCABudgetValue) DCABudgetValue,
-                                                  REPLACE(CONVERT(VARCHAR, DCABudgetCreationdate, 106), ' ', '-') DCABudgetCreationdate,Remarks from DCABudget db
+                    string strObj1 = @"Select cc_ID, CCCode, DCABudgetId, db.DCACode DCACode, DCAName,CAST(DCABudgetValue AS DECIMAL(18,2)) DCABudgetValue,
+                                                  REPLACE(DATE_FORMAT(DCABudgetCreationdate,'%d %b %Y'), ' ', '-') DCABudgetCreationdate,Remarks from DCABudget db
                                                   inner join DCA dca on dca.DCACode = db.DCACode
                                                   inner join Cost_Center cc on db.CCCode = cc.CC_Code
                                                   where cc.status='Approved' and CCCode = @CCCode and db.Status='0' ";

@@ -555,7 +555,7 @@ namespace EltaLin.DataLayer
             string query = "";
             try
             {
-                query = @"Select DCAID,DCACode,(DCACode+','+DCAName) DCAIDSTR  from DCA  D Inner Join DCAType DT on D.DCATypeID=DT.DCATypeID where DCATypeName='Tax' and D.Status='Approved' and DCAStatus='Open'";
+                query = @"Select DCAID,DCACode,CONCAT(DCACode,',',DCAName) DCAIDSTR  from DCA  D Inner Join DCAType DT on D.DCATypeID=DT.DCATypeID where DCATypeName='Tax' and D.Status='Approved' and DCAStatus='Open'";
                 resultList = dapperConnection.Query<DCA>(query).AsList();
 
             }

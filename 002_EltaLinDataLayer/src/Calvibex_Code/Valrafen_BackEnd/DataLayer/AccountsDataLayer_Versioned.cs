@@ -354,20 +354,20 @@ namespace EltaLin.DataLayer
                 if (RoleId != "108")
                 {
                     query = @"Select CC_Id, CC_Code as CCCode,CC_Name as CCName,CC_Type as CCType,StateName as State,CC_Inchargename as CCInchargeName,
-                                                CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address as SiteAddress,CAST(Day_Limit AS NUMERIC(18, 2)) as DayLimit,CAST(Voucher_Limit AS NUMERIC(18, 2)) as VoucherLimit,
-                                                CC_SubType as SubType,REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOfferDate,
+                                                CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address as SiteAddress,CAST(Day_Limit AS DECIMAL(18,2)) as DayLimit,CAST(Voucher_Limit AS DECIMAL(18,2)) as VoucherLimit,
+                                                CC_SubType as SubType,REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOfferDate,
                                                 Final_Offerno as EPPLFinalOfferNo,Ref_No as ClientAcceptanceReferenceNo,
-                                                REPLACE(CONVERT(VARCHAR, Ref_Date, 106), ' ', '-') as ClientAcceptanceDate ,cc.Status Status, CC_Status,cc.WorkFlowLevelId as MOID
+                                                REPLACE(DATE_FORMAT(Ref_Date,'%d %b %Y'), ' ', '-') as ClientAcceptanceDate ,cc.Status Status, CC_Status,cc.WorkFlowLevelId as MOID
                                                 from cost_Center cc join CountryStates s on cc.State_Id = s.StateId where cc.Status not in ('Approved', 'Rejected') and
                                                 cc.Status in (select LevelOfApproval - 1 from WorkFlowLevels where UserRoleID = @RoleId and MasterOperationID = cc.WorkFlowLevelId) order by CCCode asc ";
                 }
                 else
                 {
                     query = @"Select CC_Id, CC_Code as CCCode,CC_Name as CCName,CC_Type as CCType,StateName as State,CC_Inchargename as CCInchargeName,
-                                                CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address as SiteAddress,CAST(Day_Limit AS NUMERIC(18, 2)) as DayLimit,CAST(Voucher_Limit AS NUMERIC(18, 2)) as VoucherLimit,
-                                                CC_SubType as SubType,REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOfferDate,
+                                                CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address as SiteAddress,CAST(Day_Limit AS DECIMAL(18,2)) as DayLimit,CAST(Voucher_Limit AS DECIMAL(18,2)) as VoucherLimit,
+                                                CC_SubType as SubType,REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOfferDate,
                                                 Final_Offerno as EPPLFinalOfferNo,Ref_No as ClientAcceptanceReferenceNo,
-                                                REPLACE(CONVERT(VARCHAR, Ref_Date, 106), ' ', '-') as ClientAcceptanceDate ,cc.Status Status, CC_Status,cc.WorkFlowLevelId as MOID
+                                                REPLACE(DATE_FORMAT(Ref_Date,'%d %b %Y'), ' ', '-') as ClientAcceptanceDate ,cc.Status Status, CC_Status,cc.WorkFlowLevelId as MOID
                                                 from cost_Center cc join CountryStates s on cc.State_Id = s.StateId where cc.Status not in ('Approved', 'Rejected') and
                                                 cc.Status in (select LevelOfApproval - 1 from WorkFlowLevels where UserRoleID = @RoleId and MasterOperationID = cc.WorkFlowLevelId)"+
                                                 "and cc.CC_Code in (select CCCode from UserCostCenters where UserId=@UID ) order by CCCode asc ";
@@ -404,13 +404,13 @@ namespace EltaLin.DataLayer
                 {
                     
                     query1 = @"Select CC_Id,CC_Code as CCCode,CC_Name as CCName,ct.CostCenterTypeName as CCType,StateName as State,CC_Inchargename as CCInchargeName,
-                                            CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address  as SiteAddress,CAST(Day_Limit AS NUMERIC(18,2)) as DayLimit,CAST(Voucher_Limit AS NUMERIC(18,2)) as VoucherLimit,
-                                            CC_SubType as SubType,REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOfferDate,
-                                            REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOffDate,
+                                            CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address  as SiteAddress,CAST(Day_Limit AS DECIMAL(18,2)) as DayLimit,CAST(Voucher_Limit AS DECIMAL(18,2)) as VoucherLimit,
+                                            CC_SubType as SubType,REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOfferDate,
+                                            REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOffDate,
                                             Final_Offerno as EPPLFinalOfferNo,Ref_No as ClientAcceptanceReferenceNo,
-                                            REPLACE(CONVERT(VARCHAR, Ref_Date, 106), ' ', '-') as ClientAcceptanceDate,CC_Status,cc.WorkFlowLevelId as MOID,Region [Group],
-                                            REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as UpFinalOfferDate,
-											REPLACE(CONVERT(VARCHAR, Ref_Date, 106), ' ', '-') as UpClientAcceptanceDate,
+                                            REPLACE(DATE_FORMAT(Ref_Date,'%d %b %Y'), ' ', '-') as ClientAcceptanceDate,CC_Status,cc.WorkFlowLevelId as MOID,Region [Group],
+                                            REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as UpFinalOfferDate,
+											REPLACE(DATE_FORMAT(Ref_Date,'%d %b %Y'), ' ', '-') as UpClientAcceptanceDate,
                                             IsStoreApplicable,StoreType,ClientInchargeName as ClientInchargeName,ClientInchargePhno as ClientInchargePhNo,ClientInchargeMailid as ClientInchargemailid
                                             from cost_Center cc join CountryStates s on cc.State_Id=s.StateId
                                             join CostCenterType ct on ct.CostCenterTypeID=cc.CC_TypeId
@@ -419,11 +419,11 @@ namespace EltaLin.DataLayer
                 else
                 {
                     query1 = @"Select CC_Id,CC_Code as CCCode,CC_Name as CCName,ct.CostCenterTypeName as CCType,StateName as State,CC_Inchargename as CCInchargeName,
-                                            CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address  as SiteAddress,CAST(Day_Limit AS NUMERIC(18,2)) as DayLimit,CAST(Voucher_Limit AS NUMERIC(18,2)) as VoucherLimit,
-                                            CC_SubType as SubType,REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOfferDate,
-                                            REPLACE(CONVERT(VARCHAR, Final_Offerdate, 106), ' ', '-') as FinalOffDate,
+                                            CC_Incharge_Phno as InchargePhNo,CC_Phoneno as PhoneNo,Address  as SiteAddress,CAST(Day_Limit AS DECIMAL(18,2)) as DayLimit,CAST(Voucher_Limit AS DECIMAL(18,2)) as VoucherLimit,
+                                            CC_SubType as SubType,REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOfferDate,
+                                            REPLACE(DATE_FORMAT(Final_Offerdate,'%d %b %Y'), ' ', '-') as FinalOffDate,
                                             Final_Offerno as EPPLFinalOfferNo,Ref_No as ClientAcceptanceReferenceNo,
-                                            REPLACE(CONVERT(VARCHAR, Ref_Date, 106), ' ', '-') as ClientAcceptanceDate,CC_Status,cc.WorkFlowLevelId as MOID,Region [Group],IXDEVELType as IXDEVELOfficeType,
+                                            REPLACE(DATE_FORMAT(Ref_Date,'%d %b %Y'), ' ', '-') as ClientAcceptanceDate,CC_Status,cc.WorkFlowLevelId as MOID,Region [Group],IXDEVELType as IXDEVELOfficeType,
                                             IsStoreApplicable,StoreType
                                             from cost_Center cc join CountryStates s on cc.State_Id=s.StateId join 
                                             IXDEVELOfficeType npc on npc.IXDEVELTypeId=cc.IXDEVELTypeId
@@ -437,7 +437,7 @@ namespace EltaLin.DataLayer
                                                 join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode";
                     if(dapperConnection.QuerySingleOrDefault<int>(query3, new { _all.CCCode })> 0)
                     {
-                        var query2 = @"Select u.UserId UserId,(LastName+' '+FirstName+' '+MiddleName) UserName from UserCostCenters uc 
+                        var query2 = @"Select u.UserId UserId,CONCAT(LastName,' ',FirstName,' ',MiddleName) UserName from UserCostCenters uc 
                                                 inner join Users u on u.UserID=uc.UserId
                                                 join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode";
 
