@@ -888,7 +888,8 @@ BEGIN
     SET AmendDCASucess = 'Insufficient Balance';
   ELSE
     INSERT INTO DCABudgetAmendment (CCCode, DCACode, DCABudgetId, CCBudgetId, AmendedValue, AmendmentType, FYyear, Status, WorkFlowLevelId)
-    VALUES (CCCode, DcaCode, bid, CCBudgetId, DCAAmendedValue, DCAAmendtype, yr, '0', 1107);
+    VALUES (CCCode, DcaCode, bid, IFNULL(NULLIF(CCBudgetId, 0), (SELECT b.CCBudgetId FROM CCBudget b WHERE b.CCCode = CCCode AND b.Status = 'Approved'
+      AND (b.FYyear IS NULL OR yr IS NULL OR b.FYyear = yr) LIMIT 1)), DCAAmendedValue, DCAAmendtype, yr, '0', 1107);
     SET AmendDCASucess = 'Submited';
   END IF;
 END //
