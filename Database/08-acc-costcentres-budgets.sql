@@ -42,11 +42,10 @@ CREATE TABLE CCStoreType (
 );
 INSERT INTO CCStoreType (Value, TypeName) VALUES ('Main', 'Main Store'), ('Site', 'Site Store');
 
--- The cash a cost centre holds (its opening balance and what it has now).
+-- The cash a cost centre holds.
 CREATE TABLE CostCenterBalance (
   CC_Code VARCHAR(50) PRIMARY KEY,
-  OpenningBalance DECIMAL(18,2) NOT NULL DEFAULT 0,
-  Balance DECIMAL(18,2) NOT NULL DEFAULT 0
+  OpenningBalance DECIMAL(18,2) NOT NULL DEFAULT 0
 );
 
 CREATE TABLE DCAType (
@@ -481,7 +480,7 @@ WHERE u.Status = 'Approved' ORDER BY u.UserID //
 
 -- The cash of a cost centre.
 CREATE PROCEDURE spGetCCAmount(IN SelfCC VARCHAR(50), IN BankTranId INT)
-SELECT IFNULL(b.Balance, 0) AS CCAmount FROM CostCenterBalance b WHERE b.CC_Code = SelfCC //
+SELECT IFNULL(b.OpenningBalance, 0) AS CCAmount FROM CostCenterBalance b WHERE b.CC_Code = SelfCC //
 
 -- ---------------------------------------------------------------- Day limits
 CREATE PROCEDURE spSaveCCDayLimitDetails(IN CCCode VARCHAR(50), IN CCAmount VARCHAR(50), OUT AddCCDLStatus VARCHAR(200))
