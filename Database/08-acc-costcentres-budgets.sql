@@ -759,11 +759,13 @@ SELECT d.DCAID, d.DCACode, d.DCAName, d.DCATypeID, t.DCATypeName, d.Status, d.DC
 FROM DCA d JOIN DCAType t ON t.DCATypeID = d.DCATypeID JOIN DCACostCenter dc ON dc.DCAID = d.DCAID AND dc.Status = 'Approved'
 WHERE dc.CCTypeID = CcTypeID AND d.Status = 'Approved' AND d.DCAStatus = 'Open' ORDER BY d.DCAID //
 
--- The choices a role has on a DCA / sub-DCA waiting at its level (CheckType: DCA, SubDCA or a master operation id).
+-- The choices a role has on a record waiting at its level (CheckType: a master operation's id or code,
+-- or DCA / SubDCA).
 CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(50), IN ROID INT)
 BEGIN
   DECLARE moid INT DEFAULT CASE WHEN CheckType REGEXP '^[0-9]+$' THEN CAST(CheckType AS SIGNED)
-    WHEN CheckType LIKE 'S%' THEN 1105 ELSE 1104 END;
+    ELSE COALESCE((SELECT m.MasterOperationID FROM MasterOperation m WHERE m.MasterOperationCode = CheckType LIMIT 1),
+      CASE WHEN CheckType LIKE 'S%DCA' THEN 1105 WHEN CheckType LIKE '%DCA' THEN 1104 END) END;
   DECLARE lvl INT DEFAULT WorkFlowRoleLevel(moid, ROID);
   DECLARE last INT DEFAULT (SELECT MAX(w.LevelOfApproval) FROM WorkFlowLevels w WHERE w.MasterOperationID = moid AND w.Status = '1');
   SELECT CheckType AS Type, x.Value, x.Text FROM (
