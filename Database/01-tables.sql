@@ -3,7 +3,6 @@
 -- Users and their roles and cost centres (SecurityDataLayer.GetValidUser).
 CREATE TABLE UserRole (
   UserRoleId INT AUTO_INCREMENT PRIMARY KEY,
-  ApplicableForCC VARCHAR(10) NULL,
   Status VARCHAR(50) NOT NULL DEFAULT 'Approved',
   ApplicableForCC VARCHAR(10) NOT NULL DEFAULT 'No',
   Role_CCTypes VARCHAR(500) NULL,
@@ -33,17 +32,6 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
-  CC_Type VARCHAR(50) NULL,
-  CC_Id INT NULL,
-  CC_Status VARCHAR(20) NULL,
-  Status VARCHAR(20) NULL,
-  CC_Id INT NULL,
-  CC_TypeId INT NULL,
-  CC_SubType VARCHAR(50) NULL,
-  CC_Status VARCHAR(50) NULL,
-  CC_TypeId INT NULL,
-  CC_Status VARCHAR(20) NULL,
-  Status VARCHAR(50) NULL,
   CC_Id INT NOT NULL AUTO_INCREMENT UNIQUE,
   CC_Type VARCHAR(50) NULL,
   CC_TypeId INT NULL,

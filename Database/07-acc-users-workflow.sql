@@ -99,6 +99,7 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
 -- 'Left' when gone.
 CREATE TABLE EmpolyeeInfo (
   EmpRefNo VARCHAR(50) NOT NULL PRIMARY KEY,
+  Type VARCHAR(100) NULL,
   EmployeeId INT AUTO_INCREMENT UNIQUE,
   UserName VARCHAR(100) NOT NULL UNIQUE,
   [Password] VARCHAR(200) NULL,
@@ -224,7 +225,8 @@ CREATE TABLE ConfigurationType (
   ConfigurationTypeID INT AUTO_INCREMENT PRIMARY KEY,
   ConfigurationCategory VARCHAR(100) NOT NULL,
   ConfigurationName VARCHAR(200) NOT NULL,
-  Configuration_For VARCHAR(100) NOT NULL
+  Configuration_For VARCHAR(100) NOT NULL,
+  [Type] VARCHAR(100) NULL
 );
 
 CREATE TABLE PageLevelConfig (
@@ -248,80 +250,6 @@ CREATE TABLE TransactionVerification (
   Remarks VARCHAR(1000) NULL,
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   UpdatedOn DATETIME NULL
-);
-
--- borrowed: CostCenterType (owner 08)
-CREATE TABLE IF NOT EXISTS CostCenterType (
-  CostCenterTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  CostCenterTypeName VARCHAR(100) NOT NULL
-);
-
--- borrowed: ClosingDetails (owner 08)
-CREATE TABLE IF NOT EXISTS ClosingDetails (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  ClosingFor VARCHAR(50) NOT NULL,
-  ClosingAsOnDate DATETIME NULL,
-  Remarks VARCHAR(1000) NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NOT NULL,
-  CreatedBy VARCHAR(100) NULL,
-  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
-
--- borrowed: Client (owner 11)
-CREATE TABLE IF NOT EXISTS Client (
-  ClientID INT AUTO_INCREMENT PRIMARY KEY,
-  ClientCode VARCHAR(50) NOT NULL,
-  ClientName VARCHAR(200) NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL
-);
-
--- borrowed: SubClient (owner 11)
-CREATE TABLE IF NOT EXISTS SubClient (
-  SubClientID INT AUTO_INCREMENT PRIMARY KEY,
-  ClientCode VARCHAR(50) NOT NULL,
-  SubClientCode VARCHAR(50) NOT NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL
-);
-
--- borrowed: DCA (owner 09)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NOT NULL,
-  DCAName VARCHAR(200) NULL,
-  ITCodeID INT NULL,
-  DCAStatus VARCHAR(20) NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL
-);
-
--- borrowed: SubDCA (owner 09)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAID INT NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  SubDCAName VARCHAR(200) NULL,
-  ITCodeID INT NULL,
-  SubDcaStatus VARCHAR(20) NULL,
-  Status VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL
-);
-
--- borrowed: PaymentType (owner 10)
-CREATE TABLE IF NOT EXISTS PaymentType (
-  PaymentTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  PaymentTypeName VARCHAR(100) NOT NULL
-);
-
--- borrowed: BankTransactions (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactions (
-  BankTransactionId INT AUTO_INCREMENT PRIMARY KEY,
-  BankID INT NULL,
-  TypeOfTransactionId INT NULL,
-  TransactionStatus VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL
 );
 
 DELIMITER //
@@ -419,14 +347,19 @@ CREATE PROCEDURE spGetApprovalStatus(IN MasterOperationID INT, IN RoleId INT)
     UNION ALL SELECT 'Rejected', 'Reject', 2) s
   WHERE WorkFlowRoleLevel(MasterOperationID, RoleId) IS NOT NULL ORDER BY s.Ord //
 
-CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(100), IN ROID INT, IN CCCode VARCHAR(50))
+-- The actions a role may take on the records of a master operation (CheckType: its code or id, or
+-- DCA / SubDCA): Type the operation's code, Value the status the action gives, Text the action.
+CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(100), IN ROID INT)
 BEGIN
-  DECLARE moid INT DEFAULT (SELECT MIN(mo.MasterOperationID) FROM MasterOperation mo WHERE mo.MasterOperationCode = CheckType OR CAST(mo.MasterOperationID AS CHAR) = CheckType);
-  SELECT CheckType AS Type, s.Value, s.Text FROM (
-    SELECT WorkFlowNextStatus(moid, ROID, 'Approve') AS Value,
-           IF(WorkFlowNextStatus(moid, ROID, 'Approve') = 'Approved', 'Approve', 'Verify') AS Text, 1 AS Ord
-    UNION ALL SELECT 'Rejected', 'Reject', 2) s
-  WHERE WorkFlowRoleLevel(moid, ROID) IS NOT NULL ORDER BY s.Ord;
+  DECLARE moid INT DEFAULT COALESCE((SELECT mo.MasterOperationID FROM MasterOperation mo
+    WHERE mo.MasterOperationCode = CheckType OR CAST(mo.MasterOperationID AS CHAR) = CheckType LIMIT 1),
+    CASE WHEN CheckType LIKE 'S%DCA' THEN 1105 WHEN CheckType LIKE '%DCA' THEN 1104 END);
+  DECLARE nextStatus VARCHAR(50) DEFAULT WorkFlowNextStatus(moid, ROID, 'Approve');
+  SELECT mo.MasterOperationCode AS Type, nextStatus AS Value, IF(nextStatus = 'Approved', 'Approve', 'Verify') AS Text
+  FROM MasterOperation mo WHERE mo.MasterOperationID = moid AND nextStatus IS NOT NULL
+  UNION ALL
+  SELECT mo.MasterOperationCode, 'Rejected', 'Reject'
+  FROM MasterOperation mo WHERE mo.MasterOperationID = moid AND nextStatus IS NOT NULL;
 END //
 
 -- Roles: a new role is in force at once; an update (found by its code, the one key both callers

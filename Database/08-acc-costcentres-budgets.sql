@@ -206,80 +206,17 @@ CREATE TABLE ClosingDetails (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
-CREATE TABLE ConfigurationType (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  Configuration_For VARCHAR(100) NOT NULL,
-  ConfigurationName VARCHAR(100) NOT NULL,
-  ConfigurationCategory VARCHAR(100) NOT NULL,
-  [Type] VARCHAR(100) NULL
-);
 INSERT INTO ConfigurationType (Configuration_For, ConfigurationName, ConfigurationCategory, [Type]) VALUES
   ('CostCenter', 'DayLimit', 'Limit', 'Amount'),
   ('Depreciation', 'Asset', 'Depreciation', 'Percentage');
 
--- borrowed: CountryStates (owner 07)
-CREATE TABLE IF NOT EXISTS CountryStates (
+-- The states of the country, which no route creates.
+CREATE TABLE CountryStates (
   StateId INT AUTO_INCREMENT PRIMARY KEY,
   StateName VARCHAR(100) NOT NULL
 );
-INSERT IGNORE INTO CountryStates (StateId, StateName) VALUES (1, 'Karnataka'), (2, 'Tamil Nadu'), (3, 'Telangana');
-
--- borrowed: EmpolyeeInfo (owner 07)
-CREATE TABLE IF NOT EXISTS EmpolyeeInfo (
-  UserName VARCHAR(100) NOT NULL,
-  FirstName VARCHAR(100) NULL,
-  MiddleName VARCHAR(100) NULL,
-  LastName VARCHAR(100) NULL,
-  Type VARCHAR(100) NULL
-);
-
--- borrowed: IT (owner 09)
-CREATE TABLE IF NOT EXISTS IT (
-  IT_ID INT AUTO_INCREMENT PRIMARY KEY,
-  IT_Code VARCHAR(50) NOT NULL,
-  IT_Name VARCHAR(200) NULL
-);
-
--- borrowed: TypesOfTax (owner 09)
-CREATE TABLE IF NOT EXISTS TypesOfTax (
-  TypesOfTaxID INT AUTO_INCREMENT PRIMARY KEY,
-  TypesOfTaxName VARCHAR(100) NOT NULL
-);
-
--- borrowed: NatureOfTax (owner 09)
-CREATE TABLE IF NOT EXISTS NatureOfTax (
-  NatureOfTaxID INT AUTO_INCREMENT PRIMARY KEY,
-  NatureOfTaxName VARCHAR(100) NOT NULL
-);
-
--- borrowed: CashBook (owner 10)
-CREATE TABLE IF NOT EXISTS CashBook (
-  CashBookId INT AUTO_INCREMENT PRIMARY KEY,
-  CCCode VARCHAR(50) NULL,
-  VoucherType VARCHAR(50) NULL,
-  Status VARCHAR(20) NULL,
-  WorkFlowLevelID INT NULL
-);
-
--- borrowed: PaymentType (owner 10)
-CREATE TABLE IF NOT EXISTS PaymentType (
-  PaymentTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  PaymentTypeDescription VARCHAR(100) NOT NULL
-);
-INSERT IGNORE INTO PaymentType (PaymentTypeID, PaymentTypeDescription) VALUES (1, 'Cash'), (2, 'Cheque'), (3, 'Online');
-
--- borrowed: BankTransactions (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactions (
-  BankTransactionID INT AUTO_INCREMENT PRIMARY KEY,
-  BankID INT NULL,
-  TransactionRefNo VARCHAR(100) NULL,
-  TypeOfTransactionId INT NULL,
-  Amount DECIMAL(18,2) NULL,
-  Remarks VARCHAR(500) NULL,
-  TransactionDate DATETIME NULL,
-  TransactionStatus VARCHAR(20) NULL,
-  CreatedBy VARCHAR(100) NULL
-);
+INSERT INTO CountryStates (StateId, StateName) VALUES
+  (1, 'Karnataka'), (2, 'Tamil Nadu'), (3, 'Telangana'), (4, 'Andhra Pradesh'), (5, 'Maharashtra');
 
 DELIMITER //
 -- +1 for an addition, -1 for a deduction (AmendmentType 'Addition' / 'Deduction').
@@ -470,7 +407,7 @@ CREATE PROCEDURE spGetNPCostCenterOfficeType()
 SELECT o.IXDEVELTypeId AS IXDEVELTypeID, o.IXDEVELType AS CCTypeName FROM IXDEVELOfficeType o ORDER BY o.IXDEVELTypeId //
 
 CREATE PROCEDURE spGetPaymentTypes()
-SELECT p.PaymentTypeID, p.PaymentTypeDescription FROM PaymentType p ORDER BY p.PaymentTypeID //
+SELECT p.PaymentTypeID, p.PaymentTypeName AS PaymentTypeDescription FROM PaymentType p ORDER BY p.PaymentTypeID //
 
 -- Users who may manage a performing cost centre.
 CREATE PROCEDURE spGetAllProjectMgrs()
@@ -506,7 +443,7 @@ WHERE c.Status = 'Approved' AND c.CC_Status = 'Open' ORDER BY c.CC_Id //
 CREATE PROCEDURE spGetAllConfigDetailsGrid(IN code VARCHAR(100))
 SELECT t.Configuration_For AS Configurationfor, t.Configuration_For AS configfor, t.ConfigurationCategory AS Configcategories,
   t.ConfigurationName AS CodeValue, t.[Type] AS Code, t.[Type] AS ConfigValue
-FROM ConfigurationType t WHERE IFNULL(code, '') = '' OR t.Configuration_For = code ORDER BY t.Id //
+FROM ConfigurationType t WHERE IFNULL(code, '') = '' OR t.Configuration_For = code ORDER BY t.ConfigurationTypeID //
 DELIMITER ;
 
 DELIMITER //
@@ -759,19 +696,6 @@ SELECT d.DCAID, d.DCACode, d.DCAName, d.DCATypeID, t.DCATypeName, d.Status, d.DC
 FROM DCA d JOIN DCAType t ON t.DCATypeID = d.DCATypeID JOIN DCACostCenter dc ON dc.DCAID = d.DCAID AND dc.Status = 'Approved'
 WHERE dc.CCTypeID = CcTypeID AND d.Status = 'Approved' AND d.DCAStatus = 'Open' ORDER BY d.DCAID //
 
--- The choices a role has on a record waiting at its level (CheckType: a master operation's id or code,
--- or DCA / SubDCA).
-CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(50), IN ROID INT)
-BEGIN
-  DECLARE moid INT DEFAULT CASE WHEN CheckType REGEXP '^[0-9]+$' THEN CAST(CheckType AS SIGNED)
-    ELSE COALESCE((SELECT m.MasterOperationID FROM MasterOperation m WHERE m.MasterOperationCode = CheckType LIMIT 1),
-      CASE WHEN CheckType LIKE 'S%DCA' THEN 1105 WHEN CheckType LIKE '%DCA' THEN 1104 END) END;
-  DECLARE lvl INT DEFAULT WorkFlowRoleLevel(moid, ROID);
-  DECLARE last INT DEFAULT (SELECT MAX(w.LevelOfApproval) FROM WorkFlowLevels w WHERE w.MasterOperationID = moid AND w.Status = '1');
-  SELECT CheckType AS Type, x.Value, x.Text FROM (
-    SELECT 1 AS n, IF(lvl >= last, 'Approve', 'Verify') AS Value, IF(lvl >= last, 'Approve', 'Verify') AS Text FROM DUAL WHERE lvl IS NOT NULL
-    UNION ALL SELECT 2, 'Reject', 'Reject' FROM DUAL WHERE lvl IS NOT NULL) x ORDER BY x.n;
-END //
 DELIMITER ;
 
 DELIMITER //
@@ -1207,7 +1131,8 @@ END //
 CREATE PROCEDURE SPBankToBankReturnTransfer(IN BankIDFrom INT, IN BankIDTo INT, IN Date VARCHAR(30), IN Remarks VARCHAR(500),
   IN Amount DECIMAL(18,2), IN BankRefno VARCHAR(100), IN RoleId INT, IN Createdby VARCHAR(100), OUT UpdateBanktoBankTransferStatus VARCHAR(500))
 BEGIN
-  UPDATE BankTransactions t SET t.Amount = Amount, t.Remarks = Remarks, t.TransactionDate = IFNULL(STR_TO_DATE(Date, '%d-%b-%Y'), t.TransactionDate),
+  UPDATE BankTransactions t SET t.BankID = IF(t.Debit IS NULL, BankIDTo, BankIDFrom), t.Debit = IF(t.Debit IS NULL, NULL, Amount),
+    t.Credit = IF(t.Debit IS NULL, Amount, NULL), t.Remarks = Remarks, t.TransactionDate = IFNULL(STR_TO_DATE(Date, '%d-%b-%Y'), t.TransactionDate),
     t.TransactionStatus = '0'
   WHERE t.TransactionRefNo = BankRefno AND t.TransactionStatus NOT IN ('Approved');
   SET UpdateBanktoBankTransferStatus = IF(ROW_COUNT() > 0, 'Successfull', 'Not Found');

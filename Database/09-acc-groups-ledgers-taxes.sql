@@ -156,47 +156,6 @@ CREATE TABLE TDSConfig (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- borrowed: ClosingDetails (owner 08)
-CREATE TABLE IF NOT EXISTS ClosingDetails (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  ClosingFor VARCHAR(50) NOT NULL,
-  WorkFlowLevelId INT NOT NULL,
-  ClosingAsOnDate DATETIME NULL,
-  Remarks VARCHAR(500) NULL,
-  Status VARCHAR(50) NOT NULL DEFAULT '0',
-  Createdby VARCHAR(100) NULL,
-  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
-
--- borrowed: CountryStates (owner 08)
-CREATE TABLE IF NOT EXISTS CountryStates (
-  StateId INT PRIMARY KEY,
-  StateName VARCHAR(100) NOT NULL
-);
-INSERT IGNORE INTO CountryStates (StateId, StateName) VALUES
-  (1, 'Andhra Pradesh'), (2, 'Karnataka'), (3, 'Maharashtra'), (4, 'Tamil Nadu'), (5, 'Telangana');
-
--- borrowed: DCA (owner 08)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NOT NULL,
-  DCAName VARCHAR(200) NULL,
-  ITCodeID INT NULL,
-  DCAStatus VARCHAR(20) NOT NULL DEFAULT 'Open',
-  Status VARCHAR(50) NOT NULL DEFAULT '0'
-);
-
--- borrowed: SubDCA (owner 08)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAID INT NOT NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  SubDCAName VARCHAR(200) NULL,
-  ITCodeID INT NULL,
-  SubDcaStatus VARCHAR(20) NOT NULL DEFAULT 'Open',
-  Status VARCHAR(50) NOT NULL DEFAULT '0'
-);
-
 -- borrowed: CapitalType (owner 07)
 CREATE TABLE IF NOT EXISTS CapitalType (
   CapitalTypeId INT PRIMARY KEY,
@@ -616,20 +575,6 @@ BEGIN
   IF nextStatus = 'Approved' THEN
     UPDATE IT i SET i.ITStatus = 'Closed' WHERE CAST(i.IT_ID AS CHAR) = Itid;
   END IF;
-END //
-
--- The actions a role may take on the records of a master operation (CheckType: its code or its
--- id): Type the operation's code, Value the status the action gives, Text the action.
-CREATE PROCEDURE spGetApprovalStatusother(IN CheckType VARCHAR(100), IN ROID INT)
-BEGIN
-  DECLARE moid INT DEFAULT (SELECT mo.MasterOperationID FROM MasterOperation mo
-    WHERE mo.MasterOperationCode = CheckType OR CAST(mo.MasterOperationID AS CHAR) = CheckType LIMIT 1);
-  DECLARE nextStatus VARCHAR(50) DEFAULT WorkFlowNextStatus(moid, ROID, 'Approve');
-  SELECT mo.MasterOperationCode AS Type, nextStatus AS Value, IF(nextStatus = 'Approved', 'Approve', 'Verify') AS Text
-  FROM MasterOperation mo WHERE mo.MasterOperationID = moid AND nextStatus IS NOT NULL
-  UNION ALL
-  SELECT mo.MasterOperationCode, 'Rejected', 'Reject'
-  FROM MasterOperation mo WHERE mo.MasterOperationID = moid AND nextStatus IS NOT NULL;
 END //
 
 -- ---------------------------------------------------------------- taxes

@@ -302,50 +302,6 @@ CREATE TABLE FDMonthlyInterest (
   InterestValue DECIMAL(18,2) NOT NULL DEFAULT 0
 );
 
--- borrowed: DCA (owner 08)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NOT NULL,
-  DCAName VARCHAR(200) NULL,
-  Status VARCHAR(20) NULL,
-  DcaStatus VARCHAR(20) NULL
-);
-
--- borrowed: SubDCA (owner 08)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAID INT NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  SubDCAName VARCHAR(200) NULL
-);
-
--- borrowed: DCABudget (owner 08)
-CREATE TABLE IF NOT EXISTS DCABudget (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  CCCode VARCHAR(50) NOT NULL,
-  DCACode VARCHAR(50) NOT NULL,
-  DCABudgetBalance DECIMAL(18,2) NULL,
-  Status VARCHAR(20) NULL,
-  FYyear VARCHAR(20) NULL
-);
-
--- borrowed: CostCenterBalance (owner 08)
-CREATE TABLE IF NOT EXISTS CostCenterBalance (
-  CC_Code VARCHAR(50) PRIMARY KEY,
-  OpenningBalance DECIMAL(18,2) NULL
-);
-
--- borrowed: ClosingDetails (owner 08)
-CREATE TABLE IF NOT EXISTS ClosingDetails (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  ClosingFor VARCHAR(50) NOT NULL,
-  WorkFlowLevelId INT NOT NULL,
-  ClosingAsOnDate DATETIME NULL,
-  Remarks VARCHAR(500) NULL,
-  Status VARCHAR(20) NOT NULL DEFAULT '0',
-  CreatedBy VARCHAR(100) NULL
-);
-
 DELIMITER //
 -- The financial year (April to March, e.g. '2026-27') of a date given as text.
 CREATE FUNCTION IF NOT EXISTS FinancialYear(d VARCHAR(50)) RETURNS VARCHAR(20) DETERMINISTIC
@@ -876,12 +832,6 @@ BEGIN
   SELECT DATE_FORMAT(b.VoucherDate, '%d-%b-%Y') AS Date, b.VoucherId AS VRNo, b.CCCode, b.PaidTo AS Vendor, b.SubDca, b.DCACode,
     b.PaidTo AS Payto, b.Remarks, CAST(IFNULL(b.Debit, b.Credit) AS CHAR) AS amount, CAST(IFNULL(b.Debit, b.Credit) AS CHAR) AS Rupees
   FROM CashBook b WHERE b.VoucherId = Vid LIMIT 1;
-END //
-
--- Whether the role works in a cost centre (users of the role with cost centres).
-CREATE PROCEDURE spCheckCCForRole(IN Roleid INT)
-BEGIN
-  SELECT IF(EXISTS (SELECT 1 FROM UserAccess a JOIN UserCostCenters u ON u.UserId = a.UserId WHERE a.UserRoleId = Roleid), 'Exists', 'NotExists');
 END //
 
 -- Journal vouchers ----------------------------------------------------------------------------

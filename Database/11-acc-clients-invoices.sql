@@ -23,12 +23,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1416, 'CloseClient', 'Close client'),
   (1417, 'CloseSubClient', 'Close sub client');
 
--- borrowed: CountryStates (owner 09)
-CREATE TABLE IF NOT EXISTS CountryStates (
-  StateId INT AUTO_INCREMENT PRIMARY KEY,
-  StateName VARCHAR(100) NULL
-);
-
 -- borrowed: TaxNo (owner 09)
 CREATE TABLE IF NOT EXISTS TaxNo (
   TaxNoID INT AUTO_INCREMENT PRIMARY KEY,
@@ -42,30 +36,6 @@ CREATE TABLE IF NOT EXISTS GSTAccount (
   GstRegNo VARCHAR(100) NULL,
   Paymenttype VARCHAR(50) NULL,
   InvoiceNo VARCHAR(50) NULL
-);
-
--- borrowed: CostCenterType (owner 08)
-CREATE TABLE IF NOT EXISTS CostCenterType (
-  CostCenterTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  CostCenterTypeName VARCHAR(100) NULL
-);
-
--- borrowed: DCA (owner 08)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NULL,
-  DCAName VARCHAR(200) NULL,
-  Status VARCHAR(50) NULL
-);
-
--- borrowed: SubDCA (owner 08)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAId INT NULL,
-  SubDCACode VARCHAR(50) NULL,
-  SubDCAName VARCHAR(200) NULL,
-  Status VARCHAR(50) NULL,
-  SubDcaStatus VARCHAR(50) NULL
 );
 
 -- The kinds of bank transaction that these records make (the code names Hold as 4, general as 6).

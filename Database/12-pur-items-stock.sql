@@ -13,19 +13,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
  (1508, 'AssetAllocation', 'Employee asset allocation'),
  (1509, 'AssetDeAllocation', 'Employee asset de-allocation');
 
--- borrowed: EmpolyeeInfo (owner 07)
-CREATE TABLE IF NOT EXISTS EmpolyeeInfo (
-  EmpRefNo VARCHAR(50) PRIMARY KEY,
-  FirstName VARCHAR(100) NULL,
-  MiddleName VARCHAR(100) NULL,
-  LastName VARCHAR(100) NULL,
-  UserName VARCHAR(100) NULL,
-  JoiningCostCenter VARCHAR(50) NULL,
-  ReportTo VARCHAR(100) NULL,
-  Status VARCHAR(50) NULL,
-  ApprovalStatus VARCHAR(50) NULL
-);
-
 -- borrowed: SupplierPO (owner 13)
 CREATE TABLE IF NOT EXISTS SupplierPO (
   PoNo VARCHAR(100) NOT NULL,

@@ -132,7 +132,7 @@ namespace EltaLin.Tests
             Assert.Equal("01-Apr-2026", (string)Api.Get(A + "GetVerificationGstTaxebyid?Taxid=" + gstId)["Data"]["AppFrom"]);
             Assert.Equal("Submited", Put("ApproveTaxGST", new { TaxId = gstId, RoleId = Api.AdminRoleId, Action = "Approve", ApprovalNote = "ok", CreatedBy = Api.Admin }));
             Assert.Equal("Submitted", Put("UpdateGstTax", new { TaxId = gstId, TaxName = "GST", TaxNo = gstNo, TaxFor = "Company", CreatedBy = Api.Admin, Action = "Update", RoleId = Api.AdminRoleId, StateId = 2, ApplicableFrom = "2026-05-01" }));
-            Assert.Equal("Karnataka", (string)Find("GetAllGstTaxDetials", "TaxId", gstId)["State"]);
+            Assert.Equal("Tamil Nadu", (string)Find("GetAllGstTaxDetials", "TaxId", gstId)["State"]);
 
             var taxNo = Api.Unique("TX");
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveGeneralTax", new { TaxName = "Cess", TaxNo = taxNo, TaxFor = "Cess", Remarks = "r", CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, ApplicableFrom = "2026-04-01" })));
