@@ -3,6 +3,7 @@
 -- Users and their roles and cost centres (SecurityDataLayer.GetValidUser).
 CREATE TABLE UserRole (
   UserRoleId INT AUTO_INCREMENT PRIMARY KEY,
+  ApplicableForCC VARCHAR(10) NULL,
   UserRoleCode VARCHAR(100) NOT NULL
 );
 
@@ -22,11 +23,16 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
+  CC_Type VARCHAR(50) NULL,
+  CC_SubType VARCHAR(50) NULL,
+  Status VARCHAR(50) NULL,
+  CC_Status VARCHAR(20) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 
 CREATE TABLE UserCostCenters (
   UserId INT NOT NULL,
+  RoleId INT NULL,
   CCCode VARCHAR(50) NOT NULL
 );
 

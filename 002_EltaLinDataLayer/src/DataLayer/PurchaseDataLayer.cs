@@ -170,7 +170,7 @@ namespace EltaLin.DataLayer
             List<SPPOInvoice> listData = new List<SPPOInvoice>();
             try
             {
-                string query = "Select InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,(CCCode+','+CC_Name) CCName,V.VendorId,(vd.VendorCode+','+VendorName)VendorName,\r\n                                           CONVERT(numeric(18,2),Total) InvoiceValue,V.Status Status,  CONVERT(numeric(18,2),NetAmount) NetAmount from VendorInvoice V \r\n                                           join Cost_Center C on c.CC_Code=V.CCCode\r\n                                           join VendorDetails vd on vd.VendorCode=V.VendorId\r\n                                           where  V.status not in ('Approved','Rejected') \r\n                                           and V.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID='" + Roleid + "' and MasterOperationID=V.WorkFlowLevelId) and Type='Service Provider'";
+                string query = "Select InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,CONCAT(CCCode,',',CC_Name) CCName,V.VendorId,CONCAT(vd.VendorCode,',',VendorName)VendorName,\r\n                                           CAST(Total AS DECIMAL(18,2)) InvoiceValue,V.Status Status,  CAST(NetAmount AS DECIMAL(18,2)) NetAmount from VendorInvoice V \r\n                                           join Cost_Center C on c.CC_Code=V.CCCode\r\n                                           join VendorDetails vd on vd.VendorCode=V.VendorId\r\n                                           where  V.status not in ('Approved','Rejected') \r\n                                           and V.Status in (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID='" + Roleid + "' and MasterOperationID=V.WorkFlowLevelId) and Type='Service Provider'";
                 listData = dapperConnection.Query<SPPOInvoice>(query, null, null, true, null, null).AsList();
 
             }
@@ -186,9 +186,9 @@ namespace EltaLin.DataLayer
             SPPOInvoice inv = new SPPOInvoice();
             try
             {
-                string query = "Select InvoiceId,InvoiceNo SPPOInvoiceNo,V.VendorId VendorCode,(vd.VendorCode+','+VendorName)VendorName,\r\n                                     PONo SPPONo, CCCode,(CCCode + ',' + CC_Name) CCName,DCACode,SubDCA SubDCACode,REPLACE(CONVERT(VARCHAR,InvoiceDate, 106), ' ', '-')SPPOInvoiceDate,REPLACE(CONVERT(VARCHAR,InvMakingDate, 106), ' ', '-')  SPPOInvoiceMakingDate,CONVERT(numeric(18, 2), BasicValue) SPPOBasicValue,V.Remarks Description,\r\n                                     CONVERT(numeric(18, 2), Retention)Retention, CONVERT(numeric(18, 2), Hold)Hold, CONVERT(numeric(18, 2), NetAmount)NetAmount,\r\n                                     CONVERT(numeric(18, 2), Advance)Advance,VendorGSTNo VendorGST,CompanyGST CompanyGST,\r\n                                     ApprovedUsers ApprovedUser,V.WorkFlowLevelId MOID,\r\n                                     CONVERT(numeric(18, 2), Total) InvoiceValue,V.Status Status,V.IsTaxApplicable as TaxApplicable from VendorInvoice V\r\n                                     join Cost_Center C on c.CC_Code = V.CCCode\r\n                                     join VendorDetails vd on vd.VendorCode = V.VendorId\r\n                                     where V.InvoiceNo = @InvoiceNo";
+                string query = "Select InvoiceId,InvoiceNo SPPOInvoiceNo,V.VendorId VendorCode,CONCAT(vd.VendorCode,',',VendorName)VendorName,\r\n                                     PONo SPPONo, CCCode,CONCAT(CCCode,',',CC_Name) CCName,DCACode,SubDCA SubDCACode,REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'), ' ', '-')SPPOInvoiceDate,REPLACE(DATE_FORMAT(InvMakingDate,'%d %b %Y'), ' ', '-')  SPPOInvoiceMakingDate,CAST(BasicValue AS DECIMAL(18,2)) SPPOBasicValue,V.Remarks Description,\r\n                                     CAST(Retention AS DECIMAL(18,2))Retention, CAST(Hold AS DECIMAL(18,2))Hold, CAST(NetAmount AS DECIMAL(18,2))NetAmount,\r\n                                     CAST(Advance AS DECIMAL(18,2))Advance,VendorGSTNo VendorGST,CompanyGST CompanyGST,\r\n                                     ApprovedUsers ApprovedUser,V.WorkFlowLevelId MOID,\r\n                                     CAST(Total AS DECIMAL(18,2)) InvoiceValue,V.Status Status,V.IsTaxApplicable as TaxApplicable from VendorInvoice V\r\n                                     join Cost_Center C on c.CC_Code = V.CCCode\r\n                                     join VendorDetails vd on vd.VendorCode = V.VendorId\r\n                                     where V.InvoiceNo = @InvoiceNo";
                 inv = dapperConnection.QuerySingle<SPPOInvoice>(query, new { InvoiceNo }, null, null, null);
-                string query2 = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('GST')";
+                string query2 = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('GST')";
                 inv.TaxList = dapperConnection.Query<InvoiceTaxDetails>(query2, new { InvoiceNo }, null, true, null, null).AsList();
                 if (inv.TaxList.Count == 1)
                 {
@@ -226,9 +226,9 @@ namespace EltaLin.DataLayer
 
                     }
                 }
-                string chargeQuery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Other')";
+                string chargeQuery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Other')";
                 inv.OtherChargeList = dapperConnection.Query<OtherDeductionDetails>(chargeQuery, new { InvoiceNo }, null, true, null, null).AsList();
-                string deductionQuery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Deduction')";
+                string deductionQuery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Deduction')";
                 inv.DeductionList = dapperConnection.Query<OtherDeductionDetails>(deductionQuery, new { InvoiceNo }, null, true, null, null).AsList();
             }
             catch (Exception ex)
@@ -346,7 +346,7 @@ namespace EltaLin.DataLayer
                 ud = dapperConnection.QuerySingleOrDefault<UserData>(role, null, null, null, null);
                 if (ud.ApplicableForCC == "Yes")
                 {
-                    string CC = "select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from UserCostCenters U\r\n                                             join Cost_Center cc on cc.CC_Code = U.CCCode\r\n                                             join VendorInvoice v on v.CCCode = u.CCCode where UserId = @Userid and RoleId = @Roleid and v.Status = 'Approved'";
+                    string CC = "select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from UserCostCenters U\r\n                                             join Cost_Center cc on cc.CC_Code = U.CCCode\r\n                                             join VendorInvoice v on v.CCCode = u.CCCode where UserId = @Userid and RoleId = @Roleid and v.Status = 'Approved'";
                     ccl = dapperConnection.Query<CostCenter>(CC, new { Userid, Roleid }, null, true, null, null).ToList();
                     ud.CCList = ccl;
                 }

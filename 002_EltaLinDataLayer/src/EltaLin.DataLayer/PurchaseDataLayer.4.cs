@@ -146,7 +146,7 @@ namespace EltaLin.DataLayer
             {
                 string sqlQuery = @"Select SPPOId,SPPONo,CCCode,VendorName,TotalValue,S.Status Status,S.VendorCode VendorCode,POStatus from SPPODetails S 
                     inner join VendorDetails v on v.VendorCode=S.VendorCode where  S.status in ('Approved') and POStatus not in ('Open','Closed')
-                  and S.POStatus in (select CONVERT(varchar(20),LevelOfApproval-1) from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=330)";
+                  and S.POStatus in (select CAST(LevelOfApproval-1 AS CHAR) from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=330)";
                 saveVer = (dapperConnection.Query<SPPO>(sqlQuery, new { Roleid = Roleid.ToString() })).AsList();
             }
             catch (Exception ex)

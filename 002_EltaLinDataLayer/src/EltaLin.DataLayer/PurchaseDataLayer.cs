@@ -52,14 +52,14 @@ namespace EltaLin.DataLayer
                     commandType: CommandType.StoredProcedure);
 
 
-                const string CCItems = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from UserCostCenters U
+                const string CCItems = @"Select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from UserCostCenters U
                                     join Cost_Center cc on cc.CC_Code = U.CCCode
                                     join VendorInvoice v on v.CCCode = u.CCCode 
                                     where UserId = @UserId and RoleId = @RoleId and 
                                      CC_Status='Open' and cc.Status!='Rejected' and v.Status = 'Approved'
                                      GROUP by CC_Code,CC_Name ORDER BY
 	                                    CASE WHEN CC_Code='CCC' THEN CC_Code end ASC ,CASE WHEN CC_Code!='CCC' 
-	                                    THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+	                                    THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                 
                 CC = dapperConnection.Query<CostCenter>(CCItems, new { UserId = Userid, RoleId = Roleid },commandType: CommandType.Text).ToList();
                 UserData.UserCClist = CC;
@@ -94,7 +94,7 @@ namespace EltaLin.DataLayer
             List<CostCenter> CCLst = new List<CostCenter>();
             try
             {
-                const string CCItems = @"Select distinct CC_Code,(CC_Code+' , '+CC_Name) CC_Name from  Cost_Center cc 
+                const string CCItems = @"Select distinct CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from  Cost_Center cc 
                                   where CC_Code!=@CurrentCC and Status = 'Approved' and CC_status='Open'";
 
                 CCLst = dapperConnection.Query<CostCenter>(CCItems, new { CurrentCC = CurrentCC ?? "" }).ToList();
@@ -164,9 +164,9 @@ namespace EltaLin.DataLayer
             List<POQuantityData> CCLst = new List<POQuantityData>();
             try
             {
-                const string POQTYItems = @"Select il.IndentListId IndentListId,il.itemcode itemcode,itemname itemname,specification specification,dcacode,subdcacode,Replace(basicprice,'.00','')basicprice,units,Replace(isnull(il.quantity,0)-isnull(il.TransferredQty,0),'.00','')quantity,quantity Requestedqty
+                const string POQTYItems = @"Select il.IndentListId IndentListId,il.itemcode itemcode,itemname itemname,specification specification,dcacode,subdcacode,Replace(basicprice,'.00','')basicprice,units,Replace(IFNULL(il.quantity,0)-IFNULL(il.TransferredQty,0),'.00','')quantity,quantity Requestedqty
                     from((Select itemcode,itemname,specification,dcacode,subdcacode,units from itemcodes ic 
-                    join itemcodecreation icc on substring(ic.itemcode,1,3)=icc.categorycode+icc.majorgroupcode)i
+                    join itemcodecreation icc on substring(ic.itemcode,1,3)=CONCAT(icc.categorycode,icc.majorgroupcode))i
                      right outer join (Select IndentListId,itemcode,quantity,BasicPrice,TransferredQty from indentlist i where  
                      indentno=@IndentNo AND quantity!=0 )il on i.itemcode=il.itemcode) ORDER BY IndentListId Asc";
 
@@ -327,7 +327,7 @@ namespace EltaLin.DataLayer
             List<SupplierPO> PODetails = new List<SupplierPO>();
             try
             {
-                string Get = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(CONVERT(VARCHAR, RefDate, 106), ' ', '-') RefDate,CCCode,VendorName from SupplierPO SP where  status not in ('Approved','Rejected') and Status in 
+                string Get = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(DATE_FORMAT(RefDate,'%d %b %Y'), ' ', '-') RefDate,CCCode,VendorName from SupplierPO SP where  status not in ('Approved','Rejected') and Status in 
                 (select LevelOfApproval-1 from WorkFlowLevels where UserRoleID=@Roleid and MasterOperationID=SP.WorkFlowLevelId)";
 
                 PODetails = dapperConnection.Query<SupplierPO>(Get, new { Roleid = Roleid }).AsList();
@@ -347,8 +347,8 @@ namespace EltaLin.DataLayer
             List<POQuantityData> POQTY = new List<POQuantityData>();
             try
             {
-                string Get = @"Select PoNo,REPLACE(CONVERT(VARCHAR, PoDate, 106), ' ', '-')PoDate,REPLACE(CONVERT(VARCHAR, PoExpiryDate, 106), ' ', '-')POExpireDate,sp.VendorName,RefNo,
-                REPLACE(CONVERT(VARCHAR, RefDate, 106), ' ', '-')RefDate,IndentNo,sp.Remarks,CONVERT(numeric(18, 2), Amount) Amount,sp.Status,CCCode,SiteAddress SiteAddress1,
+                string Get = @"Select PoNo,REPLACE(DATE_FORMAT(PoDate,'%d %b %Y'), ' ', '-')PoDate,REPLACE(DATE_FORMAT(PoExpiryDate,'%d %b %Y'), ' ', '-')POExpireDate,sp.VendorName,RefNo,
+                REPLACE(DATE_FORMAT(RefDate,'%d %b %Y'), ' ', '-')RefDate,IndentNo,sp.Remarks,CAST(Amount AS DECIMAL(18,2)) Amount,sp.Status,CCCode,SiteAddress SiteAddress1,
                 SiteAddress2,ContactPerson Contact,sp.MobileNo SiteMobileNo,InvAddress InvAddress1,InvAddress2,Invgstno GstNo,InvMobileno MobileNo,
 				DcaCode,sp.WorkFlowLevelId MOID,ApprovedUser,REPLACE(REPLACE(IsSingleMRR, 0, 'No'), 1, 'YES') AS MRRType,
 				Address VendorAddress,sp.VendorCode,PaymentType
@@ -361,8 +361,8 @@ namespace EltaLin.DataLayer
 
 
                 const string PODQTY = @"Select p.ItemCode itemcode,ItemName itemname,Specification specification,Quantity quantity,
-                                    CONVERT(numeric(18, 2), p.BasicPrice)  basicprice,
-                                    CONVERT(numeric(18, 2), QuotedPrice)  quotedprice,CONVERT(numeric(18, 2), NewBasicprice)NewBasicprice,CONVERT(numeric(18, 2), Amount) Amount,Units from PODetails p
+                                    CAST(p.BasicPrice AS DECIMAL(18,2))  basicprice,
+                                    CAST(QuotedPrice AS DECIMAL(18,2))  quotedprice,CAST(NewBasicprice AS DECIMAL(18,2))NewBasicprice,CAST(Amount AS DECIMAL(18,2)) Amount,Units from PODetails p
                                     join ItemCodes ic on p.ItemCode=ic.ItemCode
                                     where indentno=@IndentNo and PoNo=@PONo";
                 POQTY = dapperConnection.Query<POQuantityData>(PODQTY, new { IndentNo = IndentNo, PONo = PONo }).AsList();

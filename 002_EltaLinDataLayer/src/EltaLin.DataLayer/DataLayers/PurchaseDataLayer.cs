@@ -251,8 +251,8 @@ public MRRVendorDetails GetVendorDetailsbyMRR(string MRRNo)
                 vend = dapperConnection.QuerySingleOrDefault<MRRVendorDetails>(sql, param: new { MRRNo = MRRNo }, commandType: CommandType.StoredProcedure);
                 string txnos = "Select TaxId as TaxNoID,TaxNo as TaxNoName from Taxes where TaxFor=@VendorCode and Status='Approved' and TaxType in ('Supplier')";
                 taxnos = dapperConnection.Query<TaxNo>(txnos, new { VendorCode = vend.VendorCode }).ToList();
-                string isasset = @"select top 1 Substring(il.ItemCode,1,1) from IndentList il join SupplierPO sp on il.IndentNo=sp.indentno where sp.IndentNo=(
-                                        Select IndentNo from SupplierPO where PoNo=@PONo)";
+                string isasset = @"select Substring(il.ItemCode,1,1) from IndentList il join SupplierPO sp on il.IndentNo=sp.indentno where sp.IndentNo=(
+                                        Select IndentNo from SupplierPO where PoNo=@PONo) LIMIT 1";
                 var ifasset = dapperConnection.QuerySingleOrDefault<int>(isasset, new { PONo = vend.PONo });
 
                 if (ifasset == 1)
@@ -303,7 +303,7 @@ public SupplierPOInvoice GetItemsbyMRRNo(string Gstno, string Vendorgstno, strin
                 {
                     //Check the Gst no of company and vendor states ae same or different (for CGST -SGST/IGST)
                     string stateappliesql = "spCheckGSTStates";
-                    isinterstate = dapperConnection.QuerySingleOrDefault<bool>(stateappliesql, param: new { Gstno = Gstno, Vendorgstno = Vendorgstno,VendorType= VendorType }, commandType: CommandType.StoredProcedure);
+                    isinterstate = dapperConnection.QuerySingleOrDefault<bool>(stateappliesql, param: new { CompanyGST = Gstno, VendorGST = Vendorgstno,VendorType= VendorType }, commandType: CommandType.StoredProcedure);
 
                     string sql = "spGetItemsforSuplierPOGrid";
                     newmrrlist = dapperConnection.Query<MRRItemData>(sql, param: new { Gstno = Gstno, Vendorgstno = Vendorgstno, Mrrno = Mrrno }, commandType: CommandType.StoredProcedure).ToList();

@@ -26,7 +26,7 @@ namespace EltaLin.DataLayer
                 string query = "spCheckGSTStates";
                var res = dapperConnection.QuerySingleOrDefault<bool>(query,new
                 {
-                    @CompanyGST= CompanyGST, @VendorClientGSTNo= VendorClientGSTNo, @VendorOrClient= VendorOrClient
+                    @CompanyGST= CompanyGST, @VendorGST= VendorClientGSTNo, @VendorOrClient= VendorOrClient
                 }, null, null, CommandType.StoredProcedure);
 
                  query = "spGetConfigDCASDCAforInvoice";

@@ -527,7 +527,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string storedProcedure = "spGetBudgetCCForSPPO";
-                CostCenters = dapperConnection.Query<CostCenter>(storedProcedure).AsList();
+                CostCenters = dapperConnection.Query<CostCenter>(storedProcedure, commandType: CommandType.StoredProcedure).AsList();
 
             }
             catch (Exception ex)
@@ -544,7 +544,7 @@ namespace EltaLin.DataLayer
             string date = "";
             try
             {
-                string sql = "Select REPLACE(CONVERT(VARCHAR, Date, 106), ' ', '-')  from VendorDetails where VendorCode=@VendorCode  ";
+                string sql = "Select REPLACE(DATE_FORMAT(Date,'%d %b %Y'), ' ', '-')  from VendorDetails where VendorCode=@VendorCode  ";
                 date = dapperConnection.QuerySingle<string>(sql, new { VendorCode = VendorCode });
 
             }

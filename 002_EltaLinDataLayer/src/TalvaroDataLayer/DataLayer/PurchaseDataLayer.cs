@@ -71,7 +71,7 @@ namespace EltaLin.DataLayer
             List<InvoiceTaxDeductionDetails> lstInv = new List<InvoiceTaxDeductionDetails>();
             try
             {
-                string qry = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount,Type,Balance from VendorTaxes where InvoiceNo=@InvoiceNo ";
+                string qry = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount,Type,Balance from VendorTaxes where InvoiceNo=@InvoiceNo ";
                 lstInv = dapperConnection.Query<InvoiceTaxDeductionDetails>(qry, new { InvoiceNo = InvoiceNo }).ToList();
             }
             catch (Exception ex)
@@ -105,7 +105,7 @@ namespace EltaLin.DataLayer
                                                                 InvNumber = InvNumber
                                                             },
                                                             commandType: CommandType.StoredProcedure);
-                 string qry2 = @"Select REPLACE(CONVERT(VARCHAR,TransactionDate, 106), ' ', '-') TransactionDate,CONVERT(numeric(18,2),Amount) Amount
+                 string qry2 = @"Select REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') TransactionDate,CAST(Amount AS DECIMAL(18,2)) Amount
                                     from BankTransactions bt join BankTransactionsLog bl on bl.TransactionRefNo=bt.TransactionRefNo
                                     where TypeOfTransactionId=27 and TransactionStatus='Approved' and No=@InvNumber";
                  referlst.AdvPaymentlist = dapperConnection.Query<AdvanceTransaction>(qry2, new { InvNumber = InvNumber }).ToList();

@@ -107,8 +107,8 @@ namespace EltaLin.DataLayer
 
 
 
-                var sppi = "Select SPPOItemId,st.SPPONo SPPONo,Description,st.Unit Unit,CONVERT(numeric(18,2),st.Rate) Rate,CONVERT(numeric(18,2),st.Quantity) " +
-                           "Quantity,CONVERT(numeric(18,2),st.ClientRate) ClientRate,CONVERT(numeric(18,2),st.PRWRate) PRWRate,CONVERT(numeric(18,2),Amount) Amount " +
+                var sppi = "Select SPPOItemId,st.SPPONo SPPONo,Description,st.Unit Unit,CAST(st.Rate AS DECIMAL(18,2)) Rate,CAST(st.Quantity AS DECIMAL(18,2)) " +
+                           "Quantity,CAST(st.ClientRate AS DECIMAL(18,2)) ClientRate,CAST(st.PRWRate AS DECIMAL(18,2)) PRWRate,CAST(Amount AS DECIMAL(18,2)) Amount " +
                            "from SPPOItems st " +
                            "inner join SPPODetails sp on sp.SPPONo=st.SPPONo where sp.SPPONo=@Sppono and CCCode=@CCCode and VendorCode=@VendorCode";
 

@@ -26,10 +26,10 @@ namespace EltaLin.DataLayer
                 InvoiceValues = dapperConnection.QuerySingle<SupplierPOInvoice>(Query, new { InvoiceNumber = InvoiceNo,}, commandType: CommandType.StoredProcedure);
 
                 string gstvalidate = "spCheckGSTStates";
-                igstapplicable = dapperConnection.QuerySingleOrDefault<bool>(gstvalidate, new { CompGST = InvoiceValues.CompanyGST, VendGST = InvoiceValues.VendorGST,Type=InvoiceValues.VendorType}, commandType: CommandType.StoredProcedure);
+                igstapplicable = dapperConnection.QuerySingleOrDefault<bool>(gstvalidate, new { CompanyGST = InvoiceValues.CompanyGST, VendorGST = InvoiceValues.VendorGST,Type=InvoiceValues.VendorType}, commandType: CommandType.StoredProcedure);
 
                 string Query1 = "spGetItemsforSuplierPOGrid";
-                items = dapperConnection.Query<MRRItemData>(Query1, new { CompGST = InvoiceValues.CompanyGST, VendGST = InvoiceValues.VendorGST, Mrr = InvoiceValues.MRR }, buffered: true, commandType: CommandType.StoredProcedure).ToList();
+                items = dapperConnection.Query<MRRItemData>(Query1, new { CompGST = InvoiceValues.CompanyGST, VendGST = InvoiceValues.VendorGST, Mrrno = InvoiceValues.MRR }, buffered: true, commandType: CommandType.StoredProcedure).ToList();
                 decimal basicTotal = 0;
                 decimal CgstTotal = 0;
                 decimal SgstTotal = 0;
@@ -124,10 +124,10 @@ namespace EltaLin.DataLayer
                   }
                 InvoiceValues.InvoiceValue = InvoiceValues.InvGSTTotal + InvoiceValues.BasicValue;
 
-                string otherchargesquery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in (" + "'" + "Other" + "'" + ")";
+                string otherchargesquery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in (" + "'" + "Other" + "'" + ")";
                 InvoiceValues.OtherChargeList = dapperConnection.Query <OtherDeductionDetails>(otherchargesquery, new { InvoiceNo = InvoiceNo }, buffered: true).AsList<OtherDeductionDetails>();
 
-                string deductionsquery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in (" + "'" + "Deduction" + "'" + ")";
+                string deductionsquery = "Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in (" + "'" + "Deduction" + "'" + ")";
                 InvoiceValues.DeductionList = dapperConnection.Query<OtherDeductionDetails>(deductionsquery, new { InvoiceNo = InvoiceNo }, buffered: true).AsList<OtherDeductionDetails>();
 
             }

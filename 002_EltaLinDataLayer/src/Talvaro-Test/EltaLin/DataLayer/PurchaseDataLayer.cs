@@ -77,8 +77,8 @@ namespace EltaLin.DataLayer
             try
             {
 
-                string strSql = @" Select b.TransactionRefNo TransactionRefNo,CONVERT(numeric(18,2),Debit) TransactionAmount,
-                        REPLACE(CONVERT(VARCHAR,TransactionDate, 106), ' ', '-')TransactionDate,TransactionStatus,WorkFlowLevelId MOID from BankTransactions b
+                string strSql = @" Select b.TransactionRefNo TransactionRefNo,CAST(Debit AS DECIMAL(18,2)) TransactionAmount,
+                        REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')TransactionDate,TransactionStatus,WorkFlowLevelId MOID from BankTransactions b
                         where TypeOfTransactionId=(Select PaymentTypeID from PaymentType where PaymentTypeName='TDS')
                         and  TransactionStatus 
                         not in ('Approved','Rejected')   and TransactionStatus in 
@@ -98,8 +98,8 @@ namespace EltaLin.DataLayer
             TDSPayData TDSPayData = new TDSPayData();
             try
             {
-                string strSql = @"Select distinct b.TransactionRefNo TransactionRefNo,CONVERT(numeric(18,2),Debit) TransactionAmount,
-                       REPLACE(CONVERT(VARCHAR,TransactionDate, 106), ' ', '-')TransactionDate,b.BankId,BankName Name,ModeOfPay,ApprovalNote Remarks,Number,b.WorkFlowLevelId MOID 
+                string strSql = @"Select distinct b.TransactionRefNo TransactionRefNo,CAST(Debit AS DECIMAL(18,2)) TransactionAmount,
+                       REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-')TransactionDate,b.BankId,BankName Name,ModeOfPay,ApprovalNote Remarks,Number,b.WorkFlowLevelId MOID 
                        from BankTransactions b 
                        join BankDetails bd on bd.BankId=b.BankID where TransactionRefNo=@Transactionno";
                 TDSPayData.TransactionData = dapperConnection.QuerySingleOrDefault<VendorTDSPayment>(strSql, new { @Transactionno = Transactionno ?? "" });
@@ -149,7 +149,7 @@ namespace EltaLin.DataLayer
             List<ExchangeITems> exItems = new List<ExchangeITems>();
             try
             {
-                string itemPO = "select top 1 ItemCode from PODetails where ItemCode like '1%'  and PONo=@PONo";
+                string itemPO = "select ItemCode from PODetails where ItemCode like '1%'  and PONo=@PONo LIMIT 1";
                 string itemSAP = dapperConnection.QuerySingle<string>(itemPO, new { @PONo = PONo ?? "" }) + "%";
                 string itemSql = "Select ItemCode,ItemCode itemcodeDesc from Masterdata where itemCode like @ItemCode  and Status='Active'";
                 exItems = dapperConnection.Query<ExchangeITems>(itemSql, new { @ItemCode = itemSAP }).ToList();
