@@ -436,7 +436,7 @@ RETURN DATE_FORMAT(d, '%d-%b-%Y') //
 -- Item n of a list, as a number (0 when empty).
 CREATE FUNCTION ListNum(list LONGTEXT, n INT) RETURNS DECIMAL(18,2) DETERMINISTIC
 RETURN CAST(IFNULL(NULLIF(ListItem(list, n), ''), '0') AS DECIMAL(18,2)) //
--- A new reference: prefix and a zero-padded number.
+-- A new reference: prefix and a zero-padded number (no '/', so that it can stand in a route's path).
 CREATE FUNCTION PurRef(prefix VARCHAR(50), n INT) RETURNS VARCHAR(100) DETERMINISTIC
 RETURN CONCAT(prefix, LPAD(n, 4, '0')) //
 
@@ -563,7 +563,7 @@ BEGIN
     ELSE
       INSERT INTO SPPODetails (SPPONo, VendorCode, CCCode, DCACode, SubDCACode, PODate, POCompletionDate, TotalValue, Balance, Terms, CreatedBy)
       VALUES (UUID(), Vendorcode, CCCode, Dcacode, Subdcacode, PurDate(Podate), PurDate(Pocompetiondate), Povalue, Povalue, Terms, Createdby);
-      SET pono = PurRef(CONCAT('SPPO/', IFNULL(CCCode, ''), '/'), LAST_INSERT_ID());
+      SET pono = PurRef(CONCAT('SPPO-', IFNULL(CCCode, ''), '-'), LAST_INSERT_ID());
       UPDATE SPPODetails s SET s.SPPONo = pono WHERE s.SPPOId = LAST_INSERT_ID();
     END IF;
     IF pono IS NULL THEN
@@ -798,7 +798,7 @@ BEGIN
       Remarks, NewpricetotalAmount, StandardpricePOtotal, NewpricetotalAmount, CCCode,
       (SELECT MAX(icc.dcacode) FROM itemcodecreation icc WHERE CONCAT(icc.categorycode, icc.majorgroupcode) = LEFT(ListItem(Itemcodes, 1), 3)),
       SiteAddress, SiteAddress2, ContactPerson, Mobilenum, InvAddress, InvAddress2, Invgstno, Invmobilenum, PaymentType, Createdby);
-    SET pono = PurRef(CONCAT(IFNULL(CCCode, ''), '/PO/'), LAST_INSERT_ID());
+    SET pono = PurRef(CONCAT(IFNULL(CCCode, ''), '-PO-'), LAST_INSERT_ID());
     UPDATE SupplierPO sp SET sp.PONo = pono WHERE sp.Id = LAST_INSERT_ID();
     WHILE i <= ListCount(Itemcodes) DO
       INSERT INTO PODetails (PONo, IndentNo, IndentListId, ItemCode, Quantity, BasicPrice, QuotedPrice, NewBasicprice, StandardAmount, Amount)
@@ -872,7 +872,7 @@ BEGIN
     INSERT INTO MRRDetails (MRRNo, PONo, CCCode, VendorCode, ReceiptDate, RaisedQty, ReceivedQty, Remarks, OldMRRNo, CreatedBy)
     SELECT UUID(), sp.PONo, sp.CCCode, sp.VendorCode, IFNULL(PurDate(p_Date), NOW()), NULLIF(p_Raised, ''), NULLIF(p_Recv, ''),
       p_Remarks, p_OldMrr, p_Createdby FROM SupplierPO sp WHERE sp.PONo = p_PONo;
-    SET p_MRRNo = PurRef('MRR/', LAST_INSERT_ID());
+    SET p_MRRNo = PurRef('MRR-', LAST_INSERT_ID());
     UPDATE MRRDetails m SET m.MRRNo = p_MRRNo WHERE m.MRRId = LAST_INSERT_ID();
     WHILE i <= ListCount(p_Ids) DO
       INSERT INTO MRRItems (MRRNo, PODetailId, ItemCode, Quantity, AssetQty, BasicPrice, GSTPercent)
@@ -1318,7 +1318,7 @@ BEGIN
       PartyCode, Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (UUID(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), NULLIF(p_BankId, ''),
       IFNULL(p_BankorCash, 'Bank'), p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
-    SET ref = PurRef('VP/', LAST_INSERT_ID());
+    SET ref = PurRef('VP-', LAST_INSERT_ID());
     UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.Id = LAST_INSERT_ID();
     IF p_Kind = 'Vendor Advance' THEN
       WHILE i <= ListCount(p_POs) DO
@@ -1513,7 +1513,7 @@ BEGIN
       Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (UUID(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = 'TDS'), BankID, 'Bank', ModeOfPay, PayNo,
       IFNULL(PurDate(PaymentDate), NOW()), PaymentAmount, Remarks, '0', 1608, Createdby);
-    SET ref = PurRef('TDS/', LAST_INSERT_ID());
+    SET ref = PurRef('TDS-', LAST_INSERT_ID());
     UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.Id = LAST_INSERT_ID();
     WHILE i <= ListCount(Ids) DO
       INSERT INTO BankTransactionsLog (TransactionRefNo, No, InvoiceNo, Amount, CCCode, DCACode, SubDCACode, Type)
