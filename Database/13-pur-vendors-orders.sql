@@ -1642,3 +1642,14 @@ CREATE PROCEDURE spGetBudgetCCForSPPO()
 SELECT DISTINCT c.CC_Code, CONCAT(c.CC_Code, ' , ', c.CC_Name) CC_Name
 FROM Cost_Center c JOIN DCABudget b ON b.CCCode = c.CC_Code AND b.Status = 'Approved' ORDER BY c.CC_Code //
 DELIMITER ;
+
+DELIMITER //
+-- CheckSPPOAmendDescriptions: 'Exists' when a new item's description is already an item of the
+-- SPPO, 'Insufficient' when the amount taken off is above its balance, else 'Valid'.
+CREATE PROCEDURE CheckNewItemDescriptionsforAmend(IN VendorCode VARCHAR(50), IN CCCode VARCHAR(50), IN SPPONo VARCHAR(100),
+  IN SubstractAmount DOUBLE, IN NewItemDescriptions LONGTEXT)
+SELECT CASE
+  WHEN EXISTS (SELECT 1 FROM SPPOItems si WHERE si.SPPONo = SPPONo AND FIND_IN_SET(si.Description, NewItemDescriptions)) THEN 'Exists'
+  WHEN IFNULL(SubstractAmount, 0) > IFNULL((SELECT s.Balance FROM SPPODetails s WHERE s.SPPONo = SPPONo), 0) THEN 'Insufficient'
+  ELSE 'Valid' END //
+DELIMITER ;
