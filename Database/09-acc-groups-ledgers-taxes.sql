@@ -171,16 +171,6 @@ CREATE TABLE IF NOT EXISTS CapitalAccounts (
   Amount DECIMAL(18,2) NULL
 );
 
--- borrowed: VendorInvoice (owner 13)
-CREATE TABLE IF NOT EXISTS VendorInvoice (
-  InvoiceId INT AUTO_INCREMENT PRIMARY KEY,
-  InvoiceNo VARCHAR(100) NULL,
-  SubDCA VARCHAR(50) NULL,
-  InvoiceDate DATETIME NULL,
-  Total DECIMAL(18,2) NULL,
-  Status VARCHAR(50) NOT NULL DEFAULT '0'
-);
-
 -- borrowed: CompanyDepreciation (owner 08): the depreciation percentage of a sub-DCA's assets in
 -- a financial year (SaveCompanyDepreciationConfig).
 CREATE TABLE IF NOT EXISTS CompanyDepreciation (

@@ -33,8 +33,8 @@ INSERT INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES
   (1, 'Invoice Service'), (2, 'Advance'), (3, 'Retention'), (4, 'Hold'), (6, 'General'), (9, 'CCBankDeposit'), (11, 'FDOpen'), (12, 'FDPartial'), (13, 'FDClose'), (14, 'FDInterest'),
   (15, 'Withdraw'), (16, 'BankTransfer'), (17, 'UnsecuredLoanNew'), (18, 'UnsecuredLoanExisting'),
   (19, 'UnsecuredLoanReturn'), (20, 'CentralDayBook'), (21, 'TermLoan'), (22, 'TermLoanPayment'),
-  (26, 'TDS'), (27, 'Vendor Invoice'),
-  (28, 'Vendor Advance');
+  (26, 'TDS'), (27, 'Vendor Advance'),
+  (28, 'Vendor Invoice');
 
 CREATE TABLE BankDetails (
   BankId INT AUTO_INCREMENT PRIMARY KEY,
@@ -63,9 +63,12 @@ CREATE TABLE BankDetails (
 
 CREATE TABLE BankTransactions (
   BankTransactionId INT AUTO_INCREMENT PRIMARY KEY,
+  BankorCash VARCHAR(10) NULL,
+  CCCode VARCHAR(50) NULL,
+  PartyCode VARCHAR(50) NULL,
   VerificationStatus VARCHAR(50) NULL,
   VerificationRemarks VARCHAR(500) NULL,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   BankID INT NOT NULL,
   TypeOfTransactionId INT NOT NULL,
   ModeOfPay VARCHAR(50) NULL,
@@ -85,7 +88,12 @@ CREATE TABLE BankTransactions (
 -- The other side of a bank transaction: a cost centre, a payee, an FD number, a bank.
 CREATE TABLE BankTransactionsLog (
   Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo BIGINT NOT NULL,
+  CCCode VARCHAR(50) NULL,
+  DCACode VARCHAR(50) NULL,
+  SubDCACode VARCHAR(50) NULL,
+  InvoiceNo VARCHAR(100) NULL,
+  Type VARCHAR(50) NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   No VARCHAR(100) NULL,
   Amount DECIMAL(18,2) NULL
 );
@@ -243,7 +251,7 @@ CREATE TABLE TermLoanPayment (
 
 CREATE TABLE UnsecuredLoan (
   UnsecuredLoadId INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   LoanNumber VARCHAR(50) NOT NULL,
   Name VARCHAR(200) NULL,
   Amount DECIMAL(18,2) NULL,
@@ -261,7 +269,7 @@ CREATE TABLE UnsecuredLoan (
 CREATE TABLE FixedDeposit (
   FDRId INT AUTO_INCREMENT PRIMARY KEY,
   FDRNumber VARCHAR(50) NOT NULL,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   FDBeginDate DATETIME NULL,
   FDEndDate DATETIME NULL,
   FDValue DECIMAL(18,2) NOT NULL DEFAULT 0,
@@ -277,7 +285,7 @@ CREATE TABLE FixedDeposit (
 -- Principal and interest paid out of a fixed deposit by a partial or closing withdrawal.
 CREATE TABLE FDPayments (
   Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   FDRNumber VARCHAR(50) NOT NULL,
   PaymentType VARCHAR(20) NOT NULL,
   Value DECIMAL(18,2) NOT NULL DEFAULT 0,
@@ -286,7 +294,7 @@ CREATE TABLE FDPayments (
 
 CREATE TABLE FDDeduction (
   Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   DeductionType VARCHAR(50) NOT NULL,
   CCCode VARCHAR(50) NULL,
   DCACode VARCHAR(50) NULL,
@@ -296,7 +304,7 @@ CREATE TABLE FDDeduction (
 
 CREATE TABLE FDMonthlyInterest (
   Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo BIGINT NOT NULL,
+  TransactionRefNo VARCHAR(50) NOT NULL,
   FDRNumber VARCHAR(50) NOT NULL,
   InterestDate DATETIME NULL,
   InterestValue DECIMAL(18,2) NOT NULL DEFAULT 0
@@ -320,7 +328,7 @@ RETURN COALESCE(
 
 -- The next transaction reference number of BankTransactions.
 CREATE FUNCTION BLNextRefNo() RETURNS BIGINT READS SQL DATA
-RETURN (SELECT IFNULL(MAX(t.TransactionRefNo), 100000) + 1 FROM BankTransactions t) //
+RETURN (SELECT IFNULL(MAX(CAST(t.TransactionRefNo AS UNSIGNED)), 100000) + 1 FROM BankTransactions t) //
 
 -- A cheque number of a cheque book leaf (Cheque_Nos.Id), marked used.
 CREATE FUNCTION BLUseCheque(p_Id VARCHAR(20)) RETURNS VARCHAR(50) MODIFIES SQL DATA

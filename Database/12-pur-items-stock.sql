@@ -13,18 +13,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
  (1508, 'AssetAllocation', 'Employee asset allocation'),
  (1509, 'AssetDeAllocation', 'Employee asset de-allocation');
 
--- borrowed: SupplierPO (owner 13)
-CREATE TABLE IF NOT EXISTS SupplierPO (
-  PoNo VARCHAR(100) NOT NULL,
-  IndentNo VARCHAR(100) NULL,
-  CCCode VARCHAR(50) NULL,
-  VendorName VARCHAR(200) NULL,
-  TransitType VARCHAR(50) NULL,
-  TransitDays INT NULL,
-  TransitDate DATETIME NULL,
-  Status VARCHAR(50) NULL
-);
-
 CREATE TABLE ItemCategory (
   Id INT AUTO_INCREMENT PRIMARY KEY,
   CategoryCode VARCHAR(20) NOT NULL UNIQUE,
@@ -70,6 +58,7 @@ CREATE TABLE HSNSACCodes (
 
 CREATE TABLE ItemCodes (
   Id INT AUTO_INCREMENT PRIMARY KEY,
+  GSTPercent DECIMAL(18,2) NULL,
   ItemCode VARCHAR(50) NOT NULL UNIQUE,
   ItemName VARCHAR(300) NOT NULL,
   ItemCodeType VARCHAR(20) NULL,

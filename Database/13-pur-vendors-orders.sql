@@ -13,139 +13,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1608, 'TDSPayment', 'TDS payments'),
   (1609, 'VendorMRR', 'Vendor transfer receipts (MRR)');
 
--- borrowed: DCA (owner 08)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NOT NULL,
-  DCAName VARCHAR(200) NULL,
-  Status VARCHAR(50) NULL DEFAULT 'Approved',
-  DCAStatus VARCHAR(20) NULL DEFAULT 'Open'
-);
--- borrowed: SubDCA (owner 08)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAID INT NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  SubDCAName VARCHAR(200) NULL,
-  ITCodeID INT NULL,
-  Status VARCHAR(50) NULL DEFAULT 'Approved',
-  SubDcaStatus VARCHAR(20) NULL DEFAULT 'Open'
-);
--- borrowed: DCABudget (owner 08)
-CREATE TABLE IF NOT EXISTS DCABudget (
-  DCABudgetId INT AUTO_INCREMENT PRIMARY KEY,
-  CCCode VARCHAR(50) NOT NULL,
-  DCACode VARCHAR(50) NOT NULL,
-  DCABudgetValue DECIMAL(18,2) NULL,
-  DCABudgetBalance DECIMAL(18,2) NULL,
-  Status VARCHAR(50) NULL
-);
--- borrowed: Taxes (owner 09)
-CREATE TABLE IF NOT EXISTS Taxes (
-  TaxId INT AUTO_INCREMENT PRIMARY KEY,
-  TaxNo VARCHAR(50) NOT NULL,
-  TaxFor VARCHAR(50) NULL,
-  TaxType VARCHAR(50) NULL,
-  StateId INT NULL,
-  Status VARCHAR(50) NULL
-);
--- borrowed: CountryStates (owner 09)
-CREATE TABLE IF NOT EXISTS CountryStates (
-  StateId INT AUTO_INCREMENT PRIMARY KEY,
-  StateName VARCHAR(100) NOT NULL
-);
--- borrowed: BankDetails (owner 10)
-CREATE TABLE IF NOT EXISTS BankDetails (
-  BankId INT AUTO_INCREMENT PRIMARY KEY,
-  BankName VARCHAR(200) NOT NULL,
-  Status VARCHAR(50) NULL DEFAULT 'Approved'
-);
--- borrowed: PaymentType (owner 10)
-CREATE TABLE IF NOT EXISTS PaymentType (
-  PaymentTypeID INT AUTO_INCREMENT PRIMARY KEY,
-  PaymentTypeName VARCHAR(100) NOT NULL
-);
--- borrowed: BankTransactions (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactions (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo VARCHAR(50) NOT NULL,
-  TypeOfTransactionId INT NULL,
-  BankID INT NULL,
-  BankorCash VARCHAR(10) NULL,
-  ModeOfPay VARCHAR(50) NULL,
-  Number VARCHAR(50) NULL,
-  TransactionDate DATETIME NULL,
-  Debit DECIMAL(18,2) NULL,
-  Credit DECIMAL(18,2) NULL,
-  CCCode VARCHAR(50) NULL,
-  PartyCode VARCHAR(50) NULL,
-  Remarks VARCHAR(500) NULL,
-  ApprovalNote VARCHAR(500) NULL,
-  TransactionStatus VARCHAR(50) NULL,
-  WorkFlowLevelId INT NULL,
-  CreatedBy VARCHAR(100) NULL,
-  CreatedOn DATETIME NULL DEFAULT CURRENT_TIMESTAMP
-);
--- borrowed: BankTransactionsLog (owner 10)
-CREATE TABLE IF NOT EXISTS BankTransactionsLog (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  TransactionRefNo VARCHAR(50) NOT NULL,
-  No VARCHAR(100) NULL,
-  Amount DECIMAL(18,2) NULL,
-  CCCode VARCHAR(50) NULL,
-  DCACode VARCHAR(50) NULL,
-  SubDCACode VARCHAR(50) NULL,
-  InvoiceNo VARCHAR(100) NULL,
-  Type VARCHAR(50) NULL
-);
--- borrowed: TermLoans (owner 10)
-CREATE TABLE IF NOT EXISTS TermLoans (
-  LoanNo VARCHAR(50) NOT NULL,
-  AgencyCode VARCHAR(50) NULL,
-  AgencyName VARCHAR(200) NULL,
-  Status VARCHAR(50) NULL
-);
--- borrowed: CashVouchers (owner 10)
-CREATE TABLE IF NOT EXISTS CashVouchers (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  VoucherCode VARCHAR(50) NOT NULL,
-  VoucherDate DATETIME NULL,
-  VoucherPaidDate DATETIME NULL,
-  FromCC VARCHAR(50) NULL,
-  ToCC VARCHAR(50) NULL,
-  CCCode VARCHAR(50) NULL,
-  Amount DECIMAL(18,2) NULL,
-  Remarks VARCHAR(500) NULL,
-  Status VARCHAR(50) NULL
-);
--- borrowed: Indents (owner 12)
-CREATE TABLE IF NOT EXISTS Indents (
-  IndentId INT AUTO_INCREMENT PRIMARY KEY,
-  IndentNo VARCHAR(100) NOT NULL,
-  CCCode VARCHAR(50) NULL,
-  Amount DECIMAL(18,2) NULL,
-  IndentType VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
-);
--- borrowed: IndentList (owner 12)
-CREATE TABLE IF NOT EXISTS IndentList (
-  IndentListId INT AUTO_INCREMENT PRIMARY KEY,
-  IndentNo VARCHAR(100) NOT NULL,
-  CCCode VARCHAR(50) NULL,
-  ItemCode VARCHAR(50) NULL,
-  Quantity DECIMAL(18,2) NULL,
-  BasicPrice DECIMAL(18,2) NULL,
-  TransferredQty DECIMAL(18,2) NULL DEFAULT 0
-);
--- borrowed: ItemCodes (owner 12)
-CREATE TABLE IF NOT EXISTS ItemCodes (
-  ItemCode VARCHAR(50) PRIMARY KEY,
-  ItemName VARCHAR(200) NULL,
-  Specification VARCHAR(500) NULL,
-  Units VARCHAR(50) NULL,
-  BasicPrice DECIMAL(18,2) NULL,
-  GSTPercent DECIMAL(18,2) NULL
-);
 -- borrowed: itemcodecreation (owner 12)
 CREATE TABLE IF NOT EXISTS itemcodecreation (
   Id INT AUTO_INCREMENT PRIMARY KEY,
@@ -192,6 +59,9 @@ CREATE TABLE VendorDetails (
 -- Supplier purchase orders and their items.
 CREATE TABLE SupplierPO (
   Id INT AUTO_INCREMENT PRIMARY KEY,
+  TransitType VARCHAR(50) NULL,
+  TransitDays INT NULL,
+  TransitDate DATETIME NULL,
   PONo VARCHAR(100) NOT NULL UNIQUE,
   PODate DATETIME NULL,
   PoExpiryDate DATETIME NULL,
@@ -419,10 +289,7 @@ CREATE TABLE TDSCodes (
   Rate DECIMAL(18,2) NULL
 );
 
-INSERT IGNORE INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES (27, 'Vendor Advance');
-INSERT INTO PaymentType (PaymentTypeName) SELECT n FROM (SELECT 'Vendor Invoice' n UNION ALL SELECT 'TDS' UNION ALL
-  SELECT 'Vendor Hold' UNION ALL SELECT 'Vendor Retention' UNION ALL SELECT 'Third Party') x
-  WHERE NOT EXISTS (SELECT 1 FROM PaymentType p WHERE p.PaymentTypeName = x.n);
+INSERT INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES (29, 'Vendor Hold'), (30, 'Vendor Retention'), (31, 'Third Party');
 INSERT INTO TDSCodes (TdsCode, TdsName, Rate) VALUES ('194C', '194C Contractors', 2), ('194J', '194J Professional services', 10),
   ('194I', '194I Rent', 10), ('194Q', '194Q Purchase of goods', 0.1);
 
@@ -1316,10 +1183,10 @@ BEGIN
   ELSE
     INSERT INTO BankTransactions (TransactionRefNo, TypeOfTransactionId, BankID, BankorCash, ModeOfPay, Number, TransactionDate, Debit,
       PartyCode, Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
-    VALUES (UUID(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), NULLIF(p_BankId, ''),
+    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), NULLIF(p_BankId, ''),
       IFNULL(p_BankorCash, 'Bank'), p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
     SET ref = PurRef('VP-', LAST_INSERT_ID());
-    UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.Id = LAST_INSERT_ID();
+    UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.BankTransactionId = LAST_INSERT_ID();
     IF p_Kind = 'Vendor Advance' THEN
       WHILE i <= ListCount(p_POs) DO
         INSERT INTO BankTransactionsLog (TransactionRefNo, No, Amount, CCCode, Type)
@@ -1455,20 +1322,14 @@ CREATE PROCEDURE spGetBanks()
 SELECT CAST(b.BankId AS CHAR) Bankid, b.BankName BankVal FROM BankDetails b WHERE IFNULL(b.Status, 'Approved') = 'Approved' ORDER BY b.BankName //
 
 CREATE PROCEDURE spGetTermloanForPayment()
-SELECT DISTINCT t.LoanNo Loanno, t.LoanNo LoannoDesc FROM TermLoans t WHERE IFNULL(t.Status, 'Approved') = 'Approved' //
+SELECT DISTINCT t.LoanNo Loanno, t.LoanNo LoannoDesc FROM TermLoan t WHERE t.Status = 'Approved' //
 
 CREATE PROCEDURE spGetAgencybyTermloan(IN Loanno VARCHAR(50))
-SELECT t.AgencyCode Agencycode, CONCAT_WS(' , ', t.AgencyCode, t.AgencyName) AgencyDesc FROM TermLoans t WHERE t.LoanNo = Loanno //
+SELECT t.Agencycode, CONCAT_WS(' , ', t.Agencycode, a.Agencyname) AgencyDesc FROM TermLoan t LEFT JOIN TermLoanAgency a ON a.Agencycode = t.Agencycode WHERE t.LoanNo = Loanno //
 DELIMITER ;
 
 DELIMITER //
 -- ---------------------------------------------------------------- TDS
-CREATE PROCEDURE spGetCCs(IN userId VARCHAR(20), IN roleid VARCHAR(20))
-SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c
-WHERE NOT EXISTS (SELECT 1 FROM UserCostCenters u WHERE u.UserId = userId)
-   OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = userId)
-ORDER BY c.CC_Code //
-
 CREATE PROCEDURE spGetTDSCategories()
 SELECT d.DCACode CATID, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) CATVAL FROM DCA d WHERE d.Status = 'Approved' ORDER BY d.DCACode //
 
@@ -1511,10 +1372,10 @@ BEGIN
   ELSE
     INSERT INTO BankTransactions (TransactionRefNo, TypeOfTransactionId, BankID, BankorCash, ModeOfPay, Number, TransactionDate, Debit,
       Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
-    VALUES (UUID(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = 'TDS'), BankID, 'Bank', ModeOfPay, PayNo,
+    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = 'TDS'), BankID, 'Bank', ModeOfPay, PayNo,
       IFNULL(PurDate(PaymentDate), NOW()), PaymentAmount, Remarks, '0', 1608, Createdby);
     SET ref = PurRef('TDS-', LAST_INSERT_ID());
-    UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.Id = LAST_INSERT_ID();
+    UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.BankTransactionId = LAST_INSERT_ID();
     WHILE i <= ListCount(Ids) DO
       INSERT INTO BankTransactionsLog (TransactionRefNo, No, InvoiceNo, Amount, CCCode, DCACode, SubDCACode, Type)
       SELECT ref, CAST(t.VendorTaxId AS CHAR), t.InvoiceNo, ListNum(TdsAmounts, i), t.CCCode, t.DcaCode, t.SubdcaCode, 'TDS'
@@ -1606,22 +1467,22 @@ GROUP BY b.BankId, b.BankName ORDER BY b.BankName //
 CREATE PROCEDURE spViewBankStatementGrid(IN BankVal VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50))
 SELECT PurFmt(bt.TransactionDate) Date, bt.TransactionRefNo TranNo, bt.CCCode, NULL DCACode, bt.Number No, b.BankName Bankname,
   CAST(IFNULL(bt.Credit, 0) AS CHAR) Deposit, CAST(IFNULL(bt.Debit, 0) AS CHAR) WithDraw,
-  CAST(SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.Id) AS CHAR) Balance,
+  CAST(SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.BankTransactionId) AS CHAR) Balance,
   IFNULL(v.VendorName, bt.Remarks) Name
 FROM BankTransactions bt JOIN BankDetails b ON b.BankId = bt.BankID LEFT JOIN VendorDetails v ON v.VendorCode = bt.PartyCode
 WHERE bt.TransactionStatus = 'Approved' AND (CAST(b.BankId AS CHAR) = BankVal OR b.BankName = BankVal)
   AND (PurDate(FromDate) IS NULL OR bt.TransactionDate >= PurDate(FromDate))
   AND (PurDate(ToDate) IS NULL OR bt.TransactionDate < PurDate(ToDate) + INTERVAL 1 DAY)
-ORDER BY bt.TransactionDate, bt.Id //
+ORDER BY bt.TransactionDate, bt.BankTransactionId //
 
 CREATE PROCEDURE spGetCashvoucherCCs()
 SELECT DISTINCT c.CC_Code CCid, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVal FROM Cost_Center c ORDER BY c.CC_Code //
 
 CREATE PROCEDURE spCashVoucherReportGrid(IN CCVal VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50))
-SELECT cv.CCCode, cv.VoucherCode, PurFmt(cv.VoucherDate) VoucherDate, PurFmt(cv.VoucherPaidDate) VoucherPaidDate, cv.Remarks, cv.FromCC,
-  cv.ToCC, CAST(cv.Amount AS CHAR) Amount, cv.Status, CAST(cv.Id AS CHAR) Rid
-FROM CashVouchers cv
-WHERE (IFNULL(CCVal, '') IN ('', 'Select', 'All') OR cv.CCCode = CCVal OR cv.FromCC = CCVal OR cv.ToCC = CCVal)
+SELECT cv.CCCode, cv.VoucherId VoucherCode, PurFmt(cv.VoucherDate) VoucherDate, PurFmt(cv.VoucherPaidDate) VoucherPaidDate, cv.Remarks, cv.CCCode FromCC,
+  cv.Paid_Against ToCC, CAST(IFNULL(cv.Debit, cv.Credit) AS CHAR) Amount, cv.Status, CAST(cv.Id AS CHAR) Rid
+FROM CashBook cv
+WHERE (IFNULL(CCVal, '') IN ('', 'Select', 'All') OR cv.CCCode = CCVal OR cv.Paid_Against = CCVal)
   AND (PurDate(FromDate) IS NULL OR cv.VoucherDate >= PurDate(FromDate))
   AND (PurDate(ToDate) IS NULL OR cv.VoucherDate < PurDate(ToDate) + INTERVAL 1 DAY)
 ORDER BY cv.VoucherDate //
