@@ -22,6 +22,9 @@ CREATE TABLE UserAccess (
 
 CREATE TABLE Cost_Center (
   CC_Code VARCHAR(50) PRIMARY KEY,
+  State_Id INT NULL,
+  Status VARCHAR(50) NULL,
+  CC_status VARCHAR(20) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 

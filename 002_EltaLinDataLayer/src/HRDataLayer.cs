@@ -162,15 +162,15 @@ namespace EltaLin.DataLayer
             try
             {
                 string query = "spGetStaffDetails";
-                objemprgs = this.dapperConnection.QuerySingleOrDefault<EmployeeRegistration>(query, new { EmpCode = EmpRefNo }, commandType: CommandType.StoredProcedure);
+                objemprgs = this.dapperConnection.QuerySingleOrDefault<EmployeeRegistration>(query, new { EmpRefNo = EmpRefNo }, commandType: CommandType.StoredProcedure);
                 if (objemprgs != null)
                 {
                     var empParam = new { EmpCode = EmpRefNo };
-                    string asqlFamilyData = "Select EmployeeId,Name FMName,REPLACE(CONVERT(VARCHAR, DOB, 106), ' ', '-')" +
+                    string asqlFamilyData = "Select EmployeeId,Name FMName,REPLACE(DATE_FORMAT(DOB,'%d %b %Y'), ' ', '-')" +
                         "FMDateofBirth,Age FMAge,Gender FMGender,Relation FMRelation,WorkNo FMWork,MobileNo FMMobileNo " +
                         "from EmployeeFamilyInfo where EmployeeId=@EmpCode";
                     objemprgs.FamilyMemberData = this.dapperConnection.Query<FamilyMember>(asqlFamilyData, empParam).AsList<FamilyMember>();
-                    string asqlChildrenData = "Select EmployeeId,ChildrenName ChildName,REPLACE(CONVERT(VARCHAR, ChildrenDob, 106), ' ', '-')ChildDateofBirth ,Age ChildAge,Gender ChildGender,MartialStatus ChildMaritalStatus from EmployeesChildrenDetails where EmployeeId=@EmpCode";
+                    string asqlChildrenData = "Select EmployeeId,ChildrenName ChildName,REPLACE(DATE_FORMAT(ChildrenDob,'%d %b %Y'), ' ', '-')ChildDateofBirth ,Age ChildAge,Gender ChildGender,MartialStatus ChildMaritalStatus from EmployeesChildrenDetails where EmployeeId=@EmpCode";
                     objemprgs.ChildrensData = this.dapperConnection.Query<Childrens>(asqlChildrenData, empParam).AsList<Childrens>();
                     string asqlQualificationData = "Select EmployeeId, Class AcademicClass,UniversityName NameofUniversity ,FromYear" +
                           " ,ToYear,Percentage from EmployeeQualifications where EmployeeId=@EmpCode";

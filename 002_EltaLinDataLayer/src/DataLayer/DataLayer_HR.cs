@@ -261,7 +261,7 @@ namespace EltaLin.DataLayer
 
                 result = dapperConnection.Query<EmployeeTransfer>(procedure, new
                 {
-                    RoleID = RoleId,
+                    RoleID = RoleId, Lvid = 0,
                 }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
             }
             catch (Exception ex)
@@ -283,7 +283,7 @@ namespace EltaLin.DataLayer
 
                 result = dapperConnection.Query<EmployeeTransfer>(procedure, new
                 {
-                    Lvid = Lvid,
+                    RoleID = 0, Lvid = Lvid,
                 }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
             }
             catch (Exception ex)
@@ -426,9 +426,9 @@ namespace EltaLin.DataLayer
             string result = "";
             try
             {
-                string sql1 = "Select Top 1 Creditedby from HRELPaidLeaveRules where "+ 
+                string sql1 = "Select Creditedby from HRELPaidLeaveRules where "+ 
                 "EmpCategoryId=@Categoryid or EmpCategoryId=0 and "+
-                "LeaveTypeId=@Leavetypeid and Status='Approved' order by ELPaidLeaveId";
+                "LeaveTypeId=@Leavetypeid and Status='Approved' order by ELPaidLeaveId LIMIT 1";
                 result = dapperConnection.QuerySingleOrDefault<string>(sql1, new
                 {
                     Categoryid = Categoryid,

@@ -147,7 +147,7 @@ namespace EltaLin.DataLayer
             var ids = new List<int>();
             try
             {
-                string Query = @" Select distinct HolidayType,HolidayName,REPLACE(CONVERT(VARCHAR,HolidayDate,106),' ', '-') HolidayDate from Holidays ";
+                string Query = @" Select distinct HolidayType,HolidayName,REPLACE(DATE_FORMAT(HolidayDate,'%d %b %Y'),' ', '-') HolidayDate from Holidays ";
                 var holidayRows = dapperConnection.Query<Holidays>(Query).AsList();
                 foreach (var h in holidayRows)
                 {
@@ -155,7 +155,7 @@ namespace EltaLin.DataLayer
                     holidays.HolidayType = h.HolidayType;
                     holidays.HolidayName = h.HolidayName;
                     holidays.HolidayDate = h.HolidayDate;
-                    string Query1 = "Select Top 1 StateId  from holidays  where  HolidayName=@HolidayName ";
+                    string Query1 = "Select StateId  from holidays  where  HolidayName=@HolidayName LIMIT 1";
                     var pickedsatates=dapperConnection.QuerySingleOrDefault<int>(Query1, new { HolidayName = h.HolidayName });
                     if ( pickedsatates!= 0)
                     {
@@ -323,12 +323,12 @@ namespace EltaLin.DataLayer
                 }
                 else
                 {
-                    string Query1 = "Select top 1 LeaveTypeId from HRELPaidLeaveRules where status='Approved'";
+                    string Query1 = "Select LeaveTypeId from HRELPaidLeaveRules where status='Approved' LIMIT 1";
                     leavetypeid= dapperConnection.QuerySingleOrDefault<int>(Query1);
                     if(leavetypeid==7)
                     {
                         //for custom rule card
-                        string Query2 = @"Select ELPaidLeaveId ELPaidId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,
+                        string Query2 = @"Select ELPaidLeaveId ELPaidId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,
                         CarryFwdToNextYear CarryFWd,EmpCategoryId ELPaidCategoryId from HRELPaidLeaveRules where status='Approved'";
                         Result = dapperConnection.QuerySingleOrDefault<ExistingElPaidLeave>(Query2);
                         Result.leavetypeid = leavetypeid;

@@ -171,10 +171,10 @@ namespace EltaLin.DataLayer
                 {
                     var refParam = new { EmpRefNo = EmpRefNo };
 
-                    string sqlqry0 = "Select EmployeeId,Name FMName,REPLACE(CONVERT(VARCHAR, DOB, 106), ' ', '-')FMDateofBirth,Age FMAge,Gender FMGender,Relation FMRelation,WorkNo FMWork,MobileNo FMMobileNo from EmployeeFamilyInfo where EmployeeId=@EmpRefNo";
+                    string sqlqry0 = "Select EmployeeId,Name FMName,REPLACE(DATE_FORMAT(DOB,'%d %b %Y'), ' ', '-')FMDateofBirth,Age FMAge,Gender FMGender,Relation FMRelation,WorkNo FMWork,MobileNo FMMobileNo from EmployeeFamilyInfo where EmployeeId=@EmpRefNo";
                     _retData.FamilyMemberData = dapperConnection.Query<FamilyMember>(sqlqry0, refParam).AsList();
 
-                    string sqlqry1 = "Select EmployeeId,ChildrenName ChildName,REPLACE(CONVERT(VARCHAR, ChildrenDob, 106), ' ', '-')ChildDateofBirth ,Age ChildAge,Gender ChildGender,MartialStatus ChildMaritalStatus from EmployeesChildrenDetails where EmployeeId=@EmpRefNo";
+                    string sqlqry1 = "Select EmployeeId,ChildrenName ChildName,REPLACE(DATE_FORMAT(ChildrenDob,'%d %b %Y'), ' ', '-')ChildDateofBirth ,Age ChildAge,Gender ChildGender,MartialStatus ChildMaritalStatus from EmployeesChildrenDetails where EmployeeId=@EmpRefNo";
                     _retData.ChildrensData = dapperConnection.Query<Childrens>(sqlqry1, refParam).AsList();
 
                     string sqlqry2 = "Select EmployeeId, Class AcademicClass,UniversityName NameofUniversity ,FromYear ,ToYear,Percentage from EmployeeQualifications where EmployeeId=@EmpRefNo";
@@ -297,7 +297,7 @@ namespace EltaLin.DataLayer
                         _retData.SalaryExist = "SalaryNotExist";
                     }
                     _retData.SalaryRuleData = _salaryRuleData;
-                    string sqlqry9 = @"select distinct UserRoleID from WorkFlowLevels where UserRoleID in( select UserRoleID from WorkFlowLevels where levelofApproval in (dbo.GetMaxApprovalLevel('StaffRegistration'))
+                    string sqlqry9 = @"select distinct UserRoleID from WorkFlowLevels where UserRoleID in( select UserRoleID from WorkFlowLevels where levelofApproval in (GetMaxApprovalLevel('StaffRegistration'))
                         and MasterOperationID=(select MasterOperationID from masteroperation
                         where MasterOperationCode='StaffRegistration'))";
                     var _HORoleId = dapperConnection.QuerySingleOrDefault<int>(sqlqry9, null);
@@ -353,7 +353,7 @@ namespace EltaLin.DataLayer
             List<CostCenter> _regData = new List<CostCenter>();
             try
             {
-                string sqlqry = @"Select distinct CC_Code,(CC_Code+','+CC_Name) CC_Name from EmpolyeeInfo E join cost_Center cc on cc.CC_Code=E.JoiningCostCenter where E.ApprovalStatus='Approved' and CC.Status='Approved' and CC.CC_status='Open'";
+                string sqlqry = @"Select distinct CC_Code,CONCAT(CC_Code,',',CC_Name) CC_Name from EmpolyeeInfo E join cost_Center cc on cc.CC_Code=E.JoiningCostCenter where E.ApprovalStatus='Approved' and CC.Status='Approved' and CC.CC_status='Open'";
                 _regData = dapperConnection.Query<CostCenter>(sqlqry, null).AsList();
             }
             catch (Exception ex)

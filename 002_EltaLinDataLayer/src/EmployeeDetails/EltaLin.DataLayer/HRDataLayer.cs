@@ -23,7 +23,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string qry = @"Select ELPaidLeaveId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,CarryFwdToNextYear CarryforwardToNextYear,
+                string qry = @"Select ELPaidLeaveId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,CarryFwdToNextYear CarryforwardToNextYear,
                                         EmpCategoryId ELPaidCategoryId,h.LeaveTypeId LeaveTypeId,LeaveType,NoOfLeaves NoofLeaves,Creditedby
                                         from HRELPaidLeaveRules h 
                                         join LeaveTypeMaster l on h.LeaveTypeId=l.LeaveTypeid 

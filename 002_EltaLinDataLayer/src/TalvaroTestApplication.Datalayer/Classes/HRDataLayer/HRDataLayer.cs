@@ -22,10 +22,10 @@ namespace EltaLin.DataLayer
             try
             {
                 //Checking weather State level holidays and year wise holidays exist for given CC
-                string strRuleExistQuery = "Select Count(*) from Holidays where StateId = (Select State_Id from cost_center where CC_Code = @CCCode) and year = (SELECT  DATEPART(YEAR, GETDATE()))";
+                string strRuleExistQuery = "Select Count(*) from Holidays where StateId = (Select State_Id from cost_center where CC_Code = @CCCode) and year = (SELECT  YEAR(GETDATE()))";
                 var RuleExistCount = dapperConnection.QuerySingleOrDefault<int>(strRuleExistQuery, new { CCCode });
                 //Checking weather Country level holidays and year wise holidays exist for given CC
-                string strRuleExistQuery_1 = "Select Count(*) from Holidays where StateId=0  and year = (SELECT  DATEPART(YEAR, GETDATE()))";
+                string strRuleExistQuery_1 = "Select Count(*) from Holidays where StateId=0  and year = (SELECT  YEAR(GETDATE()))";
                 RulecCount = dapperConnection.QuerySingleOrDefault<int>(strRuleExistQuery_1);
                 //Checking weather State Level or country level holidays and year wise holidays exist for given CC
                 if (RuleExistCount > 0 || RulecCount > 0)
@@ -279,7 +279,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string Query = "spGetLeaveDetailsGrid";
-                _glaoblmdl = dapperConnection.Query<LeaveApplication>(Query, new CommonClass<string>(RoleId), null, true, null, CommandType.StoredProcedure).ToList();
+                _glaoblmdl = dapperConnection.Query<LeaveApplication>(Query, new { RoleId, Lvid = 0 }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
@@ -297,7 +297,7 @@ namespace EltaLin.DataLayer
 
                 string Query = "spGetLeaveDetailsGrid";
 
-                _lgetleavedetview = dapperConnection.Query<LeaveApplication>(Query, new CommonClass2<string>(Lvid), null, true, null, CommandType.StoredProcedure).ToList();
+                _lgetleavedetview = dapperConnection.Query<LeaveApplication>(Query, new { RoleId = 0, Lvid }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
