@@ -25,7 +25,7 @@ namespace EltaLin.DataLayer
             {
                 string sql1 = "Select count(*) from "+ 
                "EmployeeMonthlySalary where "+ 
-               "PayRollFortheDate=(select CONVERT(VARCHAR(10), getdate(), 126))";
+               "PayRollFortheDate=(select CURDATE())";
                 int rowcount = dapperConnection.QuerySingleOrDefault<int>(sql1);
                 if (rowcount == 0)
                 {
@@ -50,10 +50,10 @@ namespace EltaLin.DataLayer
                     reportdata.MonthlySalaryData = MonthlySalaryData;
                     reportdata.MonthlySalaryDetailsData = MonthlySalaryDetailsData;
                     reportdata.PayRollExistStatus="Exist";
-                    int RoleIDLast = dapperConnection.QuerySingleOrDefault<int>("Select top 1 "+ 
+                    int RoleIDLast = dapperConnection.QuerySingleOrDefault<int>("Select "+ 
                         "UserRoleID from WorkFlowLevels where MasterOperationID=(Select "+
                         "MasterOperationID from MasterOperation where MasterOperationCode='PayRollGeneration') "+
-                        "and Status=1 order by LevelOfApproval desc");
+                        "and Status=1 order by LevelOfApproval desc LIMIT 1");
 					if (RoleIDLast == Roleid)
 					{
 						reportdata.PaymentAccess = "Exist";

@@ -21,8 +21,8 @@ namespace EltaLin.DataLayer
             try
             {
 
-                var sSqlQuery = @"Select LabourWageId,h.Stateid,StateName,Amount,SkillType,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,
-                        (d.DCACode+','+d.DCAName)DCA,(sd.SubDCACode+','+sd.SubDCAName)SubDCA from HRMinWageRules h 
+                var sSqlQuery = @"Select LabourWageId,h.Stateid,StateName,Amount,SkillType,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,
+                        (CONCAT(d.DCACode,',',d.DCAName))DCA,(CONCAT(sd.SubDCACode,',',sd.SubDCAName))SubDCA from HRMinWageRules h 
 						 join CountryStates c on h.StateId = c.StateId 
 						 join DCA d on d.DCACode=h.DCA
 						 join SubDCA sd on sd.SubDCACode=h.SubDCA 
@@ -162,8 +162,8 @@ namespace EltaLin.DataLayer
             GratuityEligibility gratuity = new GratuityEligibility();
             try
             {
-                var sSqlQuery = @"Select GratutityRuleId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,NoOfYearsOfTenure ElgibilityInYear,NoOfDaysInMonth InDays,
-                                 (d.DCACode+','+d.DCAName)DCAName,(sd.SubDCACode+','+sd.SubDCAName)SubDCAName,DCA,SubDCA
+                var sSqlQuery = @"Select GratutityRuleId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,NoOfYearsOfTenure ElgibilityInYear,NoOfDaysInMonth InDays,
+                                 (CONCAT(d.DCACode,',',d.DCAName))DCAName,(CONCAT(sd.SubDCACode,',',sd.SubDCAName))SubDCAName,DCA,SubDCA
                                 from HRGratuityRule h
                                 join DCA d on d.DCACode=h.DCA
                                 join SubDCA sd on sd.SubDCACode=h.SubDCA  where h.Status='Approved'";
@@ -276,9 +276,9 @@ namespace EltaLin.DataLayer
             string Statenames = "";
             try
             {
-                var sSqlQuery = @"  Select distinct CONVERT(numeric(18,2),SalaryLimit)  ApplicaleToWhome,PercentageInSalary PercentageInSalary,
-                            CategoryId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,
-							(d.DCACode+','+d.DCAName)DCAName,(sd.SubDCACode+','+sd.SubDCAName)SubDCAName,DCA,SubDCA,
+                var sSqlQuery = @"  Select distinct CAST(SalaryLimit AS DECIMAL(18,2))  ApplicaleToWhome,PercentageInSalary PercentageInSalary,
+                            CategoryId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,
+							(CONCAT(d.DCACode,',',d.DCAName))DCAName,(CONCAT(sd.SubDCACode,',',sd.SubDCAName))SubDCAName,DCA,SubDCA,
 							h.StateId StateId,StateName State
 							 from HRProfessionalTaxRule h
 							  join DCA d on d.DCACode=h.DCA join SubDCA sd on sd.SubDCACode=h.SubDCA 
@@ -383,20 +383,20 @@ namespace EltaLin.DataLayer
             PFESIRules pfEsi = new PFESIRules();
             try
             {
-                var sSqlQuery = @"Select RuleId,CONVERT(numeric(18,2),PFEmployeeContribution) EmployeeContribution,
-                CONVERT(numeric(18, 2), PFEmployerContribution) EmployerContribution,
-                                           CONVERT(numeric(18, 2), PFAdminCharge) PFAdminCharge,REPLACE(CONVERT(VARCHAR, PFEffectiveDate, 106), ' ', '-') PFEffectDate,
-                                           CONVERT(numeric(18, 2), ESIApplicableSalary)  ESISalaryLimit,
-                                           CONVERT(numeric(18, 2), ESIPercentage) ESIPercentage,REPLACE(CONVERT(VARCHAR, ESIEffectiveDate, 106), ' ', '-')ESIEffectDate,
+                var sSqlQuery = @"Select RuleId,CAST(PFEmployeeContribution AS DECIMAL(18,2)) EmployeeContribution,
+                CAST(PFEmployerContribution AS DECIMAL(18,2)) EmployerContribution,
+                                           CAST(PFAdminCharge AS DECIMAL(18,2)) PFAdminCharge,REPLACE(DATE_FORMAT(PFEffectiveDate,'%d %b %Y'), ' ', '-') PFEffectDate,
+                                           CAST(ESIApplicableSalary AS DECIMAL(18,2))  ESISalaryLimit,
+                                           CAST(ESIPercentage AS DECIMAL(18,2)) ESIPercentage,REPLACE(DATE_FORMAT(ESIEffectiveDate,'%d %b %Y'), ' ', '-')ESIEffectDate,
 									       PFDCA,PFSubDCA,ESIDCA,ESISubDCA,PFEmployeeContDCA PFEmployeeDCA,PFEmployeeContSubDCA PFEmployeeSubDCA,
 									       ESIEmployeeContDCA ESIEmployeeDCA,ESIEmployeeContSubDCA ESIEmployeeSubDCA,
-									       (Select DCACode + ',' + DCAName from DCA where DCACode = h.PFDCA)PFDCAName,
-									       (select(SubDCACode + ',' + SubDCAName) from SubDCA where SubDCACode = h.PFSubDCA)PFSubDCAName,
-									       (Select DCACode + ',' + DCAName from DCA where DCACode = h.ESIDCA) ESIDCAName,
-									       (select(SubDCACode + ',' + SubDCAName) from SubDCA where SubDCACode = h.ESISubDCA) ESISubDCAName,
-									       (Select DCACode + ',' + DCAName from DCA where DCACode = h.PFEmployeeContDCA)PFEmployeeDCAName,
-									       (select(SubDCACode + ',' + SubDCAName) from SubDCA where SubDCACode = h.PFEmployeeContSubDCA)PFEmployeeSubDCAName,
-									       CONVERT(numeric(18, 2), ESIEmployerContribution)ESIEmployerPercentage
+									       (Select CONCAT(DCACode,',',DCAName) from DCA where DCACode = h.PFDCA)PFDCAName,
+									       (select(CONCAT(SubDCACode,',',SubDCAName)) from SubDCA where SubDCACode = h.PFSubDCA)PFSubDCAName,
+									       (Select CONCAT(DCACode,',',DCAName) from DCA where DCACode = h.ESIDCA) ESIDCAName,
+									       (select(CONCAT(SubDCACode,',',SubDCAName)) from SubDCA where SubDCACode = h.ESISubDCA) ESISubDCAName,
+									       (Select CONCAT(DCACode,',',DCAName) from DCA where DCACode = h.PFEmployeeContDCA)PFEmployeeDCAName,
+									       (select(CONCAT(SubDCACode,',',SubDCAName)) from SubDCA where SubDCACode = h.PFEmployeeContSubDCA)PFEmployeeSubDCAName,
+									       CAST(ESIEmployerContribution AS DECIMAL(18,2))ESIEmployerPercentage
                                           from HRPfAndEsiRule h
                                     where Status = 'Approved'";
                 pfEsi = dapperConnection.QuerySingleOrDefault<PFESIRules>(sSqlQuery);

@@ -234,7 +234,7 @@ namespace EltaLin.DataLayer
                 var para = new
                 {
                     categoryId = CategoryId,
-                    cccodeip = CCCode
+                    CCCode = CCCode
                 };
                 CategorySalaryRuleData = dapperConnection.QuerySingleOrDefault<CategorySalaryRuleData>(procName, para, commandType: CommandType.StoredProcedure);
                 if (CategorySalaryRuleData != null)

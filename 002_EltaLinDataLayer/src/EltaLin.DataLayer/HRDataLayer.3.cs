@@ -342,7 +342,7 @@ namespace EltaLin.DataLayer
             try
             {
 
-                var strPRCQuery = "select ConfigKey [Key],ConfigValue value,REPLACE(CONVERT(VARCHAR, EffectiveDate, 106), ' ', '-')EffectiveDate,PaymentDay PaymentDay from HROtherConfigurations where Status='Approved'";
+                var strPRCQuery = "select ConfigKey [Key],ConfigValue value,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'), ' ', '-')EffectiveDate,PaymentDay PaymentDay from HROtherConfigurations where Status='Approved'";
                 HROtherRuleList = dapperConnection.Query<OtherConfigurations>(strPRCQuery, null, null, true, null
                     , null).AsList();
             }
@@ -416,7 +416,7 @@ namespace EltaLin.DataLayer
             List<MonthlySalaryDetails> MonthlySalaryDetailsData = new List<MonthlySalaryDetails>();
             try
             {
-                var strCheckQry = "Select count(*) from EmployeeMonthlySalary where PayRollFortheDate=(select CONVERT(VARCHAR(10), @PayRoleDate, 126))";
+                var strCheckQry = "Select count(*) from EmployeeMonthlySalary where PayRollFortheDate=(select HRDate(@PayRoleDate))";
                 int Count = dapperConnection.QuerySingleOrDefault<int>(strCheckQry,
              new { PayRoleDate = PayRoleDate }, null, null,
              null);

@@ -164,11 +164,11 @@ namespace EltaLin.DataLayer
             {
                 string qry = @"Select AdvanceId,CategoryId,EmpServiceYears,LTA_AmountLimitExceed LTAAmountLimitExceed,LTA_ApplicableForNP LTAApplicableForNP,
                                         SA_AmountLimitExceed SAAmountLimitExceed,SA_ApplicableForNP SAApplicableForNP,
-                                        REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-') EffectiveDate,LTADCA,LTASubDCA,SADCA,SASubDCA,
-                                        (Select DCACode+','+DCAName from DCA where DCACode=h.LTADCA)LTADCAName,
-                                        (select (SubDCACode+','+SubDCAName) from SubDCA where SubDCACode=LTASubDCA)LTASubDCAName,
-                                        (Select DCACode+','+DCAName from DCA where DCACode=h.SADCA) SADCAName,
-                                        (select (SubDCACode+','+SubDCAName) from SubDCA where SubDCACode=SASubDCA) SASubDCAName
+                                        REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-') EffectiveDate,LTADCA,LTASubDCA,SADCA,SASubDCA,
+                                        (Select CONCAT(DCACode,',',DCAName) from DCA where DCACode=h.LTADCA)LTADCAName,
+                                        (select (CONCAT(SubDCACode,',',SubDCAName)) from SubDCA where SubDCACode=LTASubDCA)LTASubDCAName,
+                                        (Select CONCAT(DCACode,',',DCAName) from DCA where DCACode=h.SADCA) SADCAName,
+                                        (select (CONCAT(SubDCACode,',',SubDCAName)) from SubDCA where SubDCACode=SASubDCA) SASubDCAName
                                          from HRLongTermAndSalaryAdvanceRules h where status='Approved'";
 
                 dt = (from dataValue in dapperConnection.Query<AdvanceRules>(qry)
@@ -335,7 +335,7 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string qry = @" Select NoticePeriodId,InProbationNoticePeriod InProbServingNoticePeriod,AfterIProbationNoticePeriod AfterProbServingNoticePeriod,CategoryId NoticePeriodCategoryId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')NPEffectiveDate,ProbationAge from HRNoticePeriodRules where status='Approved'";
+                string qry = @" Select NoticePeriodId,InProbationNoticePeriod InProbServingNoticePeriod,AfterIProbationNoticePeriod AfterProbServingNoticePeriod,CategoryId NoticePeriodCategoryId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')NPEffectiveDate,ProbationAge from HRNoticePeriodRules where status='Approved'";
 
 
                 dt = (from dataValue in dapperConnection.Query<EmployeeNoticePeriodRules>(qry)
@@ -464,8 +464,8 @@ namespace EltaLin.DataLayer
 
             try
             {
-                string qry = @"Select distinct s.CategoryId CategoryId,REPLACE(CONVERT(VARCHAR,EffectiveDate,106),' ', '-')EffectiveDate,Basic SalaryBasic,
-                                        (d.DCACode+','+d.DCAName)DCA,(sd.SubDCACode+','+sd.SubDCAName)SubDCA,StateName State,s.StateId StateId,CategoryName,DA
+                string qry = @"Select distinct s.CategoryId CategoryId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')EffectiveDate,Basic SalaryBasic,
+                                        (CONCAT(d.DCACode,',',d.DCAName))DCA,(CONCAT(sd.SubDCACode,',',sd.SubDCAName))SubDCA,StateName State,s.StateId StateId,CategoryName,DA
                                         from HRSalaryRules  s join CountryStates cs on cs.StateId=s.StateId  
                                         join EmployeeCategory ec on ec.CategoryId=s.CategoryId 
                                         join DCA d on d.DCACode=s.DCA

@@ -120,11 +120,11 @@ namespace EltaLin.DataLayer
             {
 
 
-                string strQuery = "select AttendanceId,(CCCode+','+CC_Name) CCName,REPLACE(CONVERT(VARCHAR,AttendanceDate, 106), ' ', '-') AttendanceDate,\r\n                                              TransactionNo,A.Status Status,A.WorkFlowLevelId MOID,ApprovalNote,CCCode CostCenter\r\n                                              from EmployeeAttendance A \r\n                                              join Cost_Center cc on cc.CC_Code=A.CCCode\r\n                                              where TransactionNo=@TransNo";
+                string strQuery = "select AttendanceId,(CONCAT(CCCode,',',CC_Name)) CCName,REPLACE(DATE_FORMAT(AttendanceDate,'%d %b %Y'), ' ', '-') AttendanceDate,\r\n                                              TransactionNo,A.Status Status,A.WorkFlowLevelId MOID,ApprovalNote,CCCode CostCenter\r\n                                              from EmployeeAttendance A \r\n                                              join Cost_Center cc on cc.CC_Code=A.CCCode\r\n                                              where TransactionNo=@TransNo";
 
                 _lGattendbytransno = dapperConnection.QuerySingleOrDefault<Attendance>(strQuery, new { TransNo });
 
-                string strempquery = @"Select EAD.EmployeeId EmpId,Attendance AS AttendanceType,(FirstName+' '+LastName+' '+MiddleName) EmpName from EmployeeAttendanceDetails EAD join Empolyeeinfo EI on EI.EmpRefNo = EAD.EmployeeId where TransactionNo = @TransNo";
+                string strempquery = @"Select EAD.EmployeeId EmpId,Attendance AS AttendanceType,CONCAT_WS(' ',FirstName,LastName,MiddleName) EmpName from EmployeeAttendanceDetails EAD join Empolyeeinfo EI on EI.EmpRefNo = EAD.EmployeeId where TransactionNo = @TransNo";
 
                 _lgetempformodify = dapperConnection.Query<CCEmployeeslist>(strempquery, new { TransNo }).ToList();
                 _lGattendbytransno.CCEmplistforDate = _lgetempformodify;
@@ -374,7 +374,7 @@ namespace EltaLin.DataLayer
             List<EmployeeRegistration> employeelists = new List<EmployeeRegistration>();
             try
             {
-                string Query = "Select FirstName+'('+EmpRefNo+')'as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=@ReportToUsername and l.Status='1'";
+                string Query = "Select CONCAT(FirstName,'(',EmpRefNo,')')as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=@ReportToUsername and l.Status='1'";
                 employeelists = dapperConnection.Query<EmployeeRegistration>(Query, new { ReportToUsername }).AsList();
                 lTARequestedEmployees.Emplst = employeelists;
             }
