@@ -357,18 +357,19 @@ BEGIN
              AND ((IFNULL(Aadharno, '') <> '' AND e.AadharNo = Aadharno) OR (IFNULL(Panno, '') <> '' AND e.PanNo = Panno))) THEN
     SET Addstatus = 'Exist';
   ELSE
-    SET v_Ref = CONCAT('EMP', LPAD(IFNULL((SELECT MAX(e.EmpId) FROM EmpolyeeInfo e), 0) + 1, 5, '0'));
     INSERT INTO EmpolyeeInfo (EmpRefNo, JoiningType, Category, CategoryId, Appointmenttype, FirstName, MiddleName, LastName, DOB, Age,
       Gender, MartialStatus, DOMarriage, NomineeName, NomineeRelation, NomineeDOB, NomineeAge, ContactWorkPhoneNo, Mobileno,
       PlaceOfBirth, MailId, PermanentAddress, PresentAddress, Experience, DesignationId, JoiningDate, JobType, JoiningCostCenter,
       TransitDays, ReportTo, DepartmentId, BankName, BankAccountNo, IFSCCode, BankAddress, UANExist, UANNo, AadharNo, PanNo,
       ApprovalStatus, WorkFlowLevelId, CreatedBy)
-    VALUES (v_Ref, JoiningType, EmpCategory,
+    VALUES (UUID(), JoiningType, EmpCategory,
       (SELECT MIN(c.CategoryId) FROM EmployeeCategory c WHERE CAST(c.CategoryId AS CHAR) = EmpCategory OR c.CategoryName = EmpCategory),
       Appointmenttype, FirstName, MiddleName, LastName, HRDate(DOB), Age, Gender, Martialstatus, HRDate(DOMarriage), NomineeName,
       Relation, HRDate(NomineeDOB), NomineeAge, ContactWorkPhoneNo, Mobileno, PlaceOfBirth, MailId, PermanentAddress, PresentAddress,
       Experience, DesignationId, HRDate(Joiningdate), JobType, JoiningCC, Transitdays, ReportTo, DepartmentId, BankName,
       BankAccountNo, IFSCCode, BankAddress, IFNULL(Uanexist, 0), UANNo, Aadharno, Panno, '0', 1700, Createdby);
+    SET v_Ref = CONCAT('EMP', LPAD(LAST_INSERT_ID(), 5, '0'));
+    UPDATE EmpolyeeInfo e SET e.EmpRefNo = v_Ref WHERE e.EmpId = LAST_INSERT_ID();
     CALL HRSaveStaffParts(v_Ref, FMNames, FMDOBs, FMAges, FMGenders, FMRelations, FMWorkPhonenos, FMMobilenos,
       ChildNames, ChildDOBs, ChildAges, ChildGenders, ChildMaritals, AdClasses, AdUniversities, AdFromyears, AdToyears, AdPercents,
       TechSkills, TechExperiences, HTOrganisations, HTFromyears, HTToyears, HTRoles, SalaryHeads, SalaryHeadAmounts, SalaryHeadTypes);

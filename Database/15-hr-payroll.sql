@@ -306,8 +306,9 @@ BEGIN
   ELSEIF EXISTS (SELECT 1 FROM EmployeeAttendance a WHERE a.CCCode = CCCode AND a.AttendanceDate = v_Date AND a.Status <> 'Rejected') THEN
     SET AddStatus = 'Exist';
   ELSE
-    SET v_No = CONCAT('ATT', LPAD(IFNULL((SELECT MAX(a.AttendanceId) FROM EmployeeAttendance a), 0) + 1, 6, '0'));
-    INSERT INTO EmployeeAttendance (CCCode, AttendanceDate, TransactionNo, CreatedBy) VALUES (CCCode, v_Date, v_No, Createdby);
+    INSERT INTO EmployeeAttendance (CCCode, AttendanceDate, TransactionNo, CreatedBy) VALUES (CCCode, v_Date, UUID(), Createdby);
+    SET v_No = CONCAT('ATT', LPAD(LAST_INSERT_ID(), 6, '0'));
+    UPDATE EmployeeAttendance a SET a.TransactionNo = v_No WHERE a.AttendanceId = LAST_INSERT_ID();
     WHILE i <= ListCount(EmpIds) DO
       INSERT INTO EmployeeAttendanceDetails (TransactionNo, EmployeeId, Attendance) VALUES (v_No, ListItem(EmpIds, i), ListItem(AttendenceTypes, i));
       SET i = i + 1;
@@ -667,8 +668,8 @@ BEGIN
     SET AddStatus = 'Exist';
   ELSE
     INSERT INTO LongTermAdvance (TransactionRefNo, Employeeid, AdvanceType, LTAAmount, NoOfInstallments, EmpRemarks, RequestedDate, CreatedBy)
-    VALUES (CONCAT(v_Type, LPAD(IFNULL((SELECT MAX(l.LTAId) FROM LongTermAdvance l), 0) + 1, 6, '0')), v_Emp, v_Type, LTAAmount,
-            NoofInstallments, Remarks, CURDATE(), Createdby);
+    VALUES (UUID(), v_Emp, v_Type, LTAAmount, NoofInstallments, Remarks, CURDATE(), Createdby);
+    UPDATE LongTermAdvance l SET l.TransactionRefNo = CONCAT(v_Type, LPAD(l.LTAId, 6, '0')) WHERE l.LTAId = LAST_INSERT_ID();
     SET AddStatus = 'Submited';
   END IF;
 END //
