@@ -427,7 +427,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string sql1 = "Select Creditedby from HRELPaidLeaveRules where "+ 
-                "EmpCategoryId=@Categoryid or EmpCategoryId=0 and "+
+                "(EmpCategoryId=@Categoryid or EmpCategoryId=0) and "+
                 "LeaveTypeId=@Leavetypeid and Status='Approved' order by ELPaidLeaveId LIMIT 1";
                 result = dapperConnection.QuerySingleOrDefault<string>(sql1, new
                 {
