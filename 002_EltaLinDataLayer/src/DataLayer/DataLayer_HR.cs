@@ -25,7 +25,7 @@ namespace EltaLin.DataLayer
             {
                 string sql1 = "Select count(*) from "+ 
                "EmployeeMonthlySalary where "+ 
-               "PayRollFortheDate=(select CONVERT(VARCHAR(10), getdate(), 126))";
+               "PayRollFortheDate=(select CURDATE())";
                 int rowcount = dapperConnection.QuerySingleOrDefault<int>(sql1);
                 if (rowcount == 0)
                 {
@@ -50,10 +50,10 @@ namespace EltaLin.DataLayer
                     reportdata.MonthlySalaryData = MonthlySalaryData;
                     reportdata.MonthlySalaryDetailsData = MonthlySalaryDetailsData;
                     reportdata.PayRollExistStatus="Exist";
-                    int RoleIDLast = dapperConnection.QuerySingleOrDefault<int>("Select top 1 "+ 
+                    int RoleIDLast = dapperConnection.QuerySingleOrDefault<int>("Select "+ 
                         "UserRoleID from WorkFlowLevels where MasterOperationID=(Select "+
                         "MasterOperationID from MasterOperation where MasterOperationCode='PayRollGeneration') "+
-                        "and Status=1 order by LevelOfApproval desc");
+                        "and Status=1 order by LevelOfApproval desc LIMIT 1");
 					if (RoleIDLast == Roleid)
 					{
 						reportdata.PaymentAccess = "Exist";
@@ -261,7 +261,7 @@ namespace EltaLin.DataLayer
 
                 result = dapperConnection.Query<EmployeeTransfer>(procedure, new
                 {
-                    RoleID = RoleId,
+                    RoleID = RoleId, Lvid = 0,
                 }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
             }
             catch (Exception ex)
@@ -283,7 +283,7 @@ namespace EltaLin.DataLayer
 
                 result = dapperConnection.Query<EmployeeTransfer>(procedure, new
                 {
-                    Lvid = Lvid,
+                    RoleID = 0, Lvid = Lvid,
                 }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
             }
             catch (Exception ex)
@@ -426,9 +426,9 @@ namespace EltaLin.DataLayer
             string result = "";
             try
             {
-                string sql1 = "Select Top 1 Creditedby from HRELPaidLeaveRules where "+ 
-                "EmpCategoryId=@Categoryid or EmpCategoryId=0 and "+
-                "LeaveTypeId=@Leavetypeid and Status='Approved' order by ELPaidLeaveId";
+                string sql1 = "Select Creditedby from HRELPaidLeaveRules where "+ 
+                "(EmpCategoryId=@Categoryid or EmpCategoryId=0) and "+
+                "LeaveTypeId=@Leavetypeid and Status='Approved' order by ELPaidLeaveId LIMIT 1";
                 result = dapperConnection.QuerySingleOrDefault<string>(sql1, new
                 {
                     Categoryid = Categoryid,

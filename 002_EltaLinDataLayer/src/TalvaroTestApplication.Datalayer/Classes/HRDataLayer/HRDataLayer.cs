@@ -22,10 +22,10 @@ namespace EltaLin.DataLayer
             try
             {
                 //Checking weather State level holidays and year wise holidays exist for given CC
-                string strRuleExistQuery = "Select Count(*) from Holidays where StateId = (Select State_Id from cost_center where CC_Code = @CCCode) and year = (SELECT  DATEPART(YEAR, GETDATE()))";
+                string strRuleExistQuery = "Select Count(*) from Holidays where StateId = (Select State_Id from cost_center where CC_Code = @CCCode) and year = (SELECT  YEAR(GETDATE()))";
                 var RuleExistCount = dapperConnection.QuerySingleOrDefault<int>(strRuleExistQuery, new { CCCode });
                 //Checking weather Country level holidays and year wise holidays exist for given CC
-                string strRuleExistQuery_1 = "Select Count(*) from Holidays where StateId=0  and year = (SELECT  DATEPART(YEAR, GETDATE()))";
+                string strRuleExistQuery_1 = "Select Count(*) from Holidays where StateId=0  and year = (SELECT  YEAR(GETDATE()))";
                 RulecCount = dapperConnection.QuerySingleOrDefault<int>(strRuleExistQuery_1);
                 //Checking weather State Level or country level holidays and year wise holidays exist for given CC
                 if (RuleExistCount > 0 || RulecCount > 0)
@@ -120,11 +120,11 @@ namespace EltaLin.DataLayer
             {
 
 
-                string strQuery = "select AttendanceId,(CCCode+','+CC_Name) CCName,REPLACE(CONVERT(VARCHAR,AttendanceDate, 106), ' ', '-') AttendanceDate,\r\n                                              TransactionNo,A.Status Status,A.WorkFlowLevelId MOID,ApprovalNote,CCCode CostCenter\r\n                                              from EmployeeAttendance A \r\n                                              join Cost_Center cc on cc.CC_Code=A.CCCode\r\n                                              where TransactionNo=@TransNo";
+                string strQuery = "select AttendanceId,(CONCAT(CCCode,',',CC_Name)) CCName,REPLACE(DATE_FORMAT(AttendanceDate,'%d %b %Y'), ' ', '-') AttendanceDate,\r\n                                              TransactionNo,A.Status Status,A.WorkFlowLevelId MOID,ApprovalNote,CCCode CostCenter\r\n                                              from EmployeeAttendance A \r\n                                              join Cost_Center cc on cc.CC_Code=A.CCCode\r\n                                              where TransactionNo=@TransNo";
 
                 _lGattendbytransno = dapperConnection.QuerySingleOrDefault<Attendance>(strQuery, new { TransNo });
 
-                string strempquery = @"Select EAD.EmployeeId EmpId,Attendance AS AttendanceType,(FirstName+' '+LastName+' '+MiddleName) EmpName from EmployeeAttendanceDetails EAD join Empolyeeinfo EI on EI.EmpRefNo = EAD.EmployeeId where TransactionNo = @TransNo";
+                string strempquery = @"Select EAD.EmployeeId EmpId,Attendance AS AttendanceType,CONCAT_WS(' ',FirstName,LastName,MiddleName) EmpName from EmployeeAttendanceDetails EAD join Empolyeeinfo EI on EI.EmpRefNo = EAD.EmployeeId where TransactionNo = @TransNo";
 
                 _lgetempformodify = dapperConnection.Query<CCEmployeeslist>(strempquery, new { TransNo }).ToList();
                 _lGattendbytransno.CCEmplistforDate = _lgetempformodify;
@@ -279,7 +279,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string Query = "spGetLeaveDetailsGrid";
-                _glaoblmdl = dapperConnection.Query<LeaveApplication>(Query, new CommonClass<string>(RoleId), null, true, null, CommandType.StoredProcedure).ToList();
+                _glaoblmdl = dapperConnection.Query<LeaveApplication>(Query, new { RoleId, Lvid = 0 }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
@@ -297,7 +297,7 @@ namespace EltaLin.DataLayer
 
                 string Query = "spGetLeaveDetailsGrid";
 
-                _lgetleavedetview = dapperConnection.Query<LeaveApplication>(Query, new CommonClass2<string>(Lvid), null, true, null, CommandType.StoredProcedure).ToList();
+                _lgetleavedetview = dapperConnection.Query<LeaveApplication>(Query, new { RoleId = 0, Lvid }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
@@ -374,7 +374,7 @@ namespace EltaLin.DataLayer
             List<EmployeeRegistration> employeelists = new List<EmployeeRegistration>();
             try
             {
-                string Query = "Select FirstName+'('+EmpRefNo+')'as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=@ReportToUsername and l.Status='1'";
+                string Query = "Select CONCAT(FirstName,'(',EmpRefNo,')')as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=@ReportToUsername and l.Status='1'";
                 employeelists = dapperConnection.Query<EmployeeRegistration>(Query, new { ReportToUsername }).AsList();
                 lTARequestedEmployees.Emplst = employeelists;
             }
