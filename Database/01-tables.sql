@@ -59,9 +59,6 @@ CREATE TABLE Cost_Center (
   ClientInchargeMailid VARCHAR(200) NULL,
   Createdby VARCHAR(100) NULL,
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
-  State_Id INT NULL,
-  Status VARCHAR(50) NULL,
-  CC_status VARCHAR(20) NULL,
   CC_Name VARCHAR(200) NOT NULL
 );
 

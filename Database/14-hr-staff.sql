@@ -6,88 +6,12 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1701, 'EmployeeTransfer', 'Employee transfer'),
   (1702, 'LeaveApplication', 'Leave application');
 
--- borrowed: EmpolyeeInfo (owner 07)
-CREATE TABLE IF NOT EXISTS EmpolyeeInfo (
-  EmpId INT AUTO_INCREMENT PRIMARY KEY,
-  EmpRefNo VARCHAR(50) NOT NULL UNIQUE,
-  JoiningType VARCHAR(50) NULL,
-  Category VARCHAR(100) NULL,
-  CategoryId INT NULL,
-  Appointmenttype VARCHAR(50) NULL,
-  FirstName VARCHAR(100) NULL,
-  MiddleName VARCHAR(100) NULL,
-  LastName VARCHAR(100) NULL,
-  DOB DATE NULL,
-  Age VARCHAR(10) NULL,
-  Gender VARCHAR(20) NULL,
-  MartialStatus VARCHAR(20) NULL,
-  DOMarriage DATE NULL,
-  NomineeName VARCHAR(100) NULL,
-  NomineeRelation VARCHAR(50) NULL,
-  NomineeDOB DATE NULL,
-  NomineeAge VARCHAR(10) NULL,
-  ContactWorkPhoneNo VARCHAR(30) NULL,
-  Mobileno VARCHAR(30) NULL,
-  PlaceOfBirth VARCHAR(100) NULL,
-  MailId VARCHAR(100) NULL,
-  PermanentAddress VARCHAR(500) NULL,
-  PresentAddress VARCHAR(500) NULL,
-  Experience VARCHAR(50) NULL,
-  DesignationId INT NULL,
-  JoiningDate DATE NULL,
-  JobType VARCHAR(50) NULL,
-  JoiningCostCenter VARCHAR(50) NULL,
-  TransitDays INT NULL,
-  ReportTo VARCHAR(100) NULL,
-  DepartmentId INT NULL,
-  BankName VARCHAR(100) NULL,
-  BankAccountNo VARCHAR(50) NULL,
-  IFSCCode VARCHAR(30) NULL,
-  BankAddress VARCHAR(300) NULL,
-  UANExist BOOLEAN NOT NULL DEFAULT 0,
-  UANNo VARCHAR(50) NULL,
-  AadharNo VARCHAR(30) NULL,
-  PanNo VARCHAR(30) NULL,
-  UserName VARCHAR(100) NULL,
-  [Password] VARCHAR(200) NULL,
-  Status VARCHAR(20) NOT NULL DEFAULT 'Active',
-  ApprovalStatus VARCHAR(20) NOT NULL DEFAULT '0',
-  WorkFlowLevelId INT NOT NULL DEFAULT 1700,
-  ApprovalNote VARCHAR(500) NULL,
-  CreatedBy VARCHAR(100) NULL,
-  CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
-
--- borrowed: Departments (owner 07)
-CREATE TABLE IF NOT EXISTS Departments (
-  DepartmentId INT AUTO_INCREMENT PRIMARY KEY,
-  DepartmentName VARCHAR(100) NOT NULL,
-  Status VARCHAR(20) NULL DEFAULT 'Active',
-  CreatedBy VARCHAR(100) NULL
-);
-
--- borrowed: ConfigurationType (owner 07)
-CREATE TABLE IF NOT EXISTS ConfigurationType (
-  ConfigurationTypeId INT AUTO_INCREMENT PRIMARY KEY,
-  ConfigurationCategory VARCHAR(100) NULL,
-  Configuration_For VARCHAR(100) NULL,
-  ConfigurationName VARCHAR(200) NULL
-);
-
 -- borrowed: Configurations (owner 07)
 CREATE TABLE IF NOT EXISTS Configurations (
   ConfigurationId INT AUTO_INCREMENT PRIMARY KEY,
   ConfigurationtypeId INT NOT NULL,
   ConfigurationValue VARCHAR(500) NULL
 );
-
--- borrowed: CountryStates (owner 07)
-CREATE TABLE IF NOT EXISTS CountryStates (
-  StateId INT PRIMARY KEY,
-  StateName VARCHAR(100) NOT NULL
-);
-INSERT IGNORE INTO CountryStates (StateId, StateName) VALUES
-  (1, 'Andhra Pradesh'), (2, 'Karnataka'), (3, 'Kerala'), (4, 'Maharashtra'), (5, 'Tamil Nadu'), (6, 'Telangana');
 
 -- Employee categories and who each reports to.
 CREATE TABLE EmployeeCategory (
@@ -361,15 +285,15 @@ BEGIN
       Gender, MartialStatus, DOMarriage, NomineeName, NomineeRelation, NomineeDOB, NomineeAge, ContactWorkPhoneNo, Mobileno,
       PlaceOfBirth, MailId, PermanentAddress, PresentAddress, Experience, DesignationId, JoiningDate, JobType, JoiningCostCenter,
       TransitDays, ReportTo, DepartmentId, BankName, BankAccountNo, IFSCCode, BankAddress, UANExist, UANNo, AadharNo, PanNo,
-      ApprovalStatus, WorkFlowLevelId, CreatedBy)
+      Status, ApprovalStatus, WorkFlowLevelId, CreatedBy)
     VALUES (UUID(), JoiningType, EmpCategory,
       (SELECT MIN(c.CategoryId) FROM EmployeeCategory c WHERE CAST(c.CategoryId AS CHAR) = EmpCategory OR c.CategoryName = EmpCategory),
       Appointmenttype, FirstName, MiddleName, LastName, HRDate(DOB), Age, Gender, Martialstatus, HRDate(DOMarriage), NomineeName,
       Relation, HRDate(NomineeDOB), NomineeAge, ContactWorkPhoneNo, Mobileno, PlaceOfBirth, MailId, PermanentAddress, PresentAddress,
       Experience, DesignationId, HRDate(Joiningdate), JobType, JoiningCC, Transitdays, ReportTo, DepartmentId, BankName,
-      BankAccountNo, IFSCCode, BankAddress, IFNULL(Uanexist, 0), UANNo, Aadharno, Panno, '0', 1700, Createdby);
+      BankAccountNo, IFSCCode, BankAddress, IFNULL(Uanexist, 0), UANNo, Aadharno, Panno, 'Active', '0', 1700, Createdby);
     SET v_Ref = CONCAT('EMP', LPAD(LAST_INSERT_ID(), 5, '0'));
-    UPDATE EmpolyeeInfo e SET e.EmpRefNo = v_Ref WHERE e.EmpId = LAST_INSERT_ID();
+    UPDATE EmpolyeeInfo e SET e.EmpRefNo = v_Ref WHERE e.EmployeeId = LAST_INSERT_ID();
     CALL HRSaveStaffParts(v_Ref, FMNames, FMDOBs, FMAges, FMGenders, FMRelations, FMWorkPhonenos, FMMobilenos,
       ChildNames, ChildDOBs, ChildAges, ChildGenders, ChildMaritals, AdClasses, AdUniversities, AdFromyears, AdToyears, AdPercents,
       TechSkills, TechExperiences, HTOrganisations, HTFromyears, HTToyears, HTRoles, SalaryHeads, SalaryHeadAmounts, SalaryHeadTypes);
@@ -510,7 +434,7 @@ BEGIN
     e.JoiningCostCenter, cc.CC_Name JoiningCCName, CAST(e.TransitDays AS CHAR) TransitDay, e.ReportTo,
     CONCAT_WS(' ', r.FirstName, r.LastName) ReportToName, IFNULL(e.DepartmentId, 0) DepartmentId, d.DepartmentName Department,
     e.BankAccountNo, e.BankName, e.IFSCCode IFSCcode, e.BankAddress, e.UANExist, e.UANNo UANNumber, e.AadharNo AdharNo,
-    e.PanNo, e.UserName, e.ApprovalStatus Status, e.WorkFlowLevelId MOID, e.EmpId Id, e.CreatedBy Createdby
+    e.PanNo, e.UserName, e.ApprovalStatus Status, e.WorkFlowLevelId MOID, e.EmployeeId Id, e.CreatedBy Createdby
   FROM EmpolyeeInfo e
   LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
   LEFT JOIN Cost_Center cc ON cc.CC_Code = e.JoiningCostCenter
@@ -528,7 +452,7 @@ BEGIN
   FROM EmpolyeeInfo e
   LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
   WHERE e.ApprovalStatus = CAST(WorkFlowRoleLevel(e.WorkFlowLevelId, Roleip) - 1 AS CHAR)
-  ORDER BY e.EmpId DESC;
+  ORDER BY e.EmployeeId DESC;
 END //
 
 -- The approved staff.
@@ -580,11 +504,6 @@ BEGIN
 END //
 
 -- Departments.
-CREATE PROCEDURE spGetAllDepartments()
-BEGIN
-  SELECT CAST(d.DepartmentId AS CHAR) DepartmentId, d.DepartmentName, d.Status, d.CreatedBy FROM Departments d ORDER BY d.DepartmentName;
-END //
-
 -- Employee banks: add ('Add'), rename ('Update') or remove ('Delete'); a name taken is 'Exist'.
 CREATE PROCEDURE spInsertEmployeeBank(IN Action VARCHAR(50), IN BankName VARCHAR(100), IN Id INT, IN Createdby VARCHAR(100),
   OUT AddResult VARCHAR(500))

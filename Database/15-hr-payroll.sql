@@ -27,23 +27,6 @@ CREATE TABLE EmployeeAttendanceDetails (
   Attendance VARCHAR(20) NOT NULL
 );
 
--- borrowed: DCA (owner 08)
-CREATE TABLE IF NOT EXISTS DCA (
-  DCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCACode VARCHAR(50) NOT NULL,
-  DCAName VARCHAR(200) NULL,
-  Status VARCHAR(20) NULL,
-  DcaStatus VARCHAR(20) NULL
-);
-
--- borrowed: SubDCA (owner 08)
-CREATE TABLE IF NOT EXISTS SubDCA (
-  SubDCAID INT AUTO_INCREMENT PRIMARY KEY,
-  DCAID INT NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  SubDCAName VARCHAR(200) NULL
-);
-
 -- Salary rules of a category in a state (one row per salary head), minimum wages of labour,
 -- professional tax, gratuity, notice periods, PF and ESI, advances and other settings. A rule in
 -- force has Status 'Approved'; one replaced or removed becomes 'Inactive' / 'Deleted'.

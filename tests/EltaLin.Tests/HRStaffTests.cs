@@ -206,12 +206,12 @@ namespace EltaLin.Tests
         {
             var name = Api.Unique("Holiday");
             var date = new DateTime(2031, 1, 1).AddDays(Rnd.Next(0, 3000)).ToString("dd-MMM-yyyy");
-            var holiday = new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = name, HolidayDate = date, HolidayType = "Regional", HolidayState = "1,6", Action = "Add" } };
+            var holiday = new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = name, HolidayDate = date, HolidayType = "Regional", HolidayState = "1,5", Action = "Add" } };
             Assert.Equal("Submited", Data(Api.Post("api/HR/SaveNewHoliday", holiday)));
             Assert.Equal("Exist", Data(Api.Post("api/HR/SaveNewHoliday", holiday)));
             var listed = Api.Get("api/HR/GetAllHolidays")["Data"].First(h => (string)h["HolidayName"] == name);
             Assert.Equal(date, (string)listed["HolidayDate"]);
-            Assert.Equal(new[] { 1, 6 }, listed["SelectedState"].Select(s => (int)s).OrderBy(s => s));
+            Assert.Equal(new[] { 1, 5 }, listed["SelectedState"].Select(s => (int)s).OrderBy(s => s));
             Assert.Equal(200, (int)Api.Get("api/HR/GetCCHolidays?CCCode=CC-1")["ResponseCode"]);
 
             var delete = new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = name, Action = "Delete" } };
