@@ -1132,9 +1132,11 @@ CREATE PROCEDURE SPBankToBankReturnTransfer(IN BankIDFrom INT, IN BankIDTo INT, 
   IN Amount DECIMAL(18,2), IN BankRefno VARCHAR(100), IN RoleId INT, IN Createdby VARCHAR(100), OUT UpdateBanktoBankTransferStatus VARCHAR(500))
 BEGIN
   UPDATE BankTransactions t SET t.BankID = IF(t.Debit IS NULL, BankIDTo, BankIDFrom), t.Debit = IF(t.Debit IS NULL, NULL, Amount),
-    t.Credit = IF(t.Debit IS NULL, Amount, NULL), t.Remarks = Remarks, t.TransactionDate = IFNULL(STR_TO_DATE(Date, '%d-%b-%Y'), t.TransactionDate),
-    t.TransactionStatus = '0'
+    t.Credit = IF(t.Debit IS NULL, Amount, NULL), t.Remarks = Remarks, t.TransactionDate = IFNULL(BLDate(Date), t.TransactionDate),
+    t.TransactionStatus = '0', t.ModifiedBy = Createdby
   WHERE t.TransactionRefNo = BankRefno AND t.TransactionStatus NOT IN ('Approved');
   SET UpdateBanktoBankTransferStatus = IF(ROW_COUNT() > 0, 'Successfull', 'Not Found');
+  UPDATE BankTransactionsLog l SET l.No = BankIDTo, l.Amount = Amount
+  WHERE l.TransactionRefNo = BankRefno AND UpdateBanktoBankTransferStatus = 'Successfull';
 END //
 DELIMITER ;

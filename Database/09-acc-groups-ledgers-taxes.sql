@@ -171,16 +171,6 @@ CREATE TABLE IF NOT EXISTS CapitalAccounts (
   Amount DECIMAL(18,2) NULL
 );
 
--- borrowed: CompanyDepreciation (owner 08): the depreciation percentage of a sub-DCA's assets in
--- a financial year (SaveCompanyDepreciationConfig).
-CREATE TABLE IF NOT EXISTS CompanyDepreciation (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  FYear VARCHAR(20) NOT NULL,
-  Type VARCHAR(50) NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  Percentage DECIMAL(9,2) NOT NULL
-);
-
 DELIMITER //
 -- The status a record of a master operation takes when a role acts on it, if the record's Status
 -- is the one that role acts on (the level before the role's); NULL otherwise.
@@ -706,7 +696,8 @@ DELIMITER ;
 DELIMITER //
 -- The IT depreciation report of a financial year (FYear 'yyyy-yyyy' or 'yyyy', from 1 April): each
 -- approved purchase invoice booked to a sub-DCA of an IT code, bought before the year's end, valued
--- at cost and depreciated at the year's percentage of its sub-DCA for the days held in the year.
+-- at cost and depreciated at the year's percentage of its sub-DCA for the days held in the year
+-- (SaveCompanyDepreciationConfig's ITDepreciation, type 'IT' first).
 CREATE PROCEDURE spGetITDepreciation(IN FYear VARCHAR(20))
 BEGIN
   DECLARE yStart DATE DEFAULT MAKEDATE(CAST(LEFT(FYear, 4) AS SIGNED), 1) + INTERVAL 3 MONTH;
@@ -725,7 +716,8 @@ BEGIN
       DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1 AS held, IFNULL(cd.Percentage, 0) AS pct,
       v.Total * IFNULL(cd.Percentage, 0) / 100 * (DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1) / (DATEDIFF(yEnd, yStart) + 1) AS dep
     FROM VendorInvoice v JOIN SubDCA sd ON sd.SubDCACode = v.SubDCA JOIN IT i ON i.IT_ID = sd.ITCodeID
-      LEFT JOIN CompanyDepreciation cd ON cd.SubDCACode = v.SubDCA AND cd.FYear = FYear
+      LEFT JOIN ITDepreciation cd ON cd.Id = (SELECT x.Id FROM ITDepreciation x WHERE x.SubDCACode = v.SubDCA AND x.FYear = FYear
+        ORDER BY x.Type <> 'IT', x.Id DESC LIMIT 1)
     WHERE v.Status = 'Approved' AND i.Status = 'Approved' AND DATE(v.InvoiceDate) <= yEnd) a
   ORDER BY a.pdate, a.InvoiceId;
 END //

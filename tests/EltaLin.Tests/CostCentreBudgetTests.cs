@@ -14,7 +14,7 @@ namespace EltaLin.Tests
 
         static CostCentreBudgetTests()
         {
-            Api.AdminApproves(1101, 1102, 1103, 1104, 1105, 1106, 1107, 1108, 1109, 1110, 1111);
+            Api.AdminApproves(1101, 1102, 1103, 1104, 1105, 1106, 1107, 1108, 1109, 1110, 1111, 1205, 1300, 1305, 1409);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }
@@ -52,6 +52,39 @@ namespace EltaLin.Tests
             return (code, id);
         }
 
+        // An approved IT code (made by the ledgers area's routes); returns its code and id.
+        static (string Code, int Id) ApprovedItCode()
+        {
+            var code = Api.Unique("IT");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveITCode", new { ItCode = code, ItName = "Computers", CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, NatureGroupId = "A" })));
+            var id = (int)Api.Post(A + "CheckITCodeExist?Itcode=" + code, null)["Data"].Single()["Itid"];
+            Assert.Equal("Submitted", Data(Put("ApproveITCode", new { RoleId = Api.AdminRoleId, Itid = id, Action = "Approve", RemarksNote = "ok", ITStatus = "Open", CreatedBy = Api.Admin })));
+            return (code, id);
+        }
+
+        // An approved sub-DCA of a new DCA and IT code; returns its code.
+        static string ApprovedSubDca()
+        {
+            var dcaId = ApprovedDca().Id;
+            var sub = Api.Unique("SD-");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, ITCodeID = ApprovedItCode().Id, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            var id = (int)Api.Get("api/Accounts?Roleid=1")["Data"].Single(s => (string)s["SubDCACode"] == sub)["SubDCACodeID"];
+            Assert.Equal("Submited", Data(Put("ApproveSubDCA", new { SubDCACodeID = id, DCACodeID = dcaId, Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            return sub;
+        }
+
+        // An approved bank account (made by the banking area's routes); returns its id.
+        static int ApprovedBank()
+        {
+            var no = Api.Unique("AC");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewBankDetails", new { BankName = "Bank " + no, Banklocation = "Hyderabad", AccountType = "Current", Accountno = no,
+                AccountHolderName = "Firm", OpeningBalance = 100000, MinimumBalance = 1000, AccOpeningDate = "2026-01-01", BalanceAsOn = "2026-01-01",
+                NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            var id = (int)Api.Get(A + "GetVerificationBankAccounts?Roleid=1")["Data"].First(b => (string)b["Accountno"] == no)["Bankid"];
+            Assert.Equal("Submited", Data(Put("ApproveBankAccounts", new { Bankid = id, Action = "Approve", RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            return id;
+        }
+
         static JToken Put(string route, object body) { return Api.Read(Api.Send("PUT", A + route, body)); }
 
         [Fact]
@@ -59,6 +92,10 @@ namespace EltaLin.Tests
         {
             var (code, id) = ApprovedCostCentre();
             Assert.Equal("Approved", (string)Api.Get(A + "CheckCCCodeExist?CCCode=" + code)["Data"][0]["Status"]);
+            // A general cash payment of the cost centre puts it in the cash book's verification list.
+            Assert.StartsWith("Approved SuccessFully,", Data(Api.Post(A + "SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self", GPSessionCCCode = code, GPCash_CCCode = code,
+                GPCash_Date = "2026-03-05", GPCash_PaidDate = "2026-03-05", GPCash_Name = "Tea", GPCash_Remarks = "tea", GPCash_Amount = 100, RoleID = Api.AdminRoleId, Createdby = Api.Admin })));
+            Assert.Contains(Api.Get(A + "GetVerifyCostCenter?Rid=1")["Data"], c => (string)c["CCNAME"] == code + " , Site " + code);
             Assert.Equal("Updated", Data(Put("UpdateCostCenter", new { CC_Id = id, CCCode = code, CCName = "Renamed " + code, CCType = "Performing", SubType = "Service", StateID = 2, Createdby = Api.Admin, RoleId = Api.AdminRoleId, UID = 1 })));
             var read = Api.Get(A + "GetApprovalCCbyCC?CCCode=" + code + "&userid=1")["Data"];
             Assert.Equal("Renamed " + code, (string)read["CCName"]);
@@ -97,11 +134,48 @@ namespace EltaLin.Tests
             var cc = ApprovedCostCentre().Code;
             Assert.Contains(Api.Get(A + "GetDCAByCC?CCCode=" + cc)["Data"], d => (string)d["DCACode"] == dca);
 
+        }
+
+        [Fact]
+        public void SubDcaAndTaxDcaOfAnItCodeAreApprovedUpdatedAndRead()
+        {
+            var (dca, dcaId) = ApprovedDca();
+            var (it, itId) = ApprovedItCode();
             var sub = Api.Unique("SD-");
-            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
-            // Its approval needs its id, which the verification list (joined to IT codes, made by the ledgers area) gives.
-            Assert.Equal("Exists", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
-            Assert.Empty(Api.Post(A + "GetSubDCAbyDCA?DCACode=" + dca, null)["Data"]);
+            var subDca = new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, ITCodeID = itId, RoleId = Api.AdminRoleId, Createdby = Api.Admin };
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", subDca)));
+            Assert.Equal("Exists", Data(Api.Post(A + "SaveNewSubDCA", subDca)));
+            var pending = Api.Get("api/Accounts?Roleid=1")["Data"].Single(s => (string)s["SubDCACode"] == sub);
+            Assert.Equal(it + ",Computers", (string)pending["ITCodeDescription"]);
+            var approve = new { SubDCACodeID = (int)pending["SubDCACodeID"], DCACodeID = dcaId, Action = "Approve", RemarksNote = "ok", Createdby = Api.Admin, RoleId = Api.AdminRoleId };
+            Assert.Equal("Submited", Data(Put("ApproveSubDCA", approve)));
+            Assert.Equal("Not Submited", Data(Put("ApproveSubDCA", approve)));
+            Assert.Equal("Updated", Data(Put("UpdateSubDCA", new { approve.SubDCACodeID, DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Renamed " + sub, ITCodeID = itId, Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            Assert.Equal(sub + " , Renamed " + sub, (string)Api.Post(A + "GetSubDCAbyDCA?DCACode=" + dca, null)["Data"].Single()["SubDCAIDSTR"]);
+
+            var tax = Api.Unique("TX-");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewDCA", new { DCACode = tax, DCAName = "GST " + tax, DCATypeID = 2, TypeOfTax = 1, NatureOfTax = 2, CCTypeIDs = new[] { 1 }, Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            var taxId = (int)Api.Get(A + "GetVerificationDCA?Roleid=1")["Data"].First(d => (string)d["DCACode"] == tax)["DCAID"];
+            Assert.Equal("Submited", Data(Put("ApproveDCA", new { DCACodeID = taxId, DCACode = tax, DCATypeID = 2, Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            Assert.Equal("Updated", Data(Put("UpdateDCA", new { DCACode = tax, DCAName = "GST " + tax, DCATypeID = 2, TypeOfTax = 1, NatureOfTax = 2, ITCodeID = itId, CCTypeIDs = new[] { 1 }, TaxNoIDs = new int[0], Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            var info = Api.Get(A + "GetDcabyId?DcaId=" + taxId + "&Dcatypeid=2")["Data"]["BasicDCAInfo"];
+            Assert.Equal(new[] { "Tax", "GST", "Indirect Tax", it + " , Computers" }, new[] { "DCATypeName", "TypeOfTaxName", "NatureOfTaxName", "ITCodeName" }.Select(f => (string)info[f]));
+            Assert.Contains(Api.Get(A + "GetAllDCA")["Data"], d => (string)d["DCACode"] == tax);
+        }
+
+        [Fact]
+        public void BankTransferIsChangedUntilItIsApproved()
+        {
+            int from = ApprovedBank(), to = ApprovedBank();
+            var remarks = Api.Unique("transfer ");
+            Assert.Equal("Successfull", Data(Api.Post(A + "SaveBankDeposit", new { From = from.ToString(), To = to.ToString(), Mode_of_Pay = "RTGS", No = "R1", Date = "2026-03-05", Remarks = remarks, Amount = 10000, RoleID = 1 })));
+            var refno = (string)Api.Get(A + "GetBankDeposit?Roleid=1")["Data"].First(t => (string)t["Remarks"] == remarks)["Refno"];
+            var change = new { From = to.ToString(), To = from.ToString(), Date = "2026-03-06", Remarks = remarks, Amount = 7000, Refno = refno, RoleID = 1, Createdby = Api.Admin };
+            Assert.Equal("Successfull", Data(Put("UpdateTransfer", change)));
+            var read = Api.Get(A + "GetReturnbanktransferbyId?BankTranrefno=" + refno)["Data"];
+            Assert.Equal(new object[] { to, from, 7000m, "06-Mar-2026" }, new object[] { (int)read["FromId"], (int)read["ToId"], (decimal)read["Amount"], (string)read["Date"] });
+            Assert.Equal("Submitted", Data(Put("Verifybankdeposit", new { Refno = refno, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin })));
+            Assert.Equal("Not Found", Data(Put("UpdateTransfer", change)));
         }
         [Fact]
         public void DcaBudgetsAreAssignedApprovedAmendedAndSummed()
@@ -149,7 +223,9 @@ namespace EltaLin.Tests
             Assert.Equal("Successfull", Data(Api.Post(A + "SaveCCAssetDepDetails", new { ChangedNewValue = "12.5" })));
             Assert.Equal("12.50", (string)Api.Get(A + "GetDepPercentage")["Data"].Single()["CurrentDepreciationRate"]);
             var fy = Api.Unique("FY");
-            Assert.Equal("Submited", Data(Api.Post(A + "SaveCompanyDepreciationConfig", new { Fyear = fy, Type = "IT", SubDCAs = "SD-none", Percentages = "15", Createdby = Api.Admin })));
+            var sub = ApprovedSubDca();
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveCompanyDepreciationConfig", new { Fyear = fy, Type = "IT", SubDCAs = sub, Percentages = "15", Createdby = Api.Admin })));
+            Assert.Equal("15.00", (string)Api.Get(A + "GetCDConfigview?FYear=" + fy + "&PrevYear=x&Type=IT")["Data"].Single(d => (string)d["Subdcacode"] == sub)["Percentage"]);
 
             Assert.Equal("Successfull", Data(Api.Post(A + "SaveCCDayLimitDetails", new { code = cc, value = "2500" })));
             Assert.Equal("2500.00", (string)Api.Get(A + "GetCClimitAmount?code=" + cc)["Data"].Single()["DayLimit"]);

@@ -394,7 +394,7 @@ namespace EltaLin.DataLayer
                 Users pm = new Users();
                 if (cCDetails.CCType == "Performing")
                 {
-                    var sqlpm = "Select u.UserId UserId,CONCAT(LastName,' ',FirstName,' ',MiddleName) UserName from UserCostCenters uc \r\n                                                inner join Users u on u.UserID=uc.UserId\r\n                                                join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode and Type = 'Project Manager'";
+                    var sqlpm = "Select u.UserId UserId,CONCAT_WS(' ',LastName,FirstName,MiddleName) UserName from UserCostCenters uc \r\n                                                inner join Users u on u.UserID=uc.UserId\r\n                                                join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode and Type = 'Project Manager'";
                     pm = dapperConnection.QuerySingle<Users>(sqlpm, new
                     {
                         cCDetails.CCCode
