@@ -950,13 +950,64 @@ WHERE x.CCCode = CostCenter AND (IFNULL(DCACode, '') IN ('', '0', 'All') OR x.DC
 ORDER BY x.DCACode, x.Date //
 
 -- Depreciation consumed of a cost centre (its value at its rate) and the interest accrued.
+-- Type '2' (budget report): one row, Depvalue. Other types (assets depreciation report): each item
+-- received into the cost centre by approved receipts, its value and its depreciation at the cost
+-- centre's depreciation rate (else the company's) over the days held in this and the last financial year.
 CREATE PROCEDURE spGetAssetsDepreciation(IN CCCode VARCHAR(50), IN Type VARCHAR(20))
-SELECT IFNULL(SUM(ROUND(v.Value * IFNULL(v.InterestRate, 0) / 100, 2)), 0) AS Depvalue
-FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Depreciation' //
+BEGIN
+  DECLARE fy DATE DEFAULT STR_TO_DATE(CONCAT(YEAR(CURDATE()) - IF(MONTH(CURDATE()) < 4, 1, 0), '-04-01'), '%Y-%m-%d');
+  DECLARE rate DECIMAL(18,2) DEFAULT COALESCE((SELECT MAX(v.InterestRate) FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Depreciation'),
+    (SELECT a.DepValue FROM AssetDepreciationRate a ORDER BY a.Id DESC LIMIT 1), 0);
+  IF Type = '2' THEN
+    SELECT IFNULL(SUM(ROUND(v.Value * IFNULL(v.InterestRate, 0) / 100, 2)), 0) AS Depvalue
+    FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Depreciation';
+  ELSE
+    SELECT x.ItemCode, ic.ItemName AS itemname, ic.SubDcaCode AS subdcacode, SUM(x.Amount) AS basicprice,
+      MAX(x.CurDays) AS DaysforCurrentFy, MAX(x.PrevDays) AS DaysforPreviousFy,
+      ROUND(SUM(x.Amount * rate / 100 * x.CurDays / 365), 2) AS DecpreciationValueForCurrentFy,
+      ROUND(SUM(x.Amount * rate / 100 * x.PrevDays / 365), 2) AS DecpreciationValueForPreviousFy,
+      ROUND(SUM(x.Amount * rate / 100 * (x.CurDays + x.PrevDays) / 365), 2) AS cudepvalue
+    FROM (SELECT l.ItemCode, IFNULL(l.Amount, 0) AS Amount,
+            GREATEST(DATEDIFF(CURDATE(), GREATEST(DATE(r.Date), fy)) + 1, 0) AS CurDays,
+            GREATEST(DATEDIFF(fy, GREATEST(DATE(r.Date), fy - INTERVAL 1 YEAR)), 0) AS PrevDays
+          FROM TransferReceiptList l JOIN TransferReceipt r ON r.MrrNo = l.MrrNo
+          WHERE r.Status = 'Approved' AND l.CCCode = CCCode AND DATE(r.Date) <= CURDATE()) x
+    JOIN ItemCodes ic ON ic.ItemCode = x.ItemCode
+    GROUP BY x.ItemCode, ic.ItemName, ic.SubDcaCode ORDER BY x.ItemCode;
+  END IF;
+END //
 
+-- Types '1' (each day) and '2' (today's row) of the accrued interest report: the cost centre's
+-- approved receipts and payments by day, their running totals, its cash status and the interest at
+-- its accrued rate on a negative cash status until the next day of movement (or today). Other
+-- types (budget report): one row, NewAccumulatedInterst.
 CREATE PROCEDURE spCCAccruedInterest(IN CCCode VARCHAR(50), IN Type VARCHAR(20))
-SELECT IFNULL(SUM(ROUND(v.Value * IFNULL(v.InterestRate, 0) / 100, 2)), 0) AS NewAccumulatedInterst
-FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Accrued' //
+BEGIN
+  DECLARE rate DECIMAL(18,2) DEFAULT IFNULL((SELECT MAX(v.InterestRate) FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Accrued'), 0);
+  IF Type IN ('1', '2') THEN
+    WITH moves AS (
+      SELECT DATE(b.TransactionDate) AS d, SUM(IF(b.Credit > 0, l.Amount, 0)) AS rec, SUM(IF(b.Credit > 0, 0, l.Amount)) AS paid
+      FROM BankTransactionsLog l JOIN BankTransactions b ON b.TransactionRefNo = l.TransactionRefNo
+      LEFT JOIN ClientInvoice ci ON ci.ClientInvoiceNo = l.No
+      WHERE b.TransactionStatus = 'Approved' AND COALESCE(l.CCCode, ci.CCCode, b.CCCode) = CCCode GROUP BY DATE(b.TransactionDate)),
+    cum AS (
+      SELECT m.d, m.rec, m.paid, SUM(m.rec) OVER (ORDER BY m.d) AS cr, SUM(m.paid) OVER (ORDER BY m.d) AS cp, LEAD(m.d) OVER (ORDER BY m.d) AS nd
+      FROM moves m),
+    rows_ AS (
+      SELECT c.*, IF(c.cr < c.cp, ROUND((c.cp - c.cr) * rate / 100 / 365 * GREATEST(DATEDIFF(IFNULL(c.nd, CURDATE()), c.d), 0), 2), 0) AS incf,
+        ROW_NUMBER() OVER (ORDER BY c.d DESC) AS lastn
+      FROM cum c),
+    acc AS (SELECT r.*, SUM(r.incf) OVER (ORDER BY r.d) AS total FROM rows_ r)
+    SELECT CCCode AS CCCode, DATE_FORMAT(r.d, '%d-%b-%Y') AS date, CAST(r.rec AS DOUBLE) AS netrecieved, CAST(r.cr AS DOUBLE) AS cumrec,
+      CAST(r.paid AS DOUBLE) AS netpaid, CAST(r.cp AS DOUBLE) AS Cupaidamount, CAST(r.paid AS DOUBLE) AS paidAmount, CAST(r.cp AS DOUBLE) AS cumpaid,
+      CAST(r.cr - r.cp AS DOUBLE) AS cashstatus, CAST(r.incf AS DOUBLE) AS incf,
+      CAST(r.total AS DOUBLE) AS NewAccumulatedInterst
+    FROM acc r WHERE Type = '1' OR r.lastn = 1 ORDER BY r.d;
+  ELSE
+    SELECT IFNULL(SUM(ROUND(v.Value * IFNULL(v.InterestRate, 0) / 100, 2)), 0) AS NewAccumulatedInterst
+    FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Accrued';
+  END IF;
+END //
 DELIMITER ;
 
 DELIMITER //

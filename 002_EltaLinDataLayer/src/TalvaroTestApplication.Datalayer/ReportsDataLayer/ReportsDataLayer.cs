@@ -84,10 +84,10 @@ namespace EltaLin.DataLayer
                 {
                     model.CheckAccess = false;
                 }
-                string query = @"Select CC_Code ,(CC_Code+' , '+CC_Name) CC_Name from Cost_Center cc
+                string query = @"Select CC_Code ,CONCAT(CC_Code,' , ',CC_Name) CC_Name from Cost_Center cc
                                     join CCBudget cb on cc.CC_Code = Cb.CCCode
                                     where CC_Status = 'Open' and cc.Status = 'Approved' and cb.status = 'Approved' GROUP by CC_Code,CC_Name ORDER BY CASE
-                                    WHEN CC_Code = 'CCC' THEN CC_Code end ASC, CASE WHEN CC_Code!= 'CCC' THEN CONVERT(INT, REPLACE(CC_Code,'CC-','')) END ASC";
+                                    WHEN CC_Code = 'CCC' THEN CC_Code end ASC, CASE WHEN CC_Code!= 'CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
                 costcent = dapperConnection.Query<CostCenter>(query).ToList();
                 model.lstCostCenter = costcent;
 
@@ -114,19 +114,19 @@ namespace EltaLin.DataLayer
                 string query = "";
                 if(ApplicableCC!="Yes")
                 {
-                    query = @"Select  top 100 InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,(CCCode+','+CC_Name) CCName,V.VendorId,(vd.VendorCode+','+VendorName)VendorName,
-                                           CONVERT(numeric(18,2),Total) InvoiceValue,V.Status Status from VendorInvoice V 
+                    query = @"Select InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,CONCAT(CCCode,',',CC_Name) CCName,V.VendorId,CONCAT(vd.VendorCode,',',VendorName)VendorName,
+                                           CAST(Total AS DECIMAL(18,2)) InvoiceValue,V.Status Status from VendorInvoice V 
                                            join Cost_Center C on c.CC_Code=V.CCCode
                                            join VendorDetails vd on vd.VendorCode=V.VendorId
-                                           where  V.status  in ('Approved')  order by InvoiceId desc";
+                                           where  V.status  in ('Approved')  order by InvoiceId desc LIMIT 100";
                 }
                 else
                 {
-                    query = @"Select top 100 InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,(CCCode+','+CC_Name) CCName,V.VendorId,(vd.VendorCode+','+VendorName)VendorName,
-                                           CONVERT(numeric(18,2),Total) InvoiceValue,V.Status Status from VendorInvoice V 
+                    query = @"Select InvoiceId,InvoiceNo SPPOInvoiceNo,PONo SPPONo,CCCode,CONCAT(CCCode,',',CC_Name) CCName,V.VendorId,CONCAT(vd.VendorCode,',',VendorName)VendorName,
+                                           CAST(Total AS DECIMAL(18,2)) InvoiceValue,V.Status Status from VendorInvoice V 
                                            join Cost_Center C on c.CC_Code=V.CCCode
                                            join VendorDetails vd on vd.VendorCode=V.VendorId
-                                           where  V.status  in ('Approved') and V.CCCode=@CCCode  order by InvoiceId desc ";
+                                           where  V.status  in ('Approved') and V.CCCode=@CCCode  order by InvoiceId desc LIMIT 100";
                 }
                 
                 invoices = dapperConnection.Query<SPPOInvoice>(query, new { CCCode }).AsList();
@@ -159,7 +159,7 @@ namespace EltaLin.DataLayer
             List<CostCenter> costcent = new List<CostCenter>();
             try
             {
-                string query = @"Select distinct sp.CCCode CC_Code,(CCCode++CC_Name) CC_Name from SupplierPO sp join Cost_Center c on sp.CCCode=c.CC_Code where sp.Status='Approved'";
+                string query = @"Select distinct sp.CCCode CC_Code,CONCAT(CCCode,CC_Name) CC_Name from SupplierPO sp join Cost_Center c on sp.CCCode=c.CC_Code where sp.Status='Approved'";
                 costcent = dapperConnection.Query<CostCenter>(query).ToList();
             }
             catch (Exception ex)
@@ -177,13 +177,13 @@ namespace EltaLin.DataLayer
                 string[] ccdetails = CCCode.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 if (Searchby == "CC")
                 {
-                    string query1 = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(CONVERT(VARCHAR, RefDate, 106), ' ', '-') RefDate,CCCode,VendorName from 
+                    string query1 = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(DATE_FORMAT(RefDate,'%d %b %Y'), ' ', '-') RefDate,CCCode,VendorName from 
                 SupplierPO SP where  status='Approved' and CCCode in @ccdetails";
                     Supplier = dapperConnection.Query<SupplierPO>(query1, new { ccdetails }).AsList();
                 }
                 else
                 {
-                    string query2 = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(CONVERT(VARCHAR, RefDate, 106), ' ', '-') RefDate,CCCode,VendorName from 
+                    string query2 = @"Select Id,PONO PONo,IndentNo,RefNo,REPLACE(DATE_FORMAT(RefDate,'%d %b %Y'), ' ', '-') RefDate,CCCode,VendorName from 
                 SupplierPO SP where  status='Approved' and PODate between @FromDate and @ToDate ";
                     Supplier = dapperConnection.Query<SupplierPO>(query2, new { FromDate, ToDate }).AsList();
                 }
@@ -272,7 +272,7 @@ namespace EltaLin.DataLayer
             AccruedInterest accrueddata = new AccruedInterest();
             try
             {
-                string query = "Select isNull(InterestRate,0) from CCAccruedValues where cccode=@CCCode";
+                string query = "Select IFNULL(InterestRate,0) from CCAccruedValues where cccode=@CCCode";
                 accrueddata.InterestRate = dapperConnection.QuerySingleOrDefault<decimal>(query, new { CCCode });
             }
             catch (Exception ex)
@@ -333,7 +333,7 @@ namespace EltaLin.DataLayer
             List<ReportClients> Clients = new List<ReportClients>();
             try
             {
-                string query = @"Select Clientcode,(ClientName+','+clientcode)clientname from Client where ClientStatus='Open' and Status='Approved'";
+                string query = @"Select Clientcode,CONCAT(ClientName,',',clientcode)clientname from Client where ClientStatus='Open' and Status='Approved'";
                 ReportClients client = new ReportClients();
                 client.Clientcode = "Select All";
                 client.clientname= "Select All";
@@ -358,20 +358,20 @@ namespace EltaLin.DataLayer
                 string query = "";
                 if(Client== "Select All" && SubClient== "Select All")
                 {
-                    query = @"Select  CC_Code,(CC_Code+','+CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
-                                    where  cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                    query = @"Select  CC_Code,CONCAT(CC_Code,',',CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
+                                    where  cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
 
                 }
                 else if (Client != "Select All" && SubClient == "Select All")
                 {
-                    query = @"Select CC_Code,(CC_Code+','+CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
-                                    where  ClientCode=@Client and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                    query = @"Select CC_Code,CONCAT(CC_Code,',',CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
+                                    where  ClientCode=@Client and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
 
                 }
                 else if(Client != "Select All" && SubClient != "Select All")
                 {
-                    query = @"Select CC_Code,(CC_Code+','+CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
-                                    where SubClientCode=@SubClient and ClientCode=@Client and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CONVERT(INT,REPLACE(CC_Code,'CC-','')) END ASC";
+                    query = @"Select CC_Code,CONCAT(CC_Code,',',CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
+                                    where SubClientCode=@SubClient and ClientCode=@Client and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
 
                 }
                 Clients = dapperConnection.Query<CostCenter>(query, new { Client, SubClient }).AsList();
@@ -446,7 +446,7 @@ namespace EltaLin.DataLayer
             {
                 if (clientcode=="Select All")
                 {
-                    string query = @"Select SubClientId,SubClientCode,(SubClientCode+' ,'+coalesce(Address,'NOData'))as SubClientCodename  from SubClient 
+                    string query = @"Select SubClientId,SubClientCode,CONCAT(SubClientCode,' ,',coalesce(Address,'NOData'))as SubClientCodename  from SubClient 
                                      where Status = 'Approved' and SubClientStatus = 'Open'";
                     subclients = dapperConnection.Query<SubClient>(query).ToList();
                 }
@@ -493,7 +493,7 @@ namespace EltaLin.DataLayer
             List<Vendor> vendors = new List<Vendor>();
             try
             {
-                string query = "Select VendorCode,(VendorName +','+VendorCode)VendorName from vendordetails where type=@VendorType";
+                string query = "Select VendorCode,CONCAT(VendorName,',',VendorCode)VendorName from vendordetails where type=@VendorType";
                 vendors = dapperConnection.Query<Vendor>(query, new { VendorType }).AsList();
             }
             catch (Exception ex)
@@ -570,9 +570,9 @@ namespace EltaLin.DataLayer
                 {
                     string query1 = "spCheckGSTStates";
                     samestate = dapperConnection.QuerySingleOrDefault<bool>(query1, new { CompanyGST = CompanyGST, VendorGST = VendorGST,VendorType= VendorType }, commandType: CommandType.StoredProcedure);
-                    string query2 = @"Select CONVERT(numeric(18, 2), Advance)Advance,CONVERT(numeric(18, 2), AdvanceBalance)AdvanceBalance,
-                                        CONVERT(numeric(18, 2), Retention)Retention,CONVERT(numeric(18, 2), RetentionBalance)RetentionBalance,
-                                        CONVERT(numeric(18, 2), Hold)Hold,CONVERT(numeric(18, 2), HoldBalance)HoldBalance 
+                    string query2 = @"Select CAST(Advance AS DECIMAL(18,2))Advance,CAST(AdvanceBalance AS DECIMAL(18,2))AdvanceBalance,
+                                        CAST(Retention AS DECIMAL(18,2))Retention,CAST(RetentionBalance AS DECIMAL(18,2))RetentionBalance,
+                                        CAST(Hold AS DECIMAL(18,2))Hold,CAST(HoldBalance AS DECIMAL(18,2))HoldBalance 
                                         from VendorInvoice where InvoiceNo= @InvoiceNo";
                     sppoinvoiceitem = dapperConnection.QuerySingle<SPPOInvoice>(query2, new { InvoiceNo });
                     model.SameState = samestate;
@@ -641,7 +641,7 @@ namespace EltaLin.DataLayer
                 string query = "spCheckGSTStates";
                 samestate = dapperConnection.QuerySingleOrDefault<bool>(query, new { CompanyGST = CompanyGST, VendorGST = VendorGST, VendorType = VendorType }, commandType: CommandType.StoredProcedure);
                 string query1 = "spGetItemsforSuplierPOGrid";
-                getPoItem = dapperConnection.Query<MRRItemData>(query1, new { CompanyGST = CompanyGST, VendorGST = VendorGST, RegdNo = MRRNo }, commandType: CommandType.StoredProcedure).ToList();
+                getPoItem = dapperConnection.Query<MRRItemData>(query1, new { CompanyGST = CompanyGST, VendorGST = VendorGST, Mrrno = MRRNo }, commandType: CommandType.StoredProcedure).ToList();
                 decimal ItemTotal = 0;
                 decimal CGSTTotal = 0;
                 decimal SGSTTotal = 0;
@@ -673,7 +673,7 @@ namespace EltaLin.DataLayer
                 supplierinvoice.ItemTotal = Math.Round(ItemTotal, 2);
                 supplierinvoice.InvGSTTotal = (supplierinvoice.CGSTTotal + supplierinvoice.SGSTTotal + supplierinvoice.IGSTTotal);
 
-                supplierinvoiceitem = dapperConnection.QuerySingleOrDefault<SupplierPOInvoice>("spGetSupplierPOTransportData", new { InvoiceNo = InvoiceNo }, commandType: CommandType.StoredProcedure);
+                supplierinvoiceitem = dapperConnection.QuerySingleOrDefault<SupplierPOInvoice>("spGetSupplierPOTransportData", new { InvoiceNumber = InvoiceNo }, commandType: CommandType.StoredProcedure);
                 if (supplierinvoiceitem != null)
                 {
                     supplierinvoice.TransportDCA = supplierinvoiceitem.TransportDCA;
@@ -719,9 +719,9 @@ namespace EltaLin.DataLayer
                     supplierinvoice.InvGSTTotal = supplierinvoice.InvGSTTotal;
                 }
                 supplierinvoice.InvoiceValue = (supplierinvoice.InvGSTTotal + supplierinvoice.BasicValue);
-                string query2 = @"Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Other')";
+                string query2 = @"Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Other')";
                 supplierinvoice.OtherChargeList = dapperConnection.Query<OtherDeductionDetails>(query2, new { InvoiceNo }).AsList();
-                string query3 = @"Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CONVERT(numeric(18, 2), Amount)Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Deduction')";
+                string query3 = @"Select VendorTaxId,TaxType,DcaCode,SubdcaCode,CCCode,RegdNo TaxNo,CAST(Amount AS DECIMAL(18,2))Amount from VendorTaxes where InvoiceNo=@InvoiceNo  and Type in ('Deduction')";
                 supplierinvoice.DeductionList = dapperConnection.Query<OtherDeductionDetails>(query3, new { InvoiceNo }).AsList();
                 model.SupplierData = supplierinvoice;
 
@@ -743,19 +743,19 @@ namespace EltaLin.DataLayer
             List<POQuantityData> PODataval = new List<POQuantityData>();
             try
             {
-                string query = @"Select PoNo,REPLACE(CONVERT(VARCHAR, PoDate, 106), ' ', '-')PoDate,REPLACE(CONVERT(VARCHAR, PoExpiryDate, 106), ' ', '-')POExpireDate,sp.VendorName,RefNo,
-                REPLACE(CONVERT(VARCHAR, RefDate, 106), ' ', '-')RefDate,IndentNo,sp.Remarks,CONVERT(numeric(18, 2), Amount) Amount,sp.Status,CCCode,SiteAddress SiteAddress1,
+                string query = @"Select PoNo,REPLACE(DATE_FORMAT(PoDate,'%d %b %Y'), ' ', '-')PoDate,REPLACE(DATE_FORMAT(PoExpiryDate,'%d %b %Y'), ' ', '-')POExpireDate,sp.VendorName,RefNo,
+                REPLACE(DATE_FORMAT(RefDate,'%d %b %Y'), ' ', '-')RefDate,IndentNo,sp.Remarks,CAST(Amount AS DECIMAL(18,2)) Amount,sp.Status,CCCode,SiteAddress SiteAddress1,
 SiteAddress2,ContactPerson Contact,sp.MobileNo SiteMobileNo,InvAddress InvAddress1,InvAddress2,Invgstno GstNo,InvMobileno MobileNo,
 						DcaCode,sp.WorkFlowLevelId MOID,ApprovedUser,REPLACE(REPLACE(IsSingleMRR, 0, 'No'), 1, 'YES') AS MRRType,
-						Address VendorAddress,VendorCode
+						Address VendorAddress,v.VendorCode
                 from SupplierPO sp 
 						join VendorDetails v on v.VendorName=sp.VendorName
                 where PoNo=@PONo and v.Type='Supplier'";
                 Suppliers = dapperConnection.QuerySingle<SupplierPO>(query, new { PONo });
 
                 string query1 = @"Select p.ItemCode itemcode,ItemName itemname,Specification specification,Quantity quantity,
-                                    CONVERT(numeric(18, 2), p.BasicPrice)  basicprice,
-                                    CONVERT(numeric(18, 2), QuotedPrice)  quotedprice,CONVERT(numeric(18, 2), NewBasicprice)NewBasicprice,CONVERT(numeric(18, 2), Amount) Amount,Units from PODetails p
+                                    CAST(p.BasicPrice AS DECIMAL(18,2))  basicprice,
+                                    CAST(QuotedPrice AS DECIMAL(18,2))  quotedprice,CAST(NewBasicprice AS DECIMAL(18,2))NewBasicprice,CAST(Amount AS DECIMAL(18,2)) Amount,Units from PODetails p
                                     join ItemCodes ic on p.ItemCode=ic.ItemCode
                                     where indentno=@IndentNo and PoNo=@PONo";
                 PODataval = dapperConnection.Query<POQuantityData>(query1, new { IndentNo = Suppliers.IndentNo, PONo }).AsList();
