@@ -159,7 +159,7 @@ namespace EltaLin.DataLayer
             List<CostCenter> costcent = new List<CostCenter>();
             try
             {
-                string query = @"Select distinct sp.CCCode CC_Code,CONCAT(CCCode,CC_Name) CC_Name from SupplierPO sp join Cost_Center c on sp.CCCode=c.CC_Code where sp.Status='Approved'";
+                string query = @"Select distinct sp.CCCode CC_Code,CONCAT(CCCode,',',CC_Name) CC_Name from SupplierPO sp join Cost_Center c on sp.CCCode=c.CC_Code where sp.Status='Approved'";
                 costcent = dapperConnection.Query<CostCenter>(query).ToList();
             }
             catch (Exception ex)
