@@ -6,8 +6,8 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1701, 'EmployeeTransfer', 'Employee transfer'),
   (1702, 'LeaveApplication', 'Leave application');
 
--- borrowed: Configurations (owner 07)
-CREATE TABLE IF NOT EXISTS Configurations (
+-- Configuration values (by ConfigurationType), read by the salary access role; no route writes them.
+CREATE TABLE Configurations (
   ConfigurationId INT AUTO_INCREMENT PRIMARY KEY,
   ConfigurationtypeId INT NOT NULL,
   ConfigurationValue VARCHAR(500) NULL
@@ -622,14 +622,14 @@ END //
 CREATE PROCEDURE spGetAllEmpCC(IN CCCODE VARCHAR(50))
 BEGIN
   SELECT c.CC_Code, CONCAT(c.CC_Code, ',', c.CC_Name) CC_Name FROM Cost_Center c
-  WHERE c.CC_Code <> IFNULL(CCCODE, '') AND IFNULL(c.CC_status, 'Open') = 'Open' ORDER BY c.CC_Code;
+  WHERE c.CC_Code <> IFNULL(CCCODE, '') AND c.Status = 'Approved' AND IFNULL(c.CC_status, 'Open') = 'Open' ORDER BY c.CC_Code;
 END //
 
 -- The states that cost centres are in.
 CREATE PROCEDURE spGetCostCenterStates()
 BEGIN
   SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s
-  JOIN Cost_Center c ON c.State_Id = s.StateId ORDER BY s.StateName;
+  JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved' ORDER BY s.StateName;
 END //
 
 -- Holidays: 'Add' (one row per state of the comma list; none or 0: all states), 'Delete' (by name).

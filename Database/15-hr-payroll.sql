@@ -437,21 +437,21 @@ END //
 -- States of cost centres that have no rule yet (of the category, or of the skill).
 CREATE PROCEDURE spGetCostCenterStatesForSalary(IN CategoryId INT)
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRSalaryRules r WHERE r.Status = 'Approved' AND r.CategoryId = CategoryId AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //
 
 CREATE PROCEDURE spGetCostCenterStatesForTax(IN CategoryId INT)
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRProfessionalTaxRule r WHERE r.Status = 'Approved' AND r.CategoryId = CategoryId AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //
 
 CREATE PROCEDURE spGetCostCenterStatesForMinWage(IN Skilltype VARCHAR(50))
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRMinWageRules r WHERE r.Status = 'Approved' AND r.SkillType = Skilltype AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //

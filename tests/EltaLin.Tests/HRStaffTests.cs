@@ -10,6 +10,10 @@ namespace EltaLin.Tests
     {
         public const int StaffMo = 1700, TransferMo = 1701, LeaveMo = 1702;
         static readonly Random Rnd = new Random();
+        // An approved cost centre (in Karnataka) and a department, made through the accounts routes.
+        public static readonly string Site = CostCentreBudgetTests.ApprovedCostCentre().Code;
+        static readonly string DeptName = Api.Unique("Dept");
+        static readonly int Dept = NewDepartment();
 
         static HRStaffTests() { Api.AdminApproves(StaffMo, TransferMo, LeaveMo); }
 
@@ -24,14 +28,20 @@ namespace EltaLin.Tests
             return (int)Api.Get("api/HR/GetAllEmpCategories")["Data"].First(c => (string)c["CategoryName"] == name)["CategoryId"];
         }
 
-        public static JObject Registration(int category, string firstName, string cc = "CC-1")
+        static int NewDepartment()
+        {
+            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveDepartment", new { DepartmentName = DeptName, CreatedBy = Api.Admin })));
+            return (int)Api.Get("api/HR/GetAllDeparments")["Data"].Single(d => (string)d["DepartmentName"] == DeptName)["DepartmentId"];
+        }
+
+        public static JObject Registration(int category, string firstName, string cc = null)
         {
             return JObject.FromObject(new
             {
                 JoiningType = "New", Category = category.ToString(), Appointmenttype = "Permanent", FirstName = firstName,
                 LastName = "Test", DateofBirth = "1990-05-04", EmpAge = "35", Gender = "Male", MartialStatus = "Single",
                 ContactMobile = "9000000000", WorkEmail = "staff@example.com", Experience = "Experienced", DesignationId = 1,
-                JoiningDate = "01-Jan-2026", JobType = "Full Time", JoiningCostCenter = cc, TransitDay = "2", DepartmentId = 1,
+                JoiningDate = "01-Jan-2026", JobType = "Full Time", JoiningCostCenter = cc ?? Site, TransitDay = "2", DepartmentId = Dept,
                 BankName = "SBI", BankAccountNo = "1234", IFSCcode = "SBIN0001", FMName = "Raju", FMDateofBirth = "1960-01-01",
                 FMAge = "65", FMGender = "Male", FMRelation = "Father", FMWork = "", FMMobileNo = "9000000001",
                 AcademicClass = "B.Tech,MBA", NameofUniversity = "JNTU,OU", FromYear = "2008,2012", ToYear = "2012,2014",
@@ -62,7 +72,7 @@ namespace EltaLin.Tests
         }
 
         // A registered and approved employee of a category (a new one when none is given).
-        public static string ApprovedEmployee(int category = 0, string cc = "CC-1")
+        public static string ApprovedEmployee(int category = 0, string cc = null)
         {
             var reg = Registration(category == 0 ? NewCategory() : category, Api.Unique("Emp"), cc);
             var id = Register(reg);
@@ -86,7 +96,8 @@ namespace EltaLin.Tests
             Assert.Equal("Photo", (string)toVerify["DocumentData"][0]["DocName"]);
             Assert.Equal("18200.00", (string)toVerify["SalaryRuleData"]["NetAmount"]);
 
-            reg["UserName"] = Api.Unique("user");
+            var user = Api.Unique("user");
+            reg["UserName"] = user;
             reg["Pwd"] = "secret@1";
             Assert.Equal("Submited", Approve(reg, id));
             Assert.Contains(Api.Get("api/HR/GetAllStaff?RoleID=1")["Data"], e => (string)e["EmpRefNo"] == id);
@@ -99,6 +110,7 @@ namespace EltaLin.Tests
             Assert.Equal("Renamed" + id, (string)staff["FirstName"]);
             Assert.Equal("Approved", (string)staff["Status"]);
             Assert.Equal(boss, (string)staff["ReportTo"]);
+            Assert.Equal(DeptName, (string)staff["Department"]);
 
             Assert.Contains(Api.Get("api/HR/GetReportToEmpid?Categoryid=" + category)["Data"], e => (string)e["EmpRefNo"] == boss);
             Assert.Contains(Api.Get("api/HR/GetEmployeeExtender?Prefix=" + id)["Data"], e => (string)e["EmpRefNo"] == id);
@@ -106,6 +118,11 @@ namespace EltaLin.Tests
             Assert.Empty(Api.Get("api/HR/GetOldEmpForRejoin?Category=" + category + "&Prefix=Renamed")["Data"]);
             Assert.NotEmpty(Api.Get("api/HR/GetEmpDegrees")["Data"]);
             Assert.NotEmpty(Api.Get("api/HR/GetEmpDocuments")["Data"]);
+
+            // The employee leaves (users' UpdateLeftEmployee): out of the staff, offered for rejoining.
+            Assert.Equal("Submitted", Data(Put("api/Accounts/UpdateLeftEmployee", new { Username = user, Createdby = Api.Admin, Action = "Left" })));
+            Assert.DoesNotContain(Api.Get("api/HR/GetAllStaff?RoleID=1")["Data"], e => (string)e["EmpRefNo"] == id);
+            Assert.Equal(user, (string)Api.Get("api/HR/GetOldEmpForRejoin?Category=" + category + "&Prefix=Renamed")["Data"].Single()["OldEmpUsername"]);
         }
 
         [Fact]
@@ -145,26 +162,31 @@ namespace EltaLin.Tests
             Assert.Equal("Exist", Data(Api.Post("api/HR/SaveNewEmpCategory", new { CreatedBy = Api.Admin, EmpCategorysData = new { CategoryName = name, Action = "Add" } })));
             var clash = new { CreatedBy = Api.Admin, EmpCategorysData = new { CategoryId = manager, CategoryName = name, ReportToId = 0 } };
             Assert.Equal("Exist", Data(Put("api/HR/UpdateEmpCategory", clash)));
-            Assert.Equal(200, (int)Api.Get("api/HR/GetAllEmpCostCenters")["ResponseCode"]);
         }
 
         [Fact]
         public void EmployeeTransferIsSavedVerifiedAndApproved()
         {
-            var id = ApprovedEmployee(cc: "CC-T1");
-            Assert.Equal("CC-T1", (string)Api.Get("api/HR/GetEmployeeCCCode?Empid=" + id)["Data"][0]["FromCC"]);
-            var transfer = new { EmployeeId = id, FromCC = "CC-T1", ToCC = "CC-T2", RelievingDate = "2026-02-01", JoiningDate = "2026-02-03", Remarks = "moved", Createdby = Api.Admin, RoleID = "1" };
+            var from = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var to = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var id = ApprovedEmployee(cc: from);
+            Assert.Equal(from, (string)Api.Get("api/HR/GetEmployeeCCCode?Empid=" + id)["Data"][0]["FromCC"]);
+            Assert.Contains(Api.Get("api/HR/GetAllEmpCostCenters")["Data"], c => (string)c["CC_Code"] == from);
+            var others = Api.Get("api/HR/GetAllEmpCC?cc=" + from)["Data"];
+            Assert.True(others.Any(c => (string)c["CC_Code"] == to) && others.All(c => (string)c["CC_Code"] != from));
+            Assert.Contains(Api.Get("api/HR/GetCostCenterStatesList")["Data"], st => (string)st["State_Name"] == "Karnataka");
+            var transfer = new { EmployeeId = id, FromCC = from, ToCC = to, RelievingDate = "2026-02-01", JoiningDate = "2026-02-03", Remarks = "moved", Createdby = Api.Admin, RoleID = "1" };
             Assert.Equal("Successfull", Data(Api.Post("api/HR/SaveEmployeeTransferDetails", transfer)));
             // One pending transfer per employee.
             Assert.Equal("Transfer Pending", Data(Api.Post("api/HR/SaveEmployeeTransferDetails", transfer)));
 
             var lid = (string)Api.Get("api/HR/VerifyEmployeeTransferGrid?Roleid=1")["Data"].First(t => (string)t["EmployeeId"] == id)["lid"];
-            Assert.Equal("CC-T2", (string)Api.Get("api/HR/VerifyEmployeeTransferView?Lvid=" + lid)["Data"][0]["ToCC"]);
+            Assert.Equal(to, (string)Api.Get("api/HR/VerifyEmployeeTransferView?Lvid=" + lid)["Data"][0]["ToCC"]);
             var approve = new { lid, Status = "Approve", ReturnNotes = "ok", Createdby = Api.Admin, RoleID = "1" };
             Assert.Equal("Submitted", Data(Put("api/HR/ApproveEmployeeTransfer", approve)));
             Assert.Equal("Not Authorized", Data(Put("api/HR/ApproveEmployeeTransfer", approve)));
             Assert.Equal("Approved", (string)Api.Get("api/HR/VerifyEmployeeTransferReportView?Lvid=" + lid)["Data"][0]["Status"]);
-            Assert.Equal("CC-T2", (string)Api.Get("api/HR/GetEmployeeCCCode?Empid=" + id)["Data"][0]["FromCC"]);
+            Assert.Equal(to, (string)Api.Get("api/HR/GetEmployeeCCCode?Empid=" + id)["Data"][0]["FromCC"]);
         }
 
         [Fact]
@@ -212,7 +234,7 @@ namespace EltaLin.Tests
             var listed = Api.Get("api/HR/GetAllHolidays")["Data"].First(h => (string)h["HolidayName"] == name);
             Assert.Equal(date, (string)listed["HolidayDate"]);
             Assert.Equal(new[] { 1, 5 }, listed["SelectedState"].Select(s => (int)s).OrderBy(s => s));
-            Assert.Equal(200, (int)Api.Get("api/HR/GetCCHolidays?CCCode=CC-1")["ResponseCode"]);
+            Assert.Equal(200, (int)Api.Get("api/HR/GetCCHolidays?CCCode=" + Site)["ResponseCode"]);
 
             var delete = new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = name, Action = "Delete" } };
             Assert.Equal("Deleted", Data(Put("api/HR/DeleteHoliday", delete)));
