@@ -430,7 +430,7 @@ BEGIN
     e.MartialStatus, HRDateText(e.DOMarriage) DateofMarriage, e.NomineeName, e.NomineeRelation,
     HRDateText(e.NomineeDOB) NomineeDateofBirth, e.NomineeAge, e.PermanentAddress, e.PresentAddress,
     e.ContactWorkPhoneNo ContactWorkPhone, e.Mobileno ContactMobile, e.PlaceOfBirth PlaceofBirth, e.MailId WorkEmail,
-    e.Experience, IFNULL(e.DesignationId, 0) DesignationId, HRDateText(e.JoiningDate) JoiningDate, e.JobType,
+    e.Experience, IFNULL(e.DesignationId, 0) DesignationId, g.DesignationName DesignatedAs, HRDateText(e.JoiningDate) JoiningDate, e.JobType,
     e.JoiningCostCenter, cc.CC_Name JoiningCCName, CAST(e.TransitDays AS CHAR) TransitDay, e.ReportTo,
     CONCAT_WS(' ', r.FirstName, r.LastName) ReportToName, IFNULL(e.DepartmentId, 0) DepartmentId, d.DepartmentName Department,
     e.BankAccountNo, e.BankName, e.IFSCCode IFSCcode, e.BankAddress, e.UANExist, e.UANNo UANNumber, e.AadharNo AdharNo,
@@ -440,6 +440,7 @@ BEGIN
   LEFT JOIN Cost_Center cc ON cc.CC_Code = e.JoiningCostCenter
   LEFT JOIN EmpolyeeInfo r ON r.EmpRefNo = e.ReportTo
   LEFT JOIN Departments d ON d.DepartmentId = e.DepartmentId
+  LEFT JOIN Designations g ON g.DesignationId = e.DesignationId
   WHERE e.EmpRefNo = EmpRefNo;
 END //
 

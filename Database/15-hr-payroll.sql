@@ -987,12 +987,13 @@ END //
 -- The payslip of an employee (number or user name) for an approved month's payroll.
 CREATE PROCEDURE spGetPSReportData(IN Month VARCHAR(20), IN Year VARCHAR(10), IN EmpId VARCHAR(100))
 BEGIN
-  SELECT e.EmpRefNo EmployeeCode, CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) Name, CAST(e.DesignationId AS CHAR) Designation,
+  SELECT e.EmpRefNo EmployeeCode, CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) Name, IFNULL(g.DesignationName, CAST(e.DesignationId AS CHAR)) Designation,
     e.BankName Bankname, d.DepartmentName Department, e.BankAccountNo ACNO, m.JoiningCostCenter CCCode, e.UANNo PF,
     c.CC_Name Location, e.UANNo UAN, CAST(m.TotalSalaryDays AS CHAR) TotalDays, e.UANNo ESI, CAST(m.PayableDays AS CHAR) PayableDays,
     CAST(m.TotalSalaryDays - m.PayableDays AS CHAR) LOP, HRDateText(e.DOB) EmpDOB
   FROM EmployeeMonthlySalary m JOIN EmpolyeeInfo e ON e.EmpRefNo = m.EmployeeId
   LEFT JOIN Departments d ON d.DepartmentId = e.DepartmentId LEFT JOIN Cost_Center c ON c.CC_Code = m.JoiningCostCenter
+  LEFT JOIN Designations g ON g.DesignationId = e.DesignationId
   WHERE m.EmployeeId = HREmployee(EmpId) AND m.Status = 'Approved' AND HRInMonth(m.PayRollFortheDate, Month, Year)
   ORDER BY m.Id DESC LIMIT 1;
 END //

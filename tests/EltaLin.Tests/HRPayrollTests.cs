@@ -220,6 +220,7 @@ namespace EltaLin.Tests
             var month = paid.ToString("MMMM");
             var slip = Api.Get("api/HR/GetPSReportData?Month=" + month + "&Year=" + paid.Year + "&EmpUID=" + emp)["Data"];
             Assert.Equal(emp, (string)slip["PSReportData"]["EmployeeCode"]);
+            Assert.Equal(HRStaffTests.DesignName, (string)slip["PSReportData"]["Designation"]);
             Assert.Equal(21000m, (decimal)slip["PSEarningData"].Single()["TotalEarn"]);
             Assert.Equal(1800m, (decimal)slip["PSDeducationData"].Single()["Amount"]);
             var cms = Api.Get("api/HR/GetCMSReportData?Month=" + month + "&Year=" + paid.Year)["Data"]["CMSReportData"];

@@ -10,10 +10,10 @@ namespace EltaLin.Tests
     {
         public const int StaffMo = 1700, TransferMo = 1701, LeaveMo = 1702;
         static readonly Random Rnd = new Random();
-        // An approved cost centre (in Karnataka) and a department, made through the accounts routes.
+        // An approved cost centre (in Karnataka), a department and a designation, made through the accounts routes.
         public static readonly string Site = CostCentreBudgetTests.ApprovedCostCentre().Code;
-        static readonly string DeptName = Api.Unique("Dept");
-        static readonly int Dept = NewDepartment();
+        public static readonly string DeptName = Api.Unique("Dept"), DesignName = Api.Unique("Desig");
+        static readonly int Dept = NewDepartment(), Design = NewDesignation();
 
         static HRStaffTests() { Api.AdminApproves(StaffMo, TransferMo, LeaveMo); }
 
@@ -34,13 +34,19 @@ namespace EltaLin.Tests
             return (int)Api.Get("api/HR/GetAllDeparments")["Data"].Single(d => (string)d["DepartmentName"] == DeptName)["DepartmentId"];
         }
 
+        static int NewDesignation()
+        {
+            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveDesignation", new { DesignationName = DesignName, Createdby = Api.Admin, Action = "Add" })));
+            return (int)Api.Get("api/Accounts/GetAllDesignations")["Data"].Single(d => (string)d["DesignationName"] == DesignName)["DesignationId"];
+        }
+
         public static JObject Registration(int category, string firstName, string cc = null)
         {
             return JObject.FromObject(new
             {
                 JoiningType = "New", Category = category.ToString(), Appointmenttype = "Permanent", FirstName = firstName,
                 LastName = "Test", DateofBirth = "1990-05-04", EmpAge = "35", Gender = "Male", MartialStatus = "Single",
-                ContactMobile = "9000000000", WorkEmail = "staff@example.com", Experience = "Experienced", DesignationId = 1,
+                ContactMobile = "9000000000", WorkEmail = "staff@example.com", Experience = "Experienced", DesignationId = Design,
                 JoiningDate = "01-Jan-2026", JobType = "Full Time", JoiningCostCenter = cc ?? Site, TransitDay = "2", DepartmentId = Dept,
                 BankName = "SBI", BankAccountNo = "1234", IFSCcode = "SBIN0001", FMName = "Raju", FMDateofBirth = "1960-01-01",
                 FMAge = "65", FMGender = "Male", FMRelation = "Father", FMWork = "", FMMobileNo = "9000000001",
@@ -111,6 +117,7 @@ namespace EltaLin.Tests
             Assert.Equal("Approved", (string)staff["Status"]);
             Assert.Equal(boss, (string)staff["ReportTo"]);
             Assert.Equal(DeptName, (string)staff["Department"]);
+            Assert.Equal(DesignName, (string)staff["DesignatedAs"]);
 
             Assert.Contains(Api.Get("api/HR/GetReportToEmpid?Categoryid=" + category)["Data"], e => (string)e["EmpRefNo"] == boss);
             Assert.Contains(Api.Get("api/HR/GetEmployeeExtender?Prefix=" + id)["Data"], e => (string)e["EmpRefNo"] == id);
