@@ -132,7 +132,13 @@ namespace EltaLin.Tests
             Assert.Equal("Exist", Data(Api.Post("api/HR/SaveHRAdvanceRule", advance)));
             Assert.Contains(Api.Get("api/HR/GetAllAdvanceRuleData")["Data"], r => (int)r["CategoryId"] == category);
 
-            var manager = HRStaffTests.ApprovedEmployee();
+            // The reporting manager signs in with the user name given at approval.
+            var mgrReg = HRStaffTests.Registration(HRStaffTests.NewCategory(), Api.Unique("Mgr"));
+            var manager = HRStaffTests.Register(mgrReg);
+            var mgrUser = Api.Unique("mgr");
+            mgrReg["UserName"] = mgrUser;
+            mgrReg["Pwd"] = "secret@1";
+            Assert.Equal("Submited", HRStaffTests.Approve(mgrReg, manager));
             var reg = HRStaffTests.Registration(category, Api.Unique("Emp"));
             reg["ReportTo"] = manager;
             var emp = HRStaffTests.Register(reg);
@@ -141,12 +147,12 @@ namespace EltaLin.Tests
             var request = new { LTAAmount = 10000, AdvanceType = "LTA", NoOfInstallments = 5, EmpRemarks = "house", Createdby = emp };
             Assert.Equal("Submited", Data(Api.Post("api/HR/SaveEmployeeLTARequest", request)));
             Assert.Equal("Exist", Data(Api.Post("api/HR/SaveEmployeeLTARequest", request)));
-            var trans = (string)Api.Get("api/HR/LTARequestDataForManager?CurrentUsername=" + manager)["Data"].Single()["TransactionRefNo"];
-            Assert.Equal(emp, (string)Api.Get("api/HR/LTARequestEmployees?ReportToUsername=" + manager)["Data"]["Emplst"].Single()["EmpRefNo"]);
+            var trans = (string)Api.Get("api/HR/LTARequestDataForManager?CurrentUsername=" + mgrUser)["Data"].Single()["TransactionRefNo"];
+            Assert.Equal(emp, (string)Api.Get("api/HR/LTARequestEmployees?ReportToUsername=" + mgrUser)["Data"]["Emplst"].Single()["EmpRefNo"]);
             var data = Api.Get("api/HR/LTARequestData?EmpId=" + emp + "&TransactionRefNo=" + trans + "&Advancetype=LTA")["Data"];
             Assert.Equal("Eligible", (string)data["EmpLTARuleData"]["AmountLimitRule"]);
 
-            var byManager = new { EmployeeID = emp, LTAAmount = 9000, PaymentRequestDate = Today, NoOfInstallments = 3, ReportingMgrRemarks = "ok", Createdby = manager, TransactionRefNo = trans, ReportToMgrStatus = "Approve", AdvanceType = "LTA" };
+            var byManager = new { EmployeeID = emp, LTAAmount = 9000, PaymentRequestDate = Today, NoOfInstallments = 3, ReportingMgrRemarks = "ok", Createdby = mgrUser, TransactionRefNo = trans, ReportToMgrStatus = "Approve", AdvanceType = "LTA" };
             Assert.Equal("Submited", Data(Put("api/HR/SaveReportToMgrLTARequest", byManager)));
             Assert.Equal("Not Pending", Data(Put("api/HR/SaveReportToMgrLTARequest", byManager)));
             Assert.Contains(Api.Get("api/HR/LTARequestDataForVerification?CurrentUsername=admin&Roleid=1")["Data"], l => (string)l["TransactionRefNo"] == trans);

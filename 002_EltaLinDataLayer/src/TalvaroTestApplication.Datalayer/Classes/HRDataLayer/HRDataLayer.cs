@@ -374,7 +374,7 @@ namespace EltaLin.DataLayer
             List<EmployeeRegistration> employeelists = new List<EmployeeRegistration>();
             try
             {
-                string Query = "Select CONCAT(FirstName,'(',EmpRefNo,')')as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=@ReportToUsername and l.Status='1'";
+                string Query = "Select CONCAT(FirstName,'(',EmpRefNo,')')as  FirstName,EmpRefNo from EmpolyeeInfo e join LongTermAdvance l on l.Employeeid=e.emprefno\r\n                where  ReportTo=HREmployee(@ReportToUsername) and l.Status='1'";
                 employeelists = dapperConnection.Query<EmployeeRegistration>(Query, new { ReportToUsername }).AsList();
                 lTARequestedEmployees.Emplst = employeelists;
             }
