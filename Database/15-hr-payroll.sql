@@ -437,21 +437,21 @@ END //
 -- States of cost centres that have no rule yet (of the category, or of the skill).
 CREATE PROCEDURE spGetCostCenterStatesForSalary(IN CategoryId INT)
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRSalaryRules r WHERE r.Status = 'Approved' AND r.CategoryId = CategoryId AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //
 
 CREATE PROCEDURE spGetCostCenterStatesForTax(IN CategoryId INT)
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRProfessionalTaxRule r WHERE r.Status = 'Approved' AND r.CategoryId = CategoryId AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //
 
 CREATE PROCEDURE spGetCostCenterStatesForMinWage(IN Skilltype VARCHAR(50))
 BEGIN
-  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId
+  SELECT DISTINCT s.StateId State_ID, s.StateName State_Name FROM CountryStates s JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved'
   WHERE NOT EXISTS (SELECT 1 FROM HRMinWageRules r WHERE r.Status = 'Approved' AND r.SkillType = Skilltype AND r.StateId = s.StateId)
   ORDER BY s.StateName;
 END //
@@ -987,12 +987,13 @@ END //
 -- The payslip of an employee (number or user name) for an approved month's payroll.
 CREATE PROCEDURE spGetPSReportData(IN Month VARCHAR(20), IN Year VARCHAR(10), IN EmpId VARCHAR(100))
 BEGIN
-  SELECT e.EmpRefNo EmployeeCode, CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) Name, CAST(e.DesignationId AS CHAR) Designation,
+  SELECT e.EmpRefNo EmployeeCode, CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) Name, IFNULL(g.DesignationName, CAST(e.DesignationId AS CHAR)) Designation,
     e.BankName Bankname, d.DepartmentName Department, e.BankAccountNo ACNO, m.JoiningCostCenter CCCode, e.UANNo PF,
     c.CC_Name Location, e.UANNo UAN, CAST(m.TotalSalaryDays AS CHAR) TotalDays, e.UANNo ESI, CAST(m.PayableDays AS CHAR) PayableDays,
     CAST(m.TotalSalaryDays - m.PayableDays AS CHAR) LOP, HRDateText(e.DOB) EmpDOB
   FROM EmployeeMonthlySalary m JOIN EmpolyeeInfo e ON e.EmpRefNo = m.EmployeeId
   LEFT JOIN Departments d ON d.DepartmentId = e.DepartmentId LEFT JOIN Cost_Center c ON c.CC_Code = m.JoiningCostCenter
+  LEFT JOIN Designations g ON g.DesignationId = e.DesignationId
   WHERE m.EmployeeId = HREmployee(EmpId) AND m.Status = 'Approved' AND HRInMonth(m.PayRollFortheDate, Month, Year)
   ORDER BY m.Id DESC LIMIT 1;
 END //
