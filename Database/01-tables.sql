@@ -76,15 +76,6 @@ CREATE TABLE Firm (
   FirmLogo TINYINT UNSIGNED NULL,
   IsRegionExist BOOLEAN NOT NULL DEFAULT 0,
   NatureOfBusiness VARCHAR(500) NULL,
-  AccCapitalNoofShares INT NULL,
-  AccCapitalEachSharePrice DECIMAL(18,2) NULL,
-  AccCapitalAmount DECIMAL(18,2) NULL,
-  IssuedCapitalNoofShares INT NULL,
-  IssuedCapitalEachSharePrice DECIMAL(18,2) NULL,
-  IssuedCapitalAmount DECIMAL(18,2) NULL,
-  PaidCapitalNoofShares INT NULL,
-  PaidCapitalEachSharePrice DECIMAL(18,2) NULL,
-  PaidCapitalAmount DECIMAL(18,2) NULL,
   CreatedBy VARCHAR(100) NULL,
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );

@@ -1,13 +1,14 @@
 -- Users, roles, approval workflow and firm profile (Accounts).
 
 -- Master operations: each kind of record that goes through approval; a record's WorkFlowLevelId
--- names its master operation.
+-- names its master operation. Unless given, its menu group (Category) is its description and its
+-- functional area Purchase (15xx, 16xx, 330), HR (17xx and up) or Accounts.
 CREATE TABLE MasterOperation (
   MasterOperationID INT PRIMARY KEY,
-  Category VARCHAR(100) NULL,
+  Category VARCHAR(100) NULL DEFAULT (MasterOperationDescription),
   MasterOperationCode VARCHAR(100) NOT NULL,
   MasterOperationDescription VARCHAR(200) NULL,
-  FirmFunctionalAreaID INT NULL,
+  FirmFunctionalAreaID INT NULL DEFAULT (CASE WHEN MasterOperationID BETWEEN 1500 AND 1699 OR MasterOperationID = 330 THEN 2 WHEN MasterOperationID >= 1700 THEN 3 ELSE 1 END),
   Status INT NOT NULL DEFAULT 1
 );
 
@@ -239,6 +240,22 @@ CREATE TABLE DirectorsInfo (
   DirectorDesignation VARCHAR(100) NULL
 );
 
+-- The firm's capital: authorised, issued and paid-up (the kinds the firm save names; no route
+-- creates them), its number of shares, price of each and amount.
+CREATE TABLE CapitalType (
+  CapitalTypeId INT PRIMARY KEY,
+  CapitalType VARCHAR(100) NOT NULL
+);
+INSERT INTO CapitalType (CapitalTypeId, CapitalType) VALUES (1, 'Authorised Capital'), (2, 'Issued Capital'), (3, 'Paid-up Capital');
+
+CREATE TABLE CapitalAccounts (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  CapitalTypeId INT NOT NULL,
+  NoofShares INT NULL,
+  PriceofEachShare DECIMAL(18,2) NULL,
+  Amount DECIMAL(18,2) NULL
+);
+
 -- Page-level configuration: the codes (prefixes, numbering) configured for a kind of record.
 CREATE TABLE ConfigurationType (
   ConfigurationTypeID INT AUTO_INCREMENT PRIMARY KEY,
@@ -438,7 +455,7 @@ END //
 
 -- The cost centres open to a role's cost-centre types (all open approved ones when it names none).
 CREATE PROCEDURE spGetUserCC(IN Roleid INT)
-  SELECT cc.CC_Code, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS CC_Name
+  SELECT cc.CC_Id, cc.CC_Code, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS CC_Name
   FROM Cost_Center cc JOIN UserRole r ON r.UserRoleId = Roleid
   WHERE cc.CC_Status = 'Open' AND cc.Status = 'Approved'
     AND (IFNULL(r.Role_CCTypes, '') = '' OR FIND_IN_SET(cc.CC_TypeId, REPLACE(r.Role_CCTypes, ' ', '')))
@@ -661,8 +678,8 @@ CREATE PROCEDURE spGetNamebyCode(IN Code VARCHAR(100), IN Type VARCHAR(50))
     WHEN Type IN ('Employee', 'User') THEN (SELECT CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) FROM EmpolyeeInfo e WHERE e.UserName = Code OR e.EmpRefNo = Code LIMIT 1)
   END AS Name //
 
--- Firm profile: saved once, then updated; the region, promoter, shareholder and director lists
--- (comma lists, item i of each list making one row) replace the old ones.
+-- Firm profile: saved once, then updated; the capital (authorised, issued, paid-up) and the region,
+-- promoter, shareholder and director lists (comma lists, item i of each list making one row) replace the old ones.
 CREATE PROCEDURE spInsertFirmInfo(IN Firmname VARCHAR(200), IN Firmdescription VARCHAR(1000), IN FirmLogo TINYINT UNSIGNED, IN Regionexist BOOLEAN,
   IN Isfirmexist BOOLEAN, IN Createdby VARCHAR(100), IN Regionslist LONGTEXT, IN Promoternames LONGTEXT, IN PromoterAddress LONGTEXT,
   IN Sholdernames LONGTEXT, IN Shpercents LONGTEXT, IN Shnofoshares LONGTEXT, IN Sheachshareprices LONGTEXT, IN Shtotalvalues LONGTEXT,
@@ -676,12 +693,12 @@ BEGIN
     SET AddFirmtatus = 'Invalid';
   ELSE
     DELETE FROM Firm;
-    INSERT INTO Firm (IsFirmExist, FirmName, FirmDescription, FirmLogo, IsRegionExist, NatureOfBusiness, AccCapitalNoofShares,
-      AccCapitalEachSharePrice, AccCapitalAmount, IssuedCapitalNoofShares, IssuedCapitalEachSharePrice, IssuedCapitalAmount,
-      PaidCapitalNoofShares, PaidCapitalEachSharePrice, PaidCapitalAmount, CreatedBy)
-    VALUES (1, TRIM(Firmname), Firmdescription, FirmLogo, IFNULL(Regionexist, 0), NatureOfBusi, Acccapitalnoofshares, Acccapitaleachshareprice,
-      Acccapitalamount, Issuedcapitalnoofshares, Issuedcapitaleachshareprice, Issuedcapitalamount, Paidcapitalnoofshares,
-      Paidcapitaleachshareprice, Paidcapitalamount, Createdby);
+    INSERT INTO Firm (IsFirmExist, FirmName, FirmDescription, FirmLogo, IsRegionExist, NatureOfBusiness, CreatedBy)
+    VALUES (1, TRIM(Firmname), Firmdescription, FirmLogo, IFNULL(Regionexist, 0), NatureOfBusi, Createdby);
+    DELETE FROM CapitalAccounts;
+    INSERT INTO CapitalAccounts (CapitalTypeId, NoofShares, PriceofEachShare, Amount)
+    VALUES (1, Acccapitalnoofshares, Acccapitaleachshareprice, Acccapitalamount), (2, Issuedcapitalnoofshares, Issuedcapitaleachshareprice, Issuedcapitalamount),
+      (3, Paidcapitalnoofshares, Paidcapitaleachshareprice, Paidcapitalamount);
     DELETE FROM FirmRegionInfo;
     WHILE i <= ListCount(Regionslist) DO
       INSERT IGNORE INTO FirmRegions (FirmReginonName) VALUES (ListItem(Regionslist, i));
@@ -815,22 +832,34 @@ CREATE PROCEDURE spGetCloseITPendings(IN itId VARCHAR(50), IN ITCode VARCHAR(50)
 CREATE PROCEDURE spGetCloseSubClientPendings(IN SubclientCode VARCHAR(50))
   CALL ClosePendingRecords('SubClientCode', CONCAT('= ', QUOTE(IFNULL(SubclientCode, '')))) //
 CREATE PROCEDURE spGetCloseSubDCAPendings(IN SDCACode VARCHAR(50))
-  CALL ClosePendingRecords('SubDCACode,SubDcaCode', CONCAT('= ', QUOTE(IFNULL(SDCACode, '')))) //
+  CALL ClosePendingRecords('SubDCACode,SDCACode,SubDca', CONCAT('= ', QUOTE(IFNULL(SDCACode, '')))) //
 
 -- The closings of a kind (Type: a closing's code, or Bank, CC, DCA, SubDCA, IT, Client, SubClient,
--- Agency) that wait at the role's level.
+-- Agency) that wait at the role's level, with the name of what closes.
 CREATE PROCEDURE spGetCloseDetailsbyRoleid(IN Roleid INT, IN Type VARCHAR(100))
 BEGIN
   DECLARE k VARCHAR(100) DEFAULT CASE Type WHEN 'CC' THEN 'CostCenter' WHEN 'DCA' THEN 'AccountHead' WHEN 'SubDCA' THEN 'SubAccountHead'
     WHEN 'Agency' THEN 'TLAgency' WHEN 'TLAgency' THEN 'TLAgency' ELSE Type END;
   SELECT cd.Id, cd.Id AS ID, cd.ClosingFor, cd.ClosingFor AS CCCode, cd.ClosingFor AS Client_Code,
-         CASE WHEN mo.MasterOperationCode = 'CloseAccountHead' THEN cd.ClosingFor END AS DCACode,
-         cd.ClosingFor AS SubDCACode, cd.ClosingFor AS SubClientCode, cd.ClosingFor AS AgencyId, cd.ClosingFor AS ItCode,
-         CASE WHEN mo.MasterOperationCode = 'CloseBankAccount' THEN cd.ClosingFor END AS Bankid,
-         CASE WHEN mo.MasterOperationCode = 'CloseIT' THEN cd.ClosingFor END AS Itid,
+         COALESCE(d.DCACode, pd.DCACode) AS DCACode, COALESCE(d.DCAName, pd.DCAName) AS DCAName, d.DCAID,
+         cd.ClosingFor AS SubDCACode, cd.ClosingFor AS SubClientCode, cd.ClosingFor AS AgencyId, i.IT_Code AS ItCode, i.IT_Name AS ItName,
+         CASE WHEN mo.MasterOperationCode = 'CloseBankAccount' THEN cd.ClosingFor END AS Bankid, b.BankName, b.AccountNo AS Accountno,
+         i.IT_ID AS Itid, c.CC_Id, c.CC_Name AS CCName, c.CC_Type AS CCType, s.SubDCAID AS SubDCACodeID, s.SubDCAName, s.DCAID AS DCACodeID,
+         IFNULL(cl.ClientName, scl.ClientName) AS Client_Name, IFNULL(cl.ClientName, scl.ClientName) AS ClientName, sc.ClientCode, sc.BranchName AS Branch,
+         a.Agencyname AS AgencyName, a.Address AS AgencyAddress,
          cd.ClosingAsOnDate AS ClosingDate, cd.ClosingAsOnDate AS CloseDate, cd.Remarks AS CloseRemarks, cd.Remarks,
          cd.Status AS CloseStatus, cd.Status, cd.WorkFlowLevelId AS MOID, cd.CreatedBy AS Createdby, Roleid AS RoleId
   FROM ClosingDetails cd JOIN MasterOperation mo ON mo.MasterOperationID = cd.WorkFlowLevelId
+  LEFT JOIN BankDetails b ON mo.MasterOperationCode = 'CloseBankAccount' AND CAST(b.BankId AS CHAR) = cd.ClosingFor
+  LEFT JOIN Cost_Center c ON mo.MasterOperationCode LIKE 'CloseCostCenter%' AND c.CC_Code = cd.ClosingFor
+  LEFT JOIN DCA d ON mo.MasterOperationCode = 'CloseAccountHead' AND d.DCACode = cd.ClosingFor
+  LEFT JOIN SubDCA s ON mo.MasterOperationCode = 'CloseSubAccountHead' AND s.SubDCACode = cd.ClosingFor
+  LEFT JOIN DCA pd ON pd.DCAID = s.DCAID
+  LEFT JOIN IT i ON mo.MasterOperationCode = 'CloseIT' AND CAST(i.IT_ID AS CHAR) = cd.ClosingFor
+  LEFT JOIN Client cl ON mo.MasterOperationCode = 'CloseClient' AND cl.ClientCode = cd.ClosingFor
+  LEFT JOIN SubClient sc ON mo.MasterOperationCode = 'CloseSubClient' AND sc.SubClientCode = cd.ClosingFor
+  LEFT JOIN Client scl ON scl.ClientCode = sc.ClientCode
+  LEFT JOIN TermLoanAgency a ON mo.MasterOperationCode = 'CloseTLAgency' AND a.Agencycode = cd.ClosingFor
   WHERE mo.MasterOperationCode LIKE 'Close%' AND (mo.MasterOperationCode = Type OR mo.MasterOperationCode LIKE CONCAT('Close', k, '%'))
     AND cd.Status = CAST(WorkFlowRoleLevel(cd.WorkFlowLevelId, Roleid) - 1 AS CHAR)
   ORDER BY cd.Id;

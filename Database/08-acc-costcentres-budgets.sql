@@ -9,11 +9,7 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1104, 'DCA', 'Account head (DCA)'),
   (1105, 'SubDCA', 'Sub account head (sub-DCA)'),
   (1106, 'DCABudget', 'DCA budget'),
-  (1107, 'DCABudgetAmendment', 'DCA budget amendment'),
-  (1108, 'CloseCostCenter(PCC)', 'Closing a performing or capital cost centre'),
-  (1109, 'CloseCostCenter(IXDEVEL)', 'Closing a non-performing cost centre'),
-  (1110, 'CloseAccountHead', 'Closing a DCA'),
-  (1111, 'CloseSubAccountHead', 'Closing a sub-DCA');
+  (1107, 'DCABudgetAmendment', 'DCA budget amendment');
 
 CREATE TABLE CostCenterType (
   CostCenterTypeID INT AUTO_INCREMENT PRIMARY KEY,
@@ -1080,7 +1076,7 @@ BEGIN
   IF t IS NULL THEN
     SET Notificationsuccess = 'Not Found';
   ELSE
-    CALL CloseNotification(CCCode, 'CostCenter', IF(t IN ('Performing', 'Capital'), 1108, 1109), Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+    CALL CloseNotification(CCCode, 'CostCenter', IF(t IN ('Performing', 'Capital'), 202, 1001), Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
     UPDATE Cost_Center c JOIN ClosingDetails d ON d.ClosingFor = c.CC_Code AND d.ClosingType = 'CostCenter' AND d.Status = 'Approved'
     SET c.CC_Status = 'Closed' WHERE c.CC_Code = CCCode;
   END IF;
@@ -1092,7 +1088,7 @@ BEGIN
   IF NOT EXISTS (SELECT 1 FROM DCA d WHERE d.DCACode = DcaCode AND d.Status = 'Approved') THEN
     SET Notificationsuccess = 'Not Found';
   ELSE
-    CALL CloseNotification(DcaCode, 'DCA', 1110, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+    CALL CloseNotification(DcaCode, 'DCA', 204, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
     UPDATE DCA x JOIN ClosingDetails d ON d.ClosingFor = x.DCACode AND d.ClosingType = 'DCA' AND d.Status = 'Approved'
     SET x.DCAStatus = 'Closed' WHERE x.DCACode = DcaCode;
   END IF;
@@ -1104,7 +1100,7 @@ BEGIN
   IF NOT EXISTS (SELECT 1 FROM SubDCA s WHERE s.SubDCACode = SDcaCode AND s.Status = 'Approved') THEN
     SET Notificationsuccess = 'Not Found';
   ELSE
-    CALL CloseNotification(SDcaCode, 'SubDCA', 1111, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+    CALL CloseNotification(SDcaCode, 'SubDCA', 206, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
     UPDATE SubDCA x JOIN ClosingDetails d ON d.ClosingFor = x.SubDCACode AND d.ClosingType = 'SubDCA' AND d.Status = 'Approved'
     SET x.SubDcaStatus = 'Closed' WHERE x.SubDCACode = SDcaCode;
   END IF;

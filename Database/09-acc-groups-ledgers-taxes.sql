@@ -156,21 +156,6 @@ CREATE TABLE TDSConfig (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- borrowed: CapitalType (owner 07)
-CREATE TABLE IF NOT EXISTS CapitalType (
-  CapitalTypeId INT PRIMARY KEY,
-  CapitalType VARCHAR(100) NOT NULL
-);
-
--- borrowed: CapitalAccounts (owner 07)
-CREATE TABLE IF NOT EXISTS CapitalAccounts (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  CapitalTypeId INT NOT NULL,
-  NoofShares INT NULL,
-  PriceofEachShare DECIMAL(18,2) NULL,
-  Amount DECIMAL(18,2) NULL
-);
-
 -- borrowed: CompanyDepreciation (owner 08): the depreciation percentage of a sub-DCA's assets in
 -- a financial year (SaveCompanyDepreciationConfig).
 CREATE TABLE IF NOT EXISTS CompanyDepreciation (

@@ -2,10 +2,9 @@
 -- deposits (Accounts).
 
 -- Master operations of these records (their WorkFlowLevelId); 242 is the one the code names for
--- closing a term-loan agency.
+-- closing a term-loan agency (bank closings: 200, CloseBankAccount, in 07).
 INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, MasterOperationDescription) VALUES
   (1300, 'NewBankAccount', 'Bank account creation'),
-  (1301, 'CloseBankAccount', 'Bank account closing'),
   (1302, 'ChequeBook', 'Cheque book'),
   (1303, 'CCBankDeposit', 'Cost centre cash deposited in a bank'),
   (1304, 'BankWithdraw', 'Bank withdrawal'),
@@ -396,7 +395,7 @@ BEGIN
   ELSEIF Action = 'Close' THEN
     UPDATE BankDetails b SET b.BankStatus = 'Closed', b.ModifiedBy = Createdby, b.ModifiedOn = NOW()
     WHERE b.BankId = Bankid AND b.BankStatus <> 'Closed'
-      AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301 AND c.Status = 'Approved');
+      AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200 AND c.Status = 'Approved');
     SET AddBankStatus = IF(ROW_COUNT() = 0, 'Failed', 'Closed');
   ELSE
     SET AddBankStatus = 'Failed';
@@ -428,16 +427,16 @@ CREATE PROCEDURE spBankCloseNotifications(IN Bankid INT, IN Action VARCHAR(50), 
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
   IF Action = 'Notify' OR Action = 'Add' THEN
-    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301 AND c.Status <> 'Rejected')
+    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200 AND c.Status <> 'Rejected')
        OR NOT EXISTS (SELECT 1 FROM BankDetails b WHERE b.BankId = Bankid AND b.Status = 'Approved' AND b.BankStatus = 'Open') THEN
       SET Notificationsuccess = 'Failed';
     ELSE
-      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Bankid, 1301, ClosingDate, Remarks, Createdby);
+      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Bankid, 200, ClosingDate, Remarks, Createdby);
       SET Notificationsuccess = 'Notified';
     END IF;
   ELSE
     UPDATE ClosingDetails c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelId, RoleId, Action), c.Remarks = IFNULL(Remarks, c.Remarks)
-    WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301
+    WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200
       AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelId, RoleId) - 1 AS CHAR);
     SET Notificationsuccess = IF(ROW_COUNT() = 0, 'Failed', 'Notified');
   END IF;
@@ -449,7 +448,7 @@ BEGIN
     b.AccountHolderName, b.OpeningBalance, b.MinimunBalance AS MinimumBalance, b.AccountOpeningDate AS AccOpeningDate,
     b.BalanceAsOnDate AS BalanceAsOn, b.NatureGroupId, ng.NatureGroupName, b.GroupId, b.SubGroupId, b.Status, b.BankStatus,
     b.WorkFlowLevelId, b.WorkFlowLevelId AS MOID,
-    (SELECT c.Status FROM ClosingDetails c WHERE c.ClosingFor = CAST(b.BankId AS CHAR) AND c.WorkFlowLevelId = 1301 ORDER BY c.Id DESC LIMIT 1) AS CloseStatus
+    (SELECT c.Status FROM ClosingDetails c WHERE c.ClosingFor = CAST(b.BankId AS CHAR) AND c.WorkFlowLevelId = 200 ORDER BY c.Id DESC LIMIT 1) AS CloseStatus
   FROM BankDetails b LEFT JOIN NatureOfGroup ng ON ng.NatureGroupId = b.NatureGroupId
   WHERE b.Status <> 'Rejected' ORDER BY b.BankId DESC;
 END //

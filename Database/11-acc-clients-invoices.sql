@@ -1,7 +1,8 @@
 -- Clients, sub-clients, client POs and amendments, client invoices, receivables (advance, hold,
 -- retention), general invoices and payments, miscellaneous payments and refunds (Accounts).
 
--- Master operations of these records (114 is the sub-client's, as the code names it).
+-- Master operations of these records (114 is the sub-client's, as the code names it; closings of
+-- clients and sub-clients are 210 and 212, CloseClient and CloseSubClient, in 07).
 INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, MasterOperationDescription) VALUES
   (1400, 'Client', 'Client creation'),
   (114, 'SubClient', 'Sub client creation'),
@@ -19,9 +20,7 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1412, 'GeneralInvoiceBankPayment', 'General invoice payment by bank'),
   (1413, 'GeneralInvoiceCashPayment', 'General invoice payment by cash'),
   (1414, 'MiscellaneousPayment', 'Miscellaneous payment'),
-  (1415, 'RefundPayment', 'Refund payment'),
-  (1416, 'CloseClient', 'Close client'),
-  (1417, 'CloseSubClient', 'Close sub client');
+  (1415, 'RefundPayment', 'Refund payment');
 
 -- borrowed: TaxNo (owner 09)
 CREATE TABLE IF NOT EXISTS TaxNo (
@@ -409,10 +408,13 @@ END //
 CREATE PROCEDURE spCloseClientNotification(IN Clientcode VARCHAR(50), IN Action VARCHAR(50), IN ClosingDate DATETIME,
   IN Createdby VARCHAR(100), IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(50), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  UPDATE Client c SET c.ClosingDate = IFNULL(ClosingDate, c.ClosingDate), c.CloseRemarks = Remarks,
-    c.ClientStatus = IFNULL(NULLIF(Status, ''), IF(Action LIKE 'Reject%', 'Open', 'Close'))
-  WHERE c.ClientCode = Clientcode AND c.Status = 'Approved';
-  SET Notificationsuccess = IF(ROW_COUNT() > 0, 'Notified', 'Not Notified');
+  IF NOT EXISTS (SELECT 1 FROM Client c WHERE c.ClientCode = Clientcode AND c.Status = 'Approved') THEN
+    SET Notificationsuccess = 'Not Notified';
+  ELSE
+    CALL CloseNotification(Clientcode, 'Client', 210, IFNULL(Action, 'Notify'), ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+    UPDATE Client c JOIN ClosingDetails d ON d.ClosingFor = c.ClientCode AND d.ClosingType = 'Client' AND d.Status = 'Approved'
+    SET c.ClientStatus = 'Close', c.ClosingDate = d.ClosingAsOnDate, c.CloseRemarks = d.Remarks WHERE c.ClientCode = Clientcode;
+  END IF;
 END //
 
 -- ===================== Sub-clients =====================
@@ -486,10 +488,13 @@ END //
 CREATE PROCEDURE spCloseSubClientNotification(IN SubClientcode VARCHAR(50), IN Action VARCHAR(50), IN ClosingDate DATETIME,
   IN Createdby VARCHAR(100), IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(50), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  UPDATE SubClient s SET s.ClosingDate = IFNULL(ClosingDate, s.ClosingDate), s.CloseRemarks = Remarks,
-    s.SubClientStatus = IFNULL(NULLIF(Status, ''), IF(Action LIKE 'Reject%', 'Open', 'Close'))
-  WHERE s.SubClientCode = SubClientcode AND s.Status = 'Approved';
-  SET Notificationsuccess = IF(ROW_COUNT() > 0, 'Notified', 'Not Notified');
+  IF NOT EXISTS (SELECT 1 FROM SubClient s WHERE s.SubClientCode = SubClientcode AND s.Status = 'Approved') THEN
+    SET Notificationsuccess = 'Not Notified';
+  ELSE
+    CALL CloseNotification(SubClientcode, 'SubClient', 212, IFNULL(Action, 'Notify'), ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+    UPDATE SubClient s JOIN ClosingDetails d ON d.ClosingFor = s.SubClientCode AND d.ClosingType = 'SubClient' AND d.Status = 'Approved'
+    SET s.SubClientStatus = 'Close', s.ClosingDate = d.ClosingAsOnDate, s.CloseRemarks = d.Remarks WHERE s.SubClientCode = SubClientcode;
+  END IF;
 END //
 
 -- ===================== Client POs and amendments =====================

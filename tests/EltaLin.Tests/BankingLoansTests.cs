@@ -14,7 +14,7 @@ namespace EltaLin.Tests
 
         static BankingLoansTests()
         {
-            Api.AdminApproves(1300, 1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 242, 1311, 1312, 1313, 1314, 1315, 1316, 1317);
+            Api.AdminApproves(1300, 200, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 242, 1311, 1312, 1313, 1314, 1315, 1316, 1317);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }

@@ -14,7 +14,7 @@ namespace EltaLin.Tests
 
         static CostCentreBudgetTests()
         {
-            Api.AdminApproves(1101, 1102, 1103, 1104, 1105, 1106, 1107, 1108, 1109, 1110, 1111);
+            Api.AdminApproves(1101, 1102, 1103, 1104, 1105, 1106, 1107, 202, 1001, 204, 206);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }
@@ -165,7 +165,7 @@ namespace EltaLin.Tests
             Assert.Equal("Notified", Data(Put("CloseDcaNotifications", new { DCACode = dca, Action = "Notify", CloseDate = "2027-03-31", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             Assert.Equal("Not Found", Data(Put("CloseSubDcaNotifications", new { SubDCACode = Api.Unique("SD-"), Action = "Notify", ClosingDate = "2027-03-31", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             var all = Api.Get(A + "GetClosingDetailsForAll")["Data"];
-            Assert.Equal(1109, (int)all.Single(c => (string)c["ClosingFor"] == cc)["WorkFlowLevelId"]);
+            Assert.Equal(1001, (int)all.Single(c => (string)c["ClosingFor"] == cc)["WorkFlowLevelId"]);
             Assert.Equal("31-Mar-2027", (string)all.Single(c => (string)c["ClosingFor"] == dca)["ClosingDate"]);
             Assert.Equal("Notified", Data(Put("CloseDcaNotifications", new { DCACode = dca, Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             Assert.DoesNotContain(Api.Get(A + "GetAllDcaForSubDca")["Data"], d => (string)d["DCACode"] == dca);

@@ -19,12 +19,12 @@ namespace EltaLin.Tests
         }
 
         // An employee registered and given a role: a user waiting for approval.
-        static string NewUser(string password)
+        static string NewUser(string password, int roleId = Api.AdminRoleId, string ccCodes = "")
         {
             var name = Api.Unique("usr");
             Api.AdminApproves(UserCreation);
             Assert.Equal("Submitted", (string)Data(Api.Post("api/Accounts/SaveNewUser", new { Username = name, Password = password, Firstname = "Ann", Lastname = "Lee", Department = "Accounts", Createdby = Api.Admin, Action = "Insert" })));
-            Assert.Equal("Submitted", (string)Data(Api.Post("api/Accounts/SaveEmpRoleAssign", new { Username = name, RoleId = Api.AdminRoleId, Createdby = Api.Admin, Action = "Insert", CCCode = "" })));
+            Assert.Equal("Submitted", (string)Data(Api.Post("api/Accounts/SaveEmpRoleAssign", new { Username = name, RoleId = roleId, Createdby = Api.Admin, Action = "Insert", CCCode = ccCodes })));
             return name;
         }
 
@@ -87,14 +87,51 @@ namespace EltaLin.Tests
             {
                 firmName = firm, firmDescription = "Builders", IsRegionExist = true, IsFirmExist = true, CreatedBy = Api.Admin, Regionslist = "North,South",
                 Promoternames = "P One", PromoterAddress = "Main Road", ShareHolderNames = "S One", ShareHolderPrecent = "100", ShareHolderNoofShares = "10",
-                ShareHolderSharePrice = "5", ShareHolderTotal = "50", DirNames = "D One", Diraddresses = "Hill Road", DirDesignations = "MD", NatureofBusiness = "Works"
+                ShareHolderSharePrice = "5", ShareHolderTotal = "50", DirNames = "D One", Diraddresses = "Hill Road", DirDesignations = "MD", NatureofBusiness = "Works",
+                AccountCapitalNoofShare = 1000, AccountCapitalEachSharePrice = 10, AccountCapitalAmount = 10000, IssuedCapitalNoofShare = 800,
+                IssuedCapitalEachSharePrice = 10, IssuedCapitalAmount = 8000, PaidCapitalNoofShare = 500, PaidCapitalEachSharePrice = 10, PaidCapitalAmount = 5000
             })));
+            Assert.Equal(new[] { "10000.00", "8000.00", "5000.00" }, Data(Api.Get("api/Accounts/GetCapitaldetails")).Select(c => (string)c["shareAmount"]));
+            Assert.Equal("Paid-up Capital", (string)Data(Api.Get("api/Accounts/GetCapitaldetails"))[2]["CapitalType"]);
             Assert.Equal(firm, (string)Data(Api.Get("api/Accounts/GetFirmdetails"))[0]["firmName"]);
             Assert.Equal(new[] { "North", "South" }, Data(Api.Get("api/Accounts/GetGroupRegions"))["Groups"].Select(g => (string)g["GroupName"]));
             Assert.Equal("P One", (string)Data(Api.Get("api/Accounts/GetPromoterinfo"))[0]["Promoternames"]);
             Assert.Equal("50.00", (string)Data(Api.Get("api/Accounts/Getshareholderinfo"))[0]["ShareHolderTotal"]);
             Assert.Equal("MD", (string)Data(Api.Get("api/Accounts/ViewDirectorsinfo"))[0]["DirDesignations"]);
             Assert.Equal(HttpStatusCode.OK, SignIn(Api.Admin, "admin@123"));
+        }
+
+        [Fact]
+        public void UserCostCentresAreTheRolesApprovedCostCentres()
+        {
+            var role = Api.Unique("Site");
+            Assert.Equal("Submited", (string)Data(Api.Post("api/Accounts/SaveNewUserRole", new { RoleName = role, ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Insert" })));
+            var roleId = (int)Data(Api.Get("api/Accounts/GetAllUserRoles")).Single(r => (string)r["RoleCode"] == role)["RoleID"];
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            Assert.Contains(Data(Api.Get("api/Accounts/GetUserCCByRoleid?Roleid=" + roleId))["UserCC"], c => (string)c["CC_Code"] == cc);
+            Assert.DoesNotContain(Data(Api.Get("api/Accounts/GetUserCC/" + roleId)), c => (string)c["CC_Code"] == CostCentreBudgetTests.ApprovedCostCentre("Non-Performing").Code);
+
+            var id = UserId(NewUser("pw-1", roleId, cc));
+            Assert.Equal("Submitted", Approve(id, Api.AdminRoleId));
+            Assert.Equal(cc, (string)Data(Api.Get("api/Accounts/GetCostCenterMenu?UID=" + id + "&RID=" + roleId)).Single()["SessionCCVal"]);
+            Assert.Equal("Exist", (string)Data(Api.Get("api/Accounts/CheckCCForRole?Roleid=" + roleId)));
+        }
+
+        [Fact]
+        public void ClosingNoticesWaitForTheRoleAtTheirLevel()
+        {
+            Api.AdminApproves(202, 204);
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var dca = CostCentreBudgetTests.ApprovedDca().Code;
+            Assert.Equal("Notified", (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/SaveCCCloseNotifications", new { CCCode = cc, Action = "Notify", ClosingDate = "2027-03-31", Createdby = Api.Admin, RoleId = Api.AdminRoleId, CloseRemarks = "done", UID = 1 }))));
+            Assert.Equal("Notified", (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/CloseDcaNotifications", new { DCACode = dca, Action = "Notify", CloseDate = "2027-03-31", Createdby = Api.Admin, RoleId = Api.AdminRoleId }))));
+
+            var pending = Data(Api.Get("api/Accounts/GetCCCloseVerificationPendings?CCCode=" + cc + "&Roleid=1&CCType=Performing"));
+            Assert.Equal(1, (int)pending["CloseNotificationExist"]);
+            Assert.Equal("Yes", (string)pending["CloseLevelAccess"]);
+            Assert.Equal("Site " + cc, (string)Data(Api.Get("api/Accounts/GetCloseCCDetailsbyRoleid?Roleid=1&Type=CC&UID=1")).Single(c => (string)c["CCCode"] == cc)["CCName"]);
+            Assert.Equal("0", (string)Data(Api.Get("api/Accounts/GetDCACloseVerificationPendings?Dcaid=0&DCACode=" + dca + "&Roleid=1"))["CloseStatus"]);
+            Assert.Equal("Head " + dca, (string)Data(Api.Get("api/Accounts/GetCloseDCADetailsbyRoleid?Roleid=1&Type=DCA")).Single(d => (string)d["BasicDCAInfo"]["DCACode"] == dca)["BasicDCAInfo"]["DCAName"]);
         }
 
         [Fact]

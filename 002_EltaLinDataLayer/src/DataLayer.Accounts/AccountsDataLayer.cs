@@ -247,10 +247,10 @@ namespace EltaLin.DataLayer
             List<CloseVerificationPending> verificationPendings = new List<CloseVerificationPending>();
             try
             {
-                string sqlCheck = "Select Id as Exist from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId=202";
+                string sqlCheck = "Select Id as Exist from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId in (202,1001)";
                 if (dapperConnection.QuerySingleOrDefault<int>(sqlCheck, new { CCCode = CCCode }, commandType: CommandType.Text) > 0)
                 {
-                    string sql = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId=202";
+                    string sql = "Select DATE_FORMAT(ClosingAsOnDate,'%d-%b-%Y') as ClosingDate,Remarks CloseRemarks,Status CloseStatus from ClosingDetails where ClosingFor=@CCCode and WorkFlowLevelId in (202,1001)";
                     CCDetails = dapperConnection.QuerySingle<AddCostCenter>(sql, new { CCCode = CCCode }, commandType: CommandType.Text);
                     CCDetails.CloseNotificationExist = 1;
                 }
