@@ -94,7 +94,16 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (210, 'CloseClient', 'Close Client', 'Close Client', 1),
   (212, 'CloseSubClient', 'Close SubClient', 'Close SubClient', 1),
   (242, 'CloseTLAgency', 'Close Term Loan Agency', 'Close TL Agency', 1),
-  (1002, 'CloseRoleCreation', 'Close Role Creation', 'Close Role Creation', 1);
+  (1002, 'CloseRoleCreation', 'Close Role Creation', 'Close Role Creation', 1),
+-- the configuration pages and reports of the menus (GetMenuConfigurationItems, GetMenuReportItems),
+-- shown to the roles given operations on them (SaveRoleOperaions)
+  (1003, 'UserRoles', 'User roles', 'Configuration', 1),
+  (1004, 'ApprovalHierarchy', 'Approval hierarchy', 'Configuration', 1),
+  (1005, 'RoleOperations', 'Role operations', 'Configuration', 1),
+  (1006, 'PageLevelConfig', 'Page level configuration', 'Configuration', 1),
+  (1007, 'ProfitAndLossReport', 'Profit and loss', 'Reports', 1),
+  (1008, 'ClientInvoiceReport', 'Client invoices', 'Reports', 1),
+  (1009, 'StockReconcilationReport', 'Stock reconciliation', 'Reports', 2);
 
 -- Employees (HR's staff records): 'InActive' when registered, 'Active' once given a role (a user),
 -- 'Left' when gone.

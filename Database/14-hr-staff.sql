@@ -291,7 +291,7 @@ BEGIN
       Appointmenttype, FirstName, MiddleName, LastName, HRDate(DOB), Age, Gender, Martialstatus, HRDate(DOMarriage), NomineeName,
       Relation, HRDate(NomineeDOB), NomineeAge, ContactWorkPhoneNo, Mobileno, PlaceOfBirth, MailId, PermanentAddress, PresentAddress,
       Experience, DesignationId, HRDate(Joiningdate), JobType, JoiningCC, Transitdays, ReportTo, DepartmentId, BankName,
-      BankAccountNo, IFSCCode, BankAddress, IFNULL(Uanexist, 0), UANNo, Aadharno, Panno, 'Active', '0', 1700, Createdby);
+      BankAccountNo, IFSCCode, BankAddress, IFNULL(Uanexist, 0), UANNo, Aadharno, Panno, 'InActive', '0', 1700, Createdby);
     SET v_Ref = CONCAT('EMP', LPAD(LAST_INSERT_ID(), 5, '0'));
     UPDATE EmpolyeeInfo e SET e.EmpRefNo = v_Ref WHERE e.EmployeeId = LAST_INSERT_ID();
     CALL HRSaveStaffParts(v_Ref, FMNames, FMDOBs, FMAges, FMGenders, FMRelations, FMWorkPhonenos, FMMobilenos,

@@ -33,9 +33,10 @@ namespace EltaLin.Tests
             return (int)Data(Api.Get("api/Accounts/GetUserbyUsername?Username=" + name + "&Logintype=User"))["Userid"];
         }
 
-        static string Approve(int userId, int roleId, string action = "Approve")
+        // The verifying role (roleId) acts on the user, who keeps its role (userRole).
+        static string Approve(int userId, int roleId, string action = "Approve", int userRole = Api.AdminRoleId)
         {
-            return (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/ApproveUser", new { RoleID = Api.AdminRoleId, VerificationRoleID = roleId, Userid = userId, Action = action, RemarksNote = "checked", Createdby = Api.Admin })));
+            return (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/ApproveUser", new { RoleID = userRole, VerificationRoleID = roleId, Userid = userId, Action = action, RemarksNote = "checked", Createdby = Api.Admin })));
         }
 
         [Fact]
@@ -77,6 +78,8 @@ namespace EltaLin.Tests
 
             Assert.Equal("Submitted", (string)Data(Api.Post("api/Accounts/SaveRoleOperaions", new { MasterOperationId = CloseRoleCreation, Readstatus = 1, Readoperroleids = roleId.ToString(), Createdby = Api.Admin, WorkFlowType = 1 })));
             Assert.Equal("Operation", (string)Data(Api.Get("api/Accounts/GetMenu?roleId=" + roleId)).Single(m => (string)m["Page"] == "CloseRoleCreation")["Type"]);
+            Assert.Equal("Submitted", (string)Data(Api.Post("api/Accounts/SaveRoleOperaions", new { MasterOperationId = 1003, Readstatus = 1, Readoperroleids = roleId.ToString(), Createdby = Api.Admin, WorkFlowType = 0 })));
+            Assert.Equal("UserRoles", (string)Data(Api.Get("api/Accounts/GetMenuConfigurationItems?RoleId=" + roleId)).Single()["Page"]);
         }
 
         [Fact]
@@ -112,7 +115,8 @@ namespace EltaLin.Tests
             Assert.DoesNotContain(Data(Api.Get("api/Accounts/GetUserCC/" + roleId)), c => (string)c["CC_Code"] == CostCentreBudgetTests.ApprovedCostCentre("Non-Performing").Code);
 
             var id = UserId(NewUser("pw-1", roleId, cc));
-            Assert.Equal("Submitted", Approve(id, Api.AdminRoleId));
+            Assert.Equal(cc, (string)Data(Api.Get("api/Accounts/ViewApproveUserbyid/" + id + "/" + roleId))["SelectedCCCode"].Single());
+            Assert.Equal("Submitted", Approve(id, Api.AdminRoleId, "Approve", roleId));
             Assert.Equal(cc, (string)Data(Api.Get("api/Accounts/GetCostCenterMenu?UID=" + id + "&RID=" + roleId)).Single()["SessionCCVal"]);
             Assert.Equal("Exist", (string)Data(Api.Get("api/Accounts/CheckCCForRole?Roleid=" + roleId)));
         }
