@@ -156,21 +156,6 @@ CREATE TABLE TDSConfig (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- borrowed: CapitalType (owner 07)
-CREATE TABLE IF NOT EXISTS CapitalType (
-  CapitalTypeId INT PRIMARY KEY,
-  CapitalType VARCHAR(100) NOT NULL
-);
-
--- borrowed: CapitalAccounts (owner 07)
-CREATE TABLE IF NOT EXISTS CapitalAccounts (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  CapitalTypeId INT NOT NULL,
-  NoofShares INT NULL,
-  PriceofEachShare DECIMAL(18,2) NULL,
-  Amount DECIMAL(18,2) NULL
-);
-
 DELIMITER //
 -- The status a record of a master operation takes when a role acts on it, if the record's Status
 -- is the one that role acts on (the level before the role's); NULL otherwise.
