@@ -78,6 +78,21 @@ CREATE TABLE ItemCodes (
   CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- What an approved item code adds: its prefix (category and major group) with the DCA and sub DCA
+-- of the items under it, and the code itself in the item master.
+CREATE TABLE itemcodecreation (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  categorycode VARCHAR(20) NULL,
+  majorgroupcode VARCHAR(20) NULL,
+  dcacode VARCHAR(50) NULL,
+  subdcacode VARCHAR(50) NULL,
+  UNIQUE (categorycode, majorgroupcode)
+);
+CREATE TABLE Masterdata (
+  ItemCode VARCHAR(50) NOT NULL PRIMARY KEY,
+  Status VARCHAR(50) NULL
+);
+
 -- Kinds of indent (no route creates them).
 CREATE TABLE IndentDefineType (
   Defineid VARCHAR(20) PRIMARY KEY,
@@ -413,6 +428,9 @@ BEGIN
   IF ROW_COUNT() > 0 THEN
     INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby)
     SELECT 'ItemCode', i.ItemCode, AprovalRemarks, Action, RoleId, Createdby FROM ItemCodes i WHERE i.Id = Rid;
+    INSERT IGNORE INTO Masterdata (ItemCode, Status) SELECT i.ItemCode, 'Active' FROM ItemCodes i WHERE i.Id = Rid AND i.Status = 'Approved';
+    INSERT IGNORE INTO itemcodecreation (categorycode, majorgroupcode, dcacode, subdcacode)
+    SELECT i.ItemCodeType, i.Majorgroupcode, i.DcaCode, i.SubDcaCode FROM ItemCodes i WHERE i.Id = Rid AND i.Status = 'Approved';
     SET ICresult = 'Submitted';
   ELSE
     SET ICresult = 'Not awaiting your verification';
@@ -743,7 +761,7 @@ ORDER BY n.IndentId //
 CREATE PROCEDURE spGetIndentItemsDetail(IN IndentNo VARCHAR(100))
 SELECT CAST(l.IndentListId AS CHAR) Indid, l.IndentNo Indentno, l.ItemCode Itemcode, i.ItemName Itemname, i.Specification, CAST(l.BasicPrice AS CHAR) Basic,
   CAST(l.Quantity AS CHAR) RaisedQty, CAST(IFNULL(l.TransferredQty, 0) AS CHAR) TransferredQty, CAST(IFNULL(l.PurchasedQty, 0) AS CHAR) PurchasedQty,
-  CAST(l.Amount AS CHAR) Amount, CAST(l.Amount AS CHAR) IndentValue, CAST(IFNULL(l.TransferredQty, 0) * l.BasicPrice AS CHAR) TransferredValue,
+  CAST(l.Amount AS CHAR) Amount, CAST(l.Amount AS CHAR) IndentValue, CAST(CAST(IFNULL(l.TransferredQty, 0) * l.BasicPrice AS DECIMAL(18,2)) AS CHAR) TransferredValue,
   CAST(l.Quantity - IFNULL(l.TransferredQty, 0) AS CHAR) ActuallQty
 FROM IndentList l JOIN ItemCodes i ON i.ItemCode = l.ItemCode WHERE l.IndentNo = IndentNo ORDER BY l.IndentListId //
 
@@ -761,14 +779,15 @@ DELIMITER ;
 
 DELIMITER //
 -- Items transfer
--- Every cost centre (the callers name the user and role differently, so none is declared).
-CREATE PROCEDURE spGetCSKCCs()
-SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c ORDER BY c.CC_Code //
+-- The approved cost centres of a user (every one for the administrator role).
+CREATE PROCEDURE spGetCSKCCs(IN uid VARCHAR(20), IN Roleid VARCHAR(20))
+SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c
+WHERE c.Status = 'Approved' AND (Roleid = '1' OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = uid)) ORDER BY c.CC_Code //
 
--- The cost centres of a user (every one for the administrator role).
+-- The approved cost centres of a user (every one for the administrator role).
 CREATE PROCEDURE spGetCCs(IN userId VARCHAR(20), IN roleid VARCHAR(20))
 SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c
-WHERE roleid = '1' OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = userId) ORDER BY c.CC_Code //
+WHERE c.Status = 'Approved' AND (roleid = '1' OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = userId)) ORDER BY c.CC_Code //
 
 -- Items in stock at a cost centre (Cctype) of a category, whose code or name holds the text typed.
 CREATE PROCEDURE spGetAutoCompleteItemsTransfer(IN Prefix VARCHAR(200), IN Type VARCHAR(50), IN Category VARCHAR(20), IN Cctype VARCHAR(50))
@@ -878,8 +897,8 @@ ORDER BY t.Id //
 CREATE PROCEDURE spGetItemstransferDetails(IN refno VARCHAR(100), IN IndPLevel INT, IN IndDLevel INT, IN CCCode VARCHAR(50))
 SELECT CAST(l.Id AS CHAR) ItId, CAST(l.Id AS CHAR) Rowid, t.Refno, t.FromCC, t.ToCC, t.IndentNo, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Days, t.Remarks,
   t.Status, l.ItemCode, i.ItemName, i.Specification, i.DcaCode, i.SubDcaCode, i.Units, CAST(l.Qty AS CHAR) IssQuantity,
-  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, CAST(l.Qty * l.Basic AS CHAR) Amount,
-  CAST(l.DepPercent AS CHAR) CskPercent, CAST(l.DepAmount AS CHAR) CskDep, CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS CHAR) AfterDep,
+  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, CAST(CAST(l.Qty * l.Basic AS DECIMAL(18,2)) AS CHAR) Amount,
+  CAST(l.DepPercent AS CHAR) CskPercent, CAST(l.DepAmount AS CHAR) CskDep, CAST(CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS DECIMAL(18,2)) AS CHAR) AfterDep,
   IndPLevel IndentPresentLevel, IndDLevel IndentDefineLevel
 FROM ItemsTransfer t JOIN ItemsTransferList l ON l.Refno = t.Refno JOIN ItemCodes i ON i.ItemCode = l.ItemCode
   LEFT JOIN Stock s ON s.CCCode = t.FromCC AND s.ItemCode = l.ItemCode
@@ -946,7 +965,7 @@ ORDER BY t.Id //
 -- The lines of a transfer to receive.
 CREATE PROCEDURE spGetTransferRecieptDataGrid(IN refno VARCHAR(100), IN Type VARCHAR(30))
 SELECT CAST(l.Id AS CHAR) Rid, t.Refno RefNo, IFNULL(Type, 'Transfer') Type, t.IndentNo, t.ToCC CCCode, t.FromCC ICCCodes, l.ItemCode, i.ItemName,
-  i.Specification, i.DcaCode, i.SubDcaCode SubDCAcode, i.Units, CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS CHAR) Amount,
+  i.Specification, i.DcaCode, i.SubDcaCode SubDCAcode, i.Units, CAST(CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS DECIMAL(18,2)) AS CHAR) Amount,
   CAST(l.Qty AS CHAR) IssuedQty, CAST(l.Basic AS CHAR) Basic
 FROM ItemsTransfer t JOIN ItemsTransferList l ON l.Refno = t.Refno JOIN ItemCodes i ON i.ItemCode = l.ItemCode
 WHERE t.Refno = refno ORDER BY l.Id //
@@ -991,7 +1010,7 @@ CREATE PROCEDURE spGetItemTransferdetailsothergrid(IN roleid VARCHAR(20), IN uid
 SELECT r.MrrNo Mrrno, r.RefNo, r.Type, r.Type MrrType, r.IndentNo, r.CCCode, DATE_FORMAT(r.Date, '%d-%b-%Y') Date, r.Remarks,
   CAST(r.SumLostQty AS CHAR) SumLostQty, CAST(r.SumDamagedQty AS CHAR) SumDamagedQty, r.Status MrrStatus, r.WorkFlowLevelId Moid
 FROM TransferReceipt r
-WHERE r.PoNo IS NULL AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, roleid) - 1 AS CHAR)
+WHERE r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, roleid) - 1 AS CHAR)
 ORDER BY r.Id //
 DELIMITER ;
 
@@ -1029,17 +1048,25 @@ BEGIN
   END IF;
 END //
 
--- Receipts against purchase orders awaiting the role.
+-- Goods received against supplier purchase orders (MRRs of 13-pur-vendors-orders) awaiting the role.
 CREATE PROCEDURE spGetItemTransferdetailsMultigrid(IN RoleId VARCHAR(20))
-SELECT r.MrrNo Mrrno, r.PoNo, r.Type MrrType, r.CCCode, p.VendorName, DATE_FORMAT(r.Date, '%d-%b-%Y') Date, r.Remarks, r.Status MrrStatus
-FROM TransferReceipt r LEFT JOIN SupplierPO p ON p.PoNo = r.PoNo
-WHERE r.PoNo IS NOT NULL AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, RoleId) - 1 AS CHAR) ORDER BY r.Id //
+SELECT m.MRRNo Mrrno, m.PONo PoNo, IF(p.IsSingleMRR = 1, 'Single', 'Multiple') MrrType, m.CCCode, p.VendorName, p.IndentNo,
+  DATE_FORMAT(m.ReceiptDate, '%d-%b-%Y') Date, m.Remarks, m.Status MrrStatus, m.WorkFlowLevelId Moid, m.OldMRRNo OldMrrno,
+  CAST(m.RaisedQty AS CHAR) SumRaisedQty, CAST(m.ReceivedQty AS CHAR) SumRecievedQty
+FROM MRRDetails m LEFT JOIN SupplierPO p ON p.PONo = m.PONo
+WHERE m.Status = CAST(WorkFlowRoleLevel(m.WorkFlowLevelId, RoleId) - 1 AS CHAR) ORDER BY m.MRRId //
 
+-- The items of such an MRR: ordered, received before, received now and still to come.
 CREATE PROCEDURE spGridTransferRecieptMultiData(IN Mrrno VARCHAR(100), IN Pono VARCHAR(100))
-SELECT r.MrrNo Mrrno, r.PoNo, r.CCCode, l.ItemCode, i.ItemName, i.Specification, i.DcaCode, i.SubDcaCode SubDCAcode, i.Units, CAST(l.Amount AS CHAR) Amount,
-  CAST(l.IssuedQty AS CHAR) RecievedQty, CAST(l.LostQty AS CHAR) LostQty, CAST(l.DamagedQty AS CHAR) DamagedQty
-FROM TransferReceipt r JOIN TransferReceiptList l ON l.MrrNo = r.MrrNo JOIN ItemCodes i ON i.ItemCode = l.ItemCode
-WHERE r.MrrNo = Mrrno AND (IFNULL(Pono, '') = '' OR r.PoNo = Pono) ORDER BY l.Id //
+SELECT CAST(mi.Id AS CHAR) Id, CAST(mi.PODetailId AS CHAR) Rid, m.MRRNo Mrrno, m.PONo PoNo, m.CCCode, mi.ItemCode, i.ItemName, i.Specification,
+  i.DcaCode, i.SubDcaCode SubDCAcode, i.Units, CAST(d.Quantity AS CHAR) RaisedQty, CAST(mi.Quantity AS CHAR) RecievedQty,
+  CAST(IFNULL(x.Prev, 0) AS CHAR) PreviousRecievedQty, CAST(d.Quantity - IFNULL(x.Prev, 0) - mi.Quantity AS CHAR) BalanceQty,
+  CAST(mi.BasicPrice AS CHAR) Basic, CAST(CAST(mi.Quantity * mi.BasicPrice AS DECIMAL(18,2)) AS CHAR) Amount
+FROM MRRItems mi JOIN MRRDetails m ON m.MRRNo = mi.MRRNo LEFT JOIN PODetails d ON d.Id = mi.PODetailId
+  LEFT JOIN ItemCodes i ON i.ItemCode = mi.ItemCode
+  LEFT JOIN (SELECT n.Id, SUM(o.Quantity) Prev FROM MRRItems n JOIN MRRItems o ON o.PODetailId = n.PODetailId AND o.Id < n.Id
+    JOIN MRRDetails om ON om.MRRNo = o.MRRNo AND om.Status <> 'Rejected' GROUP BY n.Id) x ON x.Id = mi.Id
+WHERE m.MRRNo = Mrrno AND (IFNULL(Pono, '') = '' OR m.PONo = Pono) ORDER BY mi.Id //
 
 -- Transfers of a cost centre (sent or received) between two dates.
 CREATE PROCEDURE spGetTransferDetail(IN Cc VARCHAR(50), IN Fdate VARCHAR(50), IN Tdate VARCHAR(50))
@@ -1052,7 +1079,7 @@ ORDER BY t.Id //
 CREATE PROCEDURE spGetTransferItemsDetail(IN Refno VARCHAR(100))
 SELECT CAST(l.Id AS CHAR) Rid, t.Refno RefNo, l.ItemCode, i.ItemName, i.Specification, CAST(l.Basic AS CHAR) Basic, CAST(l.Qty AS CHAR) TransferredQty,
   CAST(l.DepPercent AS CHAR) DepriciationPercentage, CAST(l.DepAmount AS CHAR) DepriciationAmount,
-  CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS CHAR) Value, t.Status
+  CAST(CAST(l.Qty * l.Basic - IFNULL(l.DepAmount, 0) AS DECIMAL(18,2)) AS CHAR) Value, t.Status
 FROM ItemsTransfer t JOIN ItemsTransferList l ON l.Refno = t.Refno JOIN ItemCodes i ON i.ItemCode = l.ItemCode
 WHERE t.Refno = Refno ORDER BY l.Id //
 
@@ -1066,27 +1093,34 @@ SELECT t.Refno TranNo, CCCode CCCode, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Fr
 FROM ItemsTransfer t JOIN ItemsTransferList l ON l.Refno = t.Refno JOIN ItemCodes i ON i.ItemCode = l.ItemCode
 WHERE (t.FromCC = CCCode OR t.ToCC = CCCode) AND t.Refno LIKE CONCAT('%', IFNULL(TranNo, ''), '%') ORDER BY t.Id, l.Id //
 
--- Transit days of a purchase order: extended (Action 'Extend') or set.
+-- Transit days of an approved purchase order: its expiry extended by the days given (Action
+-- 'Extend'), or the days it is in transit set from today.
 CREATE PROCEDURE spPOTransitChange(IN PONo VARCHAR(100), IN TransitType VARCHAR(50), IN Action VARCHAR(50), IN NoofExtendDays INT, IN Roleid INT,
   IN Createdby VARCHAR(100), OUT TransitStatus VARCHAR(100))
 BEGIN
+  DECLARE d DATETIME;
+  SELECT IF(Action LIKE 'Extend%', IFNULL(IFNULL(p.TransitDate, p.PoExpiryDate), NOW()), NOW()) + INTERVAL IFNULL(NoofExtendDays, 0) DAY INTO d
+  FROM SupplierPO p WHERE p.PoNo = PONo AND p.Status = 'Approved';
   UPDATE SupplierPO p SET p.TransitType = TransitType,
     p.TransitDays = IF(Action LIKE 'Extend%', IFNULL(p.TransitDays, 0) + IFNULL(NoofExtendDays, 0), NoofExtendDays),
-    p.TransitDate = IF(Action LIKE 'Extend%', IFNULL(p.TransitDate, NOW()) + INTERVAL IFNULL(NoofExtendDays, 0) DAY, NOW() + INTERVAL IFNULL(NoofExtendDays, 0) DAY)
-  WHERE p.PoNo = PONo;
+    p.TransitDate = d, p.PoExpiryDate = IF(Action LIKE 'Extend%', d, p.PoExpiryDate)
+  WHERE p.PoNo = PONo AND p.Status = 'Approved';
   IF ROW_COUNT() > 0 THEN
     INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Transit', PONo, CONCAT(TransitType, ' ', NoofExtendDays), Action, Roleid, Createdby);
     SET TransitStatus = 'Submited';
   ELSE
-    SET TransitStatus = 'PO not found';
+    SET TransitStatus = 'PO not approved';
   END IF;
 END //
 
--- Purchase orders whose transit ends by the day given.
+-- Approved open purchase orders with items still to receive whose transit (or expiry) ends by the day given.
 CREATE PROCEDURE spgetTransitData(IN TomarrowDate DATETIME)
-SELECT p.PoNo, p.IndentNo, p.CCCode, p.VendorName, p.TransitType, p.TransitDays, DATE_FORMAT(p.TransitDate, '%d-%b-%Y') TransitDate
-FROM SupplierPO p WHERE p.TransitDate IS NOT NULL AND DATE(p.TransitDate) <= DATE(TomarrowDate) AND IFNULL(p.Status, '') <> 'Closed'
-ORDER BY p.TransitDate //
+SELECT p.PoNo, p.IndentNo, p.CCCode, p.VendorName, p.TransitType, p.TransitDays, DATE_FORMAT(IFNULL(p.TransitDate, p.PoExpiryDate), '%d-%b-%Y') TransitDate,
+  DATE_FORMAT(p.PoExpiryDate, '%d-%b-%Y') POExpireDate
+FROM SupplierPO p
+WHERE p.Status = 'Approved' AND IFNULL(p.POStatus, 'Open') <> 'Closed' AND DATE(IFNULL(p.TransitDate, p.PoExpiryDate)) <= DATE(TomarrowDate)
+  AND EXISTS (SELECT 1 FROM PODetails d WHERE d.PONo = p.PoNo AND d.Quantity > d.ReceivedQty)
+ORDER BY IFNULL(p.TransitDate, p.PoExpiryDate) //
 
 -- Daily issue
 CREATE PROCEDURE spInsertDailyIssueItems(IN ItemCode VARCHAR(50), IN CCCode VARCHAR(50), OUT AddItemsResult VARCHAR(500))
@@ -1261,7 +1295,7 @@ DELIMITER //
 -- Employee asset allocation and de-allocation
 CREATE PROCEDURE spGetEmployeeswithCC()
 SELECT e.EmpRefNo Employeeid, CONCAT(TRIM(CONCAT(IFNULL(e.FirstName, ''), ' ', IFNULL(e.LastName, ''))), ' (', e.EmpRefNo, ', ', IFNULL(e.JoiningCostCenter, ''), ')') EmployeeName
-FROM EmpolyeeInfo e WHERE IFNULL(e.Status, '') <> 'Left' ORDER BY e.EmpRefNo //
+FROM EmpolyeeInfo e WHERE e.ApprovalStatus = 'Approved' AND e.Status <> 'Left' ORDER BY e.EmpRefNo //
 
 -- Employees holding allocated items.
 CREATE PROCEDURE spGetEmployeesdeallocationwithCC()

@@ -13,20 +13,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1608, 'TDSPayment', 'TDS payments'),
   (1609, 'VendorMRR', 'Vendor transfer receipts (MRR)');
 
--- borrowed: itemcodecreation (owner 12)
-CREATE TABLE IF NOT EXISTS itemcodecreation (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  categorycode VARCHAR(10) NULL,
-  majorgroupcode VARCHAR(10) NULL,
-  dcacode VARCHAR(50) NULL,
-  subdcacode VARCHAR(50) NULL
-);
--- borrowed: Masterdata (owner 12)
-CREATE TABLE IF NOT EXISTS Masterdata (
-  ItemCode VARCHAR(50) NOT NULL,
-  Status VARCHAR(50) NULL
-);
-
 -- Vendors (suppliers) and service providers.
 CREATE TABLE VendorDetails (
   VendorId INT AUTO_INCREMENT PRIMARY KEY,
@@ -766,6 +752,10 @@ BEGIN
   ELSE
     IF (SELECT m.Status FROM MRRDetails m WHERE m.MRRNo = Mrr) = 'Rejected' THEN
       UPDATE PODetails p JOIN MRRItems mi ON mi.PODetailId = p.Id SET p.ReceivedQty = p.ReceivedQty - mi.Quantity WHERE mi.MRRNo = Mrr;
+    ELSEIF (SELECT m.Status FROM MRRDetails m WHERE m.MRRNo = Mrr) = 'Approved' THEN
+      INSERT INTO Stock (CCCode, ItemCode, Quantity, Basic) SELECT m.CCCode, mi.ItemCode, mi.Quantity, mi.BasicPrice
+      FROM MRRItems mi JOIN MRRDetails m ON m.MRRNo = mi.MRRNo WHERE mi.MRRNo = Mrr
+      ON DUPLICATE KEY UPDATE Quantity = Stock.Quantity + VALUES(Quantity), Basic = VALUES(Basic);
     END IF;
     SET TRresult = 'Submitted';
   END IF;

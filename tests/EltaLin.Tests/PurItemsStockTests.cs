@@ -15,12 +15,14 @@ namespace EltaLin.Tests
 
         static PurItemsStockTests()
         {
-            Api.AdminApproves(ItemCodeOp, HsnOp, IndentOp, TransferOp, ReceiptOp, DailyIssueOp, LostDamagedOp, AllocationOp, DeAllocationOp);
+            Api.AdminApproves(ItemCodeOp, HsnOp, IndentOp, TransferOp, ReceiptOp, DailyIssueOp, LostDamagedOp, AllocationOp, DeAllocationOp,
+                1601, 1602, 1609);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }
         static JToken Put(string path, object body) { return Api.Read(Api.Send("PUT", path, body)); }
         static string Esc(string s) { return Uri.EscapeDataString(s); }
+        static string CC() { return CostCentreBudgetTests.ApprovedCostCentre().Code; }
 
         // A category with a major group, and an approved item code in it.
         static string ApprovedItem(out string category)
@@ -116,7 +118,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            var cc = Api.Unique("CC");
+            var cc = CC();
             Assert.Equal("Submited", Data(Api.Post(P + "SaveIndentItems", new { ItemCode = item, Costcenter = cc })));
             Assert.Equal("Exists", Data(Api.Post(P + "SaveIndentItems", new { ItemCode = item, Costcenter = cc })));
             var listId = (string)Api.Get(P + "GetItemCodesbyCC?CCode=" + cc)["Data"].Single()["IndentListId"];
@@ -140,7 +142,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            var cc = Api.Unique("CC");
+            var cc = CC();
             Assert.Equal("Item code not found", Data(Api.Post(P + "SaveIndentItems", new { ItemCode = "NO-SUCH", Costcenter = cc })));
             Api.Post(P + "SaveIndentItems", new { ItemCode = item, Costcenter = cc });
             var listId = (string)Api.Get(P + "GetItemCodesbyCC?CCode=" + cc)["Data"].Single()["IndentListId"];
@@ -159,7 +161,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            string from = Api.Unique("CC"), to = Api.Unique("CC");
+            string from = CC(), to = CC();
             Assert.Equal("No stock", Data(Api.Post(P + "SaveItemsTransferItems", new { ItemCode = item, FromCC = from })));
             ReceiveStock(from, item, 10);
             Assert.Equal("Submited", Data(Api.Post(P + "SaveItemsTransferItems", new { ItemCode = item, FromCC = from })));
@@ -186,7 +188,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            string from = Api.Unique("CC"), to = Api.Unique("CC");
+            string from = CC(), to = CC();
             ReceiveStock(from, item, 5);
             Api.Post(P + "SaveItemsTransferItems", new { ItemCode = item, FromCC = from });
             var id = (string)Api.Get(P + "GetItemTransferDetails?CCode=" + from + "&RID=1")["Data"].Single()["ItId"];
@@ -205,7 +207,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            var cc = Api.Unique("CC");
+            var cc = CC();
             ReceiveStock(cc, item, 5);
             Assert.Equal("Submited", Data(Api.Post(P + "SaveIssueItems", new { ItemCode = item, FromCC = cc })));
             var rid = (string)Api.Get(P + "GetItemsDailyIssueSK?CCode=" + cc + "&RID=1")["Data"].Single()["Rid"];
@@ -225,7 +227,7 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            var cc = Api.Unique("CC");
+            var cc = CC();
             ReceiveStock(cc, item, 8);
             Assert.Equal("Submited", Data(Api.Post(P + "InsertLostorDamageSingleItem", new { CCCode = cc, itemcode = item, ReportType = "1" })));
             Assert.Equal("Exists", Data(Api.Post(P + "InsertLostorDamageSingleItem", new { CCCode = cc, itemcode = item, ReportType = "1" })));
@@ -243,7 +245,16 @@ namespace EltaLin.Tests
         {
             string category;
             var item = ApprovedItem(out category);
-            string cc = Api.Unique("CC"), emp = Api.Unique("EMP");
+            var cc = CC();
+            var emp = HRStaffTests.ApprovedEmployee(cc: cc);
+            // An employee waiting for approval is not listed; the one he reports to is his reporting officer.
+            var reg = HRStaffTests.Registration(HRStaffTests.NewCategory(), Api.Unique("Emp"), cc);
+            reg["ReportTo"] = emp;
+            var pending = HRStaffTests.Register(reg);
+            var employees = Api.Get(P + "Getemployees")["Data"];
+            Assert.Contains(employees, e => (string)e["Employeeid"] == emp);
+            Assert.DoesNotContain(employees, e => (string)e["Employeeid"] == pending);
+            Assert.Equal(emp, (string)Api.Get(P + "GetEmployeeRepDetails?Id=" + pending)["Data"].Single()["Employeeid"]);
             ReceiveStock(cc, item, 1);
             Assert.Contains(Api.Get(P + "AutoCompleteEmpAsset?prefix=" + item + "&CCCode=" + cc)["Data"], i => (string)i["ItemCode"] == item);
             Assert.Equal("Submited", Data(Api.Post(P + "SaveAssetItems", new { ItemCode = item, EmpCCCode = cc, EmpRefno = emp })));
@@ -254,6 +265,7 @@ namespace EltaLin.Tests
             Assert.Equal(item, (string)Api.Get(P + "ViewemployeeAssetitemsDetailsVerify?AllRefno=" + Esc(alloc) + "&Roleid=1")["Data"].Single()["ItemCode"]);
             Assert.Equal("Submitted", Data(Put(P + "ApproveAssetAllocation", new { AllocationRefno = alloc, Employeeid = emp, Remarks = "ok", Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin })));
             Assert.Equal(item, (string)Api.Get(P + "ViewemployeeitemsDetails?EmpRefno=" + emp + "&Type=Allocation")["Data"].Single()["ItemCode"]);
+            Assert.Contains(Api.Get(P + "GetDeAllocationemployees")["Data"], e => (string)e["Employeeid"] == emp);
             Assert.Equal("Exists", Data(Api.Post(P + "SaveAssetItems", new { ItemCode = item, EmpCCCode = cc, EmpRefno = emp })));
             rid = (string)Api.Get(P + "GetDeItemCodesbyempid?EmpRefno=" + emp)["Data"].Single()["Rid"];
             Assert.StartsWith("Submited", Data(Api.Post(P + "SaveEmployeeAssetsDeAllocation", new { Rid = rid, Employeeid = emp, Validupto = "11/12/2026", AllocationRefno = alloc, DeAllocationRemarks = "back", EmpCCCode = cc, Createdby = Api.Admin, RoleID = "1" })));
@@ -261,6 +273,57 @@ namespace EltaLin.Tests
             Assert.Equal("Submitted", Data(Put(P + "ApproveAssetDeAllocation", new { DeAllocationRefno = deAlloc, Employeeid = emp, DeAllocationRemarks = "ok", Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin })));
             Assert.Empty(Api.Get(P + "ViewemployeeitemsDetails?EmpRefno=" + emp + "&Type=Allocation")["Data"]);
             Assert.Single(Api.Get(P + "ViewemployeeitemsDetails?EmpRefno=" + emp + "&Type=DeAllocation")["Data"]);
+        }
+
+        [Fact]
+        public void SupplierPOIsInTransitReceivedVerifiedAndTakenIntoStock()
+        {
+            string category;
+            var item = ApprovedItem(out category);
+            var cc = CC();
+            var name = Api.Unique("Vendor");
+            Assert.Equal("Submited", Data(Api.Post(P + "SaveNewVendor", new { Type = "Supplier", VendorName = name, Address = "Road 1", GSTStatesList = "1", GSTNoList = "29ABCDE1234F1Z5", RoleId = 1, Action = "Add", CreatedBy = Api.Admin })));
+            var vendor = (string)Api.Get(P + "GetAllVendors")["Data"].First(v => (string)v["VendorName"] == name)["VendorCode"];
+            Assert.Equal("Submited", Data(Put(P + "ApproveVendor", new { VendorCode = vendor, RoleId = 1, Action = "Approve", CreatedBy = Api.Admin })));
+            var po = Data(Api.Post(P + "SaveSupplierPO", new { PODate = "10-Dec-2026", POExpireDate = "20-Jan-2027", VendorCode = vendor, Issinglemrr = 0, NewpricePOTotal = 1000, StandardpricePOtotal = 1000, CCCode = cc, Indentlistids = "0", POQtys = "10", Itemcodes = item, Purchaseprices = "100", Standardprices = "100", Indentliststandardamount = "1000", Indentlistidnewamount = "1000", Quotedprices = "100", CreatedBy = Api.Admin, RoleId = 1, PaymentType = "Credit" })).Split('$')[1];
+            var extend = new { PONO = po, Transtype = "PO", Action = "Extend", NoofExtendDays = 5, RoleId = 1, CreatedBy = Api.Admin };
+            Assert.Equal("PO not approved", Data(Put(P + "SaveTransitDays", extend)));
+            Assert.Equal("Submited", Data(Put(P + "ApproveSupplierPO", new { PONo = po, Action = "Approve", CreatedBy = Api.Admin, RoleId = 1 })));
+            // An approved PO whose expiry comes is in transit; extended, it leaves the list until its new date.
+            Assert.Contains(Api.Get(P + "GetTransitGridData?TomarrowDate=2027-01-20")["Data"], t => (string)t["PoNo"] == po);
+            Assert.Equal("Submited", Data(Put(P + "SaveTransitDays", extend)));
+            Assert.DoesNotContain(Api.Get(P + "GetTransitGridData?TomarrowDate=2027-01-20")["Data"], t => (string)t["PoNo"] == po);
+            Assert.Equal("25-Jan-2027", (string)Api.Get(P + "GetTransitGridData?TomarrowDate=2027-01-25")["Data"].Single(t => (string)t["PoNo"] == po)["TransitDate"]);
+            // Goods received against it wait for verification with their items; verified, they come into stock.
+            var line = Api.Get(P + "GetPODetailsforExpiry?Pono=" + po + "&TransitType=PO")["Data"].Single();
+            var mrr = Data(Put(P + "SaveVendorTransferReciept", new { Rid = (string)line["IndentListId"], ItemCodes = item, RecievedQty = "6", Basic = "100", Date = "14-Jan-2027", Remarks = "part", SumRecievedQty = "6", SumRaisedQty = "10", PoNo = po, CreatedBy = Api.Admin, Roleid = "1" })).Split(',')[1];
+            Assert.Equal(name, (string)Api.Get(P + "GetTransferRecieptMultiGridDetails?Roleid=1")["Data"].Single(m => (string)m["Mrrno"] == mrr)["VendorName"]);
+            var received = Api.Get(P + "GridTransferRecieptMultiData?Mrrno=" + mrr + "&Pono=" + po)["Data"].Single();
+            Assert.Equal(new[] { 10m, 6m, 4m }, new[] { (decimal)received["RaisedQty"], (decimal)received["RecievedQty"], (decimal)received["BalanceQty"] });
+            Assert.Equal("Submitted", Data(Put(P + "verifyitemtransferVendorothers", new { Mrrno = mrr, Remarks = "ok", Appstatus = "Approve", Roleid = "1", CreatedBy = Api.Admin })));
+            Assert.DoesNotContain(Api.Get(P + "GetTransferRecieptMultiGridDetails?Roleid=1")["Data"], m => (string)m["Mrrno"] == mrr);
+            Assert.Equal(6m, Stock(cc, item));
+        }
+
+        [Fact]
+        public void CostCentreListsHoldTheUsersCostCentres()
+        {
+            string mine = CC(), other = CC();
+            var role = Api.Unique("Store");
+            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveNewUserRole", new { RoleName = role, ApplicableForCC = "Yes", Createdby = Api.Admin, Action = "Insert" })));
+            var roleId = (int)Api.Get("api/Accounts/GetAllUserRoles")["Data"].Single(r => (string)r["RoleCode"] == role)["RoleID"];
+            var user = Api.Unique("sk");
+            Assert.Equal("Submitted", Data(Api.Post("api/Accounts/SaveNewUser", new { Username = user, Password = "pw-1", Firstname = "Sam", Createdby = Api.Admin, Action = "Insert" })));
+            Assert.Equal("Submitted", Data(Api.Post("api/Accounts/SaveEmpRoleAssign", new { Username = user, RoleId = roleId, Createdby = Api.Admin, Action = "Insert", CCCode = mine })));
+            var uid = (int)Api.Get("api/Accounts/GetUserbyUsername?Username=" + user + "&Logintype=User")["Data"]["Userid"];
+            var q = "?UID=" + uid + "&RID=" + roleId;
+            foreach (var route in new[] { "GetCostCenterCodes" + q, "GetTransferCostCenterCodes" + q, "GetCentralCostCenterMenu" + q,
+                "GetCentralCostCenterCodesITTO" + q + "&CC=" + mine, "GetCostCenterCodesDI/" + uid + "/" + roleId, "GetStockCostCenterCodes" + q })
+                Assert.Equal(new[] { mine }, Api.Get(P + route)["Data"].Select(c => (string)c["CCID"]));
+            Assert.Equal(new[] { mine }, Api.Post(P + "GetCentralCostCenterMenuIT" + q, new { })["Data"].Select(c => (string)c["CCID"]));
+            var all = Api.Get(P + "GetCostCenterCodes?UID=1&RID=1")["Data"].Select(c => (string)c["CCID"]).ToList();
+            Assert.Contains(mine, all);
+            Assert.Contains(other, all);
         }
     }
 }

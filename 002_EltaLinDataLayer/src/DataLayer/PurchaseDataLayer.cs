@@ -79,7 +79,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string sqlCommand = "spGetCSKCCs";
-                CList = dapperConnection.Query<CentralCC>(sqlCommand, new { UID, RID }, null, true, null, CommandType.StoredProcedure).ToList();
+                CList = dapperConnection.Query<CentralCC>(sqlCommand, new { UID, Roleid = RID }, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {

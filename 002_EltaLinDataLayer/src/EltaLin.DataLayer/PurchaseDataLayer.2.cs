@@ -85,7 +85,7 @@ namespace EltaLin.DataLayer
                 var sql = "spGetCSKCCs";
                 Data = dapperConnection.Query<FromCC>(sql, new
                 {
-                    userid = UID,
+                    uid = UID,
                     roleid = RID
                 }
                 , commandTimeout: null
@@ -528,7 +528,7 @@ namespace EltaLin.DataLayer
                 var sql = "spGetCSKCCs";
                 Data = dapperConnection.Query<ToCC>(sql, new
                 {
-                    userid = UID,
+                    uid = UID,
                     roleid = RID,
                     toCCCode = CC
                 }

@@ -301,7 +301,7 @@ namespace EltaLin.DataLayer
             try
             {
                 string Query2 = "spGetCSKCCs";
-                item = dapperConnection.Query<DailyIssueCC>(Query2, new { Userid = UID, RoleId = RID }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
+                item = dapperConnection.Query<DailyIssueCC>(Query2, new { uid = UID, RoleId = RID }, commandType: CommandType.StoredProcedure, buffered: true).ToList();
 
             }
 
