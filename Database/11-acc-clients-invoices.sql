@@ -23,15 +23,14 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1416, 'CloseClient', 'Close client'),
   (1417, 'CloseSubClient', 'Close sub client');
 
--- borrowed: TaxNo (owner 09)
-CREATE TABLE IF NOT EXISTS TaxNo (
+-- Tax numbers (GetTaxNos reads those of Status 1), and the GST numbers of general payment invoices.
+CREATE TABLE TaxNo (
   TaxNoID INT AUTO_INCREMENT PRIMARY KEY,
   TaxNoName VARCHAR(100) NULL,
   Status INT NULL
 );
 
--- borrowed: GSTAccount (owner 09)
-CREATE TABLE IF NOT EXISTS GSTAccount (
+CREATE TABLE GSTAccount (
   Id INT AUTO_INCREMENT PRIMARY KEY,
   GstRegNo VARCHAR(100) NULL,
   Paymenttype VARCHAR(50) NULL,
@@ -51,8 +50,8 @@ CREATE TABLE Client (
   PANNo VARCHAR(50) NULL,
   TANNo VARCHAR(50) NULL,
   Category VARCHAR(100) NULL,
-  NatureGroupId INT NULL,
-  GroupId INT NULL,
+  NatureGroupId VARCHAR(10) NULL,
+  GroupId VARCHAR(20) NULL,
   SubGroupId INT NULL,
   IsGSTApplicable VARCHAR(10) NULL,
   ClientCreationDate DATETIME NULL DEFAULT CURRENT_TIMESTAMP,
@@ -76,7 +75,7 @@ CREATE TABLE SubClient (
   TINNO VARCHAR(50) NULL,
   PANNO VARCHAR(50) NULL,
   TANNO VARCHAR(50) NULL,
-  NatureGroupId INT NULL,
+  NatureGroupId VARCHAR(10) NULL,
   IsGSTApplicable VARCHAR(10) NULL,
   SubClientCreationDate DATETIME NULL DEFAULT CURRENT_TIMESTAMP,
   Status VARCHAR(50) NULL,
@@ -339,21 +338,24 @@ RETURN CAST(IFNULL((SELECT MAX(CAST(b.TransactionRefNo AS UNSIGNED)) FROM BankTr
 -- client is updated and, unless approved, goes back to the first level.
 CREATE PROCEDURE spInsertUpdateClient(IN code VARCHAR(50), IN clientname VARCHAR(200), IN Clientaddress VARCHAR(500),
   IN contactperson VARCHAR(200), IN contactpersonNo VARCHAR(50), IN tinno VARCHAR(50), IN pannno VARCHAR(50),
-  IN tanno VARCHAR(50), IN Action INT, IN Createdby VARCHAR(100), IN RoleId INT, OUT AddnewClientStatus VARCHAR(100))
+  IN tanno VARCHAR(50), IN clasification VARCHAR(100), IN Action INT, IN Naturegrouppid VARCHAR(20), IN Createdby VARCHAR(100), IN RoleId INT,
+  IN Groupid VARCHAR(20), IN SubgroupId INT, IN CheckUpdationType VARCHAR(50), OUT AddnewClientStatus VARCHAR(100))
 BEGIN
   IF IFNULL(Action, 1) = 1 THEN
     IF EXISTS (SELECT 1 FROM Client c WHERE c.ClientCode = code) THEN
       SET AddnewClientStatus = 'Exists';
     ELSE
       INSERT INTO Client (ClientCode, ClientName, Address, ContactPerson, ContactPersonPhoneNo, TINNo, PANNo, TANNo,
-        Status, ClientStatus, WorkFlowLevelId, Createdby)
-      VALUES (code, clientname, Clientaddress, contactperson, contactpersonNo, tinno, pannno, tanno, '0', 'Open', 1400, Createdby);
+        Category, NatureGroupId, GroupId, SubGroupId, Status, ClientStatus, WorkFlowLevelId, Createdby)
+      VALUES (code, clientname, Clientaddress, contactperson, contactpersonNo, tinno, pannno, tanno,
+        clasification, Naturegrouppid, Groupid, SubgroupId, '0', 'Open', 1400, Createdby);
       SET AddnewClientStatus = 'Submited';
     END IF;
   ELSE
     UPDATE Client c SET c.ClientName = clientname, c.Address = Clientaddress, c.ContactPerson = contactperson,
       c.ContactPersonPhoneNo = contactpersonNo, c.TINNo = tinno, c.PANNo = pannno, c.TANNo = tanno,
-      c.Status = IF(c.Status = 'Approved', c.Status, '0')
+      c.Category = IFNULL(clasification, c.Category), c.NatureGroupId = IFNULL(Naturegrouppid, c.NatureGroupId),
+      c.GroupId = IFNULL(Groupid, c.GroupId), c.SubGroupId = IFNULL(SubgroupId, c.SubGroupId), c.Status = IF(c.Status = 'Approved', c.Status, '0')
     WHERE c.ClientCode = code;
     SET AddnewClientStatus = IF(ROW_COUNT() > 0, 'Updated', 'Not Updated');
   END IF;
@@ -419,8 +421,8 @@ END //
 
 CREATE PROCEDURE spInsertUpdateSubClient(IN clcode VARCHAR(50), IN subclientCode VARCHAR(50), IN SubClientaddress VARCHAR(500),
   IN Branch VARCHAR(200), IN contactperson VARCHAR(200), IN contactpersonNo VARCHAR(50), IN tinno VARCHAR(50),
-  IN pannno VARCHAR(50), IN tanno VARCHAR(50), IN Action INT, IN Createdby VARCHAR(100), IN Roleid INT,
-  IN Subclientgstapplicable VARCHAR(10), IN SClientgststatids LONGTEXT, IN SClientgsts LONGTEXT, OUT AddnewSubClientStatus VARCHAR(100))
+  IN pannno VARCHAR(50), IN tanno VARCHAR(50), IN Action INT, IN Naturegrouppid VARCHAR(20), IN Createdby VARCHAR(100), IN Roleid INT,
+  IN CheckUpdationType VARCHAR(50), IN Subclientgstapplicable VARCHAR(10), IN SClientgststatids LONGTEXT, IN SClientgsts LONGTEXT, OUT AddnewSubClientStatus VARCHAR(100))
 BEGIN
   DECLARE i INT DEFAULT 1;
   IF IFNULL(Action, 1) = 1 AND EXISTS (SELECT 1 FROM SubClient s WHERE s.SubClientCode = subclientCode) THEN
@@ -428,13 +430,13 @@ BEGIN
   ELSE
     IF IFNULL(Action, 1) = 1 THEN
       INSERT INTO SubClient (SubClientCode, ClientCode, Address, BranchName, ContactPersonName, PhoneNumber, TINNO, PANNO, TANNO,
-        IsGSTApplicable, Status, SubClientStatus, WorkFlowLevelId, Createdby)
-      VALUES (subclientCode, clcode, SubClientaddress, Branch, contactperson, contactpersonNo, tinno, pannno, tanno,
+        NatureGroupId, IsGSTApplicable, Status, SubClientStatus, WorkFlowLevelId, Createdby)
+      VALUES (subclientCode, clcode, SubClientaddress, Branch, contactperson, contactpersonNo, tinno, pannno, tanno, Naturegrouppid,
         IF(Subclientgstapplicable IN ('1', 'Yes', 'YES', 'true'), '1', '0'), '0', 'Open', 114, Createdby);
       SET AddnewSubClientStatus = 'Submited';
     ELSE
       UPDATE SubClient s SET s.Address = SubClientaddress, s.BranchName = Branch, s.ContactPersonName = contactperson,
-        s.PhoneNumber = contactpersonNo, s.TINNO = tinno, s.PANNO = pannno, s.TANNO = tanno,
+        s.PhoneNumber = contactpersonNo, s.TINNO = tinno, s.PANNO = pannno, s.TANNO = tanno, s.NatureGroupId = IFNULL(Naturegrouppid, s.NatureGroupId),
         s.IsGSTApplicable = IF(Subclientgstapplicable IN ('1', 'Yes', 'YES', 'true'), '1', '0'),
         s.Status = IF(s.Status = 'Approved', s.Status, '0')
       WHERE s.SubClientCode = subclientCode;
@@ -623,13 +625,14 @@ END //
 CREATE PROCEDURE spGetClientInvTaxDCA(IN CcCode VARCHAR(50), IN TaxType VARCHAR(50), IN invdate VARCHAR(50))
 BEGIN
   SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', d.DCAName) AS DCAIDSTR
-  FROM Taxes t JOIN DCA d ON d.DCAID = t.DcaId WHERE t.TaxType = TaxType AND t.Status = 'Approved';
+  FROM Taxes t LEFT JOIN SubDCA sd ON sd.SubDCACode = t.SubDCA JOIN DCA d ON d.DCAID = IFNULL(t.DCAID, sd.DCAID)
+  WHERE t.TaxType = TaxType AND t.Status = 'Approved';
 END //
 
 CREATE PROCEDURE spGetClientInvTaxNos(IN DCACode VARCHAR(50), IN Taxtype VARCHAR(50))
 BEGIN
   SELECT t.TaxId AS TaxNoID, t.TaxNo AS TaxNoName, t.TaxNo AS GSTNo
-  FROM Taxes t LEFT JOIN DCA d ON d.DCAID = t.DcaId
+  FROM Taxes t LEFT JOIN SubDCA sd ON sd.SubDCACode = t.SubDCA LEFT JOIN DCA d ON d.DCAID = IFNULL(t.DCAID, sd.DCAID)
   WHERE t.TaxType = Taxtype AND t.Status = 'Approved' AND (d.DCACode = DCACode OR IFNULL(DCACode, '') = '');
 END //
 
@@ -638,8 +641,13 @@ END //
 CREATE PROCEDURE spClientInvoiceCreation(IN Pono VARCHAR(100), IN Rano VARCHAR(100), IN Cccode VARCHAR(50), IN Invoiceno VARCHAR(100),
   IN Invoicedate DATETIME, IN Invmakingdate DATETIME, IN Basicvalue DECIMAL(18,2), IN InvTotal DECIMAL(18,2), IN Description VARCHAR(500),
   IN InvoiceType VARCHAR(100), IN Clientcode VARCHAR(50), IN SubClientcode VARCHAR(50), IN Invoicesubtype VARCHAR(100),
-  IN Createdby VARCHAR(100), IN Action VARCHAR(50), IN Roleid INT, OUT InvoiceCreationSucess INT)
+  IN Createdby VARCHAR(100), IN Taxtypes LONGTEXT, IN Taxdcas LONGTEXT, IN Taxid INT, IN Taxamounts LONGTEXT, IN Action VARCHAR(50),
+  IN Roleid INT, IN ClientGstNo VARCHAR(100), IN CompanyGstNo VARCHAR(100), IN Statecheck BOOLEAN, IN Cgstsdca VARCHAR(50),
+  IN Cgstsdcaamt DECIMAL(18,2), IN Sgstsdca VARCHAR(50), IN Sgstsdcaamt DECIMAL(18,2), IN Igstsdca VARCHAR(50), IN Igstsdcaamt DECIMAL(18,2),
+  IN IsGstApplicable VARCHAR(10), IN IsTcsApplicable VARCHAR(10), IN TcsDCA VARCHAR(50), IN TcsSDCA VARCHAR(50), IN TCSAmount DECIMAL(18,2),
+  OUT InvoiceCreationSucess INT)
 BEGIN
+  DECLARE i INT DEFAULT 1;
   DECLARE typeid INT DEFAULT (SELECT t.CCInvoiceTypeId FROM CCInvoiceType t
     WHERE CAST(t.CCInvoiceTypeId AS CHAR) = Invoicesubtype OR t.CCInvoiceTypeDescription = Invoicesubtype LIMIT 1);
   IF Action = 'Update' THEN
@@ -653,9 +661,24 @@ BEGIN
     SET InvoiceCreationSucess = 0;
   ELSE
     INSERT INTO ClientInvoice (ClientInvoiceNo, PONumber, RANO, CCCode, InvoiceDate, InvoiceMakingDate, BasicValue, Total, Balance,
-      InvoiceRemarks, InvoiceType, CCInvoiceTypeId, ClientCode, SubClientCode, Status, WorkFlowLevelId, Createdby)
+      InvoiceRemarks, InvoiceType, CCInvoiceTypeId, ClientCode, SubClientCode, ClientGSTNo, CompanyGST, IsGSTApplicable, IsTCSApplicable,
+      Status, WorkFlowLevelId, Createdby)
     VALUES (Invoiceno, Pono, Rano, Cccode, Invoicedate, Invmakingdate, Basicvalue, InvTotal, InvTotal,
-      Description, InvoiceType, IFNULL(typeid, 1), Clientcode, SubClientcode, '0', 1403, Createdby);
+      Description, InvoiceType, IFNULL(typeid, 1), Clientcode, SubClientcode, ClientGstNo, CompanyGstNo, IsGstApplicable, IsTcsApplicable,
+      '0', 1403, Createdby);
+    -- Its taxes: the listed ones (type, DCA, amount), the CGST/SGST/IGST and TCS amounts on their sub-DCAs.
+    WHILE i <= LEAST(ListCount(Taxtypes), ListCount(Taxamounts)) DO
+      INSERT INTO ClientTaxes (ClientInvoiceNo, Taxtype, TypesOfTaxID, TaxId, CCCode, DCACode, TaxValue)
+      SELECT Invoiceno, ListItem(Taxtypes, i), tt.TypesOfTaxID, Taxid, Cccode, ListItem(Taxdcas, i), ListItem(Taxamounts, i)
+      FROM TypesOfTax tt WHERE CAST(tt.TypesOfTaxID AS CHAR) = ListItem(Taxtypes, i) OR tt.TypesOfTaxName = ListItem(Taxtypes, i) LIMIT 1;
+      SET i = i + 1;
+    END WHILE;
+    INSERT INTO ClientTaxes (ClientInvoiceNo, Taxtype, TypesOfTaxID, TaxId, CCCode, DCACode, SubDCACode, TaxValue)
+    SELECT Invoiceno, IF(g.k = 'TCS', 'TCS', 'GST'), IF(g.k = 'TCS', 3, 1), Taxid, Cccode, IF(g.k = 'TCS', IFNULL(TcsDCA, d.DCACode), d.DCACode), g.sd, g.amt
+    FROM (SELECT 'CGST' k, Cgstsdca sd, Cgstsdcaamt amt UNION ALL SELECT 'SGST', Sgstsdca, Sgstsdcaamt
+          UNION ALL SELECT 'IGST', Igstsdca, Igstsdcaamt UNION ALL SELECT 'TCS', TcsSDCA, TCSAmount) g
+    LEFT JOIN SubDCA s ON s.SubDCACode = g.sd LEFT JOIN DCA d ON d.DCAID = s.DCAID
+    WHERE IFNULL(g.sd, '') <> '' AND IFNULL(g.amt, 0) <> 0;
     SET InvoiceCreationSucess = 1;
   END IF;
 END //
@@ -773,15 +796,16 @@ END //
 CREATE PROCEDURE spClientInvoiceReceivable(IN Dcas LONGTEXT, IN SubDcas LONGTEXT, IN CCCodes LONGTEXT, IN Amounts LONGTEXT,
   IN Advance DECIMAL(18,2), IN Retention DECIMAL(18,2), IN Hold DECIMAL(18,2), IN BankId INT, IN Date DATE, IN No VARCHAR(100),
   IN Remarks VARCHAR(500), IN Amount DECIMAL(18,2), IN InvoiceNo VARCHAR(100), IN CCCode VARCHAR(50), IN User VARCHAR(100),
-  IN Transtypeid INT, IN InvDate DATE, IN Action VARCHAR(50), IN Createdby VARCHAR(100), IN Roleid INT,
-  OUT ClientRecievableSucess VARCHAR(100))
+  IN Transtypeid INT, IN InvDate DATE, IN Action VARCHAR(50), IN TransactionId INT, IN OldDeductionId LONGTEXT, IN Createdby VARCHAR(100),
+  IN Roleid INT, OUT ClientRecievableSucess VARCHAR(100))
 BEGIN
   DECLARE ref VARCHAR(50);
   IF NOT EXISTS (SELECT 1 FROM ClientInvoice i WHERE i.ClientInvoiceNo = InvoiceNo AND i.Status = 'Approved') THEN
     SET ClientRecievableSucess = 'Invoice Not Approved';
   ELSEIF Action = 'Update' THEN
     SET ref = (SELECT b.TransactionRefNo FROM BankTransactions b JOIN BankTransactionsLog l ON l.TransactionRefNo = b.TransactionRefNo
-      WHERE l.No = InvoiceNo AND b.TypeOfTransactionId = 1 AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
+      WHERE (b.BankTransactionId = TransactionId OR (IFNULL(TransactionId, 0) = 0 AND l.No = InvoiceNo)) AND b.TypeOfTransactionId = 1
+        AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
       ORDER BY b.BankTransactionId DESC LIMIT 1);
     IF ref IS NULL THEN
       SET ClientRecievableSucess = 'Not Updated';
@@ -877,17 +901,21 @@ CREATE PROCEDURE spClientAdvancePayment(IN Clientccode VARCHAR(50), IN Subclient
   IN Ponumber VARCHAR(100), IN Requestdate VARCHAR(50), IN Rano VARCHAR(100), IN Basicvalue DECIMAL(18,2), IN Bankid INT,
   IN Paymentdate VARCHAR(50), IN Number VARCHAR(100), IN Remarks VARCHAR(500), IN Payamount DECIMAL(18,2), IN Paytypeid INT,
   IN Deddcas LONGTEXT, IN Dedsubdcas LONGTEXT, IN Dedcccodes LONGTEXT, IN Dedamounts LONGTEXT, IN Createdby VARCHAR(100),
-  IN Invtotal DECIMAL(18,2), IN Roleid INT, IN Action VARCHAR(50), OUT ClientAdvanceSucess VARCHAR(100))
+  IN Invtotal DECIMAL(18,2), IN Roleid INT, IN Action VARCHAR(50), IN TransactionId INT, IN TransactionRefno VARCHAR(50),
+  IN OldDeductionId LONGTEXT, IN Bank VARCHAR(200), OUT ClientAdvanceSucess VARCHAR(100))
 BEGIN
   DECLARE ref VARCHAR(50);
   IF Action = 'Update' THEN
     SET ref = (SELECT a.TransactionRefNo FROM ClientAdvance a JOIN BankTransactions b ON b.TransactionRefNo = a.TransactionRefNo
-      WHERE a.PONumber = Ponumber AND IFNULL(a.RANo, '') = IFNULL(Rano, '') AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
+      WHERE (b.BankTransactionId = TransactionId OR b.TransactionRefNo = TransactionRefno OR (IFNULL(TransactionId, 0) = 0
+        AND IFNULL(TransactionRefno, '') = '' AND a.PONumber = Ponumber AND IFNULL(a.RANo, '') = IFNULL(Rano, '')))
+        AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
       ORDER BY a.ClientAdvanceId DESC LIMIT 1);
     IF ref IS NULL THEN
       SET ClientAdvanceSucess = 'Not Updated';
     ELSE
       UPDATE ClientAdvance a SET a.ClientCode = Clientccode, a.SubClientCode = Subclientccode, a.CCCode = Cccode, a.RequestDate = Requestdate,
+        a.PONumber = Ponumber, a.RANo = Rano,
         a.BasicValue = Basicvalue, a.InvTotal = Invtotal, a.PaytypeId = Paytypeid WHERE a.TransactionRefNo = ref;
       UPDATE BankTransactions b SET b.BankID = Bankid, b.TransactionDate = Paymentdate, b.Number = Number, b.Remarks = Remarks,
         b.Credit = Payamount, b.TransactionStatus = '0' WHERE b.TransactionRefNo = ref;
@@ -1022,20 +1050,23 @@ END //
 -- bank transaction with a log row per invoice.
 CREATE PROCEDURE ClientKeptBackPayment(IN p_Type INT, IN p_MOID INT, IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2),
   IN Remarks VARCHAR(500), IN Createdby VARCHAR(100), IN InvoiceNos LONGTEXT, IN ModeOfPay VARCHAR(50), IN No VARCHAR(100),
-  IN Action VARCHAR(50), OUT p_Result VARCHAR(100))
+  IN Action VARCHAR(50), IN p_BankID INT, IN p_Bank VARCHAR(200), IN p_RefNo VARCHAR(50), OUT p_Result VARCHAR(100))
 BEGIN
   DECLARE ref VARCHAR(50);
   DECLARE i INT DEFAULT 1;
+  -- The bank: its id (a new payment) or its id or name as text (an update).
+  DECLARE bank INT DEFAULT IFNULL(p_BankID, (SELECT bd.BankId FROM BankDetails bd WHERE CAST(bd.BankId AS CHAR) = p_Bank OR bd.BankName = p_Bank
+    ORDER BY CAST(bd.BankId AS CHAR) = p_Bank DESC LIMIT 1));
   IF ListCount(InvoiceNos) = 0 THEN
     SET p_Result = 'No Invoices';
   ELSE
     IF Action = 'Update' THEN
       SET ref = (SELECT b.TransactionRefNo FROM BankTransactions b JOIN BankTransactionsLog l ON l.TransactionRefNo = b.TransactionRefNo
-        WHERE b.TypeOfTransactionId = p_Type AND l.No = ListItem(InvoiceNos, 1) AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
-        ORDER BY b.BankTransactionId DESC LIMIT 1);
+        WHERE b.TypeOfTransactionId = p_Type AND (b.TransactionRefNo = p_RefNo OR (IFNULL(p_RefNo, '') = '' AND l.No = ListItem(InvoiceNos, 1)))
+          AND b.TransactionStatus NOT IN ('Approved', 'Rejected') ORDER BY b.BankTransactionId DESC LIMIT 1);
       IF ref IS NOT NULL THEN
         UPDATE BankTransactions b SET b.TransactionDate = PaymentDate, b.Credit = PaymentAmount, b.Remarks = Remarks, b.ModeOfPay = ModeOfPay,
-          b.Number = No, b.TransactionStatus = '0' WHERE b.TransactionRefNo = ref;
+          b.Number = No, b.BankID = IFNULL(bank, b.BankID), b.TransactionStatus = '0' WHERE b.TransactionRefNo = ref;
         DELETE l FROM BankTransactionsLog l WHERE l.TransactionRefNo = ref;
         SET p_Result = 'Updated';
       ELSE
@@ -1043,9 +1074,9 @@ BEGIN
       END IF;
     ELSE
       SET ref = NextTransactionRefNo();
-      INSERT INTO BankTransactions (TransactionRefNo, TransactionDate, ModeOfPay, Number, Credit, Remarks, TypeOfTransactionId,
+      INSERT INTO BankTransactions (TransactionRefNo, BankID, TransactionDate, ModeOfPay, Number, Credit, Remarks, TypeOfTransactionId,
         TransactionStatus, WorkFlowLevelId, CreatedBy)
-      VALUES (ref, PaymentDate, ModeOfPay, No, PaymentAmount, Remarks, p_Type, '0', p_MOID, Createdby);
+      VALUES (ref, IFNULL(bank, 0), PaymentDate, ModeOfPay, No, PaymentAmount, Remarks, p_Type, '0', p_MOID, Createdby);
       SET p_Result = 'Submited';
     END IF;
     IF ref IS NOT NULL THEN
@@ -1059,21 +1090,24 @@ BEGIN
   END IF;
 END //
 
-CREATE PROCEDURE spClientHoldPayment(IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2), IN Remarks VARCHAR(500), IN Createdby VARCHAR(100),
-  IN InvoiceNos LONGTEXT, IN ModeOfPay VARCHAR(50), IN No VARCHAR(100), IN Invdates LONGTEXT, IN Action VARCHAR(50), IN Roleid INT,
-  OUT HoldPaymentSucess VARCHAR(100))
+CREATE PROCEDURE spClientHoldPayment(IN BankID INT, IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2), IN Remarks VARCHAR(500), IN Createdby VARCHAR(100),
+  IN InvoiceNos LONGTEXT, IN ModeOfPay VARCHAR(50), IN No VARCHAR(100), IN Invdates LONGTEXT, IN Action VARCHAR(50), IN Transactionrefno VARCHAR(50),
+  IN Roleid INT, IN Bank VARCHAR(200), IN Oldinvoicenos LONGTEXT, IN Oldholdamounts LONGTEXT, OUT HoldPaymentSucess VARCHAR(100))
 BEGIN
   DECLARE r VARCHAR(100);
-  CALL ClientKeptBackPayment(4, 1406, PaymentDate, PaymentAmount, Remarks, Createdby, InvoiceNos, ModeOfPay, No, Action, r);
+  CALL ClientKeptBackPayment(4, 1406, PaymentDate, PaymentAmount, Remarks, Createdby, InvoiceNos, ModeOfPay, No, Action, BankID, Bank,
+    Transactionrefno, r);
   SET HoldPaymentSucess = IF(r = 'Submited', 'Hold Submited', r);
 END //
 
-CREATE PROCEDURE spClientRetentionPayment(IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2), IN InvoiceNos LONGTEXT, IN Createdby VARCHAR(100),
-  IN ModeOfPay VARCHAR(50), IN No VARCHAR(100), IN Action VARCHAR(50), IN Remarks VARCHAR(500), IN Invdates LONGTEXT, IN Roleid INT,
-  OUT RetentionPaymentSucess VARCHAR(100))
+CREATE PROCEDURE spClientRetentionPayment(IN BankID INT, IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2), IN InvoiceNos LONGTEXT,
+  IN Createdby VARCHAR(100), IN ModeOfPay VARCHAR(50), IN No VARCHAR(100), IN Action VARCHAR(50), IN Remarks VARCHAR(500),
+  IN TransactionRefno VARCHAR(50), IN Bank VARCHAR(200), IN Invdates LONGTEXT, IN OldInvoicenos LONGTEXT, IN OldRetamounts LONGTEXT,
+  IN Roleid INT, OUT RetentionPaymentSucess VARCHAR(100))
 BEGIN
   DECLARE r VARCHAR(100);
-  CALL ClientKeptBackPayment(3, 1407, PaymentDate, PaymentAmount, Remarks, Createdby, InvoiceNos, ModeOfPay, No, Action, r);
+  CALL ClientKeptBackPayment(3, 1407, PaymentDate, PaymentAmount, Remarks, Createdby, InvoiceNos, ModeOfPay, No, Action, BankID, Bank,
+    TransactionRefno, r);
   SET RetentionPaymentSucess = IF(r = 'Submited', 'Retention Submited', r);
 END //
 
@@ -1113,22 +1147,25 @@ END //
 
 -- ===================== General payments by bank and by cash =====================
 
-CREATE PROCEDURE spGeneralPayment(IN BankId INT, IN TranscationDate DATE, IN Transamount DECIMAL(18,2), IN Createdby VARCHAR(100),
-  IN Action VARCHAR(50), IN Roleid INT, IN Name VARCHAR(200), IN Modeofpay VARCHAR(50), IN Chequeno VARCHAR(100),
+CREATE PROCEDURE spGeneralPayment(IN Cccode VARCHAR(50), IN Dcacode VARCHAR(50), IN Subdcacode VARCHAR(50), IN BankId INT,
+  IN TranscationDate DATE, IN Transamount DECIMAL(18,2), IN Createdby VARCHAR(100),
+  IN Action VARCHAR(50), IN Transactionrefno VARCHAR(50), IN Roleid INT, IN Name VARCHAR(200), IN Modeofpay VARCHAR(50), IN Chequeno VARCHAR(100),
   IN Remarks VARCHAR(500), OUT GeneralPaymentSucess VARCHAR(100))
 BEGIN
   DECLARE ref VARCHAR(50);
   IF Action = 'Update' THEN
     SET ref = (SELECT b.TransactionRefNo FROM BankTransactions b JOIN BankTransactionsLog l ON l.TransactionRefNo = b.TransactionRefNo
-      WHERE b.TypeOfTransactionId = 6 AND l.No = Name AND IFNULL(b.Number, '') = IFNULL(Chequeno, '')
-        AND b.TransactionStatus NOT IN ('Approved', 'Rejected') ORDER BY b.BankTransactionId DESC LIMIT 1);
+      WHERE b.TypeOfTransactionId = 6 AND (b.TransactionRefNo = Transactionrefno OR (IFNULL(Transactionrefno, '') = '' AND l.No = Name
+        AND IFNULL(b.Number, '') = IFNULL(Chequeno, ''))) AND b.TransactionStatus NOT IN ('Approved', 'Rejected')
+      ORDER BY b.BankTransactionId DESC LIMIT 1);
     IF ref IS NULL THEN
       SET GeneralPaymentSucess = 'Not Updated';
     ELSE
       UPDATE BankTransactions b SET b.BankID = BankId, b.TransactionDate = TranscationDate, b.Debit = Transamount, b.ModeOfPay = Modeofpay,
-        b.Remarks = Remarks, b.TransactionStatus = '0' WHERE b.TransactionRefNo = ref;
-      UPDATE BankTransactionsLog l SET l.Amount = Transamount WHERE l.TransactionRefNo = ref;
-      UPDATE GeneralPayment g SET g.Amount = Transamount WHERE g.TransactionRefNo = ref;
+        b.Number = Chequeno, b.Remarks = Remarks, b.TransactionStatus = '0' WHERE b.TransactionRefNo = ref;
+      UPDATE BankTransactionsLog l SET l.Amount = Transamount, l.No = Name WHERE l.TransactionRefNo = ref;
+      UPDATE GeneralPayment g SET g.Amount = Transamount, g.CCCode = IFNULL(Cccode, g.CCCode), g.DCACode = IFNULL(Dcacode, g.DCACode),
+        g.SubDCACode = IFNULL(Subdcacode, g.SubDCACode) WHERE g.TransactionRefNo = ref;
       SET GeneralPaymentSucess = 'Updated';
     END IF;
   ELSE
@@ -1137,7 +1174,7 @@ BEGIN
       TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (ref, BankId, TranscationDate, Modeofpay, Chequeno, Transamount, Remarks, 6, '0', 1408, Createdby);
     INSERT INTO BankTransactionsLog (TransactionRefNo, No, Amount) VALUES (ref, Name, Transamount);
-    INSERT INTO GeneralPayment (TransactionRefNo, Amount) VALUES (ref, Transamount);
+    INSERT INTO GeneralPayment (TransactionRefNo, CCCode, DCACode, SubDCACode, Amount) VALUES (ref, Cccode, Dcacode, Subdcacode, Transamount);
     SET GeneralPaymentSucess = 'Submitted';
   END IF;
 END //
@@ -1247,13 +1284,15 @@ BEGIN
       g.Status = '0'
     WHERE CAST(g.InvoiceNo AS CHAR) = Invno AND g.Status NOT IN ('Approved');
     SET Addupdatestatus = IF(ROW_COUNT() > 0, 'Updated', 'Not Updated');
+    UPDATE GSTAccount a SET a.GstRegNo = Gstno WHERE a.InvoiceNo = Invno AND a.Paymenttype = 'Govt' AND Addupdatestatus = 'Updated';
   ELSEIF IFNULL(InvAmt, 0) <= 0 THEN
     SET Addupdatestatus = 'Invalid Amount';
   ELSE
     INSERT INTO GeneralInvoices (InvoiceNo, InvoiceKind, CCCode, DCACode, GSTNo, GSTId, CreditSubDca, DebitSubDca, Name, Amount, Balance,
       InvoiceDate, Remarks, Status, WorkFlowLevelId, Createdby)
     VALUES (n, 'GP', CCCode, DcaCode, Gstno, GSTId, Creditsdca, Debitsdca, Partyname, InvAmt, InvAmt, Invdate, Remarks, '0', 1411, Createdby);
-    SET Addupdatestatus = 'Submited';
+    INSERT INTO GSTAccount (GstRegNo, Paymenttype, InvoiceNo) VALUES (Gstno, 'Govt', n);
+    SET Addupdatestatus = CONCAT('Submited$', n);
   END IF;
 END //
 

@@ -47,6 +47,8 @@ namespace EltaLin.DataLayer
                 db_Named.AddInParameter(dBCommand, "@Invtotal", DbType.Decimal, (advPay.InvTotalValue));
                 db_Named.AddInParameter(dBCommand, "@Roleid", DbType.Int32, (advPay.Roleid));
                 db_Named.AddInParameter(dBCommand, "@Action", DbType.String, (advPay.Action));
+                foreach (var p in new[] { "@TransactionId", "@TransactionRefno", "@OldDeductionId", "@Bank" })
+                    db_Named.AddInParameter(dBCommand, p, DbType.String, null);
 
                 db_Named.AddOutParameter(dBCommand, "@ClientAdvanceSucess", DbType.String, 100);
                 db_Named.ExecuteNonQuery(dBCommand);
@@ -110,6 +112,7 @@ namespace EltaLin.DataLayer
                 db_Named.AddInParameter(dBCommand, "@Createdby", DbType.String, (generalPay.Createdby));
                 db_Named.AddInParameter(dBCommand, "@Roleid", DbType.Int32, (generalPay.Roleid));
                 db_Named.AddInParameter(dBCommand, "@Action", DbType.String, (generalPay.Action));
+                db_Named.AddInParameter(dBCommand, "@Transactionrefno", DbType.String, null);
                 db_Named.AddOutParameter(dBCommand, "@GeneralPaymentSucess", DbType.String, 100);
 
 

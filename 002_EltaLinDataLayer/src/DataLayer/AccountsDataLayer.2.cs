@@ -202,7 +202,7 @@ namespace EltaLin.DataLayer
             List<ClientRecievables> recievabledata = new List<ClientRecievables>();
             try
             {
-                string query = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo, CAST(Credit AS DECIMAL(18,2))  Amount,
+                string query = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,ci.CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo, CAST(Credit AS DECIMAL(18,2))  Amount,
                                               REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'),' ', '-') InvoiceDate,REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'),' ','-') InvoiceMakingDate,
                                               CAST(BasicValue AS DECIMAL(18,2)) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
                                               CAST(AdvanceBalance AS DECIMAL(18,2)) Advance,CAST(RetentionBalance AS DECIMAL(18,2)) Rentention,
@@ -251,7 +251,7 @@ namespace EltaLin.DataLayer
             List<ClientDeductions> clientRecdeductdata = new List<ClientDeductions>();
             try
             {
-                string recievablquery = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo,
+                string recievablquery = @" Select distinct BankTransactionId, PONumber PONo, No InvoiceNo,ci.CCCode,ClientCode Client, SubClientCode SubClient,RANO RANo,
                                               REPLACE(DATE_FORMAT(InvoiceDate,'%d %b %Y'),' ', '-') InvoiceDate,REPLACE(DATE_FORMAT(InvoiceMakingDate,'%d %b %Y'),' ','-') InvoiceMakingDate,
                                               CAST(BasicValue AS DECIMAL(18,2)) Basic_Value, CCInvoiceTypeDescription InvoiceCategory,
                                               CAST(AdvanceBalance AS DECIMAL(18,2)) Advance,CAST(RetentionBalance AS DECIMAL(18,2)) Rentention,

@@ -191,6 +191,8 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCommand, "@Invdates", DbType.String, retPay.InvoiceDates);
                 db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, retPay.Roleid);
                 db.AddInParameter(dbCommand, "@Action", DbType.String, retPay.Action);
+                foreach (var p in new[] { "@TransactionRefno", "@Bank", "@OldInvoicenos", "@OldRetamounts" })
+                    db.AddInParameter(dbCommand, p, DbType.String, null);
                 db.AddOutParameter(dbCommand, "@RetentionPaymentSucess", DbType.String, 100);
                 var data = db.ExecuteNonQuery(dbCommand);
                 if (db.GetParameterValue(dbCommand, "@RetentionPaymentSucess").ToString() == "Retention Submited")
@@ -349,6 +351,8 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCommand, "@Invdates", DbType.String, holdPay.InvoiceDates);
                 db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, holdPay.Roleid);
                 db.AddInParameter(dbCommand, "@Action", DbType.String, holdPay.Action);
+                foreach (var p in new[] { "@Transactionrefno", "@Bank", "@Oldinvoicenos", "@Oldholdamounts" })
+                    db.AddInParameter(dbCommand, p, DbType.String, null);
                 db.AddOutParameter(dbCommand, "@HoldPaymentSucess", DbType.String, 100);
                 var data = db.ExecuteNonQuery(dbCommand);
                 if (db.GetParameterValue(dbCommand, "@HoldPaymentSucess").ToString() == "Hold Submited")

@@ -323,6 +323,8 @@ namespace EltaLin.DataLayer
                 database.AddInParameter(storedProcCommand, "@Roleid", DbType.Int32, clinetRec.Roleid);
                 database.AddInParameter(storedProcCommand, "@Action", DbType.String, clinetRec.Action);
                 database.AddInParameter(storedProcCommand, "@Createdby", DbType.String, clinetRec.Createdby);
+                database.AddInParameter(storedProcCommand, "@TransactionId", DbType.Int32, null);
+                database.AddInParameter(storedProcCommand, "@OldDeductionId", DbType.String, null);
                 database.AddOutParameter(storedProcCommand, "@ClientRecievableSucess", DbType.String, 100);
                 database.ExecuteNonQuery(storedProcCommand);
                 if (Convert.ToString(database.GetParameterValue(storedProcCommand, "@ClientRecievableSucess")) != "")

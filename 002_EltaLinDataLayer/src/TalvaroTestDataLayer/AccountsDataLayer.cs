@@ -28,7 +28,7 @@ namespace EltaLin.DataLayer
                  strpaytype = dapperConnection.QuerySingleOrDefault<string>(paytypequr, new { TransRefno });
                 if (strpaytype == "Cheque")
                 {
-                    strpaytype = "Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,\r\n                                        CAST((Select Sum(Amount) Credit from BankTransactionsLog where TransactionRefNo=bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,\r\n                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,chequeid,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate from BankTransactions bt join\r\n                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo\r\n                                        left join BankDetails bd on bt.BankID=bd.BankId\r\n                                        Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo\r\n                                         join Cheque_Nos cn on cn.chequeno=bt.Number\r\n                                         where bt.TransactionRefNo=@TransRefno group by bt.TransactionRefNo,BankName,ModeOfPay,Number,TransactionDate,Credit,ClientCode,SubClientCode,Remarks,bt.WorkFlowLevelId,chequeid ";
+                    strpaytype = "Select distinct bt.TransactionRefNo BankTransactionRefNo,BankName Bank,ModeOfPay,Number No,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') PaymentDate,\r\n                                        CAST((Select Sum(Amount) Credit from BankTransactionsLog where TransactionRefNo=bt.TransactionRefNo) AS DECIMAL(18,2)) PaymentAmount,ClientCode,\r\n                                        SubClientCode,Remarks,bt.WorkFlowLevelId as MOID,chequeid,REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') ReturnPayDate from BankTransactions bt join\r\n                                        BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo\r\n                                        left join BankDetails bd on bt.BankID=bd.BankId\r\n                                        Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo\r\n                                         join Cheque_Nos cn on cn.chequeno=bt.Number and cn.chequeid in (select chequeid from Cheque_Master where bankname=bd.BankName)\r\n                                         where bt.TransactionRefNo=@TransRefno group by bt.TransactionRefNo,BankName,ModeOfPay,Number,TransactionDate,Credit,ClientCode,SubClientCode,Remarks,bt.WorkFlowLevelId,chequeid ";
                    
                 }
                 else
@@ -113,6 +113,7 @@ namespace EltaLin.DataLayer
                 dbCmd.AddInParameter(dbComm, "@Bank", DbType.String, holdPay.Bank);
                 dbCmd.AddInParameter(dbComm, "@Oldinvoicenos", DbType.String, holdPay.OldInvoicenos);
                 dbCmd.AddInParameter(dbComm, "@Oldholdamounts", DbType.String, holdPay.OldHoldamounts);
+                dbCmd.AddInParameter(dbComm, "@BankID", DbType.Int32, null);
                 dbCmd.AddOutParameter(dbComm, "@HoldPaymentSucess", DbType.String, 100);
 
                 dbCmd.ExecuteNonQuery(dbComm);
@@ -216,7 +217,7 @@ namespace EltaLin.DataLayer
                  strpaytype = dapperConnection.QuerySingleOrDefault<string>(paytypequr, new { TransRefno });
                 if (strpaytype == "Cheque")
                 {
-                    strpaytype = "Select gp.CCCode,CONCAT(gp.CCCode,' , ',cc.CC_Name) as CCCodename,gp.DCACode,CONCAT(gp.DCACode,' , ',d.DCAName) as DCACodename,gp.SubDCACode,CONCAT(gp.SubDcaCode,' , ',sd.SubDCAName) as SubDcaname,bt.TransactionRefNo BankTransactionRefNo,BankTransactionId,\r\n                                              BankName Bank,Remarks,ModeOfPay,Number,CAST(Debit AS DECIMAL(18,2)) TransactionAmount,No Name,bt.BankID BankId,\r\n                                              REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') TransactionDate,bt.WorkFlowLevelId as MOID,chequeid\r\n                                              from GeneralPayment gp inner join BankTransactions bt on gp.TransactionRefNo=bt.TransactionRefNo left join dca d on d.dcacode = gp.DCACode left join Cost_Center cc on cc.CC_Code = gp.CCCode left join SubDCA sd on sd.SubDCACode = gp.SubDCACode \r\n                                              inner join BankDetails bd on bt.BankID=bd.BankId\r\n                                              inner join BankTransactionsLog bl on bt.TransactionRefNo=bl.TransactionRefNo \r\n                                              inner join Cheque_Nos cn on cn.chequeno=bt.Number\r\n                                              where bt.TransactionRefNo=@TransRefno";
+                    strpaytype = "Select gp.CCCode,CONCAT(gp.CCCode,' , ',cc.CC_Name) as CCCodename,gp.DCACode,CONCAT(gp.DCACode,' , ',d.DCAName) as DCACodename,gp.SubDCACode,CONCAT(gp.SubDcaCode,' , ',sd.SubDCAName) as SubDcaname,bt.TransactionRefNo BankTransactionRefNo,BankTransactionId,\r\n                                              BankName Bank,Remarks,ModeOfPay,Number,CAST(Debit AS DECIMAL(18,2)) TransactionAmount,No Name,bt.BankID BankId,\r\n                                              REPLACE(DATE_FORMAT(TransactionDate,'%d %b %Y'), ' ', '-') TransactionDate,bt.WorkFlowLevelId as MOID,chequeid\r\n                                              from GeneralPayment gp inner join BankTransactions bt on gp.TransactionRefNo=bt.TransactionRefNo left join dca d on d.dcacode = gp.DCACode left join Cost_Center cc on cc.CC_Code = gp.CCCode left join SubDCA sd on sd.SubDCACode = gp.SubDCACode \r\n                                              inner join BankDetails bd on bt.BankID=bd.BankId\r\n                                              inner join BankTransactionsLog bl on bt.TransactionRefNo=bl.TransactionRefNo \r\n                                              inner join Cheque_Nos cn on cn.chequeno=bt.Number and cn.chequeid in (select chequeid from Cheque_Master where bankname=bd.BankName)\r\n                                              where bt.TransactionRefNo=@TransRefno";
                 }
                 else
                 {
@@ -295,6 +296,8 @@ namespace EltaLin.DataLayer
                 dbCmd.AddInParameter(dbComm, "@Modeofpay", DbType.String, generalPay.ModeofPay);
                 dbCmd.AddInParameter(dbComm, "@Chequeno", DbType.String, generalPay.Number);
                 dbCmd.AddInParameter(dbComm, "@Remarks", DbType.String, generalPay.Remarks);
+                foreach (var p in new[] { "@Cccode", "@Dcacode", "@Subdcacode" })
+                    dbCmd.AddInParameter(dbComm, p, DbType.String, null);
 
                 dbCmd.AddOutParameter(dbComm, "@GeneralPaymentSucess", DbType.String, 100);
 

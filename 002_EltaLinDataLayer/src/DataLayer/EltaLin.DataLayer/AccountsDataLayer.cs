@@ -220,6 +220,8 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sStoredProc, "@Createdby", DbType.String, addClient.Createdby);
                 _namedDb.AddInParameter(sStoredProc, "@RoleId", DbType.Int32, addClient.RoleId);
                 _namedDb.AddInParameter(sStoredProc, "@CheckUpdationType", DbType.String, addClient.CheckUpdationType);
+                foreach (var p in new[] { "@clasification", "@Naturegrouppid", "@Groupid", "@SubgroupId" })
+                    _namedDb.AddInParameter(sStoredProc, p, DbType.String, null);
                 _namedDb.AddOutParameter(sStoredProc, "@AddnewClientStatus", DbType.String, 100);
 
                 var iResult = _namedDb.ExecuteNonQuery(sStoredProc);
@@ -359,6 +361,7 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sStoredProc, "@Createdby", DbType.String, addSubClient.Createdby);
                 _namedDb.AddInParameter(sStoredProc, "@Roleid", DbType.Int32, addSubClient.RoleId);
                 _namedDb.AddInParameter(sStoredProc, "@CheckUpdationType", DbType.String, addSubClient.CheckUpdationType);
+                _namedDb.AddInParameter(sStoredProc, "@Naturegrouppid", DbType.String, null);
 
                 _namedDb.AddInParameter(sStoredProc, "@Subclientgstapplicable", DbType.String, addSubClient.GST_Applicable);
                 _namedDb.AddInParameter(sStoredProc, "@SClientgststatids", DbType.String, addSubClient.GSTStatesList);

@@ -310,6 +310,7 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sqlCommand, "@RoleId", DbType.Int32, addClient.RoleId);
                 _namedDb.AddInParameter(sqlCommand, "@Groupid", DbType.String, addClient.GroupId);
                 _namedDb.AddInParameter(sqlCommand, "@SubgroupId", DbType.Int32, addClient.SubGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@CheckUpdationType", DbType.String, null);
                 _namedDb.AddOutParameter(sqlCommand, "@AddnewClientStatus", DbType.String, 100);
                 _namedDb.ExecuteNonQuery(sqlCommand);
 
@@ -353,6 +354,7 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sqlCommand, "@tanno", DbType.String, addSubClient.SC_TANNo);
                 _namedDb.AddInParameter(sqlCommand, "@Action", DbType.Int32, addSubClient.Action);
                 _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, addSubClient.NatureGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@CheckUpdationType", DbType.String, null);
                 _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, addSubClient.Createdby);
                 _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, addSubClient.RoleId);
                 _namedDb.AddInParameter(sqlCommand, "@Subclientgstapplicable", DbType.String, addSubClient.GST_Applicable);

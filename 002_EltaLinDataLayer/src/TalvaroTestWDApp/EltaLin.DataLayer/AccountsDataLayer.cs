@@ -252,6 +252,8 @@ namespace EltaLin.DataLayer
                 filingDb.AddInParameter(FapcCmd, "@Createdby", DbType.String, clinetInv.CreatedBy);
                 filingDb.AddInParameter(FapcCmd, "@Action", DbType.String, "Update");
                 filingDb.AddInParameter(FapcCmd, "@Roleid", DbType.Decimal, clinetInv.Roleid);
+                foreach (var p in new[] { "@Taxtypes", "@Taxdcas", "@Taxid", "@Taxamounts", "@ClientGstNo", "@CompanyGstNo", "@Statecheck", "@Cgstsdca", "@Cgstsdcaamt", "@Sgstsdca", "@Sgstsdcaamt", "@Igstsdca", "@Igstsdcaamt", "@IsGstApplicable", "@IsTcsApplicable", "@TcsDCA", "@TcsSDCA", "@TCSAmount" })
+                    filingDb.AddInParameter(FapcCmd, p, DbType.String, null);
                 filingDb.AddOutParameter(FapcCmd, "@InvoiceCreationSucess", DbType.Int32, 10);
                 filingDb.ExecuteNonQuery(FapcCmd);
 

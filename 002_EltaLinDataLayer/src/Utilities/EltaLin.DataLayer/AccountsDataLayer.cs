@@ -259,7 +259,7 @@ namespace EltaLin.DataLayer
                                          BankTransactionsLog btl on bt.TransactionRefNo=btl.TransactionRefNo
                                          left join BankDetails bd on bt.BankID=bd.BankId
                                          Inner join ClientInvoice ci on btl.no=ci.ClientInvoiceNo
-                                         join Cheque_Nos cn on cn.chequeno=bt.Number
+                                         join Cheque_Nos cn on cn.chequeno=bt.Number and cn.chequeid in (select chequeid from Cheque_Master where bankname=bd.BankName)
                                          where bt.TransactionRefNo=@TransRefno group by bt.TransactionRefNo,BankName,ModeOfPay,Number,TransactionDate,Credit,ClientCode,SubClientCode,Remarks,bt.WorkFlowLevelId,chequeid";
                 }
                 else
@@ -369,6 +369,7 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(clntreqCommand, "@Invdates", DbType.String, retPay.InvoiceDates);
                 db.AddInParameter(clntreqCommand, "@OldInvoicenos", DbType.String, retPay.OldInvoicenos);
                 db.AddInParameter(clntreqCommand, "@OldRetamounts", DbType.String, retPay.OldRetamounts);
+                db.AddInParameter(clntreqCommand, "@BankID", DbType.Int32, null);
                 db.AddInParameter(clntreqCommand, "@Roleid", DbType.String, retPay.Roleid);
 
                 db.AddOutParameter(clntreqCommand, "@RetentionPaymentSucess", DbType.String, 100);
