@@ -9,7 +9,7 @@ namespace EltaLin.Tests
     public class ClientsInvoicesTests
     {
         const string A = "api/Accounts/";
-        static readonly int[] Operations = { 1400, 114, 1401, 1402, 1403, 1404, 1405, 1407, 1409, 1410, 1413, 1414, 1415 };
+        static readonly int[] Operations = { 1400, 114, 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1409, 1410, 1411, 1413, 1414, 1415, 1300, 1302, 1206 };
 
         public ClientsInvoicesTests() { Api.AdminApproves(Operations); }
 
@@ -27,6 +27,19 @@ namespace EltaLin.Tests
             Assert.Equal("Submited", (string)Data(Post("SaveNewSubClient", new { ClientCode = client, SubClientCode = sub, Address = "Branch road", Branch = "North", Action = 1, RoleId = 1, Createdby = Api.Admin })));
             Assert.Equal("Submited", (string)Data(Put("ApproveSubClient", new { SubClientCode = sub, ClientCode = client, Verificationtype = "Approve", RoleId = 1, Createdby = Api.Admin })));
             return new[] { client, sub };
+        }
+
+        // An approved bank account with an approved cheque book of leaves 800-804; its id.
+        static int BankWithChequeBook()
+        {
+            string no = Api.Unique("AC"), book = Api.Unique("book");
+            Post("SaveNewBankDetails", new { BankName = "Bank " + no, Banklocation = "Hyderabad", AccountType = "Current", Accountno = no, AccountHolderName = "Firm", OpeningBalance = 100000, MinimumBalance = 1000, AccOpeningDate = "2026-01-01", BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin });
+            int id = (int)Data(Get("GetVerificationBankAccounts?Roleid=1")).First(b => (string)b["Accountno"] == no)["Bankid"];
+            Put("ApproveBankAccounts", new { Bankid = id, Action = "Approve", RoleId = 1, Createdby = Api.Admin });
+            Post("Savecheque", new { BankName = id.ToString(), ChequeOpeningDate = "2026-02-01", FirstChequeno = "800", LastChequeno = "804", Remarks = book, RoleID = 1, CreatedBy = Api.Admin });
+            int chq = (int)Data(Get("GetCheque?Roleid=1")).First(c => (string)c["Remarks"] == book)["chequeid"];
+            Put("VerifyCheque", new { chequeid = chq, Apprstatus = "Approve", ApprovalRemarks = "ok", RoleID = 1, CreatedBy = Api.Admin });
+            return id;
         }
 
         static string ApprovedPO(string client, string sub, string cc)
@@ -49,13 +62,16 @@ namespace EltaLin.Tests
         public void ClientAndSubClientAreCreatedVerifiedApprovedAndUpdated()
         {
             string client = Api.Unique("CL"), sub = Api.Unique("SC");
-            Post("SaveNewClient", new { Client_Code = client, Client_Name = "Acme", Address = "1 Road", TINNo = "T1", Action = 1, RoleId = 1, Createdby = Api.Admin });
+            Post("SaveNewClient", new { Client_Code = client, Client_Name = "Acme", Address = "1 Road", TINNo = "T1", Category = "Govt", NatureGroupId = "A", Action = 1, RoleId = 1, Createdby = Api.Admin });
             Assert.Contains(Data(Get("GetVerifyClientDetails?Roleid=1")), c => (string)c["Client_Code"] == client);
             Assert.Equal("T1", (string)Data(Get("GetVerifyClientDetailsbyCode?ClientCode=" + client))["TINNo"]);
             Put("ApproveClient", new { Client_Code = client, VerificationType = "Approve", RoleId = 1, Createdby = Api.Admin });
             Assert.Contains(Data(Get("GetAllClients")), c => (string)c["ClientCode"] == client);
             Assert.Equal("Updated", (string)Data(Put("UpdateClient", new { Client_Code = client, Client_Name = "Acme Ltd", Action = 2, RoleId = 1, Createdby = Api.Admin })));
-            Assert.Equal("Acme Ltd", (string)Data(Get("GetClientDetailsbyCode?clientcode=" + client))[0]["Client_Name"]);
+            var updated = Data(Get("GetClientDetailsbyCode?clientcode=" + client))[0];
+            Assert.Equal("Acme Ltd", (string)updated["Client_Name"]);
+            Assert.Equal("Govt", (string)updated["Category"]);
+            Assert.Equal("Assets", (string)updated["NatureGroupName"]);
 
             Post("SaveNewSubClient", new { ClientCode = client, SubClientCode = sub, Address = "Branch road", Branch = "North", Action = 1, RoleId = 1, Createdby = Api.Admin, GST_Applicable = "Yes", GSTStatesList = "1", GSTNoList = "GST" + sub });
             Assert.Contains(Data(Get("GetVerificationSubClient?Roleid=1")), s => (string)s["SubClientCode"] == sub);
@@ -84,15 +100,20 @@ namespace EltaLin.Tests
         public void ClientInvoiceIsCreatedUpdatedVerifiedAndApproved()
         {
             var c = ApprovedClient();
-            string po = ApprovedPO(c[0], c[1], "CC-T2"), inv = Api.Unique("INV");
-            Post("SaveClientInvoiceCreation", new { PONumber = po, RANO = "RA1", CCCode = "CC-T2", ClientInvoiceNo = inv, InvoiceDate = "2026-02-01", InvoiceMakingDate = "2026-02-01", BasicValue = 500, Total = 590, InvoiceType = "Service", Clientcode = c[0], SubClientcode = c[1], InvoiceSubType = "1", CreatedBy = Api.Admin, Roleid = 1 });
-            Assert.True((bool)Data(Put("UpdateClientInvoiceCreation", new { PONumber = po, RANO = "RA2", CCCode = "CC-T2", ClientInvoiceNo = inv, InvoiceDate = "2026-02-01", InvoiceMakingDate = "2026-02-01", BasicValue = 600, Total = 708, InvoiceType = "Service", Clientcode = c[0], SubClientcode = c[1], InvoiceSubType = "1", CreatedBy = Api.Admin, Roleid = 1 })));
+            string cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            string po = ApprovedPO(c[0], c[1], cc), inv = Api.Unique("INV"), gstNo = Api.Unique("GST");
+            Post("SaveGstTax", new { TaxName = "GST", TaxNo = gstNo, TaxFor = "Company", CreatedBy = Api.Admin, Action = "Add", RoleId = 1, StateId = 1, ApplicableFrom = "2026-04-01" });
+            int taxId = (int)Data(Get("GetVerificationGstTaxes?Roleid=1")).Single(t => (string)t["TaxNo"] == gstNo)["TaxId"];
+            Post("SaveClientInvoiceCreation", new { PONumber = po, RANO = "RA1", CCCode = cc, ClientInvoiceNo = inv, InvoiceDate = "2026-02-01", InvoiceMakingDate = "2026-02-01", BasicValue = 500, Total = 590, InvoiceType = "Service", Clientcode = c[0], SubClientcode = c[1], InvoiceSubType = "1", CreatedBy = Api.Admin, Roleid = 1,
+                TaxId = taxId, ClientGST = "GST1", CompanyGST = gstNo, IsGstApplicable = "Yes", Statecheck = true, Cgstsdca = "SD-C", Cgstsdcaamt = 45, Sgstsdca = "SD-S", Sgstsdcaamt = 45, IsTCSApplicable = "Yes", TCSDCA = "DCA-T", TCSSDCA = "SD-T", TCSAmount = 5 });
+            Assert.True((bool)Data(Put("UpdateClientInvoiceCreation", new { PONumber = po, RANO = "RA2", CCCode = cc, ClientInvoiceNo = inv, InvoiceDate = "2026-02-01", InvoiceMakingDate = "2026-02-01", BasicValue = 600, Total = 708, InvoiceType = "Service", Clientcode = c[0], SubClientcode = c[1], InvoiceSubType = "1", CreatedBy = Api.Admin, Roleid = 1 })));
             Assert.Contains(Data(Get("GetVerificationClientInvoice?Roleid=1")), i => (string)i["ClientInvoiceNo"] == inv);
             var read = Data(Get("GetVerificationClientInvoicebyNo?InvoiceNo=" + inv));
             Assert.Equal("RA2", (string)read["RANO"]);
             Assert.Equal("Service", (string)read["InvoiceSubType"]);
+            Assert.Equal(new object[] { "GST1", "SD-C", 45m, "SD-S", 90m, "SD-T", 5m }, new object[] { (string)read["ClientGST"], (string)read["Cgstsdca"], (decimal)read["Cgstsdcaamt"], (string)read["Sgstsdca"], (decimal)read["TaxTotal"], (string)read["TCSSDCA"], (decimal)read["TCSAmount"] });
             Assert.Equal("Submitted+" + inv, (string)Data(Put("ApproveClientInvoice", new { Action = "Approve", Roleid = 1, ClientInvoiceNo = inv, CreatedBy = Api.Admin })));
-            var byCc = Data(Get("GetAllInvoicebyCCCode?CCCode=CC-T2")).Single(i => (string)i["ClientInvoiceNo"] == inv);
+            var byCc = Data(Get("GetAllInvoicebyCCCode?CCCode=" + cc)).Single(i => (string)i["ClientInvoiceNo"] == inv);
             Assert.Equal("Approved", (string)byCc["Status"]);
             Assert.Equal(708m, (decimal)byCc["Total"]);
         }
@@ -101,19 +122,28 @@ namespace EltaLin.Tests
         public void ReceivableWithDeductionsAndRetentionThenAdvanceArePaidAndApproved()
         {
             var c = ApprovedClient();
-            string po = ApprovedPO(c[0], c[1], "CC-T3"), inv = ApprovedInvoice(c[0], c[1], po, "CC-T3");
-            Assert.Equal("Submitted", (string)Data(Post("SaveClientInvoiceRecievable", new { DedDcas = "D1,D2", DedSubdcas = "S1,S2", DedCcs = "CC-T3,CC-T3", DedAmounts = "10,20", Advance = 0, Rentention = 50, Hold = 0, BankId = 1, TransactionDate = "2026-03-01", Number = "CHQ1", Amount = 500, InvoiceNo = inv, CCCode = "CC-T3", Createdby = Api.Admin, PaytypeId = 1, InvoiceDate = "2026-02-01", Roleid = 1, Action = "New" })));
+            string cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            int bank = BankWithChequeBook();
+            string po = ApprovedPO(c[0], c[1], cc), inv = ApprovedInvoice(c[0], c[1], po, cc);
+            Assert.Equal("Submitted", (string)Data(Post("SaveClientInvoiceRecievable", new { DedDcas = "D1,D2", DedSubdcas = "S1,S2", DedCcs = cc + "," + cc, DedAmounts = "10,20", Advance = 0, Rentention = 50, Hold = 0, BankId = bank, TransactionDate = "2026-03-01", Number = "UTR1", Amount = 500, InvoiceNo = inv, CCCode = cc, Createdby = Api.Admin, PaytypeId = 1, InvoiceDate = "2026-02-01", Roleid = 1, Action = "New" })));
             Assert.Equal(new[] { 10m, 20m }, Data(Get("GetClientDeductions?InvoiceNo=" + inv)).Select(d => (decimal)d["DeducationValue"]).OrderBy(v => v));
+            int rid = (int)Data(Get("GetVerificationClientRecievable?Roleid=1")).Single(r => (string)r["InvoiceNo"] == inv)["BankTransactionId"];
+            var receivable = Data(Get("GetClientRecievablebyId?TransactionId=" + rid));
+            Assert.Equal(new[] { cc, "Site " + cc, "UTR1" }, new[] { (string)receivable["CCCode"], (string)receivable["CCName"], (string)receivable["Number"] });
+            Assert.Equal("Submitted", (string)Data(Put("ApproveClientRecievable", new { BankTransactionId = rid, InvoiceNo = inv, Action = "Approve", Roleid = 1, Createdby = Api.Admin })));
 
             Assert.Contains(Data(Get("GetRetentPayInvClients")), x => (string)x["ClientCode"] == c[0]);
             Assert.Equal(50m, (decimal)Data(Get("GetRetentPayInvDetails?ClientCode=" + c[0] + "&SClientcode=" + c[1] + "&CCCode=SelectAll&PO=SelectAll")).Single()["RetentionBalance"]);
-            Assert.Equal("Retention Submited", (string)Data(Post("SaveClientRetentionPayment", new { PaymentDate = "2026-04-01", No = "R1", PaymentAmount = 50, InvoiceNos = inv, Createdby = Api.Admin, ModeOfPay = "NEFT", InvoiceDates = "2026-02-01", Roleid = 1, Action = "New" })));
+            Assert.Equal("Retention Submited", (string)Data(Post("SaveClientRetentionPayment", new { BankID = bank, PaymentDate = "2026-04-01", No = "802", PaymentAmount = 50, InvoiceNos = inv, Createdby = Api.Admin, ModeOfPay = "Cheque", InvoiceDates = "2026-02-01", Roleid = 1, Action = "New" })));
             var payment = Data(Get("GetVerificationRetentionPeyments?Roleid=1")).Single(p => (string)p["ClientCode"] == c[0]);
             string refno = (string)payment["BankTransactionRefNo"];
+            var byCheque = Data(Get("GetVerificationRetentionDetailsbyRefno?TransRefno=" + refno));
+            Assert.Equal(new[] { (string)receivable["Bank"], "802" }, new[] { (string)byCheque["Bank"], (string)byCheque["No"] });
+            Assert.Equal(50m, (decimal)byCheque["RetInvDetailsList"].Single()["RetBalance"]);
             Assert.Equal("Submitted", (string)Data(Put("ApproveRetentionPayment", new { BankTransactionRefNo = refno, InvoiceNos = inv, Action = "Approve", Roleid = 1, Createdby = Api.Admin })));
             Assert.Empty(Data(Get("GetRetentPayInvDetails?ClientCode=" + c[0] + "&SClientcode=" + c[1] + "&CCCode=SelectAll&PO=SelectAll")));
 
-            Assert.Equal("Advance Submited", (string)Data(Post("SaveClientAdvancePayment", new { Client = c[0], SubClient = c[1], CCCode = "CC-T3", PONo = po, RequestDate = "2026-05-01", RANo = "RA9", BasicValue = 100, BankId = 1, TransactionDate = "2026-05-02", Number = "ADV1", Amount = 118, PaytypeId = 4, DedDcas = "D1", DedSubdcas = "S1", DedCcs = "CC-T3", DedAmounts = "5", Createdby = Api.Admin, InvTotalValue = 118, Roleid = 1, Action = "New" })));
+            Assert.Equal("Advance Submited", (string)Data(Post("SaveClientAdvancePayment", new { Client = c[0], SubClient = c[1], CCCode = cc, PONo = po, RequestDate = "2026-05-01", RANo = "RA9", BasicValue = 100, BankId = bank, TransactionDate = "2026-05-02", Number = "ADV1", Amount = 118, PaytypeId = 4, DedDcas = "D1", DedSubdcas = "S1", DedCcs = cc, DedAmounts = "5", Createdby = Api.Admin, InvTotalValue = 118, Roleid = 1, Action = "New" })));
             int id = (int)Data(Get("GetVerificationAdvancePeyments?Roleid=1")).Single(a => (string)a["PONo"] == po)["BankTransactionId"];
             Assert.Equal("Submitted", (string)Data(Put("ApproveAdvancePayment", new { BankTransactionId = id, Action = "Approve", Roleid = 1, Createdby = Api.Admin })));
             var advance = Data(Get("GetAdvancePaybyId?TransactionId=" + id));
@@ -124,22 +154,34 @@ namespace EltaLin.Tests
         [Fact]
         public void GeneralInvoiceIsApprovedAndPaidByCashAndGeneralCashPaymentIsVerified()
         {
-            string status = (string)Data(Post("InsertGeneralInvoice", new { CostCenter = "CC-T4", DCACode = "D1", CreditSubDca = "S1", DebitSubDca = "S2", Remarks = "gi", InvoiceAmount = 1000, InvoiceDate = "2026-06-01", Name = "Vendor", Createdby = Api.Admin, RoleId = 1 }));
+            string cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            string status = (string)Data(Post("InsertGeneralInvoice", new { CostCenter = cc, DCACode = "D1", CreditSubDca = "S1", DebitSubDca = "S2", Remarks = "gi", InvoiceAmount = 1000, InvoiceDate = "2026-06-01", Name = "Vendor", Createdby = Api.Admin, RoleId = 1 }));
             Assert.StartsWith("Submited$", status);
             string no = status.Split('$')[1];
+            Assert.Contains(Data(Get("GetVerificationGeneralInvoice?Roleid=1")), i => (string)i["InvoiceNo"] == no && (string)i["CostCenter"] == cc + ",Site " + cc);
             Assert.Equal("Submited", (string)Data(Put("ApproveGeneralInvoice", new { InvoiceNo = long.Parse(no), Action = "Approve", RoleId = 1, Createdby = Api.Admin })));
-            Assert.Contains(Data(Get("GetGeneralInvoice?CCCode=CC-T4")), i => (string)i["InvoiceNo"] == no);
-            string pay = (string)Data(Post("SaveGenInvCashPayment", new { InvoiceNo = long.Parse(no), TransactionMode = "Self Debit", SelfCC = "CC-T4", OtherCC = "CC-T4", InvoiceDate = "2026-06-01", PaidDate = "2026-06-06", CashDCACode = "D1", CashSubDca = "S1", Name = "Vendor", TransactionAmount = 400, Createdby = Api.Admin, RoleId = 1 }));
+            Assert.Contains(Data(Get("GetGeneralInvoice?CCCode=" + cc)), i => (string)i["InvoiceNo"] == no);
+            string pay = (string)Data(Post("SaveGenInvCashPayment", new { InvoiceNo = long.Parse(no), TransactionMode = "Self Debit", SelfCC = cc, OtherCC = cc, InvoiceDate = "2026-06-01", PaidDate = "2026-06-06", CashDCACode = "D1", CashSubDca = "S1", Name = "Vendor", TransactionAmount = 400, Createdby = Api.Admin, RoleId = 1 }));
             string refno = pay.Split('$')[1];
             Assert.Contains(Data(Get("GetVerificationGenInvPay?RoleId=1")), p => (string)p["TransactionRefNo"] == refno);
             Assert.Equal("Submited", (string)Data(Put("ApproveGenInvCashPayment", new { InvoiceNo = long.Parse(no), TransactionRefNo = refno, Action = "Approve", RoleId = 1, Createdby = Api.Admin })));
             Assert.Equal(600m, (decimal)Data(Get("GetGeneralInvoicebyNo?InvNo=" + no))["Balance"]);
 
-            string cash = (string)Data(Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit", GPSessionCCCode = "CC-T4", GPCash_CCCode = "CC-T4", GPCash_Date = "2026-08-01", GPCash_PaidDate = "2026-08-02", GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Amount = "75", RoleID = 1, Createdby = Api.Admin }));
+            string cash = (string)Data(Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-08-01", GPCash_PaidDate = "2026-08-02", GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Amount = "75", RoleID = 1, Createdby = Api.Admin }));
             string voucher = cash.Split(',')[1];
             Assert.Contains(Data(Get("GetgeneralpayablebycashFirst?Roleid=1")), v => (string)v["Voucherno"] == voucher);
             Assert.Equal("Submitted", (string)Data(Put("VerifyGeneralpayablebycash", new { Voucherno = voucher, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin })));
             Assert.Equal("75.00", (string)Data(Get("GetgeneralpayablebycashupdationbyId?VoucherID=" + voucher))["GPCash_Amount"]);
+
+            // A general payment invoice keeps its GST number; a general payment by bank its heads.
+            string gp = ((string)Data(Post("InsertUpdateGenPayInvoice", new { CCCode = cc, DCA = "D1", GSTNo = "GSTGP1", CreditSubDCA = "S1", DebitSubDCA = "S2", PartyName = "Dept", InvoiceAmount = 200, InvoiceDate = "2026-06-05", RoleId = 1, Createdby = Api.Admin, Action = "New" }))).Split('$')[1];
+            Assert.Contains(Data(Get("GetVerificationGenPayInvoice?Roleid=1")), i => (string)i["InvoiceNo"] == gp);
+            Assert.Equal("GSTGP1", (string)Data(Get("GetGenPayInvoicebyNo?Invoiceno=" + gp))["GSTNo"]);
+            string name = Api.Unique("Power");
+            Assert.Equal("Submitted", (string)Data(Post("SaveGeneralPayment", new { CCCode = cc, DCACode = "D1", SubDcaCode = "S1", Name = name, BankId = BankWithChequeBook(), ModeofPay = "Cheque", Number = "801", TransactionDate = "2026-05-01", TransactionAmount = 750, Remarks = "power", Createdby = Api.Admin, Roleid = 1, Action = "New" })));
+            string bref = (string)Data(Get("GetVerificationGeneralPayments?Roleid=1")).Single(p => (string)p["CCCode"] == cc)["BankTransactionRefNo"];
+            var general = Data(Get("GetGeneralPaymentsbyRefno?TransRefno=" + bref));
+            Assert.Equal(new[] { "D1", "S1", name, "801" }, new[] { (string)general["DCACode"], (string)general["SubDcaCode"], (string)general["Name"], (string)general["Number"] });
         }
 
         [Fact]
