@@ -626,7 +626,8 @@ CREATE PROCEDURE spGetClientInvTaxDCA(IN CcCode VARCHAR(50), IN TaxType VARCHAR(
 BEGIN
   SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', d.DCAName) AS DCAIDSTR
   FROM Taxes t LEFT JOIN SubDCA sd ON sd.SubDCACode = t.SubDCA JOIN DCA d ON d.DCAID = IFNULL(t.DCAID, sd.DCAID)
-  WHERE t.TaxType = TaxType AND t.Status = 'Approved';
+  WHERE t.TaxType = TaxType AND t.Status = 'Approved'
+    AND (LedgerDate(invdate) IS NULL OR t.ApplicableFrom IS NULL OR DATE(t.ApplicableFrom) <= LedgerDate(invdate));
 END //
 
 CREATE PROCEDURE spGetClientInvTaxNos(IN DCACode VARCHAR(50), IN Taxtype VARCHAR(50))
@@ -1177,6 +1178,9 @@ BEGIN
     INSERT INTO GeneralPayment (TransactionRefNo, CCCode, DCACode, SubDCACode, Amount) VALUES (ref, Cccode, Dcacode, Subdcacode, Transamount);
     SET GeneralPaymentSucess = 'Submitted';
   END IF;
+  -- A cheque of the bank's cheque book is used once.
+  UPDATE Cheque_Nos cn JOIN Cheque_Master cm ON cm.chequeid = cn.chequeid JOIN BankDetails bd ON bd.BankName = cm.bankname
+  SET cn.Status = 'Used' WHERE Modeofpay = 'Cheque' AND ref IS NOT NULL AND bd.BankId = BankId AND cn.chequeno = Chequeno;
 END //
 
 CREATE PROCEDURE spApproveGeneralPayment(IN Transactionrefno VARCHAR(50), IN Action VARCHAR(50), IN Notes VARCHAR(500),
