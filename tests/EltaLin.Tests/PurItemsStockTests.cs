@@ -310,7 +310,7 @@ namespace EltaLin.Tests
         {
             string mine = CC(), other = CC();
             var role = Api.Unique("Store");
-            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveNewUserRole", new { RoleName = role, ApplicableForCC = "Yes", Createdby = Api.Admin, Action = "Insert" })));
+            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveNewUserRole", new { RoleName = role, ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Insert" })));
             var roleId = (int)Api.Get("api/Accounts/GetAllUserRoles")["Data"].Single(r => (string)r["RoleCode"] == role)["RoleID"];
             var user = Api.Unique("sk");
             Assert.Equal("Submitted", Data(Api.Post("api/Accounts/SaveNewUser", new { Username = user, Password = "pw-1", Firstname = "Sam", Createdby = Api.Admin, Action = "Insert" })));
