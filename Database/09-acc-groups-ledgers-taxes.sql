@@ -171,16 +171,6 @@ CREATE TABLE IF NOT EXISTS CapitalAccounts (
   Amount DECIMAL(18,2) NULL
 );
 
--- borrowed: CompanyDepreciation (owner 08): the depreciation percentage of a sub-DCA's assets in
--- a financial year (SaveCompanyDepreciationConfig).
-CREATE TABLE IF NOT EXISTS CompanyDepreciation (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  FYear VARCHAR(20) NOT NULL,
-  Type VARCHAR(50) NULL,
-  SubDCACode VARCHAR(50) NOT NULL,
-  Percentage DECIMAL(9,2) NOT NULL
-);
-
 DELIMITER //
 -- The status a record of a master operation takes when a role acts on it, if the record's Status
 -- is the one that role acts on (the level before the role's); NULL otherwise.
@@ -360,7 +350,7 @@ BEGIN
   DECLARE typeName VARCHAR(100) DEFAULT (SELECT lt.LedgerTypeName FROM LedgerTypes lt
     WHERE CAST(lt.LedgerTypeId AS CHAR) = Ledgertype OR lt.LedgerTypeName = Ledgertype LIMIT 1);
   IF typeName = 'Cost Center' THEN
-    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc ORDER BY cc.CC_Code;
+    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc WHERE cc.Status = 'Approved' ORDER BY cc.CC_Code;
   ELSEIF typeName = 'General' THEN
     SELECT ie.Description AS AccHeadVal, ie.Description AS AccHeadName FROM IncomeExpenditureAccountHeads ie ORDER BY ie.Id;
   ELSE
@@ -462,7 +452,7 @@ CREATE PROCEDURE spGetLedger(IN LedgerId INT, IN CurrentYear_LedgerId INT, IN Ne
 BEGIN
   DECLARE fromDate DATE DEFAULT IFNULL(LedgerDate(i_Fromdate), MAKEDATE(CurrentYear_LedgerId, 1) + INTERVAL 3 MONTH);
   DECLARE toDate DATE DEFAULT IFNULL(LedgerDate(i_Todate), MAKEDATE(Nextyear_LedgerId, 1) + INTERVAL 3 MONTH - INTERVAL 1 DAY);
-  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT l.OpeningBalance FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
+  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT IF(l.LedgerValueType = 'Credit', -l.OpeningBalance, l.OpeningBalance) FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
     + IFNULL((SELECT SUM(e.Debit - e.Credit) FROM LedgerEntries e WHERE e.LedgerId = LedgerId AND DATE(e.EntryDate) < fromDate), 0);
   SELECT r.Id, r.Date, r.Particular, r.VoucherNo, r.Debit, r.Credit,
     CONCAT(FORMAT(ABS(r.Bal), 2), IF(r.Bal < 0, ' Cr', ' Dr')) AS Balance, r.Description
@@ -483,7 +473,7 @@ END //
 CREATE PROCEDURE spGetDetailLedger(IN LedgerId INT, IN id VARCHAR(20), IN year VARCHAR(20))
 BEGIN
   DECLARE fromDate DATE DEFAULT MAKEDATE(CAST(LEFT(year, 4) AS SIGNED), 1) + INTERVAL 3 MONTH;
-  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT l.OpeningBalance FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
+  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT IF(l.LedgerValueType = 'Credit', -l.OpeningBalance, l.OpeningBalance) FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
     + IFNULL((SELECT SUM(e.Debit - e.Credit) FROM LedgerEntries e WHERE e.LedgerId = LedgerId AND DATE(e.EntryDate) < fromDate), 0);
   IF IFNULL(id, '') REGEXP '^[0-9]+$' AND CAST(id AS SIGNED) BETWEEN 1 AND 12 THEN
     SELECT e.VoucherNo, REPLACE(DATE_FORMAT(e.EntryDate, '%d %b %Y'), ' ', '-') AS Date, e.Particular, e.Description, e.Debit, e.Credit
@@ -725,7 +715,7 @@ BEGIN
       DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1 AS held, IFNULL(cd.Percentage, 0) AS pct,
       v.Total * IFNULL(cd.Percentage, 0) / 100 * (DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1) / (DATEDIFF(yEnd, yStart) + 1) AS dep
     FROM VendorInvoice v JOIN SubDCA sd ON sd.SubDCACode = v.SubDCA JOIN IT i ON i.IT_ID = sd.ITCodeID
-      LEFT JOIN CompanyDepreciation cd ON cd.SubDCACode = v.SubDCA AND cd.FYear = FYear
+      LEFT JOIN ITDepreciation cd ON cd.SubDCACode = v.SubDCA AND LEFT(cd.FYear, 4) = LEFT(FYear, 4)
     WHERE v.Status = 'Approved' AND i.Status = 'Approved' AND DATE(v.InvoiceDate) <= yEnd) a
   ORDER BY a.pdate, a.InvoiceId;
 END //

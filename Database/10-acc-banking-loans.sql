@@ -1,11 +1,10 @@
 -- Banks, cheques, bank and cash vouchers, journal vouchers, term and unsecured loans, fixed
 -- deposits (Accounts).
 
--- Master operations of these records (their WorkFlowLevelId); 242 is the one the code names for
--- closing a term-loan agency.
+-- Master operations of these records (their WorkFlowLevelId); closing a bank account (200) and a
+-- term-loan agency (242) are the ones the code names (seeded by 07).
 INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, MasterOperationDescription) VALUES
   (1300, 'NewBankAccount', 'Bank account creation'),
-  (1301, 'CloseBankAccount', 'Bank account closing'),
   (1302, 'ChequeBook', 'Cheque book'),
   (1303, 'CCBankDeposit', 'Cost centre cash deposited in a bank'),
   (1304, 'BankWithdraw', 'Bank withdrawal'),
@@ -396,7 +395,7 @@ BEGIN
   ELSEIF Action = 'Close' THEN
     UPDATE BankDetails b SET b.BankStatus = 'Closed', b.ModifiedBy = Createdby, b.ModifiedOn = NOW()
     WHERE b.BankId = Bankid AND b.BankStatus <> 'Closed'
-      AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301 AND c.Status = 'Approved');
+      AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200 AND c.Status = 'Approved');
     SET AddBankStatus = IF(ROW_COUNT() = 0, 'Failed', 'Closed');
   ELSE
     SET AddBankStatus = 'Failed';
@@ -428,16 +427,16 @@ CREATE PROCEDURE spBankCloseNotifications(IN Bankid INT, IN Action VARCHAR(50), 
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
   IF Action = 'Notify' OR Action = 'Add' THEN
-    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301 AND c.Status <> 'Rejected')
+    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200 AND c.Status <> 'Rejected')
        OR NOT EXISTS (SELECT 1 FROM BankDetails b WHERE b.BankId = Bankid AND b.Status = 'Approved' AND b.BankStatus = 'Open') THEN
       SET Notificationsuccess = 'Failed';
     ELSE
-      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Bankid, 1301, ClosingDate, Remarks, Createdby);
+      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Bankid, 200, ClosingDate, Remarks, Createdby);
       SET Notificationsuccess = 'Notified';
     END IF;
   ELSE
     UPDATE ClosingDetails c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelId, RoleId, Action), c.Remarks = IFNULL(Remarks, c.Remarks)
-    WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 1301
+    WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200
       AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelId, RoleId) - 1 AS CHAR);
     SET Notificationsuccess = IF(ROW_COUNT() = 0, 'Failed', 'Notified');
   END IF;
@@ -449,7 +448,7 @@ BEGIN
     b.AccountHolderName, b.OpeningBalance, b.MinimunBalance AS MinimumBalance, b.AccountOpeningDate AS AccOpeningDate,
     b.BalanceAsOnDate AS BalanceAsOn, b.NatureGroupId, ng.NatureGroupName, b.GroupId, b.SubGroupId, b.Status, b.BankStatus,
     b.WorkFlowLevelId, b.WorkFlowLevelId AS MOID,
-    (SELECT c.Status FROM ClosingDetails c WHERE c.ClosingFor = CAST(b.BankId AS CHAR) AND c.WorkFlowLevelId = 1301 ORDER BY c.Id DESC LIMIT 1) AS CloseStatus
+    (SELECT c.Status FROM ClosingDetails c WHERE c.ClosingFor = CAST(b.BankId AS CHAR) AND c.WorkFlowLevelId = 200 ORDER BY c.Id DESC LIMIT 1) AS CloseStatus
   FROM BankDetails b LEFT JOIN NatureOfGroup ng ON ng.NatureGroupId = b.NatureGroupId
   WHERE b.Status <> 'Rejected' ORDER BY b.BankId DESC;
 END //
@@ -1189,12 +1188,14 @@ BEGIN
   WHERE p.PaymentTypeName IN ('FDPartial', 'FDClose', 'FDInterest') ORDER BY p.PaymentTypeID;
 END //
 
--- Where FD interest deductions go: the capital cost centre and its first DCA and SDCA.
+-- Where FD interest deductions go: the capital cost centre and the approved TDS DCA (type of tax
+-- 2, else the first approved DCA) with its first approved sub-DCA.
 CREATE PROCEDURE spGetFDInterestDcaSdca()
 BEGIN
-  SELECT c.CC_Code AS CC, (SELECT d.DCACode FROM DCA d ORDER BY d.DCAID LIMIT 1) AS DCA,
-    (SELECT s.SubDCACode FROM SubDCA s ORDER BY s.SubDCAID LIMIT 1) AS SubDCA
-  FROM (SELECT 1) x LEFT JOIN Cost_Center c ON c.CC_Type = 'Capital' LIMIT 1;
+  DECLARE dca INT DEFAULT (SELECT d.DCAID FROM DCA d WHERE d.Status = 'Approved' ORDER BY IFNULL(d.TypeOfTaxID, 0) = 2 DESC, d.DCAID LIMIT 1);
+  SELECT c.CC_Code AS CC, (SELECT d.DCACode FROM DCA d WHERE d.DCAID = dca) AS DCA,
+    (SELECT s.SubDCACode FROM SubDCA s WHERE s.DCAID = dca AND s.Status = 'Approved' ORDER BY s.SubDCAID LIMIT 1) AS SubDCA
+  FROM (SELECT 1) x LEFT JOIN Cost_Center c ON c.CC_Type = 'Capital' AND c.Status = 'Approved' LIMIT 1;
 END //
 
 -- Add: a new FD (number taken once: 'Exist') paid from a bank, awaiting approval; Update: a

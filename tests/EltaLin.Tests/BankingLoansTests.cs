@@ -14,7 +14,7 @@ namespace EltaLin.Tests
 
         static BankingLoansTests()
         {
-            Api.AdminApproves(1300, 1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 242, 1311, 1312, 1313, 1314, 1315, 1316, 1317);
+            Api.AdminApproves(1201, 1202, 1204, 1300, 200, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 242, 1311, 1312, 1313, 1314, 1315, 1316, 1317);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }
@@ -27,11 +27,18 @@ namespace EltaLin.Tests
             return Api.Get(A + route)["Data"].FirstOrDefault(r => (string)r[field] == value);
         }
 
+        // An approved group of assets and its approved sub-group, made once.
+        static readonly System.Lazy<(string Group, int Sub)> Group = new System.Lazy<(string, int)>(() =>
+        {
+            var group = GroupsLedgersTaxesTests.ApprovedGroup(Api.Unique("Bank accounts"));
+            return (group, GroupsLedgersTaxesTests.ApprovedSubGroup(group, Api.Unique("Current accounts")));
+        });
+
         static object Bank(string accountNo, decimal opening = 100000) => new
         {
             BankName = "Bank " + accountNo, Banklocation = "Hyderabad", AccountType = "Current", Accountno = accountNo,
             AccountHolderName = "Firm", OpeningBalance = opening, MinimumBalance = 1000, AccOpeningDate = "2026-01-01",
-            BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin
+            BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = Group.Value.Group, SubGroupId = Group.Value.Sub.ToString(), RoleId = 1, Createdby = Api.Admin
         };
 
         // An approved bank account; its id.
@@ -59,6 +66,9 @@ namespace EltaLin.Tests
             Assert.Equal("Updated", Put("UpdateBankDetails", update));
             Assert.Equal("Submitted", Put("UpdateReturnedbankAcc", new { Bankid = id, Banklocation = "Secunderabad", MinimumBalance = 500, RoleId = 1, Createdby = Api.Admin }));
             Assert.Equal("Submited", Put("ApproveBankAccounts", new { Bankid = id, Action = "Approve", RoleId = 1, Createdby = Api.Admin }));
+            var byId = Api.Get(A + "GetVerificationBankbyid?Bankid=" + id)["Data"];
+            Assert.Equal(Group.Value.Sub.ToString(), (string)byId["SubGroupId"]);
+            Assert.Equal("Assets", (string)byId["NatureGroupName"]);
             row = BankRow(id);
             Assert.Equal("Approved", (string)row["Status"]);
             Assert.Equal(250000m, (decimal)row["OpeningBalance"]);
@@ -112,7 +122,7 @@ namespace EltaLin.Tests
         public void CentralDayBookGivesCostCentreCashForDepositsAndTransfers()
         {
             var bank = ApprovedBank();
-            string cc = Api.Unique("CC"), other = Api.Unique("CC"), remarks = Api.Unique("cdb");
+            string cc = CostCentreBudgetTests.ApprovedCostCentre().Code, other = CostCentreBudgetTests.ApprovedCostCentre().Code, remarks = Api.Unique("cdb");
             Assert.Equal("Successfull", Post("Savecentraldaybook", new { TransferDate = "2026-03-10", TransferType = "CostCenter", CostCenter = cc, Remarks = remarks, Amount = 8000, RoleID = "1", Createdby = Api.Admin }));
             var rowid = (string)Row("Getcentraldaybook?Roleid=1", "Remarks", remarks)["Rowid"];
             Assert.Equal("Successfull", Put("UpdateCentralDaybookData", new { Rowid = rowid, Remarks = remarks, Amount = 9000, RoleID = "1", Createdby = Api.Admin }));
@@ -127,6 +137,7 @@ namespace EltaLin.Tests
 
             Assert.Equal("Successfull", Post("Savecccashtransfer", new { GPSessionCCCode = cc, CashTransferCCCode = other, CCTransferDate = "2026-03-11", CCTransferRemarks = "to site", CCTransferAmount = 2000, RoleID = 1, Createdby = Api.Admin }));
             var voucher = (string)Row("Getcccashtransfer?Roleid=1", "PaidAgainstCCCode", other)["Voucherno"];
+            Assert.Equal("Site " + other, ((string)Api.Get(A + "GetcccashtransferverificationbyId?Tranno=" + voucher)["Data"].Single()["OtherCCCodename"]).Split(',')[1].Trim());
             Assert.Equal("Submitted", Put("VerifyCCCashTransfer", new { Voucherno = voucher, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin, UID = 1 }));
             Assert.Equal("5500.00", (string)Api.Get(A + "GetCCCash?id=" + cc)["Data"][0]["SelfCCBalance"]);
             Assert.Equal("2000.00", (string)Api.Get(A + "GetCCCash?id=" + other)["Data"][0]["SelfCCBalance"]);
@@ -134,34 +145,47 @@ namespace EltaLin.Tests
         }
 
         [Fact]
-        public void JournalVoucherIsSavedUpdatedAndApproved()
+        public void JournalVoucherIsSavedUpdatedApprovedAndReportedOnItsLedgers()
         {
-            var remarks = Api.Unique("jv");
-            Assert.Equal("Successfull", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = remarks, Amount = "500", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "500,500", Roleid = 1, CreatedBy = Api.Admin }));
+            var group = GroupsLedgersTaxesTests.ApprovedGroup(Api.Unique("JV group"));
+            var debit = GroupsLedgersTaxesTests.ApprovedLedger(group, Api.Unique("Site cash"), "Debit", 1000);
+            var credit = GroupsLedgersTaxesTests.ApprovedLedger(group, Api.Unique("Loan"), "Credit", 500);
+            string remarks = Api.Unique("jv"), ledgers = debit + "," + credit;
+            Assert.Equal("Successfull", Post("Savejournal", new { JVCreationDate = "2026-05-15", JVRemarks = remarks, Amount = "500", Ledgers = ledgers, Trantypes = "Debit,Credit", Ledgeramounts = "500,500", Roleid = 1, CreatedBy = Api.Admin }));
             var tranNo = (string)Row("GetVerificationJV?Roleid=1", "JVRemarks", remarks)["TranNo"];
-            Assert.Equal("Successfull", Post("Saveupdatejournal", new { JVCreationDate = "2026-03-16", JVRemarks = remarks, Amount = "600", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "600,600", TranNo = tranNo, Roleid = 1, CreatedBy = Api.Admin }));
+            Assert.Equal("Successfull", Post("Saveupdatejournal", new { JVCreationDate = "2026-05-16", JVRemarks = remarks, Amount = "600", Ledgers = ledgers, Trantypes = "Debit,Credit", Ledgeramounts = "600,600", TranNo = tranNo, Roleid = 1, CreatedBy = Api.Admin }));
+            var lines = Api.Get(A + "GetJVledgerDetailsbyTranno?TranNo=" + tranNo)["Data"];
+            Assert.Equal("Credit", (string)lines.Single(l => (string)l["Ledgerids"] == credit.ToString())["Trantypes"]);
             Assert.Equal("Successfull", Put("ApproveJV", new { Action = "Approve", Roleid = 1, TranNo = tranNo, ApprovalNote = "ok", CreatedBy = Api.Admin }));
             var jv = Api.Get(A + "GetVerificationJVbyNo?TranNo=" + tranNo)["Data"];
             Assert.Equal("Approved", (string)jv["Status"]);
             Assert.Equal("600.00", (string)jv["Amount"]);
+
+            string Balance(int ledger) => (string)Api.Get(A + "GetLedgerReportData?LedgerId=" + ledger + "&FromDate=2026-04-01&ToDate=2027-03-31&CurrentYear=2026&Nextyear=2027")["Data"]["LedgerReportData"].Last()["Balance"];
+            Assert.Equal("1,600.00 Dr", Balance(debit));
+            Assert.Equal("1,100.00 Cr", Balance(credit));
         }
 
         [Fact]
         public void TermLoanAgencyLoanAndPaymentAreApproved()
         {
             var agencyName = Api.Unique("Agency");
-            Assert.Equal("Submitted", Post("SaveAgency", new { AgencyName = agencyName, AgencyAddress = "Mumbai", Action = "Add", RoleId = 1, NatureGroupId = "L", GroupId = "1", SubGroupId = "1", Createdby = Api.Admin }));
+            var group = Api.Unique("Term loans");
+            var groupId = GroupsLedgersTaxesTests.ApprovedGroup(group, "L");
+            Assert.Equal("Submitted", Post("SaveAgency", new { AgencyName = agencyName, AgencyAddress = "Mumbai", Action = "Add", RoleId = 1, NatureGroupId = "L", GroupId = groupId, Createdby = Api.Admin }));
             var agency = (string)Row("GetApprovalTLAgency?Roleid=1", "AgencyName", agencyName)["AgencyId"];
+            Assert.Equal(group, (string)Api.Get(A + "GetApproveTLAgencyCodebyid?id=" + agency)["Data"]["GroupName"]);
             Assert.Equal("Submitted", Put("EditTermLoanAgency", new { AgencyId = agency, AgencyName = agencyName, AgencyAddress = "Mumbai 1", Action = "Update", RoleId = 1, Createdby = Api.Admin }));
             Assert.Equal("Submitted", Put("ApproveTLAgency", new { RoleId = 1, AgencyId = agency, Action = "Approve", RemarksNote = "ok", Createdby = Api.Admin }));
             Assert.Contains(Api.Get(A + "GetAllAgencyCodes")["Data"], a => (string)a["Agencycode"] == agency);
 
             var loanNo = Api.Unique("TL");
+            var bank = ApprovedBank().ToString();
             Assert.Equal("Successfull", Post("SaveTLDetails", new
             {
                 LoanType = "Capital", LoanNo = loanNo, AgencyNo = agency, LoanAppliedDate = "2026-01-05", DisbursalAmt = "500000", ProcessingAmt = "5000",
                 TotalAmt = "505000", Installmentstartdate = "2026-02-01", InstallmentEndDate = "2027-01-01", InstallmentNos = "12", Emifrequency = "Monthly",
-                IntrestRate = "9", BankName = "1", Bankdate = "2026-01-10", Modeofpay = "RTGS", Instrumentno = "X1", Loanpurpose = "machinery", RoleId = 1, Createdby = Api.Admin
+                IntrestRate = "9", BankName = bank, Bankdate = "2026-01-10", Modeofpay = "RTGS", Instrumentno = "X1", Loanpurpose = "machinery", RoleId = 1, Createdby = Api.Admin
             }));
             var loanId = (int)Row("GetVerificationtlDetails?Roleid=1", "LoanNo", loanNo)["Termloanid"];
             Assert.Equal("Submitted", Put("Verifytermloan", new { Termloanid = loanId, AppRemarks = "ok", Appstatus = "Approve", RoleId = 1, Createdby = Api.Admin }));
@@ -169,7 +193,7 @@ namespace EltaLin.Tests
 
             Assert.Equal("Successfull", Post("Savetermloanpaymentdetails", new
             {
-                PaymentType = "EMI", LoanNo = loanNo, Principleamt = "40000", IntrestAmt = "3000", instno = 1, TLPRemarks = "emi", BankName = "1",
+                PaymentType = "EMI", LoanNo = loanNo, Principleamt = "40000", IntrestAmt = "3000", instno = 1, TLPRemarks = "emi", BankName = bank,
                 Bankdate = "2026-02-01", Modeofpay = "NEFT", Instrumentno = "N1", BankRemarks = "paid", TotalAmount = "43000", RoleId = 1, Createdby = Api.Admin
             }));
             var tno = (string)Row("GetVerificationtlPDetails?Roleid=1", "LoanNo", loanNo)["TNO"];
@@ -264,7 +288,7 @@ namespace EltaLin.Tests
             update["Bankid"] = bank;
             Assert.Equal("Failed", Put("UpdateBankDetails", update));
             Assert.Equal("Insufficient Balance", Post("SaveWithdrawl", new { Name = "x", From = bank.ToString(), Mode_of_Pay = "NEFT", No = "1", Date = "2026-03-01", Amount = 9000, RoleID = 1 }));
-            Assert.Equal("Not Balanced", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = "x", Ledgers = "990001,990002", Trantypes = "Debit,Credit", Ledgeramounts = "500,400", Roleid = 1 }));
+            Assert.Equal("Not Balanced", Post("Savejournal", new { JVCreationDate = "2026-03-15", JVRemarks = "x", Ledgers = "1,2", Trantypes = "Debit,Credit", Ledgeramounts = "500,400", Roleid = 1 }));
         }
 
         [Fact]

@@ -27,20 +27,29 @@ namespace EltaLin.Tests
             return Api.Get(A + path)["Data"].FirstOrDefault(x => x[field].ToString() == value.ToString());
         }
 
-        // An approved master group of assets; its GroupId.
-        static string ApprovedGroup(string name)
+        // An approved master group (of assets unless another nature is named); its GroupId.
+        internal static string ApprovedGroup(string name, string nature = "A")
         {
-            Assert.Equal("Submitted", Data(Api.Post(A + "SaveUpdateMasterGroup", new { GroupNameList = name, NatureGroupId = "A", GrossProfitCalcList = "N", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveUpdateMasterGroup", new { GroupNameList = name, NatureGroupId = nature, GrossProfitCalcList = "N", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
             var groupId = (string)Find("GetVerificationMasterGroups?Roleid=1", "GroupName", name)["GroupId"];
             Assert.Equal("Submitted", Put("ApproveMasterGroup", new { GroupId = groupId, GroupName = name, Action = "Approve", ApprovalNote = "ok", Createdby = Api.Admin, RoleId = Api.AdminRoleId }));
             return groupId;
         }
 
-        static int ApprovedSubGroup(string groupId, string name)
+        internal static int ApprovedSubGroup(string groupId, string name)
         {
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveSubGroup", new { SubGroupNameList = name, MasterGroupId = groupId, Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
             var id = (int)Find("GetVerificationSubGroupDetials?Roleid=1", "Name", name)["Id"];
             Assert.Equal("Submitted", Put("ApproveSubGroup", new { Id = id, RoleId = Api.AdminRoleId, Name = name, Action = "Approve", ApprovalNote = "ok", Createdby = Api.Admin, Grouptype = "SubGroup" }));
+            return id;
+        }
+
+        // An approved general ledger of the group with an opening balance on 1 April 2026; its id.
+        internal static int ApprovedLedger(string groupId, string name, string valueType, decimal opening)
+        {
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveLedger", new { GroupId = groupId, AccountHead = "Direct Income", LedgerValueType = valueType, LedgerName = name, OpeningBalance = opening, BalanceAsOnDate = "2026-04-01", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, LedgerTypeId = 1 })));
+            var id = (int)Find("GetVerificationLedgerDetails?Roleid=1", "Name", name)["Id"];
+            Assert.Equal("Submitted", Put("ApproveLedger", new { LedgerId = id, LedgerName = name, Action = "Approve", ApprovalNote = "ok", RoleId = Api.AdminRoleId, Createdby = Api.Admin }));
             return id;
         }
 

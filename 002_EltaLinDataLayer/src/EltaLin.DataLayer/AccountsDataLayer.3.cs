@@ -230,8 +230,8 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + " and cc_code in"
-                            + " (Select CCCode from cc_user where user_name = @User) order by modifiedby_date desc, id desc";
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + " and CCCode in"
+                            + " (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User) order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
                     {
@@ -242,7 +242,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
                             + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against in"
-                            + " (Select CCCode from cc_user where user_name = @User) " + condition + "order by ModifiedDate desc, Id desc";
+                            + " (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User) " + condition + "order by ModifiedDate desc, Id desc";
                     }
                 }
                 else
@@ -437,7 +437,7 @@ namespace EltaLin.DataLayer
                     }
                     else if (paidTo != "SelectAll" && Paid_Against != "")
                     {
-                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from cash_book where id>0 and CCCode=@Paid_Against" + condition + "";
+                        query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@Paid_Against" + condition + "";
                     }
                     else if (paidTo == "SelectAll" && Paid_Against != "")
                     {
@@ -446,12 +446,12 @@ namespace EltaLin.DataLayer
                     else if (Paid_Against == "" && paidTo == "SelectAll")
                     {
                         query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 " + condition + 
-                            " and CCCode in (Select cc_code from cc_user where user_name = @User)";
+                            " and CCCode in (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User)";
                     }
                     else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                     {
                         query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and Paid_Against in" +
-                                " (Select cc_code from cc_user where user_name=@User) " + condition + "";
+                                " (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User) " + condition + "";
                     }
                 }
                 else if (paidTo == "Select")
@@ -470,7 +470,7 @@ namespace EltaLin.DataLayer
                 }
                 else if (Paid_Against == "" && paidTo == "SelectAll")
                 {
-                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and cc_code=@SessionCC" + condition + "";
+                    query = "Select CAST(IFNULL(sum(Credit),0) AS Decimal(20,2)) CreditTotal,CAST(IFNULL(sum(Debit),0) AS Decimal(20,2)) DebitTotal from CashBook where id>0 and CCCode=@SessionCC" + condition + "";
                 }
                 else if (Paid_Against == "" && paidTo != "SelectAll" && paidTo != "Select")
                 {
