@@ -142,6 +142,14 @@ namespace EltaLin.Tests
             Assert.Equal("5500.00", (string)Api.Get(A + "GetCCCash?id=" + cc)["Data"][0]["SelfCCBalance"]);
             Assert.Equal("2000.00", (string)Api.Get(A + "GetCCCash?id=" + other)["Data"][0]["SelfCCBalance"]);
             Assert.Equal(voucher, (string)Api.Get(A + "Getprintcashvoucher?Vid=" + voucher)["Data"]["VRNo"]);
+
+            // a project manager's cash voucher report: the vouchers of the cost centres given to the user
+            var manager = Api.Unique("pm");
+            Assert.Equal("Submitted", Post("SaveNewUser", new { Username = manager, Password = "pm@123", Firstname = "Pat", Lastname = "M", Createdby = Api.Admin, Action = "Insert" }));
+            Assert.Equal("Submitted", Post("SaveEmpRoleAssign", new { Username = manager, RoleId = 1, Createdby = Api.Admin, Action = "Insert", CCCode = cc + "," + other }));
+            var report = Api.Post(A + "GetCashVocherRepostDetails", new { PaidAgainstCC = "Select", PaidToCC = other, DCA = "SelectAll", SubDCA = "Select", ITCode = "Select",
+                Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Project Manager", User = manager, SessionCC = cc })["Data"];
+            Assert.Equal(voucher, (string)report.Single()["VoucherId"]);
         }
 
         [Fact]
