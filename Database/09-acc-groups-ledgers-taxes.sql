@@ -616,12 +616,15 @@ BEGIN
   SET Apprgeneraltaxstatus = IF(ROW_COUNT() > 0, 'Submited', 'Failed');
 END //
 
--- The DCAs of the approved general taxes (through their sub-DCA) applicable on an invoice date.
+-- The DCAs of the approved general taxes (through their sub-DCA) applicable on an invoice date,
+-- of those that serve the cost centre's type (when a cost centre is named).
 CREATE PROCEDURE spGetMiscTaxDCA(IN CCCode VARCHAR(50), IN InvDate VARCHAR(30))
 BEGIN
   SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) AS DCAIDSTR
   FROM Taxes t JOIN SubDCA sd ON sd.SubDCACode = t.SubDCA JOIN DCA d ON d.DCAID = sd.DCAID
-  WHERE t.TaxType = 'General' AND t.Status = 'Approved'
+  WHERE t.TaxType = 'General' AND t.Status = 'Approved' AND d.Status = 'Approved'
+    AND (IFNULL(CCCode, '') = '' OR EXISTS (SELECT 1 FROM DCACostCenter dc JOIN Cost_Center c ON c.CC_TypeId = dc.CCTypeID
+      WHERE dc.DCAID = d.DCAID AND dc.Status = 'Approved' AND c.CC_Code = CCCode))
     AND (LedgerDate(InvDate) IS NULL OR t.ApplicableFrom IS NULL OR DATE(t.ApplicableFrom) <= LedgerDate(InvDate))
   ORDER BY d.DCACode;
 END //

@@ -156,15 +156,35 @@ namespace EltaLin.Tests
         }
 
         [Fact]
-        public void TDSNamesAndRatesAreSavedAndRead()
+        public void TaxDCAsAndTDSRatesComeFromApprovedDCAsAndSubDCAs()
         {
+            var (dca, dcaId) = CostCentreBudgetTests.ApprovedDca();
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var it = Api.Unique("IT");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveITCode", new { ItCode = it, ItName = "Tax", CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, NatureGroupId = "A", GroupId = ApprovedGroup(Api.Unique("Tax")) })));
+            var itId = (int)Api.Post(A + "CheckITCodeExist?Itcode=" + it, null)["Data"].Single()["Itid"];
+            var sub = Api.Unique("SD-");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "TCS " + sub, ITCodeID = itId, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            var subId = (int)Find("GetAllSubDCA", "SubDCACode", sub)["SubDCACodeID"];
+            Assert.Equal("Submited", Put("ApproveSubDCA", new { Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId, DCACodeID = dcaId, SubDCACodeID = subId }));
+
+            Assert.NotNull(Find("GetTDSDCANames", "TDSdcaid", dca));
+            Assert.NotNull(Find("GetTDSSDCANames?code=" + dca, "TDSsdcaid", sub));
+            var taxNo = Api.Unique("TCS");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveGeneralTax", new { TaxName = "TCS", TaxNo = taxNo, TaxFor = "TCS", SubDCA = sub, CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, ApplicableFrom = "2026-04-01" })));
+            var taxId = (int)Find("GetVerificationGeneralTaxes?Roleid=1", "TaxNo", taxNo)["TaxId"];
+            Assert.Equal("Submited", Put("ApproveTaxGeneral", new { TaxId = taxId, RoleId = Api.AdminRoleId, Action = "Approve", CreatedBy = Api.Admin }));
+            Assert.Equal(dca, (string)Find("GetTCSDCASDCAS", "TCSSDCA", sub)["TCSDCA"]);
+            Assert.NotNull(Find("GetmsicTaxDCA?CCCode=" + cc + "&invdate=2026-05-01", "DCACode", dca));
+            Assert.Null(Find("GetmsicTaxDCA?CCCode=" + cc + "&invdate=2026-03-01", "DCACode", dca));
+
             var code = Api.Unique("C");
             Assert.Equal("Submited", Data(Api.Post(A + "SaveTDSName", new { AddTdsName = "TDS " + code, AddTdscode = code })));
             var id = (string)Find("GetTDSNames", "TDSname", "TDS " + code)["TDSId"];
-            Assert.Equal("Successfull", Data(Api.Post(A + "SaveTDSConfigDetails", new { TdsNames = id, DCACode = "D1", SDCACode = "SD1", TDSDate = "2026-04-01", HUFRate = "1", OtherRate = "2", Createdby = Api.Admin })));
+            Assert.Equal("Successfull", Data(Api.Post(A + "SaveTDSConfigDetails", new { TdsNames = id, DCACode = dca, SDCACode = sub, TDSDate = "2026-04-01", HUFRate = "1", OtherRate = "2", Createdby = Api.Admin })));
             var rate = Api.Get(A + "GetTDSConfigdetails?code=" + code)["Data"].Single();
             Assert.Equal("01-Apr-2026", (string)rate["Date"]);
-            Assert.Equal("2", (string)rate["OtherRate"]);
+            Assert.Equal(sub, (string)rate["SDCACode"]);
         }
 
         [Fact]
