@@ -834,10 +834,32 @@ BEGIN
 END //
 
 -- A cash voucher to print.
+-- A whole number below 1000 in words.
+CREATE FUNCTION BLWords999(n INT) RETURNS VARCHAR(200) DETERMINISTIC
+RETURN TRIM(CONCAT(
+  IF(n >= 100, CONCAT(ELT(n DIV 100, 'One', 'Two', 'Three', 'Four', 'Five', 'Six', 'Seven', 'Eight', 'Nine'), ' Hundred '), ''),
+  IF(n MOD 100 >= 20, CONCAT(ELT((n MOD 100) DIV 10 - 1, 'Twenty', 'Thirty', 'Forty', 'Fifty', 'Sixty', 'Seventy', 'Eighty', 'Ninety'),
+    IF(n MOD 10 > 0, CONCAT(' ', ELT(n MOD 10, 'One', 'Two', 'Three', 'Four', 'Five', 'Six', 'Seven', 'Eight', 'Nine')), '')),
+  IF(n MOD 100 > 0, ELT(n MOD 100, 'One', 'Two', 'Three', 'Four', 'Five', 'Six', 'Seven', 'Eight', 'Nine', 'Ten', 'Eleven', 'Twelve',
+    'Thirteen', 'Fourteen', 'Fifteen', 'Sixteen', 'Seventeen', 'Eighteen', 'Nineteen'), '')))) //
+
+-- An amount in rupees in words (crores, lakhs, thousands), e.g. 'Two Thousand Five Hundred Rupees Only'.
+CREATE FUNCTION BLAmountInWords(a DECIMAL(18,2)) RETURNS VARCHAR(500) DETERMINISTIC
+BEGIN
+  DECLARE r BIGINT DEFAULT FLOOR(IFNULL(a, 0));
+  DECLARE p INT DEFAULT ROUND((IFNULL(a, 0) - FLOOR(IFNULL(a, 0))) * 100);
+  DECLARE w VARCHAR(500) DEFAULT '';
+  IF r >= 10000000 THEN SET w = CONCAT(BLWords999(r DIV 10000000), ' Crore '); SET r = r MOD 10000000; END IF;
+  IF r >= 100000 THEN SET w = CONCAT(w, BLWords999(r DIV 100000), ' Lakh '); SET r = r MOD 100000; END IF;
+  IF r >= 1000 THEN SET w = CONCAT(w, BLWords999(r DIV 1000), ' Thousand '); SET r = r MOD 1000; END IF;
+  SET w = TRIM(CONCAT(w, BLWords999(r)));
+  RETURN CONCAT(IF(w = '', 'Zero', w), ' Rupees', IF(p > 0, CONCAT(' and ', BLWords999(p), ' Paise'), ''), ' Only');
+END //
+
 CREATE PROCEDURE spGetCashVoucherprint(IN Vid VARCHAR(50))
 BEGIN
   SELECT DATE_FORMAT(b.VoucherDate, '%d-%b-%Y') AS Date, b.VoucherId AS VRNo, b.CCCode, b.PaidTo AS Vendor, b.SubDca, b.DCACode,
-    b.PaidTo AS Payto, b.Remarks, CAST(IFNULL(b.Debit, b.Credit) AS CHAR) AS amount, CAST(IFNULL(b.Debit, b.Credit) AS CHAR) AS Rupees
+    b.PaidTo AS Payto, b.Remarks, CAST(IFNULL(b.Debit, b.Credit) AS CHAR) AS amount, BLAmountInWords(IFNULL(b.Debit, b.Credit)) AS Rupees
   FROM CashBook b WHERE b.VoucherId = Vid LIMIT 1;
 END //
 

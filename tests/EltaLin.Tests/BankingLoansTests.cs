@@ -141,7 +141,9 @@ namespace EltaLin.Tests
             Assert.Equal("Submitted", Put("VerifyCCCashTransfer", new { Voucherno = voucher, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin, UID = 1 }));
             Assert.Equal("5500.00", (string)Api.Get(A + "GetCCCash?id=" + cc)["Data"][0]["SelfCCBalance"]);
             Assert.Equal("2000.00", (string)Api.Get(A + "GetCCCash?id=" + other)["Data"][0]["SelfCCBalance"]);
-            Assert.Equal(voucher, (string)Api.Get(A + "Getprintcashvoucher?Vid=" + voucher)["Data"]["VRNo"]);
+            var print = Api.Get(A + "Getprintcashvoucher?Vid=" + voucher)["Data"];
+            Assert.Equal(voucher, (string)print["VRNo"]);
+            Assert.Equal("Two Thousand Rupees Only", (string)print["Rupees"]);
 
             // a project manager's cash voucher report: the vouchers of the cost centres given to the user
             var manager = Api.Unique("pm");
