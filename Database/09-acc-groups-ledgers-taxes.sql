@@ -335,7 +335,7 @@ BEGIN
   DECLARE typeName VARCHAR(100) DEFAULT (SELECT lt.LedgerTypeName FROM LedgerTypes lt
     WHERE CAST(lt.LedgerTypeId AS CHAR) = Ledgertype OR lt.LedgerTypeName = Ledgertype LIMIT 1);
   IF typeName = 'Cost Center' THEN
-    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc ORDER BY cc.CC_Code;
+    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc WHERE cc.Status = 'Approved' ORDER BY cc.CC_Code;
   ELSEIF typeName = 'General' THEN
     SELECT ie.Description AS AccHeadVal, ie.Description AS AccHeadName FROM IncomeExpenditureAccountHeads ie ORDER BY ie.Id;
   ELSE
@@ -437,7 +437,7 @@ CREATE PROCEDURE spGetLedger(IN LedgerId INT, IN CurrentYear_LedgerId INT, IN Ne
 BEGIN
   DECLARE fromDate DATE DEFAULT IFNULL(LedgerDate(i_Fromdate), MAKEDATE(CurrentYear_LedgerId, 1) + INTERVAL 3 MONTH);
   DECLARE toDate DATE DEFAULT IFNULL(LedgerDate(i_Todate), MAKEDATE(Nextyear_LedgerId, 1) + INTERVAL 3 MONTH - INTERVAL 1 DAY);
-  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT l.OpeningBalance FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
+  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT IF(l.LedgerValueType = 'Credit', -l.OpeningBalance, l.OpeningBalance) FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
     + IFNULL((SELECT SUM(e.Debit - e.Credit) FROM LedgerEntries e WHERE e.LedgerId = LedgerId AND DATE(e.EntryDate) < fromDate), 0);
   SELECT r.Id, r.Date, r.Particular, r.VoucherNo, r.Debit, r.Credit,
     CONCAT(FORMAT(ABS(r.Bal), 2), IF(r.Bal < 0, ' Cr', ' Dr')) AS Balance, r.Description
@@ -458,7 +458,7 @@ END //
 CREATE PROCEDURE spGetDetailLedger(IN LedgerId INT, IN id VARCHAR(20), IN year VARCHAR(20))
 BEGIN
   DECLARE fromDate DATE DEFAULT MAKEDATE(CAST(LEFT(year, 4) AS SIGNED), 1) + INTERVAL 3 MONTH;
-  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT l.OpeningBalance FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
+  DECLARE opening DECIMAL(18,2) DEFAULT IFNULL((SELECT IF(l.LedgerValueType = 'Credit', -l.OpeningBalance, l.OpeningBalance) FROM Ledger l WHERE l.LedgerId = LedgerId), 0)
     + IFNULL((SELECT SUM(e.Debit - e.Credit) FROM LedgerEntries e WHERE e.LedgerId = LedgerId AND DATE(e.EntryDate) < fromDate), 0);
   IF IFNULL(id, '') REGEXP '^[0-9]+$' AND CAST(id AS SIGNED) BETWEEN 1 AND 12 THEN
     SELECT e.VoucherNo, REPLACE(DATE_FORMAT(e.EntryDate, '%d %b %Y'), ' ', '-') AS Date, e.Particular, e.Description, e.Debit, e.Credit
@@ -601,12 +601,15 @@ BEGIN
   SET Apprgeneraltaxstatus = IF(ROW_COUNT() > 0, 'Submited', 'Failed');
 END //
 
--- The DCAs of the approved general taxes (through their sub-DCA) applicable on an invoice date.
+-- The DCAs of the approved general taxes (through their sub-DCA) applicable on an invoice date,
+-- of those that serve the cost centre's type (when a cost centre is named).
 CREATE PROCEDURE spGetMiscTaxDCA(IN CCCode VARCHAR(50), IN InvDate VARCHAR(30))
 BEGIN
   SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) AS DCAIDSTR
   FROM Taxes t JOIN SubDCA sd ON sd.SubDCACode = t.SubDCA JOIN DCA d ON d.DCAID = sd.DCAID
-  WHERE t.TaxType = 'General' AND t.Status = 'Approved'
+  WHERE t.TaxType = 'General' AND t.Status = 'Approved' AND d.Status = 'Approved'
+    AND (IFNULL(CCCode, '') = '' OR EXISTS (SELECT 1 FROM DCACostCenter dc JOIN Cost_Center c ON c.CC_TypeId = dc.CCTypeID
+      WHERE dc.DCAID = d.DCAID AND dc.Status = 'Approved' AND c.CC_Code = CCCode))
     AND (LedgerDate(InvDate) IS NULL OR t.ApplicableFrom IS NULL OR DATE(t.ApplicableFrom) <= LedgerDate(InvDate))
   ORDER BY d.DCACode;
 END //
@@ -701,7 +704,7 @@ BEGIN
       DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1 AS held, IFNULL(cd.Percentage, 0) AS pct,
       v.Total * IFNULL(cd.Percentage, 0) / 100 * (DATEDIFF(yEnd, GREATEST(DATE(v.InvoiceDate), yStart)) + 1) / (DATEDIFF(yEnd, yStart) + 1) AS dep
     FROM VendorInvoice v JOIN SubDCA sd ON sd.SubDCACode = v.SubDCA JOIN IT i ON i.IT_ID = sd.ITCodeID
-      LEFT JOIN ITDepreciation cd ON cd.Id = (SELECT x.Id FROM ITDepreciation x WHERE x.SubDCACode = v.SubDCA AND x.FYear = FYear
+      LEFT JOIN ITDepreciation cd ON cd.Id = (SELECT x.Id FROM ITDepreciation x WHERE x.SubDCACode = v.SubDCA AND LEFT(x.FYear, 4) = LEFT(FYear, 4)
         ORDER BY x.Type <> 'IT', x.Id DESC LIMIT 1)
     WHERE v.Status = 'Approved' AND i.Status = 'Approved' AND DATE(v.InvoiceDate) <= yEnd) a
   ORDER BY a.pdate, a.InvoiceId;

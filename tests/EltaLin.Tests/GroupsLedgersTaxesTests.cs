@@ -27,20 +27,29 @@ namespace EltaLin.Tests
             return Api.Get(A + path)["Data"].FirstOrDefault(x => x[field].ToString() == value.ToString());
         }
 
-        // An approved master group of assets; its GroupId.
-        static string ApprovedGroup(string name)
+        // An approved master group (of assets unless another nature is named); its GroupId.
+        internal static string ApprovedGroup(string name, string nature = "A")
         {
-            Assert.Equal("Submitted", Data(Api.Post(A + "SaveUpdateMasterGroup", new { GroupNameList = name, NatureGroupId = "A", GrossProfitCalcList = "N", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveUpdateMasterGroup", new { GroupNameList = name, NatureGroupId = nature, GrossProfitCalcList = "N", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
             var groupId = (string)Find("GetVerificationMasterGroups?Roleid=1", "GroupName", name)["GroupId"];
             Assert.Equal("Submitted", Put("ApproveMasterGroup", new { GroupId = groupId, GroupName = name, Action = "Approve", ApprovalNote = "ok", Createdby = Api.Admin, RoleId = Api.AdminRoleId }));
             return groupId;
         }
 
-        static int ApprovedSubGroup(string groupId, string name)
+        internal static int ApprovedSubGroup(string groupId, string name)
         {
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveSubGroup", new { SubGroupNameList = name, MasterGroupId = groupId, Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId })));
             var id = (int)Find("GetVerificationSubGroupDetials?Roleid=1", "Name", name)["Id"];
             Assert.Equal("Submitted", Put("ApproveSubGroup", new { Id = id, RoleId = Api.AdminRoleId, Name = name, Action = "Approve", ApprovalNote = "ok", Createdby = Api.Admin, Grouptype = "SubGroup" }));
+            return id;
+        }
+
+        // An approved general ledger of the group with an opening balance on 1 April 2026; its id.
+        internal static int ApprovedLedger(string groupId, string name, string valueType, decimal opening)
+        {
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveLedger", new { GroupId = groupId, AccountHead = "Direct Income", LedgerValueType = valueType, LedgerName = name, OpeningBalance = opening, BalanceAsOnDate = "2026-04-01", Createdby = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, LedgerTypeId = 1 })));
+            var id = (int)Find("GetVerificationLedgerDetails?Roleid=1", "Name", name)["Id"];
+            Assert.Equal("Submitted", Put("ApproveLedger", new { LedgerId = id, LedgerName = name, Action = "Approve", ApprovalNote = "ok", RoleId = Api.AdminRoleId, Createdby = Api.Admin }));
             return id;
         }
 
@@ -147,15 +156,35 @@ namespace EltaLin.Tests
         }
 
         [Fact]
-        public void TDSNamesAndRatesAreSavedAndRead()
+        public void TaxDCAsAndTDSRatesComeFromApprovedDCAsAndSubDCAs()
         {
+            var (dca, dcaId) = CostCentreBudgetTests.ApprovedDca();
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var it = Api.Unique("IT");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveITCode", new { ItCode = it, ItName = "Tax", CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, NatureGroupId = "A", GroupId = ApprovedGroup(Api.Unique("Tax")) })));
+            var itId = (int)Api.Post(A + "CheckITCodeExist?Itcode=" + it, null)["Data"].Single()["Itid"];
+            var sub = Api.Unique("SD-");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "TCS " + sub, ITCodeID = itId, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            var subId = (int)Find("GetAllSubDCA", "SubDCACode", sub)["SubDCACodeID"];
+            Assert.Equal("Submited", Put("ApproveSubDCA", new { Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId, DCACodeID = dcaId, SubDCACodeID = subId }));
+
+            Assert.NotNull(Find("GetTDSDCANames", "TDSdcaid", dca));
+            Assert.NotNull(Find("GetTDSSDCANames?code=" + dca, "TDSsdcaid", sub));
+            var taxNo = Api.Unique("TCS");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveGeneralTax", new { TaxName = "TCS", TaxNo = taxNo, TaxFor = "TCS", SubDCA = sub, CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, ApplicableFrom = "2026-04-01" })));
+            var taxId = (int)Find("GetVerificationGeneralTaxes?Roleid=1", "TaxNo", taxNo)["TaxId"];
+            Assert.Equal("Submited", Put("ApproveTaxGeneral", new { TaxId = taxId, RoleId = Api.AdminRoleId, Action = "Approve", CreatedBy = Api.Admin }));
+            Assert.Equal(dca, (string)Find("GetTCSDCASDCAS", "TCSSDCA", sub)["TCSDCA"]);
+            Assert.NotNull(Find("GetmsicTaxDCA?CCCode=" + cc + "&invdate=2026-05-01", "DCACode", dca));
+            Assert.Null(Find("GetmsicTaxDCA?CCCode=" + cc + "&invdate=2026-03-01", "DCACode", dca));
+
             var code = Api.Unique("C");
             Assert.Equal("Submited", Data(Api.Post(A + "SaveTDSName", new { AddTdsName = "TDS " + code, AddTdscode = code })));
             var id = (string)Find("GetTDSNames", "TDSname", "TDS " + code)["TDSId"];
-            Assert.Equal("Successfull", Data(Api.Post(A + "SaveTDSConfigDetails", new { TdsNames = id, DCACode = "D1", SDCACode = "SD1", TDSDate = "2026-04-01", HUFRate = "1", OtherRate = "2", Createdby = Api.Admin })));
+            Assert.Equal("Successfull", Data(Api.Post(A + "SaveTDSConfigDetails", new { TdsNames = id, DCACode = dca, SDCACode = sub, TDSDate = "2026-04-01", HUFRate = "1", OtherRate = "2", Createdby = Api.Admin })));
             var rate = Api.Get(A + "GetTDSConfigdetails?code=" + code)["Data"].Single();
             Assert.Equal("01-Apr-2026", (string)rate["Date"]);
-            Assert.Equal("2", (string)rate["OtherRate"]);
+            Assert.Equal(sub, (string)rate["SDCACode"]);
         }
 
         [Fact]
