@@ -563,7 +563,7 @@ BEGIN
       SELECT e.UserName, e.[Password], '0', e.isFirstTimeLogin, RoleId, moid, Createdby FROM EmpolyeeInfo e WHERE e.UserName = Username;
       SET uid = LAST_INSERT_ID();
     END IF;
-    UPDATE EmpolyeeInfo e SET e.Status = 'Active' WHERE e.UserName = Username;
+    UPDATE EmpolyeeInfo e SET e.Status = 'Active', e.Type = (SELECT r.UserRoleCode FROM UserRole r WHERE r.UserRoleId = RoleId) WHERE e.UserName = Username;
     WHILE i <= ListCount(CCCode) DO
       INSERT INTO UserCostCenters (UserId, Roleid, CCCode) VALUES (uid, RoleId, ListItem(CCCode, i));
       SET i = i + 1;
