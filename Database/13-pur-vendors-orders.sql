@@ -13,14 +13,6 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1608, 'TDSPayment', 'TDS payments'),
   (1609, 'VendorMRR', 'Vendor transfer receipts (MRR)');
 
--- borrowed: itemcodecreation (owner 12)
-CREATE TABLE IF NOT EXISTS itemcodecreation (
-  Id INT AUTO_INCREMENT PRIMARY KEY,
-  categorycode VARCHAR(10) NULL,
-  majorgroupcode VARCHAR(10) NULL,
-  dcacode VARCHAR(50) NULL,
-  subdcacode VARCHAR(50) NULL
-);
 -- borrowed: Masterdata (owner 12)
 CREATE TABLE IF NOT EXISTS Masterdata (
   ItemCode VARCHAR(50) NOT NULL,
@@ -313,40 +305,44 @@ RETURN CONCAT(prefix, LPAD(n, 4, '0')) //
 CREATE PROCEDURE spInsertUpdateVendor(IN VendorType VARCHAR(50), IN Vendorname VARCHAR(200), IN Phoneno VARCHAR(50),
   IN Mobileno VARCHAR(50), IN Bankname VARCHAR(200), IN Accountno VARCHAR(50), IN Ifsccode VARCHAR(50), IN Address VARCHAR(500),
   IN Gstapplicable VARCHAR(10), IN Naturegrouppid VARCHAR(50), IN Grouppid VARCHAR(50), IN Subgrouppid INT, IN Createdby VARCHAR(100),
-  IN Roleid INT, IN Action VARCHAR(50), IN Vendorgststatids LONGTEXT, IN Vendorgsts LONGTEXT, OUT AddVendorStatus VARCHAR(100))
+  IN Roleid INT, IN Action VARCHAR(50), IN Vendorgststatids LONGTEXT, IN Vendorgsts LONGTEXT, IN Panno VARCHAR(50), IN Pfregno VARCHAR(50),
+  IN Cstno VARCHAR(50), IN IsTDSApplicable VARCHAR(10), IN TDSName VARCHAR(50), IN Vcode VARCHAR(50), IN CheckUpdationType VARCHAR(50),
+  OUT AddVendorStatus VARCHAR(100))
 BEGIN
-  DECLARE vcode VARCHAR(50);
+  DECLARE vc VARCHAR(50);
   DECLARE i INT DEFAULT 1;
   IF IFNULL(TRIM(Vendorname), '') = '' THEN
     SET AddVendorStatus = 'Vendor name required';
   ELSEIF Action LIKE 'Upd%' THEN
-    SELECT MAX(v.VendorCode) INTO vcode FROM VendorDetails v WHERE v.VendorName = Vendorname AND v.Type = VendorType;
-    IF vcode IS NULL THEN
+    SELECT MAX(v.VendorCode) INTO vc FROM VendorDetails v
+    WHERE v.VendorCode = Vcode OR (IFNULL(Vcode, '') = '' AND v.VendorName = Vendorname AND v.Type = VendorType);
+    IF vc IS NULL THEN
       SET AddVendorStatus = 'Not Exists';
     ELSE
-      UPDATE VendorDetails v SET v.Phoneno = Phoneno, v.MobileNo = Mobileno, v.BankName = Bankname, v.AccountNo = Accountno,
+      UPDATE VendorDetails v SET v.VendorName = Vendorname, v.PanNo = IFNULL(Panno, v.PanNo), v.PFRegNo = IFNULL(Pfregno, v.PFRegNo),
+        v.CstNo = IFNULL(Cstno, v.CstNo), v.Phoneno = Phoneno, v.MobileNo = Mobileno, v.BankName = Bankname, v.AccountNo = Accountno,
         v.IFSCode = Ifsccode, v.Address = Address, v.GstApplicable = Gstapplicable, v.NatureGroupId = Naturegrouppid,
         v.GroupId = Grouppid, v.SubGroupId = Subgrouppid, v.Status = '0', v.CreatedBy = Createdby
-      WHERE v.VendorCode = vcode;
-      DELETE FROM Taxes WHERE TaxFor = vcode;
+      WHERE v.VendorCode = vc;
+      DELETE FROM Taxes WHERE TaxFor = vc AND Vendorgsts IS NOT NULL;
       SET AddVendorStatus = 'Updated';
     END IF;
   ELSEIF EXISTS (SELECT 1 FROM VendorDetails v WHERE v.VendorName = Vendorname AND v.Type = VendorType) THEN
     SET AddVendorStatus = 'Exists';
   ELSE
-    INSERT INTO VendorDetails (VendorCode, VendorName, Type, Address, Phoneno, MobileNo, GstApplicable, BankName, AccountNo, IFSCode,
-      NatureGroupId, GroupId, SubGroupId, CreatedBy)
-    VALUES (UUID(), Vendorname, VendorType, Address, Phoneno, Mobileno, Gstapplicable, Bankname, Accountno, Ifsccode,
-      Naturegrouppid, Grouppid, Subgrouppid, Createdby);
-    SET vcode = PurRef(IF(VendorType = 'Supplier', 'SV-', 'V-'), LAST_INSERT_ID());
-    UPDATE VendorDetails v SET v.VendorCode = vcode WHERE v.VendorId = LAST_INSERT_ID();
+    INSERT INTO VendorDetails (VendorCode, VendorName, Type, Address, Phoneno, MobileNo, PanNo, CstNo, PFRegNo, GstApplicable, BankName,
+      AccountNo, IFSCode, NatureGroupId, GroupId, SubGroupId, TDSApplicable, TDSCode, CreatedBy)
+    VALUES (UUID(), Vendorname, VendorType, Address, Phoneno, Mobileno, Panno, Cstno, Pfregno, Gstapplicable, Bankname,
+      Accountno, Ifsccode, Naturegrouppid, Grouppid, Subgrouppid, IsTDSApplicable, TDSName, Createdby);
+    SET vc = PurRef(IF(VendorType = 'Supplier', 'SV-', 'V-'), LAST_INSERT_ID());
+    UPDATE VendorDetails v SET v.VendorCode = vc WHERE v.VendorId = LAST_INSERT_ID();
     SET AddVendorStatus = 'Submited';
   END IF;
-  IF vcode IS NOT NULL AND AddVendorStatus IN ('Submited', 'Updated') THEN
+  IF vc IS NOT NULL AND AddVendorStatus IN ('Submited', 'Updated') THEN
     WHILE i <= ListCount(Vendorgsts) DO
       IF ListItem(Vendorgsts, i) <> '' THEN
         INSERT INTO Taxes (TaxNo, TaxFor, TaxType, StateId, Status)
-        VALUES (ListItem(Vendorgsts, i), vcode, VendorType, NULLIF(ListItem(Vendorgststatids, i), ''), '0');
+        VALUES (ListItem(Vendorgsts, i), vc, VendorType, NULLIF(ListItem(Vendorgststatids, i), ''), '0');
       END IF;
       SET i = i + 1;
     END WHILE;
@@ -409,9 +405,10 @@ FROM SPPODetails s WHERE s.VendorCode = VendorCode AND s.CCCode = CCCode AND s.S
 CREATE PROCEDURE spInsertUpdateSPPO(IN Vendorcode VARCHAR(50), IN CCCode VARCHAR(50), IN Dcacode VARCHAR(50), IN Subdcacode VARCHAR(50),
   IN Podate VARCHAR(50), IN Pocompetiondate VARCHAR(50), IN Povalue DOUBLE, IN Descs LONGTEXT, IN Units LONGTEXT, IN Qtys LONGTEXT,
   IN OurRates LONGTEXT, IN PRWRates LONGTEXT, IN Rates LONGTEXT, IN Amts LONGTEXT, IN Terms LONGTEXT, IN Createdby VARCHAR(100),
-  IN Roleid INT, IN Action VARCHAR(50), OUT AddUpdateSppostatus VARCHAR(100))
+  IN Roleid INT, IN Action VARCHAR(50), IN Pono VARCHAR(100), IN OldDCA VARCHAR(50), IN OldPoValue VARCHAR(50),
+  OUT AddUpdateSppostatus VARCHAR(100))
 BEGIN
-  DECLARE pono VARCHAR(100);
+  DECLARE spno VARCHAR(100);
   DECLARE i INT DEFAULT 1;
   IF NOT EXISTS (SELECT 1 FROM VendorDetails v WHERE v.VendorCode = Vendorcode AND v.Status = 'Approved') THEN
     SET AddUpdateSppostatus = 'Vendor not approved';
@@ -419,26 +416,26 @@ BEGIN
     SET AddUpdateSppostatus = 'PO value required';
   ELSE
     IF Action LIKE 'Upd%' THEN
-      SELECT s.SPPONo INTO pono FROM SPPODetails s WHERE s.VendorCode = Vendorcode AND s.CCCode = CCCode
+      SELECT s.SPPONo INTO spno FROM SPPODetails s WHERE s.VendorCode = Vendorcode AND (s.SPPONo = Pono OR (IFNULL(Pono, '') = '' AND s.CCCode = CCCode))
         AND s.Status NOT IN ('Approved', 'Rejected') ORDER BY s.SPPOId DESC LIMIT 1;
-      IF pono IS NOT NULL THEN
+      IF spno IS NOT NULL THEN
         UPDATE SPPODetails s SET s.DCACode = Dcacode, s.SubDCACode = Subdcacode, s.PODate = PurDate(Podate),
           s.POCompletionDate = PurDate(Pocompetiondate), s.TotalValue = Povalue, s.Balance = Povalue, s.Terms = Terms
-        WHERE s.SPPONo = pono;
-        DELETE FROM SPPOItems WHERE SPPONo = pono;
+        WHERE s.SPPONo = spno;
+        DELETE FROM SPPOItems WHERE SPPONo = spno;
       END IF;
     ELSE
       INSERT INTO SPPODetails (SPPONo, VendorCode, CCCode, DCACode, SubDCACode, PODate, POCompletionDate, TotalValue, Balance, Terms, CreatedBy)
       VALUES (UUID(), Vendorcode, CCCode, Dcacode, Subdcacode, PurDate(Podate), PurDate(Pocompetiondate), Povalue, Povalue, Terms, Createdby);
-      SET pono = PurRef(CONCAT('SPPO-', IFNULL(CCCode, ''), '-'), LAST_INSERT_ID());
-      UPDATE SPPODetails s SET s.SPPONo = pono WHERE s.SPPOId = LAST_INSERT_ID();
+      SET spno = PurRef(CONCAT('SPPO-', IFNULL(CCCode, ''), '-'), LAST_INSERT_ID());
+      UPDATE SPPODetails s SET s.SPPONo = spno WHERE s.SPPOId = LAST_INSERT_ID();
     END IF;
-    IF pono IS NULL THEN
+    IF spno IS NULL THEN
       SET AddUpdateSppostatus = 'Not Exists';
     ELSE
       WHILE i <= ListCount(Descs) DO
         INSERT INTO SPPOItems (SPPONo, Description, Unit, Quantity, Rate, ClientRate, PRWRate, Amount)
-        VALUES (pono, ListItem(Descs, i), ListItem(Units, i), ListNum(Qtys, i), ListNum(Rates, i), ListNum(OurRates, i),
+        VALUES (spno, ListItem(Descs, i), ListItem(Units, i), ListNum(Qtys, i), ListNum(Rates, i), ListNum(OurRates, i),
           ListNum(PRWRates, i), ListNum(Amts, i));
         SET i = i + 1;
       END WHILE;
@@ -625,11 +622,13 @@ WHERE i.Status = 'Approved' AND EXISTS (SELECT 1 FROM IndentList il WHERE il.Ind
   AND EXISTS (SELECT 1 FROM IndentList il WHERE il.IndentNo = i.IndentNo AND IFNULL(il.Quantity, 0) > IFNULL(il.TransferredQty, 0))
 ORDER BY i.IndentId //
 
--- The budget left in the cost centre of an indent's items against the value of the lines chosen
+-- The budget left on the DCAs of an indent's items in its cost centre against the value of the lines chosen
 -- (and an extra amount): 'Sufficient' or 'Insufficient'.
 CREATE PROCEDURE spCheckBudgetForSupplirPO(IN indentlistids LONGTEXT, IN extraamt DECIMAL(18,2), IN indentno VARCHAR(100))
 SELECT IF(IFNULL((SELECT SUM(b.DCABudgetBalance) FROM DCABudget b WHERE b.Status = 'Approved'
-                  AND b.CCCode = (SELECT MAX(il.CCCode) FROM IndentList il WHERE il.IndentNo = indentno)), 0)
+                  AND b.CCCode = (SELECT MAX(il.CCCode) FROM IndentList il WHERE il.IndentNo = indentno)
+                  AND b.DCACode IN (SELECT ic.DcaCode FROM IndentList il JOIN ItemCodes ic ON ic.ItemCode = il.ItemCode
+                                    WHERE il.IndentNo = indentno)), 0)
           >= IFNULL((SELECT SUM(il.Quantity * il.BasicPrice) FROM IndentList il
                      WHERE il.IndentNo = indentno AND FIND_IN_SET(il.IndentListId, REPLACE(indentlistids, ' ', ''))), 0) + IFNULL(extraamt, 0),
           'Sufficient', 'Insufficient') //
@@ -663,7 +662,7 @@ BEGIN
       InvMobileno, PaymentType, CreatedBy)
     VALUES (UUID(), IFNULL(PurDate(Podate), NOW()), PurDate(POexpiredate), Refno, PurDate(Refdate), Indentno, VendorCode, vname, Issinglemrr,
       Remarks, NewpricetotalAmount, StandardpricePOtotal, NewpricetotalAmount, CCCode,
-      (SELECT MAX(icc.dcacode) FROM itemcodecreation icc WHERE CONCAT(icc.categorycode, icc.majorgroupcode) = LEFT(ListItem(Itemcodes, 1), 3)),
+      (SELECT MAX(ic.DcaCode) FROM ItemCodes ic WHERE ic.ItemCode = ListItem(Itemcodes, 1)),
       SiteAddress, SiteAddress2, ContactPerson, Mobilenum, InvAddress, InvAddress2, Invgstno, Invmobilenum, PaymentType, Createdby);
     SET pono = PurRef(CONCAT(IFNULL(CCCode, ''), '-PO-'), LAST_INSERT_ID());
     UPDATE SupplierPO sp SET sp.PONo = pono WHERE sp.Id = LAST_INSERT_ID();
@@ -785,13 +784,13 @@ FROM MRRDetails m JOIN SupplierPO sp ON sp.PONo = m.PONo WHERE m.MRRNo = MRRNo /
 
 CREATE PROCEDURE spGetCompanyGST(IN Taxtype VARCHAR(50))
 SELECT t.TaxId TaxNoID, t.TaxNo TaxNoName, t.TaxNo GSTNo FROM Taxes t
-WHERE t.TaxType = IFNULL(NULLIF(Taxtype, ''), 'Company') AND t.Status = 'Approved' //
+WHERE t.TaxFor = 'Company' AND t.TaxType IN ('GST', IFNULL(Taxtype, 'GST')) AND t.Status = 'Approved' //
 
 CREATE PROCEDURE spGetCompayGST()
-SELECT CAST(t.TaxId AS CHAR) GSTID, t.TaxNo GSTText FROM Taxes t WHERE t.TaxType = 'Company' AND t.Status = 'Approved' //
+SELECT CAST(t.TaxId AS CHAR) GSTID, t.TaxNo GSTText FROM Taxes t WHERE t.TaxFor = 'Company' AND t.TaxType = 'GST' AND t.Status = 'Approved' //
 
 CREATE PROCEDURE spGetVendorORClientGST(IN Taxtype VARCHAR(50), IN Taxfor VARCHAR(50))
-SELECT t.TaxId TaxNoID, t.TaxNo TaxNoName, t.TaxNo GSTNo FROM Taxes t WHERE t.TaxType = Taxtype AND t.TaxFor = Taxfor //
+SELECT t.TaxId TaxNoID, t.TaxNo TaxNoName, t.TaxNo GSTNo FROM Taxes t WHERE t.TaxFor = Taxfor AND t.Status <> 'Rejected' //
 
 -- Whether a company GST number and a vendor's (or client's) are of the same state (CGST + SGST).
 CREATE PROCEDURE spCheckGSTStates(IN CompanyGST VARCHAR(50), IN VendorGST VARCHAR(50))
@@ -853,6 +852,8 @@ BEGIN
     SET AddInvoicestatus = 'MRR not open';
   ELSE
     SET total = IFNULL(BasicValue, 0) + IFNULL(GSTtaxamt, 0) + IFNULL(Transamt, 0);
+    WHILE i <= ListCount(Otherdcaamts) DO SET total = total + ListNum(Otherdcaamts, i); SET i = i + 1; END WHILE;
+    SET i = 1;
     INSERT INTO VendorInvoice (InvoiceNo, VendorId, PONo, MRRNo, CCCode, DCACode, InvoiceDate, InvMakingDate, BasicValue, GSTType,
       GSTAmount, Total, NetAmount, Balance, Advance, AdvanceBalance, TransportDCA, TransportSubDCA, TransportAmount, TransportCGSTAmt,
       TransportSGSTAmt, TransportIGSTAmt, ExchangeItem, ExchangeAmount, VendorGSTNo, CompanyGST, IsTaxApplicable, WorkFlowLevelId, CreatedBy)
@@ -912,9 +913,26 @@ BEGIN
   ELSE
     UPDATE MRRDetails m JOIN VendorInvoice vi ON vi.MRRNo = m.MRRNo SET m.InvoiceStatus = NULL
     WHERE vi.InvoiceNo = InvoiceNo AND vi.Status = 'Rejected';
+    CALL PurConsumeBudget(InvoiceNo, Pono);
     SET ApproveInvStatus = 'Submited';
   END IF;
 END //
+
+-- An approved invoice consumes the DCA budgets of its cost centre in the financial year of its date:
+-- its basic value on its DCA, its GST and other charges on theirs.
+CREATE PROCEDURE PurConsumeBudget(IN p_Inv VARCHAR(100), IN p_PO VARCHAR(100))
+UPDATE DCABudget b JOIN (
+  SELECT y.CCCode, y.DCACode, IF(MONTH(y.d) >= 4, CONCAT(YEAR(y.d), '-', RIGHT(YEAR(y.d) + 1, 2)),
+      CONCAT(YEAR(y.d) - 1, '-', RIGHT(YEAR(y.d), 2))) FY, SUM(y.Amount) Amount
+  FROM (SELECT vi.CCCode, vi.DCACode, vi.InvoiceDate d, vi.BasicValue Amount FROM VendorInvoice vi
+        WHERE vi.InvoiceNo = p_Inv AND vi.PONo = p_PO AND vi.Status = 'Approved'
+        UNION ALL
+        SELECT t.CCCode, t.DcaCode, vi.InvoiceDate, t.Amount FROM VendorTaxes t
+        JOIN VendorInvoice vi ON vi.InvoiceNo = t.InvoiceNo AND vi.VendorId = t.VendorCode
+        WHERE vi.InvoiceNo = p_Inv AND vi.PONo = p_PO AND vi.Status = 'Approved' AND t.Type IN ('GST', 'Other')) y
+  GROUP BY y.CCCode, y.DCACode, FY) c ON c.CCCode = b.CCCode AND c.DCACode = b.DCACode AND c.FY = b.FYyear
+SET b.DCABudgetBalance = b.DCABudgetBalance - c.Amount
+WHERE b.Status = 'Approved' //
 
 CREATE PROCEDURE spGetsupplierinvoicegrid(IN Roleid INT, IN Userid INT)
 SELECT vi.InvoiceId, vi.InvoiceNo, vi.MRRNo MRR, vi.PONo, vi.VendorId, v.VendorName, v.Type VendorType, vi.CCCode,
@@ -1030,11 +1048,11 @@ BEGIN
   DELETE FROM VendorTaxes WHERE InvoiceNo = p_Inv AND Type = 'GST';
   IF p_Same AND IFNULL(p_Camt, 0) + IFNULL(p_Samt, 0) > 0 THEN
     INSERT INTO VendorTaxes (InvoiceNo, VendorCode, Type, TaxType, DcaCode, SubdcaCode, CCCode, RegdNo, Amount, Balance)
-    VALUES (p_Inv, p_Vendor, 'GST', IFNULL(NULLIF(p_Type, ''), 'CGST'), p_Dca, p_Csd, p_CC, p_Regd, IFNULL(p_Camt, 0), 0),
-           (p_Inv, p_Vendor, 'GST', IFNULL(NULLIF(p_Type, ''), 'SGST'), p_Dca, p_Ssd, p_CC, p_Regd, IFNULL(p_Samt, 0), 0);
+    VALUES (p_Inv, p_Vendor, 'GST', 'CGST', p_Dca, p_Csd, p_CC, p_Regd, IFNULL(p_Camt, 0), 0),
+           (p_Inv, p_Vendor, 'GST', 'SGST', p_Dca, p_Ssd, p_CC, p_Regd, IFNULL(p_Samt, 0), 0);
   ELSEIF NOT IFNULL(p_Same, 0) AND IFNULL(p_Iamt, 0) > 0 THEN
     INSERT INTO VendorTaxes (InvoiceNo, VendorCode, Type, TaxType, DcaCode, SubdcaCode, CCCode, RegdNo, Amount, Balance)
-    VALUES (p_Inv, p_Vendor, 'GST', IFNULL(NULLIF(p_Type, ''), 'IGST'), p_Dca, p_Isd, p_CC, p_Regd, p_Iamt, 0);
+    VALUES (p_Inv, p_Vendor, 'GST', 'IGST', p_Dca, p_Isd, p_CC, p_Regd, p_Iamt, 0);
   END IF;
 END //
 
@@ -1083,6 +1101,7 @@ BEGIN
   ELSE
     UPDATE SPPODetails s JOIN VendorInvoice vi ON vi.PONo = s.SPPONo SET s.Balance = s.Balance - vi.BasicValue
     WHERE vi.InvoiceNo = InvoiceNo AND vi.PONo = Pono AND vi.Status = 'Approved';
+    CALL PurConsumeBudget(InvoiceNo, Pono);
     SET ApproveSPPOInvStatus = 'Submited';
   END IF;
 END //
@@ -1169,7 +1188,8 @@ SELECT PurFmt(GREATEST(IFNULL((SELECT MAX(vi.InvoiceDate) FROM VendorInvoice vi 
 -- of the payment types; p_Nos are the invoices paid (or, for an advance, the POs).
 CREATE PROCEDURE PurSavePayment(IN p_Kind VARCHAR(50), IN p_Nos LONGTEXT, IN p_POs LONGTEXT, IN p_Vendor VARCHAR(50),
   IN p_Date VARCHAR(50), IN p_BankId VARCHAR(20), IN p_Mode VARCHAR(50), IN p_Number VARCHAR(50), IN p_Amount DECIMAL(18,2),
-  IN p_Remarks VARCHAR(500), IN p_BankorCash VARCHAR(10), IN p_Createdby VARCHAR(100), OUT p_Status VARCHAR(100))
+  IN p_Remarks VARCHAR(500), IN p_BankorCash VARCHAR(10), IN p_Createdby VARCHAR(100), IN p_PaidTo VARCHAR(50), IN p_PaidAgainst VARCHAR(50),
+  OUT p_Status VARCHAR(100))
 BEGIN
   DECLARE ref VARCHAR(50);
   DECLARE i INT DEFAULT 1;
@@ -1180,13 +1200,21 @@ BEGIN
     SET p_Status = 'Amount required';
   ELSEIF ListCount(IFNULL(NULLIF(p_Nos, ''), p_POs)) = 0 THEN
     SET p_Status = 'Nothing to pay';
+  ELSEIF p_BankorCash = 'Cash' AND IFNULL((SELECT c.OpenningBalance FROM CostCenterBalance c WHERE c.CC_Code = p_PaidTo), 0) < p_Amount THEN
+    SET p_Status = 'Insufficient Balance';
   ELSE
-    INSERT INTO BankTransactions (TransactionRefNo, TypeOfTransactionId, BankID, BankorCash, ModeOfPay, Number, TransactionDate, Debit,
+    INSERT INTO BankTransactions (TransactionRefNo, TypeOfTransactionId, BankID, BankorCash, CCCode, ModeOfPay, Number, TransactionDate, Debit,
       PartyCode, Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
-    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), NULLIF(p_BankId, ''),
-      IFNULL(p_BankorCash, 'Bank'), p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
+    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), IFNULL(NULLIF(p_BankId, ''), 0),
+      IFNULL(p_BankorCash, 'Bank'), p_PaidTo, p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
     SET ref = PurRef('VP-', LAST_INSERT_ID());
     UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.BankTransactionId = LAST_INSERT_ID();
+    -- paid in cash: a voucher of the paying cost centre's cash book, awaiting the payment's approval
+    IF p_BankorCash = 'Cash' THEN
+      INSERT INTO CashBook (VoucherId, VoucherDate, VoucherPaidDate, Remarks, PaidTo, CCCode, Debit, Paid_Against, VoucherType, WorkFlowLevelID, CreatedBy)
+      VALUES (ref, IFNULL(PurDate(p_Date), NOW()), IFNULL(PurDate(p_Date), NOW()), p_Remarks, p_Vendor, p_PaidTo, p_Amount,
+        IFNULL(NULLIF(p_PaidAgainst, ''), p_PaidTo), p_Kind, 1607, p_Createdby);
+    END IF;
     IF p_Kind = 'Vendor Advance' THEN
       WHILE i <= ListCount(p_POs) DO
         INSERT INTO BankTransactionsLog (TransactionRefNo, No, Amount, CCCode, Type)
@@ -1215,46 +1243,47 @@ END //
 CREATE PROCEDURE spInsertVendorInvoicePayment(IN InvoiceNos LONGTEXT, IN Ponos LONGTEXT, IN VendorCode VARCHAR(50), IN Paymentdate VARCHAR(50),
   IN BankName VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankId VARCHAR(20), IN Payamount DECIMAL(18,2), IN Description VARCHAR(500),
   IN PaymentNumber VARCHAR(50), IN Paytype VARCHAR(50), IN Createdby VARCHAR(100), IN RoleId INT, IN BankorCash VARCHAR(10),
-  IN VendorType VARCHAR(50), OUT VenorInvoiceSucess VARCHAR(100))
+  IN VendorType VARCHAR(50), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), IN CashTransMode VARCHAR(50),
+  OUT VenorInvoiceSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Vendor Invoice', InvoiceNos, Ponos, VendorCode, Paymentdate, BankId, ModeOfPay, PaymentNumber, Payamount,
-    Description, BankorCash, Createdby, VenorInvoiceSucess);
+    Description, BankorCash, Createdby, PaidToCC, PaidAganstCC, VenorInvoiceSucess);
 END //
 
 CREATE PROCEDURE spInsertVendorSPPOAdvnacePayment(IN Ponos LONGTEXT, IN VendorCode VARCHAR(50), IN Paymentdate VARCHAR(50),
   IN BankName VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankId VARCHAR(20), IN Payamount DECIMAL(18,2), IN Description VARCHAR(500),
   IN PaymentNumber VARCHAR(50), IN Paytype VARCHAR(50), IN Createdby VARCHAR(100), IN RoleId INT, IN BankorCash VARCHAR(10),
-  IN VendorType VARCHAR(50), OUT VenorAdvanceSucess VARCHAR(100))
+  IN VendorType VARCHAR(50), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), OUT VenorAdvanceSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Vendor Advance', NULL, Ponos, VendorCode, Paymentdate, BankId, ModeOfPay, PaymentNumber, Payamount,
-    Description, BankorCash, Createdby, VenorAdvanceSucess);
+    Description, BankorCash, Createdby, PaidToCC, PaidAganstCC, VenorAdvanceSucess);
 END //
 
 CREATE PROCEDURE spInsertSupplierAdvnacePayment(IN Ponos LONGTEXT, IN VendorCode VARCHAR(50), IN Paymentdate VARCHAR(50),
   IN BankName VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankId VARCHAR(20), IN Payamount DECIMAL(18,2), IN Description VARCHAR(500),
   IN PaymentNumber VARCHAR(50), IN Paytype VARCHAR(50), IN Createdby VARCHAR(100), IN RoleId INT, IN BankorCash VARCHAR(10),
-  IN VendorType VARCHAR(50), OUT VenorAdvanceSucess VARCHAR(100))
+  IN VendorType VARCHAR(50), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), OUT VenorAdvanceSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Vendor Advance', NULL, Ponos, VendorCode, Paymentdate, BankId, ModeOfPay, PaymentNumber, Payamount,
-    Description, BankorCash, Createdby, VenorAdvanceSucess);
+    Description, BankorCash, Createdby, PaidToCC, PaidAganstCC, VenorAdvanceSucess);
 END //
 
 CREATE PROCEDURE spInsertUpdateVendorHoldPayment(IN InvoiceNos LONGTEXT, IN Ponos LONGTEXT, IN VendorCode VARCHAR(50),
   IN PaymentDate VARCHAR(50), IN Bank VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankID VARCHAR(20), IN PaymentAmount DECIMAL(18,2),
   IN Remarks VARCHAR(500), IN No VARCHAR(50), IN Createdby VARCHAR(100), IN Roleid INT, IN Action VARCHAR(50), IN BankorCash VARCHAR(10),
-  IN VendorType VARCHAR(50), OUT HoldPaymentSucess VARCHAR(100))
+  IN VendorType VARCHAR(50), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), OUT HoldPaymentSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Vendor Hold', InvoiceNos, Ponos, VendorCode, PaymentDate, BankID, ModeOfPay, No, PaymentAmount,
-    Remarks, BankorCash, Createdby, HoldPaymentSucess);
+    Remarks, BankorCash, Createdby, PaidToCC, PaidAganstCC, HoldPaymentSucess);
 END //
 
 CREATE PROCEDURE spInsertUpdateVendorRetentionPayment(IN InvoiceNos LONGTEXT, IN Ponos LONGTEXT, IN VendorCode VARCHAR(50),
   IN PaymentDate VARCHAR(50), IN Bank VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankID VARCHAR(20), IN PaymentAmount DECIMAL(18,2),
   IN Remarks VARCHAR(500), IN No VARCHAR(50), IN Createdby VARCHAR(100), IN Roleid INT, IN Action VARCHAR(50), IN VendorType VARCHAR(50),
-  IN BankorCash VARCHAR(10), OUT RetentionPaymentSucess VARCHAR(100))
+  IN BankorCash VARCHAR(10), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), OUT RetentionPaymentSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Vendor Retention', InvoiceNos, Ponos, VendorCode, PaymentDate, BankID, ModeOfPay, No, PaymentAmount,
-    Remarks, BankorCash, Createdby, RetentionPaymentSucess);
+    Remarks, BankorCash, Createdby, PaidToCC, PaidAganstCC, RetentionPaymentSucess);
 END //
 
 -- SaveInvThirdPartyPayment: invoices paid by a term loan's agency.
@@ -1263,7 +1292,7 @@ CREATE PROCEDURE spInsertThirdPartyInvPay(IN InvoiceNos LONGTEXT, IN Ponos LONGT
   IN RoleId INT, IN VendorType VARCHAR(50), IN BankorCash VARCHAR(10), OUT VenorInvoiceSucess VARCHAR(100))
 BEGIN
   CALL PurSavePayment('Third Party', InvoiceNos, Ponos, VendorCode, Paymentdate, NULL, 'Term Loan', CONCAT_WS('/', Loanno, Agencycode),
-    Payamount, Description, 'Bank', Createdby, VenorInvoiceSucess);
+    Payamount, Description, 'Bank', Createdby, NULL, NULL, VenorInvoiceSucess);
 END //
 
 CREATE PROCEDURE spGetVerificationVendorPayments(IN Roleid INT)
@@ -1278,8 +1307,9 @@ CREATE PROCEDURE spGetVerificationVendorByRefno(IN TransRefno VARCHAR(50), IN Tr
 SELECT bt.TransactionRefNo, bt.PartyCode VendorCode, v.VendorName, v.Type VendorType, CAST(bt.BankID AS CHAR) BankId, b.BankName, b.BankName Name,
   bt.ModeOfPay ModeofPay, bt.Number, PurFmt(bt.TransactionDate) TransactionDate, CAST(bt.Debit AS CHAR) TransactionAmount,
   bt.Remarks, bt.BankorCash, p.PaymentTypeName, REPLACE(p.PaymentTypeName, 'Vendor ', '') TransactionType,
-  REPLACE(p.PaymentTypeName, 'Vendor ', '') PaymentType, bt.TransactionStatus Status, bt.ApprovalNote, bt.WorkFlowLevelId MOID
-FROM BankTransactions bt JOIN PaymentType p ON p.PaymentTypeID = bt.TypeOfTransactionId JOIN VendorDetails v ON v.VendorCode = bt.PartyCode
+  REPLACE(p.PaymentTypeName, 'Vendor ', '') PaymentType, bt.TransactionStatus Status, bt.ApprovalNote, bt.WorkFlowLevelId MOID,
+  bt.CCCode, cb.Paid_Against OtherCCCode
+FROM BankTransactions bt LEFT JOIN CashBook cb ON cb.VoucherId = bt.TransactionRefNo AND cb.WorkFlowLevelID = 1607 JOIN PaymentType p ON p.PaymentTypeID = bt.TypeOfTransactionId JOIN VendorDetails v ON v.VendorCode = bt.PartyCode
 LEFT JOIN BankDetails b ON b.BankId = bt.BankID
 WHERE bt.TransactionRefNo = TransRefno AND (IFNULL(VendorCode, '') = '' OR bt.PartyCode = VendorCode) //
 
@@ -1308,7 +1338,14 @@ BEGIN
       WHERE bl.TransactionRefNo = TransRefno AND bl.Type = 'Advance';
       UPDATE SupplierPO sp JOIN BankTransactionsLog bl ON bl.No = sp.PONo SET sp.Advance = IFNULL(sp.Advance, 0) + bl.Amount
       WHERE bl.TransactionRefNo = TransRefno AND bl.Type = 'Advance';
+      -- the money leaves the bank, or the paying cost centre's cash
+      UPDATE BankDetails b JOIN BankTransactions bt ON bt.BankID = b.BankId SET b.Balance = b.Balance - IFNULL(bt.Debit, 0)
+      WHERE bt.TransactionRefNo = TransRefno AND IFNULL(bt.BankorCash, 'Bank') <> 'Cash';
+      UPDATE CostCenterBalance c JOIN BankTransactions bt ON bt.CCCode = c.CC_Code SET c.OpenningBalance = c.OpenningBalance - IFNULL(bt.Debit, 0)
+      WHERE bt.TransactionRefNo = TransRefno AND bt.BankorCash = 'Cash';
     END IF;
+    UPDATE CashBook cb JOIN BankTransactions bt ON bt.TransactionRefNo = cb.VoucherId SET cb.Status = bt.TransactionStatus
+    WHERE cb.VoucherId = TransRefno AND cb.WorkFlowLevelID = 1607;
     SET ApproveVendorPayStatus = 'Submited';
   END IF;
 END //
@@ -1409,6 +1446,8 @@ BEGIN
       JOIN BankTransactions bt ON bt.TransactionRefNo = bl.TransactionRefNo
     SET t.Balance = t.Balance - bl.Amount
     WHERE bl.TransactionRefNo = Transactionrefno AND bt.TransactionStatus = 'Approved';
+    UPDATE BankDetails b JOIN BankTransactions bt ON bt.BankID = b.BankId SET b.Balance = b.Balance - IFNULL(bt.Debit, 0)
+    WHERE bt.TransactionRefNo = Transactionrefno AND bt.TransactionStatus = 'Approved';
     SET ApproveStatus = 'Submited';
   END IF;
 END //
@@ -1459,15 +1498,15 @@ ORDER BY vi.InvoiceDate //
 -- ViewBankReport: each bank's deposits, withdrawals and balance from approved transactions.
 CREATE PROCEDURE spViewBankReport()
 SELECT b.BankName Bankname, b.BankName Name, CAST(IFNULL(SUM(bt.Credit), 0) AS CHAR) Deposit, CAST(IFNULL(SUM(bt.Debit), 0) AS CHAR) WithDraw,
-  CAST(IFNULL(SUM(bt.Credit), 0) - IFNULL(SUM(bt.Debit), 0) AS CHAR) Balance
+  CAST(b.Balance AS CHAR) Balance
 FROM BankDetails b LEFT JOIN BankTransactions bt ON bt.BankID = b.BankId AND bt.TransactionStatus = 'Approved'
-GROUP BY b.BankId, b.BankName ORDER BY b.BankName //
+GROUP BY b.BankId, b.BankName, b.Balance ORDER BY b.BankName //
 
 -- ViewBankStatementGrid: a bank's approved transactions between two dates with the running balance.
 CREATE PROCEDURE spViewBankStatementGrid(IN BankVal VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50))
 SELECT PurFmt(bt.TransactionDate) Date, bt.TransactionRefNo TranNo, bt.CCCode, NULL DCACode, bt.Number No, b.BankName Bankname,
   CAST(IFNULL(bt.Credit, 0) AS CHAR) Deposit, CAST(IFNULL(bt.Debit, 0) AS CHAR) WithDraw,
-  CAST(SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.BankTransactionId) AS CHAR) Balance,
+  CAST(b.OpeningBalance + SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.BankTransactionId) AS CHAR) Balance,
   IFNULL(v.VendorName, bt.Remarks) Name
 FROM BankTransactions bt JOIN BankDetails b ON b.BankId = bt.BankID LEFT JOIN VendorDetails v ON v.VendorCode = bt.PartyCode
 WHERE bt.TransactionStatus = 'Approved' AND (CAST(b.BankId AS CHAR) = BankVal OR b.BankName = BankVal)

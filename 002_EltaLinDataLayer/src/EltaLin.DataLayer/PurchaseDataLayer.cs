@@ -165,8 +165,7 @@ namespace EltaLin.DataLayer
             try
             {
                 const string POQTYItems = @"Select il.IndentListId IndentListId,il.itemcode itemcode,itemname itemname,specification specification,dcacode,subdcacode,Replace(basicprice,'.00','')basicprice,units,Replace(IFNULL(il.quantity,0)-IFNULL(il.TransferredQty,0),'.00','')quantity,quantity Requestedqty
-                    from((Select itemcode,itemname,specification,dcacode,subdcacode,units from itemcodes ic 
-                    join itemcodecreation icc on substring(ic.itemcode,1,3)=CONCAT(icc.categorycode,icc.majorgroupcode))i
+                    from((Select itemcode,itemname,specification,dcacode,subdcacode,units from itemcodes ic)i
                      right outer join (Select IndentListId,itemcode,quantity,BasicPrice,TransferredQty from indentlist i where  
                      indentno=@IndentNo AND quantity!=0 )il on i.itemcode=il.itemcode) ORDER BY IndentListId Asc";
 

@@ -311,6 +311,8 @@ namespace EltaLin.DataLayer
 
                 _database.AddInParameter(command, "@IsTDSApplicable", DbType.String, vendor.TDSApplicable);
                 _database.AddInParameter(command, "@TDSName", DbType.String, vendor.TDSCode);
+                _database.AddInParameter(command, "@Vcode", DbType.String, null);
+                _database.AddInParameter(command, "@CheckUpdationType", DbType.String, null);
 
                 _database.AddOutParameter(command, "@AddVendorStatus", DbType.String, 100);
                 _database.ExecuteNonQuery(command);
@@ -455,10 +457,13 @@ namespace EltaLin.DataLayer
                 {
                     _database.AddInParameter(command, "@Panno", DbType.String, vendor.PanNo);
                     _database.AddInParameter(command, "@Pfregno", DbType.String, vendor.PFRegNo);
+                    _database.AddInParameter(command, "@Cstno", DbType.String, null);
                 }
                 else
                 {
                     _database.AddInParameter(command, "@Cstno", DbType.String, vendor.CstNo);
+                    _database.AddInParameter(command, "@Panno", DbType.String, null);
+                    _database.AddInParameter(command, "@Pfregno", DbType.String, null);
                 }
                 _database.AddInParameter(command, "@Vendorname", DbType.String, vendor.VendorName);
                 _database.AddInParameter(command, "@Phoneno", DbType.String, vendor.Phoneno);
@@ -477,6 +482,8 @@ namespace EltaLin.DataLayer
                 _database.AddInParameter(command, "@Vendorgststatids", DbType.String, vendor.GSTStatesList);
                 _database.AddInParameter(command, "@Vendorgsts", DbType.String, vendor.GSTNoList);
                 _database.AddInParameter(command, "@CheckUpdationType", DbType.String, vendor.CheckUpdationType);
+                _database.AddInParameter(command, "@IsTDSApplicable", DbType.String, null);
+                _database.AddInParameter(command, "@TDSName", DbType.String, null);
                 _database.AddOutParameter(command, "@AddVendorStatus", DbType.String, 100);
                 _database.ExecuteNonQuery(command);
                 string strReturn = "Updated";

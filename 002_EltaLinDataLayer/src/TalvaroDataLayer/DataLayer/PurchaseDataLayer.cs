@@ -149,6 +149,12 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, payData.OtherCCCode);
                 db.AddInParameter(dbCmd, "@CashTransMode", DbType.String, payData.CashTransMode);
                 }
+                else
+                {
+                db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, null);
+                db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, null);
+                db.AddInParameter(dbCmd, "@CashTransMode", DbType.String, null);
+                }
                 db.AddOutParameter(dbCmd, "@VenorInvoiceSucess", DbType.String,100);
                 db.ExecuteNonQuery(dbCmd);
                 if (db.GetParameterValue(dbCmd, "@VenorInvoiceSucess").ToString().Split('$')[0] == "Submited")
@@ -194,6 +200,11 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, payData.CCCode);
                 db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, payData.OtherCCCode);
 
+                }
+                else
+                {
+                db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, null);
+                db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, null);
                 }
                 db.AddOutParameter(dbCmd, "@VenorAdvanceSucess", DbType.String,100);
                 db.ExecuteNonQuery(dbCmd);
@@ -241,6 +252,11 @@ namespace EltaLin.DataLayer
                 db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, payData.CCCode);
                 db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, payData.OtherCCCode);
                 }
+                else
+                {
+                db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, null);
+                db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, null);
+                }
                 db.AddOutParameter(dbCmd, "@RetentionPaymentSucess", DbType.String,100);
                 db.ExecuteNonQuery(dbCmd);
                 if (db.GetParameterValue(dbCmd, "@RetentionPaymentSucess").ToString().Split('$')[0] == "Submited")
@@ -286,6 +302,11 @@ namespace EltaLin.DataLayer
                 {
                 db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, payData.CCCode);
                 db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, payData.OtherCCCode);
+                }
+                else
+                {
+                db.AddInParameter(dbCmd, "@PaidToCC", DbType.String, null);
+                db.AddInParameter(dbCmd, "@PaidAganstCC", DbType.String, null);
                 }
                 db.AddOutParameter(dbCmd, "@HoldPaymentSucess", DbType.String,100);
                 db.ExecuteNonQuery(dbCmd);

@@ -43,6 +43,9 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(storedProcCommandWrapper, "@Createdby", DbType.String, sppoData.CreatedBy);
                 _namedDb.AddInParameter(storedProcCommandWrapper, "@Roleid", DbType.Int32, sppoData.RoleId);
                 _namedDb.AddInParameter(storedProcCommandWrapper, "@Action", DbType.String, sppoData.Action);
+                _namedDb.AddInParameter(storedProcCommandWrapper, "@Pono", DbType.String, null);
+                _namedDb.AddInParameter(storedProcCommandWrapper, "@OldDCA", DbType.String, null);
+                _namedDb.AddInParameter(storedProcCommandWrapper, "@OldPoValue", DbType.String, null);
                 _namedDb.AddOutParameter(storedProcCommandWrapper, "@AddUpdateSppostatus", DbType.String, 100);
 
 

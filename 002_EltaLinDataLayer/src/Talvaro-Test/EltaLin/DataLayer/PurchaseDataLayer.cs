@@ -294,6 +294,11 @@ namespace EltaLin.DataLayer
                     _namedDb.AddInParameter(commandWrapper, "@PaidToCC", DbType.String, payData.CCCode);
                     _namedDb.AddInParameter(commandWrapper, "@PaidAganstCC", DbType.String, payData.OtherCCCode);
                 }
+                else
+                {
+                    _namedDb.AddInParameter(commandWrapper, "@PaidToCC", DbType.String, null);
+                    _namedDb.AddInParameter(commandWrapper, "@PaidAganstCC", DbType.String, null);
+                }
                 _namedDb.AddOutParameter(commandWrapper, "@VenorAdvanceSucess", DbType.String, 100);
                 _namedDb.ExecuteNonQuery(commandWrapper);
 
