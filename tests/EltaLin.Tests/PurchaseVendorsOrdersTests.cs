@@ -67,17 +67,24 @@ namespace EltaLin.Tests
         public void VendorIsCreatedVerifiedApprovedAndUpdated()
         {
             var name = Api.Unique("Vendor");
-            var code = NewVendor("Service Provider", name);
+            Assert.Equal("Submited", Data(Api.Post(P + "SaveNewVendor", new { Type = "Service Provider", VendorName = name, PanNo = "ABCDE1234F",
+                PFRegNo = "PF1", TDSApplicable = "Yes", TDSCode = "194J", GSTStatesList = "1", GSTNoList = "29ABCDE1234F1Z5", RoleId = 1,
+                Action = "Add", CreatedBy = Api.Admin })));
+            var code = (string)Api.Get(P + "GetAllVendors")["Data"].First(v => (string)v["VendorName"] == name)["VendorCode"];
             Assert.Contains(Api.Get(P + "GetVerificationVendor?RoleId=1")["Data"], v => (string)v["VendorCode"] == code);
             Assert.Equal("Submited", Put("ApproveVendor", new { VendorCode = code, RoleId = 1, Action = "Approve", ApprovalNote = "ok", CreatedBy = Api.Admin }));
             var vendor = Api.Get(P + "GetVerificationVendorbyCode?VendorCode=" + code + "&RoleId=1")["Data"];
             Assert.Equal("Approved", (string)vendor["Status"]);
+            Assert.Equal("194J", (string)vendor["TDSCode"]);
+            Assert.Equal("Karnataka", (string)vendor["VendorGSTData"].Single()["StateName"]);
             Assert.Contains(Api.Get(P + "GetVendorsForSPPO")["Data"], v => (string)v["VendorCode"] == code);
 
-            Assert.Equal("Updated", Put("UpdateVendor", new { VendorCode = code, Type = "Service Provider", VendorName = name, Address = "Road 2",
-                RoleId = 1, Action = "Update", CreatedBy = Api.Admin }));
+            Assert.Equal("Updated", Put("UpdateVendor", new { VendorCode = code, Type = "Service Provider", VendorName = name + " Ltd", Address = "Road 2",
+                PanNo = "ABCDE1234G", RoleId = 1, Action = "Update", CreatedBy = Api.Admin }));
             vendor = Api.Get(P + "GetVerificationVendorbyCode?VendorCode=" + code + "&RoleId=1")["Data"];
-            Assert.Equal("Road 2", (string)vendor["Address"]);
+            Assert.Equal(name + " Ltd", (string)vendor["VendorName"]);
+            Assert.Equal("ABCDE1234G", (string)vendor["PanNo"]);
+            Assert.Equal("PF1", (string)vendor["PFRegNo"]);
             Assert.Equal("0", (string)vendor["Status"]);
         }
 
@@ -141,8 +148,15 @@ namespace EltaLin.Tests
                 Remarks = "Terms", RoleId = 1, Action = "Add", CreatedBy = Api.Admin })));
             var sppo = Api.Get(P + "GetVerificationSPPO?RoleId=1&Userid=1")["Data"].First(s => (string)s["VendorCode"] == vendor);
             var no = (string)sppo["SPPONo"];
+            Api.Post(P + "SaveNewServiceProvider", new { VendorCode = vendor, CCCode = cc, TotalValue = 50, ItemDescs = "Other", ItemQtys = "1",
+                ItemRates = "50", ItemAmounts = "50", RoleId = 1, Action = "Add", CreatedBy = Api.Admin });
+            Assert.Equal("Submited", Put("UpdateServiceProvider", new { VendorCode = vendor, CCCode = cc, SPPONo = no, TotalValue = 1000,
+                ItemDescs = "Painting,Plumbing", ItemUnits = "sqft,nos", ItemQtys = "10,5", ItemRates = "50,100", ItemAmounts = "500,500",
+                Remarks = "New terms", RoleId = 1, Action = "Update", CreatedBy = Api.Admin }));
             Assert.Equal("Submited", Put("ApproveSPPO", new { VendorCode = vendor, SPPONo = no, CCCode = cc, RoleId = 1, Action = "Approve", CreatedBy = Api.Admin }));
-            Assert.Equal(2, Api.Get(P + "GetSPPObyNo?Sppono=" + no + "&CCCode=" + cc + "&VendorCode=" + vendor)["Data"]["ItemDescList"].Count());
+            var read = Api.Get(P + "GetSPPObyNo?Sppono=" + no + "&CCCode=" + cc + "&VendorCode=" + vendor)["Data"];
+            Assert.Equal(2, read["ItemDescList"].Count());
+            Assert.Equal("New terms", (string)read["Remarks"]);
 
             Assert.Equal("Exists", Data(Api.Post(P + "CheckSPPOAmendDescriptions", new { SPPONo = no, NewItemDescriptions = "Painting" })));
             Assert.Equal("Submited", Data(Api.Post(P + "SaveNewSPPOAmend", new { VendorCode = vendor, CCCode = cc, SPPONo = no, AmendDate = "11-Dec-2026",
@@ -225,6 +239,74 @@ namespace EltaLin.Tests
             Assert.Equal("180.00", (string)gst.Single(g => (string)g["VendorInvoiceNo"] == invoiceNo)["VendorCGST"]);
             Assert.Empty(Api.Get(P + "CashVoucherReportGrid/" + cc + "/01-Dec-2026/31-Dec-2026")["Data"]);
             Assert.Empty(Api.Get(P + "ViewBankStatementGrid?BankVal=" + cc + "&FromDate=01-Dec-2026&ToDate=31-Dec-2026")["Data"]);
+        }
+
+        // A supplier PO raised from an approved indent of items whose DCA has a budget in the cost centre,
+        // invoiced to an approved company GST number, paid from a bank account and from the cost centre's cash.
+        [Fact]
+        public void IndentedPOIsBudgetedInvoicedAndPaidFromBankAndCash()
+        {
+            Api.AdminApproves(1206, 1300, 1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1501, 1503);
+            const string A = "api/Accounts/";
+            System.Func<string, object, string> putA = (route, body) => Data(Api.Read(Api.Send("PUT", A + route, body)));
+            var cc = CostCentreBudgetTests.BudgetedCostCentre(100000);
+            var dca = CostCentreBudgetTests.ApprovedDca().Code;
+            Api.Post(A + "SaveDCAAssignedBudget", new { DCACode = dca, CCCode = cc, DcaAmounts = "5000", FYyear = "2026-27", Action = "Add", CreatedBy = Api.Admin, RoleId = 1 });
+            putA("ApproveDCABudget", new { Budgetidlist = (string)Api.Get(A + "GetVerifyDCABudgetbyId?CCCode=" + cc + "&Year=2026-27&CCType=Capital&RoleId=1")["Data"][0]["DCABudgetId"],
+                CCCode = cc, FYyear = "2026-27", CreatedBy = Api.Admin, RoleId = 1, Action = "Approve" });
+
+            var item = "2" + Api.Unique("");
+            Api.Post(P + "SaveItemCodeDetails", new { ItemCode = item, ItemCodeType = "2", Itemname = "Cement " + item, Units = "Bags", Basicprice = "100", Itemdca = dca, RoleID = "1", Createdby = Api.Admin });
+            Put("VerifyItemcode", new { Rowid = (string)Api.Get(P + "VerifyItemCodeCreationGrid?Roleid=1")["Data"].Single(r => (string)r["ItemCode"] == item)["Rowid"], Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin });
+            Api.Post(P + "SaveIndentItems", new { ItemCode = item, Costcenter = cc });
+            var line = (string)Api.Get(P + "GetItemCodesbyCC?CCode=" + cc)["Data"].Single()["IndentListId"];
+            var indent = Data(Api.Post(P + "SaveIndent", new { IndentListIds = line, Quantitys = "40", Amounts = "4000", TotalAmount = "4000", Costcenter = cc, Createdby = Api.Admin, RoleID = "1" })).Split(',')[1];
+            Put("VerifyIndent", new { Rowid = line, Qtys = "40", Amts = "4000", Indentno = indent, Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin });
+            Assert.Equal("Sufficient", Data(Api.Post(P + "CheckBudgetForSupplierPO", new { Indentlistids = line, ExtraPOAmt = 1000, IndentNo = indent })));
+            Assert.Equal("Insufficient", Data(Api.Post(P + "CheckBudgetForSupplierPO", new { Indentlistids = line, ExtraPOAmt = 1001, IndentNo = indent })));
+
+            var gst = "29AAAC" + Api.Unique("") + "Z5";
+            Api.Post(A + "SaveGstTax", new { TaxName = "GST", TaxNo = gst, TaxFor = "Company", CreatedBy = Api.Admin, Action = "Add", RoleId = 1, StateId = 1, ApplicableFrom = "2026-04-01" });
+            putA("ApproveTaxGST", new { TaxId = (int)Api.Get(A + "GetVerificationGstTaxes?Roleid=1")["Data"].Single(t => (string)t["TaxNo"] == gst)["TaxId"], RoleId = 1, Action = "Approve", CreatedBy = Api.Admin });
+            Assert.Contains(Api.Get(P + "GetCompanyGSTNos/GST")["Data"], t => (string)t["GSTNo"] == gst);
+
+            var vendor = ApprovedVendor("Supplier");
+            var po = Data(Api.Post(P + "SaveSupplierPO", new { IndentNo = indent, VendorCode = vendor, Issinglemrr = 1, NewpricePOTotal = 3600, CCCode = cc,
+                Indentlistids = line, POQtys = "40", Itemcodes = item, Purchaseprices = "90", Standardprices = "100", CreatedBy = Api.Admin, RoleId = 1 })).Split('$')[1];
+            Put("ApproveSupplierPO", new { PONo = po, IndentNo = indent, Action = "Approve", CreatedBy = Api.Admin, RoleId = 1 });
+            var rid = (string)Api.Get(P + "GetPODetailsforExpiry?Pono=" + po + "&TransitType=PO")["Data"].Single()["IndentListId"];
+            var mrr = Put("SaveVendorTransferReciept", new { Rid = rid, ItemCodes = item, RecievedQty = "40", Basic = "90", PoNo = po, CreatedBy = Api.Admin, Roleid = "1" }).Split(',')[1];
+            Put("verifyitemtransferVendorothers", new { Mrrno = mrr, Appstatus = "Approve", Roleid = "1", CreatedBy = Api.Admin });
+            Assert.Equal(dca, (string)Api.Get(P + "GetVendorDetailsbyMRR?MRRNo=" + mrr)["Data"]["DcaCode"]);
+            var invoiceNo = Api.Unique("SINV");
+            Assert.Equal("Submited", Data(Api.Post(P + "SaveSupplierPOInvoice", new { VendorId = vendor, MRR = mrr, PONo = po, InvoiceNo = invoiceNo, InvoiceDate = "15-Dec-2026",
+                CCCode = cc, AccountHead = dca, BasicValue = 3600, NetAmount = 3600, CompanyGST = gst, VendorGST = "29ABCDE1234F1Z5", Itemids = "1", ItemAmts = "3600", CreatedBy = Api.Admin, RoleId = 1 })));
+            Put("ApproveSupplierInvoice", new { InvoiceNo = invoiceNo, PONo = po, CCCode = cc, Action = "Approve", CreatedBy = Api.Admin, RoleId = 1 });
+            Assert.Equal(1400m, (decimal)Api.Get(A + "GetDCABudgetDetailsForReport/" + cc + "/2026-27")["Data"].Single(b => (string)b["DCACode"] == dca)["DCABudgetBalance"]);
+
+            var account = Api.Unique("AC");
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewBankDetails", new { BankName = "Bank " + account, Accountno = account, OpeningBalance = 10000,
+                AccOpeningDate = "2026-01-01", BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin })));
+            var bank = (int)Api.Get(A + "GetVerificationBankAccounts?Roleid=1")["Data"].Single(b => (string)b["Accountno"] == account)["Bankid"];
+            putA("ApproveBankAccounts", new { Bankid = bank, Action = "Approve", RoleId = 1, Createdby = Api.Admin });
+            var remarks = Api.Unique("cdb");
+            Api.Post(A + "Savecentraldaybook", new { TransferDate = "2026-12-10", TransferType = "CostCenter", CostCenter = cc, Remarks = remarks, Amount = 1000, RoleID = "1", Createdby = Api.Admin });
+            putA("Verifycdb", new { Rowid = (string)Api.Get(A + "Getcentraldaybook?Roleid=1")["Data"].Single(r => (string)r["Remarks"] == remarks)["Rowid"], Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin });
+            var pay = new { InvoiceNos = invoiceNo, PONumber = po, VendorCode = vendor, TransactionDate = "16-Dec-2026", BankId = bank.ToString(), TransactionAmount = "3000",
+                Roleid = 1, BankorCash = "Bank", VendorType = "Supplier", Createdby = Api.Admin };
+            var byBank = Data(Api.Post(P + "SaveNewSPPOInvoicePayment", pay)).Split('$')[1];
+            var cash = JObject.FromObject(pay);
+            cash["BankorCash"] = "Cash"; cash["CCCode"] = cc; cash["TransactionAmount"] = "1200";
+            Assert.Equal("Insufficient Balance", Data(Api.Post(P + "SaveNewSPPOInvoicePayment", cash)));
+            cash["TransactionAmount"] = "600";
+            var byCash = Data(Api.Post(P + "SaveNewSPPOInvoicePayment", cash)).Split('$')[1];
+            Assert.Equal(cc, (string)Api.Get(P + "GetVerificationVendorPaybyRefno?Refno=" + byCash + "&Transtype=Invoice&Vendorcode=" + vendor)["Data"]["CCCode"]);
+            foreach (var refNo in new[] { byBank, byCash })
+                Assert.Equal("Submited", Put("ApproveVendorPayment", new { TransactionRefNo = refNo, Roleid = 1, Action = "Approve", Createdby = Api.Admin }));
+            Assert.Equal("7000.00", (string)Api.Get(P + "ViewBankReport")["Data"].Single(b => (string)b["Bankname"] == "Bank " + account)["Balance"]);
+            Assert.Equal("400.00", (string)Api.Get(A + "GetCCCash?id=" + cc)["Data"][0]["SelfCCBalance"]);
+            Assert.Equal("Approved", (string)Api.Get(P + "CashVoucherReportGrid/" + cc + "/01-Dec-2026/31-Dec-2026")["Data"].Single(v => (string)v["VoucherCode"] == byCash)["Status"]);
+            Assert.Empty(Api.Get(P + "GetPOInvoiceForPayment?Vendor=" + vendor + "&PO=" + po + "&type=Invoice")["Data"]);
         }
 
         [Fact]
