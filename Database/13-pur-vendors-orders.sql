@@ -264,7 +264,8 @@ CREATE TABLE SPPOAmendItems (
   Type VARCHAR(20) NULL
 );
 
--- GST sub-DCAs that an invoice's taxes are booked to, TDS codes and tax rates (reference data).
+-- GST sub-DCAs that an invoice's taxes are booked to and GST rates (reference data; TDS codes and
+-- rates are the accounts area's TDSNames and TDSConfig).
 CREATE TABLE GSTConfig (
   Id INT AUTO_INCREMENT PRIMARY KEY,
   InvoiceType VARCHAR(50) NULL,
@@ -275,15 +276,8 @@ CREATE TABLE GSTConfig (
   IGSTSubDCA VARCHAR(50) NULL,
   Rate DECIMAL(18,2) NULL
 );
-CREATE TABLE TDSCodes (
-  TdsCode VARCHAR(50) PRIMARY KEY,
-  TdsName VARCHAR(200) NULL,
-  Rate DECIMAL(18,2) NULL
-);
 
 INSERT INTO PaymentType (PaymentTypeID, PaymentTypeName) VALUES (29, 'Vendor Hold'), (30, 'Vendor Retention'), (31, 'Third Party');
-INSERT INTO TDSCodes (TdsCode, TdsName, Rate) VALUES ('194C', '194C Contractors', 2), ('194J', '194J Professional services', 10),
-  ('194I', '194I Rent', 10), ('194Q', '194Q Purchase of goods', 0.1);
 
 DELIMITER //
 -- A date as the callers send it ('10-Dec-2026', '2026-12-10', '10/12/2026'), and back as 'dd-Mon-yyyy'.
@@ -594,7 +588,7 @@ SELECT a.AmendId, a.VendorCode, a.CCCode, s.DCACode, a.SPPONo, PurFmt(a.AmendDat
   CAST(s.Balance AS DOUBLE) POBalance, PurFmt(s.PODate) PODate, CAST(a.ReturnAmount AS DOUBLE) SubstractAmount,
   CAST(a.AmendAmount AS DOUBLE) AmendAmount, a.Terms, s.Terms OldTerms, a.ApprovedUser, a.Status, a.WorkFlowLevelId MOID,
   v.VendorName, CAST(s.TotalValue AS DOUBLE) OldPOValue, CAST(s.Balance AS DOUBLE) OldBalance,
-  CAST(s.TotalValue + a.AmendAmount - a.ReturnAmount AS DOUBLE) TotalPOValue, a.AmendAmount OldAmendAmount, a.ReturnAmount OldReturnAmount
+  CAST(s.TotalValue + IF(a.Status = 'Approved', 0, a.AmendAmount - a.ReturnAmount) AS DOUBLE) TotalPOValue, a.AmendAmount OldAmendAmount, a.ReturnAmount OldReturnAmount
 FROM SPPOAmend a JOIN SPPODetails s ON s.SPPONo = a.SPPONo JOIN VendorDetails v ON v.VendorCode = a.VendorCode
 WHERE (IFNULL(AmendId, 0) = 0 AND a.Status NOT IN ('Approved', 'Rejected')
        AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, RoleId) - 1 AS CHAR))
@@ -956,15 +950,31 @@ CREATE PROCEDURE spGetAssetExchangebymrr(IN MRRno VARCHAR(100), IN Pono VARCHAR(
 SELECT vi.ExchangeItem itemcode, IFNULL(vi.ExchangeAmount, 0) Amount FROM VendorInvoice vi
 WHERE vi.MRRNo = MRRno AND vi.PONo = Pono ORDER BY vi.InvoiceId DESC LIMIT 1 //
 
--- The DCA and GST sub-DCAs that an invoice's taxes are booked to (one row, ConfigCount 0 when none).
+-- The DCA and GST sub-DCAs that an invoice's taxes are booked to (one row, ConfigCount 0 when none):
+-- those of GSTConfig, else the cost centre's budgeted DCA of that type of tax (DCA.TypeOfTaxID) and
+-- its approved sub-DCAs named CGST, SGST and IGST.
 CREATE PROCEDURE spGetConfigDCASDCAforInvoice(IN InvoiceType VARCHAR(50), IN Ccode VARCHAR(50), IN Taxtype VARCHAR(50),
   IN InvDate VARCHAR(50), IN PONO VARCHAR(100), IN Configtyp VARCHAR(50))
-SELECT MAX(g.DCACode) DCAcode, MAX(g.CGSTSubDCA) CGSTSubDCA, MAX(g.SGSTSubDCA) SGSTSubDCA, MAX(g.IGSTSubDCA) IGSTSubDCA,
-  COUNT(g.Id) ConfigCount
-FROM GSTConfig g WHERE (g.InvoiceType = InvoiceType OR g.InvoiceType IS NULL) AND (g.TaxType = Taxtype OR g.TaxType IS NULL) //
+BEGIN
+  DECLARE dca VARCHAR(50);
+  IF EXISTS (SELECT 1 FROM GSTConfig g WHERE (g.InvoiceType = InvoiceType OR g.InvoiceType IS NULL) AND (g.TaxType = Taxtype OR g.TaxType IS NULL)) THEN
+    SELECT MAX(g.DCACode) DCAcode, MAX(g.CGSTSubDCA) CGSTSubDCA, MAX(g.SGSTSubDCA) SGSTSubDCA, MAX(g.IGSTSubDCA) IGSTSubDCA,
+      COUNT(g.Id) ConfigCount
+    FROM GSTConfig g WHERE (g.InvoiceType = InvoiceType OR g.InvoiceType IS NULL) AND (g.TaxType = Taxtype OR g.TaxType IS NULL);
+  ELSE
+    SELECT MIN(d.DCACode) INTO dca FROM DCA d JOIN TypesOfTax t ON t.TypesOfTaxID = d.TypeOfTaxID
+    JOIN DCABudget b ON b.DCACode = d.DCACode AND b.CCCode = Ccode AND b.Status = 'Approved'
+    WHERE d.Status = 'Approved' AND t.TypesOfTaxName = IFNULL(NULLIF(Taxtype, ''), 'GST');
+    SELECT dca DCAcode, MAX(IF(s.SubDCAName LIKE '%CGST%', s.SubDCACode, NULL)) CGSTSubDCA,
+      MAX(IF(s.SubDCAName LIKE '%SGST%', s.SubDCACode, NULL)) SGSTSubDCA, MAX(IF(s.SubDCAName LIKE '%IGST%', s.SubDCACode, NULL)) IGSTSubDCA,
+      IF(dca IS NULL, 0, 1) ConfigCount
+    FROM (SELECT 1) x LEFT JOIN DCA d ON d.DCACode = dca LEFT JOIN SubDCA s ON s.DCAID = d.DCAID AND s.Status = 'Approved';
+  END IF;
+END //
 
 CREATE PROCEDURE spGetTaxRate(IN Taxtype VARCHAR(50))
-SELECT CAST(COALESCE((SELECT t.Rate FROM TDSCodes t WHERE t.TdsCode = Taxtype),
+SELECT CAST(COALESCE((SELECT c.OtherRate FROM TDSConfig c JOIN TDSNames n ON n.TDSId = c.TDSNameId WHERE n.TDSCode = Taxtype
+                      ORDER BY c.WEFDate DESC LIMIT 1),
                      (SELECT MAX(g.Rate) FROM GSTConfig g WHERE g.TaxType = Taxtype)) AS CHAR) //
 DELIMITER ;
 
@@ -985,7 +995,8 @@ WHERE s.SPPONo = PONo //
 CREATE PROCEDURE spGetSPPOInvTaxDCA(IN CCCode VARCHAR(50), IN TaxType VARCHAR(50), IN Invdate VARCHAR(50))
 SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
 FROM DCA d JOIN DCABudget b ON b.DCACode = d.DCACode AND b.CCCode = CCCode AND b.Status = 'Approved'
-WHERE d.Status = 'Approved' AND (IFNULL(TaxType, '') = '' OR d.DCAName LIKE CONCAT('%', TaxType, '%')) //
+WHERE d.Status = 'Approved' AND (IFNULL(TaxType, '') = '' OR d.DCAName LIKE CONCAT('%', TaxType, '%')
+  OR d.TypeOfTaxID IN (SELECT t.TypesOfTaxID FROM TypesOfTax t WHERE t.TypesOfTaxName = TaxType)) //
 
 CREATE PROCEDURE spGetSPPOInvOtherDeductionDCA(IN CCCode VARCHAR(50), IN TaxType VARCHAR(50), IN Invdate VARCHAR(50))
 SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
@@ -1375,10 +1386,10 @@ SELECT s.SubDCACode SUBID, CONCAT(s.SubDCACode, ' , ', IFNULL(s.SubDCAName, ''))
 ORDER BY s.SubDCACode //
 
 CREATE PROCEDURE spGetTDSITCodes()
-SELECT t.TdsCode ITID, t.TdsName ITVAL FROM TDSCodes t ORDER BY t.TdsCode //
+SELECT n.TDSCode ITID, n.TDSName ITVAL FROM TDSNames n ORDER BY n.TDSCode //
 
 CREATE PROCEDURE spGetAllTdsCodes()
-SELECT t.TdsCode, t.TdsName FROM TDSCodes t ORDER BY t.TdsCode //
+SELECT n.TDSCode TdsCode, n.TDSName TdsName FROM TDSNames n ORDER BY n.TDSCode //
 
 -- Whether each TDS deduction (VendorTaxes id) has the amount to pay left: 'Sufficient' or 'Insufficient'.
 CREATE PROCEDURE spCheckTDSbudget(IN Ids LONGTEXT, IN Amounts LONGTEXT)
@@ -1472,7 +1483,7 @@ BEGIN
   SELECT IFNULL(v.TDSCode, '') MITCode, IFNULL(MAX(c.TdsName), '') MITName, CAST(SUM(t.Balance) AS CHAR) MTdsAmountBal,
     CAST(SUM(vi.BasicValue) AS CHAR) MBasicvalue
   FROM VendorTaxes t JOIN VendorInvoice vi ON vi.InvoiceNo = t.InvoiceNo AND vi.VendorId = t.VendorCode
-  JOIN VendorDetails v ON v.VendorCode = t.VendorCode LEFT JOIN TDSCodes c ON c.TdsCode = v.TDSCode
+  JOIN VendorDetails v ON v.VendorCode = t.VendorCode LEFT JOIN TDSNames c ON c.TDSCode = v.TDSCode
   WHERE t.Type = 'Deduction' AND vi.Status = 'Approved'
     AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
     AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
@@ -1506,7 +1517,9 @@ GROUP BY b.BankId, b.BankName, b.Balance ORDER BY b.BankName //
 CREATE PROCEDURE spViewBankStatementGrid(IN BankVal VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50))
 SELECT PurFmt(bt.TransactionDate) Date, bt.TransactionRefNo TranNo, bt.CCCode, NULL DCACode, bt.Number No, b.BankName Bankname,
   CAST(IFNULL(bt.Credit, 0) AS CHAR) Deposit, CAST(IFNULL(bt.Debit, 0) AS CHAR) WithDraw,
-  CAST(b.OpeningBalance + SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.BankTransactionId) AS CHAR) Balance,
+  CAST(b.OpeningBalance + IFNULL((SELECT SUM(IFNULL(p.Credit, 0) - IFNULL(p.Debit, 0)) FROM BankTransactions p WHERE p.BankID = b.BankId
+    AND p.TransactionStatus = 'Approved' AND p.TransactionDate < PurDate(FromDate)), 0)
+    + SUM(IFNULL(bt.Credit, 0) - IFNULL(bt.Debit, 0)) OVER (ORDER BY bt.TransactionDate, bt.BankTransactionId) AS CHAR) Balance,
   IFNULL(v.VendorName, bt.Remarks) Name
 FROM BankTransactions bt JOIN BankDetails b ON b.BankId = bt.BankID LEFT JOIN VendorDetails v ON v.VendorCode = bt.PartyCode
 WHERE bt.TransactionStatus = 'Approved' AND (CAST(b.BankId AS CHAR) = BankVal OR b.BankName = BankVal)
