@@ -1216,7 +1216,8 @@ BEGIN
   ELSE
     INSERT INTO BankTransactions (TransactionRefNo, TypeOfTransactionId, BankID, BankorCash, CCCode, ModeOfPay, Number, TransactionDate, Debit,
       PartyCode, Remarks, TransactionStatus, WorkFlowLevelId, CreatedBy)
-    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind), IFNULL(NULLIF(p_BankId, ''), 0),
+    VALUES (BLNextRefNo(), (SELECT MIN(p.PaymentTypeID) FROM PaymentType p WHERE p.PaymentTypeName = p_Kind),
+      IF(p_BankorCash = 'Cash', 0, IFNULL(NULLIF(p_BankId, ''), 0)),
       IFNULL(p_BankorCash, 'Bank'), p_PaidTo, p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
     SET ref = PurRef('VP-', LAST_INSERT_ID());
     UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.BankTransactionId = LAST_INSERT_ID();

@@ -12,7 +12,7 @@ namespace EltaLin.Tests
 
         static PurchaseVendorsOrdersTests()
         {
-            Api.AdminApproves(1601, 1602, 1603, 1604, 1605, 1606, 1607, 1608, 1609, 330);
+            Api.AdminApproves(1601, 1602, 1603, 1604, 1605, 1606, 1607, 1608, 1609, 330, 1300);
         }
 
         static string Data(JToken answer) { return (string)answer["Data"]; }
@@ -32,6 +32,17 @@ namespace EltaLin.Tests
         }
 
         static string Put(string route, object body) { return Data(Api.Read(Api.Send("PUT", P + route, body))); }
+
+        // An approved bank account of the banking area; its id.
+        static string ApprovedBank(decimal opening)
+        {
+            var account = Api.Unique("AC");
+            Assert.Equal("Submited", Data(Api.Post("api/Accounts/SaveNewBankDetails", new { BankName = "Bank " + account, Accountno = account, OpeningBalance = opening,
+                AccOpeningDate = "2026-01-01", BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin })));
+            var bank = (int)Api.Get("api/Accounts/GetVerificationBankAccounts?Roleid=1")["Data"].Single(b => (string)b["Accountno"] == account)["Bankid"];
+            Data(Api.Read(Api.Send("PUT", "api/Accounts/ApproveBankAccounts", new { Bankid = bank, Action = "Approve", RoleId = 1, Createdby = Api.Admin })));
+            return bank.ToString();
+        }
 
         // An approved supplier PO of two items, its goods received and verified; answers PO and MRR numbers.
         static string[] ApprovedSupplierPO(string vendor, string cc)
@@ -119,11 +130,12 @@ namespace EltaLin.Tests
             Api.Post(P + "SaveSupplierPOInvoice", SupplierInvoice(vendor, po[0], po[1], cc, invoiceNo));
             Put("ApproveSupplierInvoice", new { InvoiceNo = invoiceNo, PONo = po[0], CCCode = cc, Action = "Approve", CreatedBy = Api.Admin, RoleId = 1 });
 
+            var bank = ApprovedBank(10000);
             var advance = Data(Api.Post(P + "SaveNewSupplierAdvancePayment", new { PONumber = po[0], VendorCode = vendor, TransactionDate = "16-Dec-2026",
-                ModeofPay = "NEFT", BankId = "1", TransactionAmount = "200", Number = "N1", Paytype = "Advance", Roleid = 1, BankorCash = "Bank",
+                ModeofPay = "NEFT", BankId = bank, TransactionAmount = "200", Number = "N1", Paytype = "Advance", Roleid = 1, BankorCash = "Bank",
                 VendorType = "Supplier", Createdby = Api.Admin }));
             var payment = Data(Api.Post(P + "SaveNewSPPOInvoicePayment", new { InvoiceNos = invoiceNo, PONumber = po[0], VendorCode = vendor,
-                TransactionDate = "16-Dec-2026", ModeofPay = "NEFT", BankId = "1", TransactionAmount = "1000", Number = "N2", Paytype = "Invoice",
+                TransactionDate = "16-Dec-2026", ModeofPay = "NEFT", BankId = bank, TransactionAmount = "1000", Number = "N2", Paytype = "Invoice",
                 Roleid = 1, BankorCash = "Bank", VendorType = "Supplier", Createdby = Api.Admin }));
             Assert.StartsWith("Submited$", advance);
             Assert.Contains(Api.Get(P + "GetVerificationVendorPayments?Roleid=1")["Data"], x => (string)x["TransactionRefNo"] == payment.Split('$')[1]);
@@ -193,7 +205,7 @@ namespace EltaLin.Tests
             Assert.Equal("Submited", Put("ApproveSPPOInvoice", new { SPPOInvoiceNo = invoiceNo, SPPONo = no, CCCode = cc, RoleId = 1, Action = "Approve", CreatedBy = Api.Admin }));
             Assert.Equal(1000.0, (double)Api.Get(P + "GetPODetailsForSPPOInvoice?PONo=" + no)["Data"]["Balance"]);
 
-            var pay = new { InvoiceNos = invoiceNo, PONumber = no, VendorCode = vendor, TransactionDate = "13-Dec-2026", ModeofPay = "Cheque", BankId = "1",
+            var pay = new { InvoiceNos = invoiceNo, PONumber = no, VendorCode = vendor, TransactionDate = "13-Dec-2026", ModeofPay = "Cheque", BankId = ApprovedBank(10000),
                 Number = "C1", Roleid = 1, BankorCash = "Bank", VendorType = "Service Provider", Createdby = Api.Admin, Action = "Add" };
             foreach (var route in new[] { "SaveNewSPPOInvoicePayment:400", "SaveNewSPPOAdvancePayment:100", "SaveNewSPPOHoldPayment:30", "SaveNewSPPORetentionPayment:50" })
             {
@@ -225,7 +237,7 @@ namespace EltaLin.Tests
             var ids = (string)tds["VendorTaxId"];
             Assert.Equal("Insufficient", Data(Api.Post(P + "CheckTDSbudget", new { Ids = ids, Amounts = "25" })));
             var saved = Data(Api.Post(P + "SaveTDSPayment", new { Ids = ids, Amounts = "20", Inovicenos = invoiceNo, InoviceDates = "15-Dec-2026",
-                TransactionDate = "17-Dec-2026", Remarks = "TDS", ModeofPay = "NEFT", BankId = "1", Number = "T1", TransactionAmount = "20",
+                TransactionDate = "17-Dec-2026", Remarks = "TDS", ModeofPay = "NEFT", BankId = ApprovedBank(1000), Number = "T1", TransactionAmount = "20",
                 Createdby = Api.Admin, RoleId = 1 }));
             Assert.StartsWith("Submited$", saved);
             var refNo = saved.Split('$')[1];
@@ -246,7 +258,7 @@ namespace EltaLin.Tests
         [Fact]
         public void IndentedPOIsBudgetedInvoicedAndPaidFromBankAndCash()
         {
-            Api.AdminApproves(1206, 1300, 1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1501, 1503);
+            Api.AdminApproves(1206, 1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1501, 1503);
             const string A = "api/Accounts/";
             System.Func<string, object, string> putA = (route, body) => Data(Api.Read(Api.Send("PUT", A + route, body)));
             var cc = CostCentreBudgetTests.BudgetedCostCentre(100000);
@@ -284,15 +296,11 @@ namespace EltaLin.Tests
             Put("ApproveSupplierInvoice", new { InvoiceNo = invoiceNo, PONo = po, CCCode = cc, Action = "Approve", CreatedBy = Api.Admin, RoleId = 1 });
             Assert.Equal(1400m, (decimal)Api.Get(A + "GetDCABudgetDetailsForReport/" + cc + "/2026-27")["Data"].Single(b => (string)b["DCACode"] == dca)["DCABudgetBalance"]);
 
-            var account = Api.Unique("AC");
-            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewBankDetails", new { BankName = "Bank " + account, Accountno = account, OpeningBalance = 10000,
-                AccOpeningDate = "2026-01-01", BalanceAsOn = "2026-01-01", NatureGroupId = "A", GroupId = "1", SubGroupId = "1", RoleId = 1, Createdby = Api.Admin })));
-            var bank = (int)Api.Get(A + "GetVerificationBankAccounts?Roleid=1")["Data"].Single(b => (string)b["Accountno"] == account)["Bankid"];
-            putA("ApproveBankAccounts", new { Bankid = bank, Action = "Approve", RoleId = 1, Createdby = Api.Admin });
+            var bank = ApprovedBank(10000);
             var remarks = Api.Unique("cdb");
             Api.Post(A + "Savecentraldaybook", new { TransferDate = "2026-12-10", TransferType = "CostCenter", CostCenter = cc, Remarks = remarks, Amount = 1000, RoleID = "1", Createdby = Api.Admin });
             putA("Verifycdb", new { Rowid = (string)Api.Get(A + "Getcentraldaybook?Roleid=1")["Data"].Single(r => (string)r["Remarks"] == remarks)["Rowid"], Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin });
-            var pay = new { InvoiceNos = invoiceNo, PONumber = po, VendorCode = vendor, TransactionDate = "16-Dec-2026", BankId = bank.ToString(), TransactionAmount = "3000",
+            var pay = new { InvoiceNos = invoiceNo, PONumber = po, VendorCode = vendor, TransactionDate = "16-Dec-2026", BankId = bank, TransactionAmount = "3000",
                 Roleid = 1, BankorCash = "Bank", VendorType = "Supplier", Createdby = Api.Admin };
             var byBank = Data(Api.Post(P + "SaveNewSPPOInvoicePayment", pay)).Split('$')[1];
             var cash = JObject.FromObject(pay);
@@ -303,7 +311,7 @@ namespace EltaLin.Tests
             Assert.Equal(cc, (string)Api.Get(P + "GetVerificationVendorPaybyRefno?Refno=" + byCash + "&Transtype=Invoice&Vendorcode=" + vendor)["Data"]["CCCode"]);
             foreach (var refNo in new[] { byBank, byCash })
                 Assert.Equal("Submited", Put("ApproveVendorPayment", new { TransactionRefNo = refNo, Roleid = 1, Action = "Approve", Createdby = Api.Admin }));
-            Assert.Equal("7000.00", (string)Api.Get(P + "ViewBankReport")["Data"].Single(b => (string)b["Bankname"] == "Bank " + account)["Balance"]);
+            Assert.Equal("7000.00", (string)Api.Get(P + "ViewBankStatementGrid?BankVal=" + bank + "&FromDate=01-Dec-2026&ToDate=31-Dec-2026")["Data"].Single()["Balance"]);
             Assert.Equal("400.00", (string)Api.Get(A + "GetCCCash?id=" + cc)["Data"][0]["SelfCCBalance"]);
             Assert.Equal("Approved", (string)Api.Get(P + "CashVoucherReportGrid/" + cc + "/01-Dec-2026/31-Dec-2026")["Data"].Single(v => (string)v["VoucherCode"] == byCash)["Status"]);
             Assert.Empty(Api.Get(P + "GetPOInvoiceForPayment?Vendor=" + vendor + "&PO=" + po + "&type=Invoice")["Data"]);
