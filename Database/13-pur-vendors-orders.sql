@@ -812,16 +812,32 @@ BEGIN
   FROM SubDCA s JOIN DCA d ON d.DCAID = s.DCAID WHERE s.Status = 'Approved' AND d.DCAName LIKE '%Transport%';
 END //
 
--- The budget left in the invoice's cost centre against its value: 'Sufficient' or 'Insufficient'.
+-- The budget left in the invoice's cost centre: on the PO's DCA against the basic value and transport
+-- (on all its DCAs with the GST when the PO has no DCA), and on each other charge's DCA against it:
+-- 'Sufficient' or 'Insufficient'.
 CREATE PROCEDURE spCheckBudgetForSupplirPOInvoice(IN Mrrids LONGTEXT, IN BasicAmount DECIMAL(18,2), IN Pono VARCHAR(100),
   IN CCcode VARCHAR(50), IN Transportamount DECIMAL(18,2), IN OtherCharges LONGTEXT, IN OtherchargeAmounts LONGTEXT,
   IN GSTtype VARCHAR(50), IN Invtype VARCHAR(20), IN GSTtotal DECIMAL(18,2), IN InvoiceDate VARCHAR(50))
 BEGIN
   DECLARE other DECIMAL(18,2) DEFAULT 0;
+  DECLARE podca VARCHAR(50);
+  DECLARE res VARCHAR(20) DEFAULT 'Sufficient';
   DECLARE i INT DEFAULT 1;
-  WHILE i <= ListCount(OtherchargeAmounts) DO SET other = other + ListNum(OtherchargeAmounts, i); SET i = i + 1; END WHILE;
-  SELECT IF(IFNULL((SELECT SUM(b.DCABudgetBalance) FROM DCABudget b WHERE b.CCCode = CCcode AND b.Status = 'Approved'), 0)
-            >= IFNULL(BasicAmount, 0) + IFNULL(Transportamount, 0) + other + IFNULL(GSTtotal, 0), 'Sufficient', 'Insufficient');
+  SELECT MAX(sp.DcaCode) INTO podca FROM SupplierPO sp WHERE sp.PONo = Pono;
+  WHILE i <= ListCount(OtherchargeAmounts) DO
+    SET other = other + ListNum(OtherchargeAmounts, i);
+    IF podca IS NOT NULL AND IFNULL((SELECT SUM(b.DCABudgetBalance) FROM DCABudget b WHERE b.CCCode = CCcode AND b.Status = 'Approved'
+                                     AND b.DCACode = ListItem(OtherCharges, i)), 0) < ListNum(OtherchargeAmounts, i) THEN
+      SET res = 'Insufficient';
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  IF IFNULL((SELECT SUM(b.DCABudgetBalance) FROM DCABudget b WHERE b.CCCode = CCcode AND b.Status = 'Approved'
+             AND (podca IS NULL OR b.DCACode = podca)), 0)
+     < IFNULL(BasicAmount, 0) + IFNULL(Transportamount, 0) + IF(podca IS NULL, other + IFNULL(GSTtotal, 0), 0) THEN
+    SET res = 'Insufficient';
+  END IF;
+  SELECT res;
 END //
 
 -- SaveSupplierPOInvoice: the invoice of an approved MRR with its GST, other charges, deductions and items.

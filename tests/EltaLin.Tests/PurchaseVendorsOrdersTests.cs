@@ -290,6 +290,8 @@ namespace EltaLin.Tests
             var mrr = Put("SaveVendorTransferReciept", new { Rid = rid, ItemCodes = item, RecievedQty = "40", Basic = "90", PoNo = po, CreatedBy = Api.Admin, Roleid = "1" }).Split(',')[1];
             Put("verifyitemtransferVendorothers", new { Mrrno = mrr, Appstatus = "Approve", Roleid = "1", CreatedBy = Api.Admin });
             Assert.Equal(dca, (string)Api.Get(P + "GetVendorDetailsbyMRR?MRRNo=" + mrr)["Data"]["DcaCode"]);
+            Assert.Equal("Insufficient", Data(Api.Post(P + "CheckSuppleirInvoiceBudget", new { PONo = po, CCCode = cc, BasicValue = 5001 })));
+            Assert.Equal("Sufficient", Data(Api.Post(P + "CheckSuppleirInvoiceBudget", new { PONo = po, CCCode = cc, BasicValue = 3600 })));
             var invoiceNo = Api.Unique("SINV");
             Assert.Equal("Submited", Data(Api.Post(P + "SaveSupplierPOInvoice", new { VendorId = vendor, MRR = mrr, PONo = po, InvoiceNo = invoiceNo, InvoiceDate = "15-Dec-2026",
                 CCCode = cc, AccountHead = dca, BasicValue = 3600, NetAmount = 3600, CompanyGST = gst, VendorGST = "29ABCDE1234F1Z5", Itemids = "1", ItemAmts = "3600", CreatedBy = Api.Admin, RoleId = 1 })));
