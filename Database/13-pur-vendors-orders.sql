@@ -1508,20 +1508,36 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------- Reports and look-ups
--- GSTDetailedReport: the GST of approved vendor invoices for a company GST number and dates.
+-- GSTDetailedReport: the GST of approved vendor invoices (of the clients' invoices for type 'Client') for a
+-- company GST number and dates.
 CREATE PROCEDURE spGetGST(IN GST VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50), IN type VARCHAR(50))
-SELECT PurFmt(vi.InvoiceDate) Invoice_date, PurFmt(vi.CreatedOn) Modifieddate, vi.InvoiceNo VendorInvoiceNo, v.VendorName,
-  vi.VendorGSTNo VendorGSTNo, CAST(vi.BasicValue AS CHAR) VendorBasicValue,
-  CAST(IFNULL(SUM(IF(t.TaxType = 'IGST', t.Amount, 0)), 0) AS CHAR) VendorIGST,
-  CAST(IFNULL(SUM(IF(t.TaxType = 'CGST', t.Amount, 0)), 0) AS CHAR) VendorCGST,
-  CAST(IFNULL(SUM(IF(t.TaxType = 'SGST', t.Amount, 0)), 0) AS CHAR) VendorSGST, CAST(vi.Total AS CHAR) Total
-FROM VendorInvoice vi JOIN VendorDetails v ON v.VendorCode = vi.VendorId
-LEFT JOIN VendorTaxes t ON t.InvoiceNo = vi.InvoiceNo AND t.VendorCode = vi.VendorId AND t.Type = 'GST'
-WHERE vi.Status = 'Approved' AND (IFNULL(GST, '') IN ('', 'Select', 'All') OR vi.CompanyGST = GST)
-  AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
-  AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
-GROUP BY vi.InvoiceId, vi.InvoiceDate, vi.CreatedOn, vi.InvoiceNo, v.VendorName, vi.VendorGSTNo, vi.BasicValue, vi.Total
-ORDER BY vi.InvoiceDate //
+BEGIN
+  IF type = 'Client' THEN
+    SELECT PurFmt(i.InvoiceDate) Invoice_date, PurFmt(i.CreatedOn) Modifieddate, i.ClientInvoiceNo, c.ClientName, i.ClientGSTNo ClientGST,
+      CAST(i.BasicValue AS CHAR) ClientBasic, CAST(IFNULL(SUM(IF(ct.Taxtype = 'IGST', ct.TaxValue, 0)), 0) AS CHAR) ClientIGST,
+      CAST(IFNULL(SUM(IF(ct.Taxtype = 'CGST', ct.TaxValue, 0)), 0) AS CHAR) ClientCGST,
+      CAST(IFNULL(SUM(IF(ct.Taxtype = 'SGST', ct.TaxValue, 0)), 0) AS CHAR) ClientSGST, CAST(i.Total AS CHAR) Total
+    FROM ClientInvoice i LEFT JOIN Client c ON c.ClientCode = i.ClientCode LEFT JOIN ClientTaxes ct ON ct.ClientInvoiceNo = i.ClientInvoiceNo
+    WHERE i.Status = 'Approved' AND (IFNULL(GST, '') IN ('', 'Select', 'All') OR i.CompanyGST = GST)
+      AND (PurDate(FromDate) IS NULL OR i.InvoiceDate >= PurDate(FromDate))
+      AND (PurDate(ToDate) IS NULL OR i.InvoiceDate <= PurDate(ToDate))
+    GROUP BY i.ClientInvoiceId, i.InvoiceDate, i.CreatedOn, i.ClientInvoiceNo, c.ClientName, i.ClientGSTNo, i.BasicValue, i.Total
+    ORDER BY i.InvoiceDate;
+  ELSE
+    SELECT PurFmt(vi.InvoiceDate) Invoice_date, PurFmt(vi.CreatedOn) Modifieddate, vi.InvoiceNo VendorInvoiceNo, v.VendorName,
+      vi.VendorGSTNo VendorGSTNo, CAST(vi.BasicValue AS CHAR) VendorBasicValue,
+      CAST(IFNULL(SUM(IF(t.TaxType = 'IGST', t.Amount, 0)), 0) AS CHAR) VendorIGST,
+      CAST(IFNULL(SUM(IF(t.TaxType = 'CGST', t.Amount, 0)), 0) AS CHAR) VendorCGST,
+      CAST(IFNULL(SUM(IF(t.TaxType = 'SGST', t.Amount, 0)), 0) AS CHAR) VendorSGST, CAST(vi.Total AS CHAR) Total
+    FROM VendorInvoice vi JOIN VendorDetails v ON v.VendorCode = vi.VendorId
+    LEFT JOIN VendorTaxes t ON t.InvoiceNo = vi.InvoiceNo AND t.VendorCode = vi.VendorId AND t.Type = 'GST'
+    WHERE vi.Status = 'Approved' AND (IFNULL(GST, '') IN ('', 'Select', 'All') OR vi.CompanyGST = GST)
+      AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
+      AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
+    GROUP BY vi.InvoiceId, vi.InvoiceDate, vi.CreatedOn, vi.InvoiceNo, v.VendorName, vi.VendorGSTNo, vi.BasicValue, vi.Total
+    ORDER BY vi.InvoiceDate;
+  END IF;
+END //
 
 -- ViewBankReport: each bank's deposits, withdrawals and balance from approved transactions.
 CREATE PROCEDURE spViewBankReport()
