@@ -906,7 +906,10 @@ BEGIN
   SET i = 1;
   WHILE i <= ListCount(p_Ddcas) DO
     INSERT INTO VendorTaxes (InvoiceNo, VendorCode, Type, TaxType, DcaCode, SubdcaCode, CCCode, Amount, Balance)
-    VALUES (p_Inv, p_Vendor, 'Deduction', IF(ListItem(p_Ddcas, i) LIKE '%TDS%', 'TDS', 'Deduction'), ListItem(p_Ddcas, i),
+    VALUES (p_Inv, p_Vendor, 'Deduction', IF(ListItem(p_Ddcas, i) LIKE '%TDS%'
+        OR EXISTS (SELECT 1 FROM TDSConfig c WHERE c.DCACode = ListItem(p_Ddcas, i))
+        OR EXISTS (SELECT 1 FROM DCA d JOIN TypesOfTax tt ON tt.TypesOfTaxID = d.TypeOfTaxID
+                   WHERE d.DCACode = ListItem(p_Ddcas, i) AND tt.TypesOfTaxName = 'TDS'), 'TDS', 'Deduction'), ListItem(p_Ddcas, i),
       NULLIF(ListItem(p_Dsdcas, i), ''), p_CC, ListNum(p_Damts, i), ListNum(p_Damts, i));
     SET i = i + 1;
   END WHILE;
@@ -1480,7 +1483,8 @@ BEGIN
   END IF;
 END //
 
--- The TDS deducted on approved invoices (by cost centre, DCA, sub-DCA, dates), and for 'View' also
+-- The TDS deducted on approved invoices (deductions on a TDS DCA: of TDSConfig, of type of tax TDS, or
+-- named so; by cost centre, DCA, sub-DCA, dates), and for 'View' also
 -- the totals by TDS code of the vendors.
 CREATE PROCEDURE spViewVendorTDSReport(IN CCVal VARCHAR(50), IN Catid VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50),
   IN type VARCHAR(20), IN ItSdca VARCHAR(50))
@@ -1490,7 +1494,7 @@ BEGIN
     CAST(vi.BasicValue AS CHAR) Basicvalue, CAST(t.Amount AS CHAR) TdsAmount, CAST(t.Balance AS CHAR) TdsAmountBal, v.PanNo panno
   FROM VendorTaxes t JOIN VendorInvoice vi ON vi.InvoiceNo = t.InvoiceNo AND vi.VendorId = t.VendorCode
   JOIN VendorDetails v ON v.VendorCode = t.VendorCode
-  WHERE t.Type = 'Deduction' AND vi.Status = 'Approved'
+  WHERE t.Type = 'Deduction' AND t.TaxType = 'TDS' AND vi.Status = 'Approved'
     AND (IFNULL(CCVal, '') IN ('', 'Select', 'All') OR t.CCCode = CCVal)
     AND (IFNULL(Catid, '') IN ('', 'Select', 'All') OR t.DcaCode = Catid)
     AND (IFNULL(ItSdca, '') IN ('', 'Select', 'All') OR t.SubdcaCode = ItSdca)
@@ -1501,7 +1505,7 @@ BEGIN
     CAST(SUM(vi.BasicValue) AS CHAR) MBasicvalue
   FROM VendorTaxes t JOIN VendorInvoice vi ON vi.InvoiceNo = t.InvoiceNo AND vi.VendorId = t.VendorCode
   JOIN VendorDetails v ON v.VendorCode = t.VendorCode LEFT JOIN TDSNames c ON c.TDSCode = v.TDSCode
-  WHERE t.Type = 'Deduction' AND vi.Status = 'Approved'
+  WHERE t.Type = 'Deduction' AND t.TaxType = 'TDS' AND vi.Status = 'Approved'
     AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
     AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
   GROUP BY v.TDSCode;
