@@ -13,11 +13,10 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1608, 'TDSPayment', 'TDS payments'),
   (1609, 'VendorMRR', 'Vendor transfer receipts (MRR)');
 
--- borrowed: Masterdata (owner 12)
-CREATE TABLE IF NOT EXISTS Masterdata (
-  ItemCode VARCHAR(50) NOT NULL,
-  Status VARCHAR(50) NULL
-);
+-- The item master that the exchange items of a PO are read from: the items area's item codes, active
+-- once approved.
+CREATE VIEW Masterdata AS
+SELECT i.ItemCode, IF(i.Status = 'Approved', 'Active', i.Status) Status FROM ItemCodes i;
 
 -- Vendors (suppliers) and service providers.
 CREATE TABLE VendorDetails (
