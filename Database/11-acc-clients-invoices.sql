@@ -327,9 +327,6 @@ CREATE TABLE RefundPayment (
 
 DELIMITER //
 
--- The next bank transaction reference number.
-CREATE FUNCTION NextTransactionRefNo() RETURNS VARCHAR(50) READS SQL DATA
-RETURN CAST(IFNULL((SELECT MAX(CAST(b.TransactionRefNo AS UNSIGNED)) FROM BankTransactions b), 100000) + 1 AS CHAR) //
 
 -- ===================== Clients =====================
 
@@ -826,7 +823,7 @@ BEGIN
       SET ClientRecievableSucess = 'Updated';
     END IF;
   ELSE
-    SET ref = NextTransactionRefNo();
+    SET ref = BLNextRefNo();
     INSERT INTO BankTransactions (TransactionRefNo, BankID, TransactionDate, ModeOfPay, Number, Credit, Remarks, TypeOfTransactionId,
       TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (ref, BankId, Date, 'Cheque', No, Amount, Remarks, 1, '0', 1404, Createdby);
@@ -931,7 +928,7 @@ BEGIN
       SET ClientAdvanceSucess = 'Updated';
     END IF;
   ELSE
-    SET ref = NextTransactionRefNo();
+    SET ref = BLNextRefNo();
     INSERT INTO BankTransactions (TransactionRefNo, BankID, TransactionDate, ModeOfPay, Number, Credit, Remarks, TypeOfTransactionId,
       TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (ref, Bankid, Paymentdate, 'Cheque', Number, Payamount, Remarks, 2, '0', 1405, Createdby);
@@ -1079,7 +1076,7 @@ BEGIN
         SET p_Result = 'Not Updated';
       END IF;
     ELSE
-      SET ref = NextTransactionRefNo();
+      SET ref = BLNextRefNo();
       INSERT INTO BankTransactions (TransactionRefNo, BankID, TransactionDate, ModeOfPay, Number, Credit, Remarks, TypeOfTransactionId,
         TransactionStatus, WorkFlowLevelId, CreatedBy)
       VALUES (ref, IFNULL(bank, 0), PaymentDate, ModeOfPay, No, PaymentAmount, Remarks, p_Type, '0', p_MOID, Createdby);
@@ -1175,7 +1172,7 @@ BEGIN
       SET GeneralPaymentSucess = 'Updated';
     END IF;
   ELSE
-    SET ref = NextTransactionRefNo();
+    SET ref = BLNextRefNo();
     INSERT INTO BankTransactions (TransactionRefNo, BankID, TransactionDate, ModeOfPay, Number, Debit, Remarks, TypeOfTransactionId,
       TransactionStatus, WorkFlowLevelId, CreatedBy)
     VALUES (ref, BankId, TranscationDate, Modeofpay, Chequeno, Transamount, Remarks, 6, '0', 1408, Createdby);

@@ -185,10 +185,6 @@ RETURN CASE WHEN IFNULL(TRIM(s), '') = '' THEN NULL
   WHEN s REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}' THEN STR_TO_DATE(s, '%d/%m/%Y')
   ELSE STR_TO_DATE(REPLACE(s, ' ', '-'), '%d-%b-%Y') END //
 
--- A date as the forms show it: 05-Jan-2026.
-CREATE FUNCTION HRDateText(d DATE) RETURNS VARCHAR(20) DETERMINISTIC
-RETURN DATE_FORMAT(d, '%d-%b-%Y') //
-
 -- The highest level of approval of a master operation, by its code (dbo.GetMaxApprovalLevel).
 CREATE FUNCTION GetMaxApprovalLevel(p_Code VARCHAR(100)) RETURNS INT READS SQL DATA
 RETURN (SELECT MAX(w.LevelOfApproval) FROM WorkFlowLevels w JOIN MasterOperation m ON m.MasterOperationID = w.MasterOperationID
@@ -426,11 +422,11 @@ END //
 CREATE PROCEDURE spGetStaffDetails(IN EmpRefNo VARCHAR(50))
 BEGIN
   SELECT e.EmpRefNo, e.JoiningType, IFNULL(c.CategoryName, e.Category) Category, IFNULL(e.CategoryId, 0) CategoryId,
-    e.Appointmenttype, e.FirstName, e.LastName, e.MiddleName, HRDateText(e.DOB) DateofBirth, e.Age EmpAge, e.Gender,
-    e.MartialStatus, HRDateText(e.DOMarriage) DateofMarriage, e.NomineeName, e.NomineeRelation,
-    HRDateText(e.NomineeDOB) NomineeDateofBirth, e.NomineeAge, e.PermanentAddress, e.PresentAddress,
+    e.Appointmenttype, e.FirstName, e.LastName, e.MiddleName, PurFmt(e.DOB) DateofBirth, e.Age EmpAge, e.Gender,
+    e.MartialStatus, PurFmt(e.DOMarriage) DateofMarriage, e.NomineeName, e.NomineeRelation,
+    PurFmt(e.NomineeDOB) NomineeDateofBirth, e.NomineeAge, e.PermanentAddress, e.PresentAddress,
     e.ContactWorkPhoneNo ContactWorkPhone, e.Mobileno ContactMobile, e.PlaceOfBirth PlaceofBirth, e.MailId WorkEmail,
-    e.Experience, IFNULL(e.DesignationId, 0) DesignationId, g.DesignationName DesignatedAs, HRDateText(e.JoiningDate) JoiningDate, e.JobType,
+    e.Experience, IFNULL(e.DesignationId, 0) DesignationId, g.DesignationName DesignatedAs, PurFmt(e.JoiningDate) JoiningDate, e.JobType,
     e.JoiningCostCenter, cc.CC_Name JoiningCCName, CAST(e.TransitDays AS CHAR) TransitDay, e.ReportTo,
     CONCAT_WS(' ', r.FirstName, r.LastName) ReportToName, IFNULL(e.DepartmentId, 0) DepartmentId, d.DepartmentName Department,
     e.BankAccountNo, e.BankName, e.IFSCCode IFSCcode, e.BankAddress, e.UANExist, e.UANNo UANNumber, e.AadharNo AdharNo,
@@ -448,7 +444,7 @@ END //
 CREATE PROCEDURE spGetVerificationStaff(IN Roleip INT)
 BEGIN
   SELECT e.EmpRefNo, CONCAT_WS(' ', e.FirstName, e.LastName) FirstName, e.LastName, IFNULL(c.CategoryName, e.Category) Category,
-    e.JoiningType, HRDateText(e.JoiningDate) JoiningDate, e.JoiningCostCenter, e.Mobileno ContactMobile, e.ApprovalStatus Status,
+    e.JoiningType, PurFmt(e.JoiningDate) JoiningDate, e.JoiningCostCenter, e.Mobileno ContactMobile, e.ApprovalStatus Status,
     e.WorkFlowLevelId MOID, e.CreatedBy Createdby
   FROM EmpolyeeInfo e
   LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
@@ -460,7 +456,7 @@ END //
 CREATE PROCEDURE spGetAllStaff(IN RoleID INT)
 BEGIN
   SELECT e.EmpRefNo, e.FirstName, e.LastName, e.MiddleName, IFNULL(c.CategoryName, e.Category) Category, IFNULL(e.CategoryId, 0) CategoryId,
-    e.JoiningType, HRDateText(e.JoiningDate) JoiningDate, e.JoiningCostCenter, e.Mobileno ContactMobile, e.MailId WorkEmail,
+    e.JoiningType, PurFmt(e.JoiningDate) JoiningDate, e.JoiningCostCenter, e.Mobileno ContactMobile, e.MailId WorkEmail,
     e.ReportTo, e.UserName, e.ApprovalStatus Status, e.WorkFlowLevelId MOID
   FROM EmpolyeeInfo e
   LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
@@ -576,7 +572,7 @@ END //
 CREATE PROCEDURE spVerifyEmployeeTransferGrid(IN RoleID INT, IN Lvid INT)
 BEGIN
   SELECT CAST(t.TransferId AS CHAR) lid, t.EmployeeId, t.EmployeeId EmpRefNo, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
-    e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, HRDateText(t.RelievingDate) RelievingDate, HRDateText(t.JoiningDate) JoiningDate,
+    e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, PurFmt(t.RelievingDate) RelievingDate, PurFmt(t.JoiningDate) JoiningDate,
     t.Remarks, t.Status, CAST(t.WorkFlowLevelId AS CHAR) MOID, t.ApprovalRemarks ReturnNotes, t.CreatedBy Createdby
   FROM EmployeeTransfers t LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = t.EmployeeId
   WHERE (IFNULL(Lvid, 0) <> 0 AND t.TransferId = Lvid)
@@ -588,7 +584,7 @@ END //
 CREATE PROCEDURE spVerifyEmployeeTransferReport(IN Lvid INT)
 BEGIN
   SELECT CAST(t.TransferId AS CHAR) lid, t.EmployeeId, t.EmployeeId EmpRefNo, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
-    e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, HRDateText(t.RelievingDate) RelievingDate, HRDateText(t.JoiningDate) JoiningDate,
+    e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, PurFmt(t.RelievingDate) RelievingDate, PurFmt(t.JoiningDate) JoiningDate,
     t.Remarks, t.Status, CAST(t.WorkFlowLevelId AS CHAR) MOID, t.ApprovalRemarks ReturnNotes, t.CreatedBy Createdby
   FROM EmployeeTransfers t LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = t.EmployeeId
   WHERE IFNULL(Lvid, 0) = 0 OR t.TransferId = Lvid
@@ -664,7 +660,7 @@ END //
 -- This year's holidays of a cost centre's state and of the whole country.
 CREATE PROCEDURE spCheckHRRuleForAttendance(IN CCCode VARCHAR(50))
 BEGIN
-  SELECT DISTINCT HRDateText(h.HolidayDate) holiday FROM Holidays h
+  SELECT DISTINCT PurFmt(h.HolidayDate) holiday FROM Holidays h
   WHERE h.[Year] = YEAR(CURDATE())
     AND (h.StateId = 0 OR h.StateId = (SELECT c.State_Id FROM Cost_Center c WHERE c.CC_Code = CCCode))
   ORDER BY 1;
@@ -781,7 +777,7 @@ CREATE PROCEDURE spGetLeaveDetailsGrid(IN RoleId INT, IN Lvid INT)
 BEGIN
   SELECT CAST(l.LeaveId AS CHAR) lid, l.Employeeid, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
     CONCAT_WS(' ', e.FirstName, e.LastName) Name, m.LeaveType, CAST(l.LeaveTypeid AS CHAR) LeaveTypeid,
-    HRDateText(l.FromDate) FromDate, HRDateText(l.ToDate) ToDate, CAST(l.NoofDays AS CHAR) NoofDays,
+    PurFmt(l.FromDate) FromDate, PurFmt(l.ToDate) ToDate, CAST(l.NoofDays AS CHAR) NoofDays,
     CAST(l.NoofDays AS CHAR) Noofleaves, l.Remarks, l.Status, l.CreatedBy Createdby, e.JoiningCostCenter cccode,
     CAST(HRLeaveAllowed(l.Employeeid, l.LeaveTypeid) - HRLeaveTaken(l.Employeeid, l.LeaveTypeid) AS CHAR) Balanceleaves
   FROM LeaveDetails l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
@@ -806,7 +802,7 @@ CREATE PROCEDURE spViewLeaveReportGrid(IN FromDate VARCHAR(50), IN ToDate VARCHA
 BEGIN
   SELECT CAST(l.LeaveId AS CHAR) lid, l.Employeeid, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
     CONCAT_WS(' ', e.FirstName, e.LastName) Name, m.LeaveType, CAST(l.LeaveTypeid AS CHAR) LeaveTypeid,
-    HRDateText(l.FromDate) FromDate, HRDateText(l.ToDate) ToDate, CAST(l.NoofDays AS CHAR) NoofDays,
+    PurFmt(l.FromDate) FromDate, PurFmt(l.ToDate) ToDate, CAST(l.NoofDays AS CHAR) NoofDays,
     CAST(l.NoofDays AS CHAR) Noofleaves, l.Remarks, l.Status, e.JoiningCostCenter cccode
   FROM LeaveDetails l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
   LEFT JOIN LeaveTypeMaster m ON m.LeaveTypeid = l.LeaveTypeid
@@ -818,7 +814,7 @@ END //
 -- as approved (EmployeeAttendance and its details are kept by 15-hr-payroll.sql).
 CREATE PROCEDURE spGetAttendanceReportData(IN TypeValue VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50), IN ReportType VARCHAR(20))
 BEGIN
-  SELECT ROW_NUMBER() OVER (ORDER BY a.AttendanceDate, d.EmployeeId) Rowno, HRDateText(a.AttendanceDate) Date, a.CCCode,
+  SELECT ROW_NUMBER() OVER (ORDER BY a.AttendanceDate, d.EmployeeId) Rowno, PurFmt(a.AttendanceDate) Date, a.CCCode,
     a.TransactionNo RefNo, d.EmployeeId EmpID, d.Attendance
   FROM EmployeeAttendance a JOIN EmployeeAttendanceDetails d ON d.TransactionNo = a.TransactionNo
   WHERE a.Status = 'Approved'

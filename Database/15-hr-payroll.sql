@@ -324,7 +324,7 @@ END //
 CREATE PROCEDURE spGetVerificationAttendance(IN RoleId INT)
 BEGIN
   SELECT a.AttendanceId, a.CCCode CostCenter, CONCAT(a.CCCode, ',', IFNULL(c.CC_Name, '')) CCName,
-    HRDateText(a.AttendanceDate) AttendanceDate, a.TransactionNo, a.Status, a.WorkFlowLevelId MOID, a.CreatedBy Createdby
+    PurFmt(a.AttendanceDate) AttendanceDate, a.TransactionNo, a.Status, a.WorkFlowLevelId MOID, a.CreatedBy Createdby
   FROM EmployeeAttendance a LEFT JOIN Cost_Center c ON c.CC_Code = a.CCCode
   WHERE a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, RoleId) - 1 AS CHAR)
   ORDER BY a.AttendanceDate, a.AttendanceId;
@@ -345,7 +345,7 @@ END //
 -- A month's approved attendance of an employee, day by day.
 CREATE PROCEDURE spGetAttendanceDatabyEmployeeid(IN EmpId VARCHAR(50), IN ReportType VARCHAR(20), IN Month VARCHAR(20), IN Year VARCHAR(10))
 BEGIN
-  SELECT d.EmployeeId EmpId, CONCAT_WS(' ', e.FirstName, e.LastName) EmpName, a.CCCode, HRDateText(a.AttendanceDate) AttendanceDate,
+  SELECT d.EmployeeId EmpId, CONCAT_WS(' ', e.FirstName, e.LastName) EmpName, a.CCCode, PurFmt(a.AttendanceDate) AttendanceDate,
     d.Attendance
   FROM EmployeeAttendanceDetails d JOIN EmployeeAttendance a ON a.TransactionNo = d.TransactionNo
   LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = d.EmployeeId
@@ -557,8 +557,8 @@ END //
 CREATE PROCEDURE GetPFESIHistory()
 BEGIN
   SELECT r.RuleId, r.PFEmployeeContribution EmployeeContribution, r.PFEmployerContribution EmployerContribution, r.PFAdminCharge,
-    HRDateText(r.PFEffectiveDate) PFEffectDate, r.ESIApplicableSalary ESISalaryLimit, CAST(r.ESIPercentage AS SIGNED) ESIPercentage,
-    HRDateText(r.ESIEffectiveDate) ESIEffectDate, r.ESIEmployerContribution ESIEmployerPercentage, r.PFDCA, r.PFSubDCA, r.ESIDCA,
+    PurFmt(r.PFEffectiveDate) PFEffectDate, r.ESIApplicableSalary ESISalaryLimit, CAST(r.ESIPercentage AS SIGNED) ESIPercentage,
+    PurFmt(r.ESIEffectiveDate) ESIEffectDate, r.ESIEmployerContribution ESIEmployerPercentage, r.PFDCA, r.PFSubDCA, r.ESIDCA,
     r.ESISubDCA, r.PFEmployeeContDCA PFEmployeeDCA, r.PFEmployeeContSubDCA PFEmployeeSubDCA, r.CreatedBy
   FROM HRPfAndEsiRule r ORDER BY r.RuleId DESC;
 END //
@@ -621,7 +621,7 @@ BEGIN
   SELECT IF(v_Day IS NULL, 'NotExist', 'Exist') RuleDateStatus,
     IF(EXISTS (SELECT 1 FROM EmployeeMonthlySalary m WHERE m.PayRollFortheDate = v_Date), 'Exist', 'NotExist') RuleMonthStatus,
     IF(EXISTS (SELECT 1 FROM EmployeeMonthlySalary m WHERE m.PayRollFortheDate = v_Date), 'Exist', 'NotExist') PayRoleExistStatus,
-    HRDateText(v_Date) PayRoleDate,
+    PurFmt(v_Date) PayRoleDate,
     IF(EXISTS (SELECT 1 FROM HRPfAndEsiRule r WHERE r.Status = 'Approved'), 'Exist', 'NotExist') PFStatus,
     IF(EXISTS (SELECT 1 FROM HRPfAndEsiRule r WHERE r.Status = 'Approved' AND r.ESIPercentage > 0), 'Exist', 'NotExist') ESIStatus;
 END //
@@ -706,10 +706,10 @@ END //
 CREATE PROCEDURE spGetLATDetailsbyTransNo(IN TransNo VARCHAR(50))
 BEGIN
   SELECT l.LTAId, l.TransactionRefNo, l.Employeeid EmployeeID, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeName, l.AdvanceType,
-    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, HRDateText(l.RequestedDate) RequestedDate, l.NoOfInstallments,
-    l.NoOfInstallments NoOfBalanceInstallments, l.EmpRemarks, l.ReportingMgrRemarks, HRDateText(l.PaymentRequestDate) PaymentRequestDate,
-    HRDateText(l.DisbursementDate) DisbursementDate, l.Status RequestStatus, l.ReportToMgrStatus, l.WorkFlowLevelId MOID, l.ApprovalNote,
-    l.CCCode, c.CC_Name CCName, l.DCA LTADCA, l.SubDCA LTASubDCA, l.LoanStatus, HRDateText(l.ClosingDate) ClosingDate, l.ClosingRemarks,
+    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, PurFmt(l.RequestedDate) RequestedDate, l.NoOfInstallments,
+    l.NoOfInstallments NoOfBalanceInstallments, l.EmpRemarks, l.ReportingMgrRemarks, PurFmt(l.PaymentRequestDate) PaymentRequestDate,
+    PurFmt(l.DisbursementDate) DisbursementDate, l.Status RequestStatus, l.ReportToMgrStatus, l.WorkFlowLevelId MOID, l.ApprovalNote,
+    l.CCCode, c.CC_Name CCName, l.DCA LTADCA, l.SubDCA LTASubDCA, l.LoanStatus, PurFmt(l.ClosingDate) ClosingDate, l.ClosingRemarks,
     l.CreatedBy Createdby
   FROM LongTermAdvance l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid LEFT JOIN Cost_Center c ON c.CC_Code = l.CCCode
   WHERE l.TransactionRefNo = TransNo;
@@ -718,8 +718,8 @@ END //
 CREATE PROCEDURE spGetLTAForReport()
 BEGIN
   SELECT l.LTAId, l.TransactionRefNo, l.Employeeid EmployeeID, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeName, l.AdvanceType,
-    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, HRDateText(l.RequestedDate) RequestedDate, l.NoOfInstallments,
-    l.Status RequestStatus, l.ReportToMgrStatus, l.LoanStatus, HRDateText(l.DisbursementDate) DisbursementDate, l.CCCode
+    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, PurFmt(l.RequestedDate) RequestedDate, l.NoOfInstallments,
+    l.Status RequestStatus, l.ReportToMgrStatus, l.LoanStatus, PurFmt(l.DisbursementDate) DisbursementDate, l.CCCode
   FROM LongTermAdvance l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
   ORDER BY l.LTAId DESC;
 END //
@@ -728,8 +728,8 @@ END //
 CREATE PROCEDURE spGetLTARequestData(IN EmpId VARCHAR(50), IN TransactionRefNo VARCHAR(50))
 BEGIN
   SELECT l.LTAId, l.TransactionRefNo, l.Employeeid EmployeeID, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeName, l.AdvanceType,
-    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, HRDateText(l.RequestedDate) RequestedDate, l.NoOfInstallments,
-    l.EmpRemarks, l.ReportingMgrRemarks, HRDateText(l.PaymentRequestDate) PaymentRequestDate, l.Status RequestStatus,
+    l.LTAAmount, IFNULL(l.LTABalance, l.LTAAmount) LTABalance, PurFmt(l.RequestedDate) RequestedDate, l.NoOfInstallments,
+    l.EmpRemarks, l.ReportingMgrRemarks, PurFmt(l.PaymentRequestDate) PaymentRequestDate, l.Status RequestStatus,
     l.ReportToMgrStatus, l.WorkFlowLevelId MOID, l.CCCode, l.LoanStatus
   FROM LongTermAdvance l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
   WHERE l.TransactionRefNo = TransactionRefNo AND (IFNULL(EmpId, '') = '' OR l.Employeeid = HREmployee(EmpId));
@@ -739,7 +739,7 @@ END //
 CREATE PROCEDURE spGetLTARequestDataForManager(IN EmpID VARCHAR(100))
 BEGIN
   SELECT l.LTAId, l.TransactionRefNo, l.Employeeid EmployeeID, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeName, l.AdvanceType,
-    l.LTAAmount, HRDateText(l.RequestedDate) RequestedDate, l.NoOfInstallments, l.EmpRemarks, l.Status RequestStatus
+    l.LTAAmount, PurFmt(l.RequestedDate) RequestedDate, l.NoOfInstallments, l.EmpRemarks, l.Status RequestStatus
   FROM LongTermAdvance l JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
   WHERE l.Status = '1' AND (e.ReportTo = EmpID OR e.ReportTo = HREmployee(EmpID))
   ORDER BY l.LTAId;
@@ -749,7 +749,7 @@ END //
 CREATE PROCEDURE spGetLTARequestDataForVerification(IN Roleid INT, IN CurrentUsername VARCHAR(100))
 BEGIN
   SELECT l.LTAId, l.TransactionRefNo, l.Employeeid EmployeeID, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeName, l.AdvanceType,
-    l.LTAAmount, HRDateText(l.RequestedDate) RequestedDate, HRDateText(l.PaymentRequestDate) PaymentRequestDate, l.NoOfInstallments,
+    l.LTAAmount, PurFmt(l.RequestedDate) RequestedDate, PurFmt(l.PaymentRequestDate) PaymentRequestDate, l.NoOfInstallments,
     l.EmpRemarks, l.ReportingMgrRemarks, l.ReportToMgrStatus, l.WorkFlowLevelId MOID, e.JoiningCostCenter CCCode
   FROM LongTermAdvance l LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = l.Employeeid
   WHERE l.ReportToMgrStatus = CAST(WorkFlowRoleLevel(l.WorkFlowLevelId, Roleid) - 1 AS CHAR)
@@ -817,7 +817,7 @@ BEGIN
       AND HRPayRollType(p_Type, m.EmployeeId, m.JoiningCostCenter, m.CategoryId);
   SELECT ROW_NUMBER() OVER (ORDER BY p.EmployeeId) Rowno, p.EmployeeId EmpRefno, CONCAT_WS(' ', e.FirstName, e.LastName) EmpName,
     e.JoiningCostCenter CCCode, c.CategoryName Category, p.Gross, p.TotalDeduction, p.NetAmount, p.PayableDays,
-    CAST(p.TransactionRefno AS CHAR) TransactionRefNo, HRDateText(p.PayRollFortheDate) PayRollFortheDate
+    CAST(p.TransactionRefno AS CHAR) TransactionRefNo, PurFmt(p.PayRollFortheDate) PayRollFortheDate
   FROM HRPayRollRows p JOIN EmpolyeeInfo e ON e.EmpRefNo = p.EmployeeId LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
   ORDER BY p.EmployeeId;
   SELECT ROW_NUMBER() OVER (ORDER BY p.EmployeeId) Rowno, p.EmployeeId, p.EmployeeId EmpRefno, e.JoiningCostCenter, cc.CC_Name CCName,
@@ -826,7 +826,7 @@ BEGIN
     CAST(p.TotalDeduction AS CHAR) originalTotalDeduction, CAST(p.NetAmount AS CHAR) originalNetAmount,
     IF(p.NetAmount > 0, 'Positive', 'Negative') AmountStatus, CAST(p.TransactionRefno AS CHAR) TransactionRefNo,
     CAST(p.NoofPresentDays AS CHAR) NoofPresentDays, CAST(p.NoofPLDays AS CHAR) NoofPLDays, CAST(p.TotalSalaryDays AS CHAR) TotalSalaryDays,
-    CAST(p.NoofSundays AS CHAR) NoofSundays, HRDateText(p.PayRollFortheDate) PayRollFortheDate, e.FirstName,
+    CAST(p.NoofSundays AS CHAR) NoofSundays, PurFmt(p.PayRollFortheDate) PayRollFortheDate, e.FirstName,
     CONCAT_WS(' ', e.FirstName, e.LastName) EmpName,
     (SELECT MAX(r.DCA) FROM HRSalaryRules r WHERE r.CategoryId = e.CategoryId AND r.Status = 'Approved') DCA,
     (SELECT MAX(r.SubDCA) FROM HRSalaryRules r WHERE r.CategoryId = e.CategoryId AND r.Status = 'Approved') SubDCA
@@ -990,7 +990,7 @@ BEGIN
   SELECT e.EmpRefNo EmployeeCode, CONCAT_WS(' ', e.FirstName, e.MiddleName, e.LastName) Name, IFNULL(g.DesignationName, CAST(e.DesignationId AS CHAR)) Designation,
     e.BankName Bankname, d.DepartmentName Department, e.BankAccountNo ACNO, m.JoiningCostCenter CCCode, e.UANNo PF,
     c.CC_Name Location, e.UANNo UAN, CAST(m.TotalSalaryDays AS CHAR) TotalDays, e.UANNo ESI, CAST(m.PayableDays AS CHAR) PayableDays,
-    CAST(m.TotalSalaryDays - m.PayableDays AS CHAR) LOP, HRDateText(e.DOB) EmpDOB
+    CAST(m.TotalSalaryDays - m.PayableDays AS CHAR) LOP, PurFmt(e.DOB) EmpDOB
   FROM EmployeeMonthlySalary m JOIN EmpolyeeInfo e ON e.EmpRefNo = m.EmployeeId
   LEFT JOIN Departments d ON d.DepartmentId = e.DepartmentId LEFT JOIN Cost_Center c ON c.CC_Code = m.JoiningCostCenter
   LEFT JOIN Designations g ON g.DesignationId = e.DesignationId
@@ -1035,7 +1035,7 @@ END //
 CREATE PROCEDURE spGetCMSReportData(IN Month VARCHAR(20), IN Year VARCHAR(10))
 BEGIN
   SELECT IFNULL(m.Number, '') DebitAcNo, e.BankAccountNo BeneficiaryAcNo, CONCAT_WS(' ', e.FirstName, e.LastName) BeneficiaryName,
-    CAST(m.NetAmount AS CHAR) Amount, IFNULL(m.ModeofPay, 'NEFT') PaymentMode, HRDateText(IFNULL(m.TransactionDate, m.PayRollFortheDate)) Date,
+    CAST(m.NetAmount AS CHAR) Amount, IFNULL(m.ModeofPay, 'NEFT') PaymentMode, PurFmt(IFNULL(m.TransactionDate, m.PayRollFortheDate)) Date,
     e.IFSCCode IFSC, m.JoiningCostCenter PayableLocation, m.JoiningCostCenter PrintLocation, e.Mobileno BeneficiaryMobile,
     e.MailId BeneficiaryEmail, e.PresentAddress BeneficiaryAddress1, e.PermanentAddress BeneficiaryAddress2, '' BeneficiaryAddress3,
     '' BeneficiaryAddress4, e.EmpRefNo Additionaldetails1, CAST(m.TransactionRefno AS CHAR) Additionaldetails2, '' Additionaldetails3,
