@@ -266,5 +266,17 @@ namespace EltaLin.Tests
             Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
             Assert.Contains("Input Invalid", missing.Content.ReadAsStringAsync().Result);
         }
+
+        [Fact]
+        public void PerformingCostCentreShowsTheProjectManagerAssignedToIt()
+        {
+            var (code, id) = ApprovedCostCentre();
+            Api.Post(A + "SaveNewUserRole", new { RoleName = "Project Manager", ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Insert" });
+            var roleId = (int)Api.Get(A + "GetAllUserRoles")["Data"].Single(r => (string)r["RoleCode"] == "Project Manager")["RoleID"];
+            var user = Api.Unique("pm");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveNewUser", new { Username = user, Password = "pw-1", Firstname = "Priya", Lastname = "M", Createdby = Api.Admin, Action = "Insert" })));
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveEmpRoleAssign", new { Username = user, RoleId = roleId, Createdby = Api.Admin, Action = "Insert", CCCode = code })));
+            Assert.Equal("M Priya", (string)Api.Get(A + "GetCCDetailsForGridbyId?CCid=" + id)["Data"]["ProjectMgr"]);
+        }
     }
 }
