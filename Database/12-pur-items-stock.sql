@@ -355,16 +355,16 @@ CREATE PROCEDURE spGetViewItemCategoryDetails()
 SELECT c.CategoryCode Categoryid, CONCAT(c.CategoryCode, ' - ', c.CategoryName) CategoryValue FROM ItemCategory c ORDER BY c.CategoryCode //
 
 CREATE PROCEDURE spGetIndentCategoryDetails(IN CType VARCHAR(50))
-SELECT c.CategoryCode Categoryid, c.CategoryName CategoryValue FROM ItemCategory c ORDER BY c.CategoryCode //
+CALL spGetItemCategoryDetails() //
 
 CREATE PROCEDURE spGetIndentCategoryDetailsIT()
-SELECT c.CategoryCode Categoryid, c.CategoryName CategoryValue FROM ItemCategory c ORDER BY c.CategoryCode //
+CALL spGetItemCategoryDetails() //
 
 CREATE PROCEDURE spGetIssueCategoryDetails()
-SELECT c.CategoryCode Categoryid, c.CategoryName CategoryValue FROM ItemCategory c ORDER BY c.CategoryCode //
+CALL spGetItemCategoryDetails() //
 
 CREATE PROCEDURE spGetItemCategoryDetailsstock()
-SELECT c.CategoryCode Categoryid, c.CategoryName CategoryValue FROM ItemCategory c ORDER BY c.CategoryCode //
+CALL spGetItemCategoryDetails() //
 
 CREATE PROCEDURE spGetMajorCategoryDetails()
 SELECT m.MajorGroupCode Majorgroupval, CONCAT(m.CategoryCode, ' / ', m.MajorGroupName) Majorgrouptext FROM MajorGroup m ORDER BY m.CategoryCode, m.MajorGroupCode //
@@ -601,23 +601,29 @@ BEGIN
   END WHILE;
 END //
 
+-- A new indent of a cost centre from its list of items waiting (IndentType p_Type).
+CREATE PROCEDURE spPurNewIndent(IN p_Ids LONGTEXT, IN p_Qtys LONGTEXT, IN p_Amts LONGTEXT, IN p_Issued LONGTEXT, IN p_Purchased LONGTEXT,
+  IN p_TotalAmt VARCHAR(50), IN p_Date VARCHAR(50), IN p_Remarks VARCHAR(1000), IN p_CC VARCHAR(50), IN p_Type VARCHAR(30), IN p_By VARCHAR(100),
+  IN p_Role VARCHAR(20), OUT p_Status VARCHAR(100), OUT p_No VARCHAR(100))
+BEGIN
+  DECLARE v_no VARCHAR(100);
+  IF ListCount(p_Ids) = 0 OR ListCount(p_Ids) <> (SELECT COUNT(*) FROM IndentList l
+       WHERE l.IndentNo IS NULL AND l.CCCode = p_CC AND FIND_IN_SET(l.IndentListId, REPLACE(p_Ids, ' ', ''))) THEN
+    SET p_Status = 'No items to indent';
+  ELSE
+    INSERT INTO Indents (CCCode, Date, Amount, Remarks, IndentType, Createdby) VALUES (p_CC, fnPurDate(p_Date), NULLIF(p_TotalAmt, ''), p_Remarks, p_Type, p_By);
+    SET v_no = CONCAT(p_CC, '/IND/', LPAD(LAST_INSERT_ID(), 4, '0'));
+    UPDATE Indents n SET n.IndentNo = v_no WHERE n.IndentId = LAST_INSERT_ID();
+    CALL spPurIndentLines(v_no, p_Ids, p_Qtys, p_Amts, p_Issued, p_Purchased);
+    INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Indent', v_no, p_Remarks, 'Raised', p_Role, p_By);
+    SET p_Status = 'Submited', p_No = v_no;
+  END IF;
+END //
+
 CREATE PROCEDURE spSaveIndent(IN IndentListids LONGTEXT, IN Qtys LONGTEXT, IN Amts LONGTEXT, IN TotalAmt VARCHAR(50), IN Date VARCHAR(50),
   IN Remarks VARCHAR(1000), IN CCCode VARCHAR(50), IN Createdby VARCHAR(100), IN Roleid VARCHAR(20),
   OUT AddIndentStatus VARCHAR(100), OUT AddIndentNo VARCHAR(100))
-BEGIN
-  DECLARE v_no VARCHAR(100);
-  IF ListCount(IndentListids) = 0 OR ListCount(IndentListids) <> (SELECT COUNT(*) FROM IndentList l
-       WHERE l.IndentNo IS NULL AND l.CCCode = CCCode AND FIND_IN_SET(l.IndentListId, REPLACE(IndentListids, ' ', ''))) THEN
-    SET AddIndentStatus = 'No items to indent';
-  ELSE
-    INSERT INTO Indents (CCCode, Date, Amount, Remarks, IndentType, Createdby) VALUES (CCCode, fnPurDate(Date), NULLIF(TotalAmt, ''), Remarks, 'Normal', Createdby);
-    SET v_no = CONCAT(CCCode, '/IND/', LPAD(LAST_INSERT_ID(), 4, '0'));
-    UPDATE Indents n SET n.IndentNo = v_no WHERE n.IndentId = LAST_INSERT_ID();
-    CALL spPurIndentLines(v_no, IndentListids, Qtys, Amts, NULL, NULL);
-    INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Indent', v_no, Remarks, 'Raised', Roleid, Createdby);
-    SET AddIndentStatus = 'Submited', AddIndentNo = v_no;
-  END IF;
-END //
+CALL spPurNewIndent(IndentListids, Qtys, Amts, NULL, NULL, TotalAmt, Date, Remarks, CCCode, 'Normal', Createdby, Roleid, AddIndentStatus, AddIndentNo) //
 
 -- An indent of a central store keeper: quantities issued from stock, to be transferred from other
 -- cost centres (TItemCodes/TCCCodes/TQtys) and to be purchased.
@@ -625,20 +631,8 @@ CREATE PROCEDURE spSaveCSKIndent(IN IndentListids LONGTEXT, IN IssuedQtys LONGTE
   IN TotalAmt VARCHAR(50), IN SumIssuedQty VARCHAR(50), IN CCCode VARCHAR(50), IN TItemCodes LONGTEXT, IN TCCCodes LONGTEXT, IN TQtys LONGTEXT,
   IN Date VARCHAR(50), IN Remarks VARCHAR(1000), IN Createdby VARCHAR(100), IN Roleid VARCHAR(20),
   OUT AddIndentStatus VARCHAR(100), OUT AddIndentNo VARCHAR(100))
-BEGIN
-  DECLARE v_no VARCHAR(100);
-  IF ListCount(IndentListids) = 0 OR ListCount(IndentListids) <> (SELECT COUNT(*) FROM IndentList l
-       WHERE l.IndentNo IS NULL AND l.CCCode = CCCode AND FIND_IN_SET(l.IndentListId, REPLACE(IndentListids, ' ', ''))) THEN
-    SET AddIndentStatus = 'No items to indent';
-  ELSE
-    INSERT INTO Indents (CCCode, Date, Amount, Remarks, IndentType, Createdby) VALUES (CCCode, fnPurDate(Date), NULLIF(TotalAmt, ''), Remarks, 'CSK', Createdby);
-    SET v_no = CONCAT(CCCode, '/IND/', LPAD(LAST_INSERT_ID(), 4, '0'));
-    UPDATE Indents n SET n.IndentNo = v_no WHERE n.IndentId = LAST_INSERT_ID();
-    CALL spPurIndentLines(v_no, IndentListids, TotalQtys, Amts, IssuedQtys, PurchasedQtys);
-    INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Indent', v_no, Remarks, 'Raised', Roleid, Createdby);
-    SET AddIndentStatus = 'Submited', AddIndentNo = v_no;
-  END IF;
-END //
+CALL spPurNewIndent(IndentListids, TotalQtys, Amts, IssuedQtys, PurchasedQtys, TotalAmt, Date, Remarks, CCCode, 'CSK', Createdby, Roleid,
+  AddIndentStatus, AddIndentNo) //
 
 -- The role's level and the last level of a master operation's workflow.
 CREATE PROCEDURE spGetIndentLevels(IN MOID VARCHAR(20), IN Roleid VARCHAR(20))
@@ -784,10 +778,8 @@ CREATE PROCEDURE spGetCSKCCs(IN uid VARCHAR(20), IN Roleid VARCHAR(20))
 SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c
 WHERE c.Status = 'Approved' AND (Roleid = '1' OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = uid)) ORDER BY c.CC_Code //
 
--- The approved cost centres of a user (every one for the administrator role).
 CREATE PROCEDURE spGetCCs(IN userId VARCHAR(20), IN roleid VARCHAR(20))
-SELECT c.CC_Code CCID, CONCAT(c.CC_Code, ' , ', c.CC_Name) CCVAL FROM Cost_Center c
-WHERE c.Status = 'Approved' AND (roleid = '1' OR c.CC_Code IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = userId)) ORDER BY c.CC_Code //
+CALL spGetCSKCCs(userId, roleid) //
 
 -- Items in stock at a cost centre (Cctype) of a category, whose code or name holds the text typed.
 CREATE PROCEDURE spGetAutoCompleteItemsTransfer(IN Prefix VARCHAR(200), IN Type VARCHAR(50), IN Category VARCHAR(20), IN Cctype VARCHAR(50))
