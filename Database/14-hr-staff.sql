@@ -568,27 +568,27 @@ BEGIN
   END IF;
 END //
 
--- The transfers waiting for the role's level (RoleID), or one transfer (Lvid).
-CREATE PROCEDURE spVerifyEmployeeTransferGrid(IN RoleID INT, IN Lvid INT)
+-- The transfers waiting for the role's level (p_All: all transfers), or one transfer (p_Lvid).
+CREATE PROCEDURE HRTransferRows(IN p_Role INT, IN p_Lvid INT, IN p_All BOOLEAN)
 BEGIN
   SELECT CAST(t.TransferId AS CHAR) lid, t.EmployeeId, t.EmployeeId EmpRefNo, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
     e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, PurFmt(t.RelievingDate) RelievingDate, PurFmt(t.JoiningDate) JoiningDate,
     t.Remarks, t.Status, CAST(t.WorkFlowLevelId AS CHAR) MOID, t.ApprovalRemarks ReturnNotes, t.CreatedBy Createdby
   FROM EmployeeTransfers t LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = t.EmployeeId
-  WHERE (IFNULL(Lvid, 0) <> 0 AND t.TransferId = Lvid)
-     OR (IFNULL(Lvid, 0) = 0 AND t.Status = CAST(WorkFlowRoleLevel(t.WorkFlowLevelId, RoleID) - 1 AS CHAR))
+  WHERE IF(IFNULL(p_Lvid, 0) <> 0, t.TransferId = p_Lvid, p_All OR t.Status = CAST(WorkFlowRoleLevel(t.WorkFlowLevelId, p_Role) - 1 AS CHAR))
   ORDER BY t.TransferId DESC;
+END //
+
+-- The transfers waiting for the role's level (RoleID), or one transfer (Lvid).
+CREATE PROCEDURE spVerifyEmployeeTransferGrid(IN RoleID INT, IN Lvid INT)
+BEGIN
+  CALL HRTransferRows(RoleID, Lvid, 0);
 END //
 
 -- The transfers report: all transfers (Lvid empty or 0), or one.
 CREATE PROCEDURE spVerifyEmployeeTransferReport(IN Lvid INT)
 BEGIN
-  SELECT CAST(t.TransferId AS CHAR) lid, t.EmployeeId, t.EmployeeId EmpRefNo, CONCAT_WS(' ', e.FirstName, e.LastName) EmployeeName,
-    e.FirstName, t.RelievingCC FromCC, t.JoiningCC ToCC, PurFmt(t.RelievingDate) RelievingDate, PurFmt(t.JoiningDate) JoiningDate,
-    t.Remarks, t.Status, CAST(t.WorkFlowLevelId AS CHAR) MOID, t.ApprovalRemarks ReturnNotes, t.CreatedBy Createdby
-  FROM EmployeeTransfers t LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = t.EmployeeId
-  WHERE IFNULL(Lvid, 0) = 0 OR t.TransferId = Lvid
-  ORDER BY t.TransferId DESC;
+  CALL HRTransferRows(NULL, Lvid, 1);
 END //
 
 -- The role's action on a transfer at its level; when approved, the employee joins the new cost centre.
@@ -629,6 +629,10 @@ BEGIN
   JOIN Cost_Center c ON c.State_Id = s.StateId AND c.Status = 'Approved' ORDER BY s.StateName;
 END //
 
+-- Whether a state is in a comma list of states (an empty list or state 0: every state).
+CREATE FUNCTION HRStateIn(p_State INT, p_States VARCHAR(1000)) RETURNS BOOLEAN DETERMINISTIC
+RETURN ListCount(p_States) = 0 OR p_State = 0 OR FIND_IN_SET(p_State, REPLACE(p_States, ' ', '')) //
+
 -- Holidays: 'Add' (one row per state of the comma list; none or 0: all states), 'Delete' (by name).
 CREATE PROCEDURE spInsertHolidays(IN Holidayname VARCHAR(100), IN Holidaydate VARCHAR(50), IN HolidayType VARCHAR(50),
   IN States VARCHAR(1000), IN Createdby VARCHAR(100), IN Action VARCHAR(50), OUT AddHolidayRule VARCHAR(500))
@@ -640,17 +644,12 @@ BEGIN
     SET AddHolidayRule = IF(ROW_COUNT() > 0, 'Deleted', 'Not Found');
   ELSEIF IFNULL(TRIM(Holidayname), '') = '' OR v_Date IS NULL THEN
     SET AddHolidayRule = 'Holiday Name And Date Required';
-  ELSEIF EXISTS (SELECT 1 FROM Holidays h WHERE h.HolidayName = Holidayname OR (h.HolidayDate = v_Date
-                 AND (ListCount(States) = 0 OR h.StateId = 0 OR FIND_IN_SET(h.StateId, REPLACE(States, ' ', ''))))) THEN
+  ELSEIF EXISTS (SELECT 1 FROM Holidays h WHERE h.HolidayName = Holidayname OR (h.HolidayDate = v_Date AND HRStateIn(h.StateId, States))) THEN
     SET AddHolidayRule = 'Exist';
-  ELSEIF ListCount(States) = 0 OR States = '0' THEN
-    INSERT INTO Holidays (HolidayName, HolidayDate, HolidayType, StateId, [Year], CreatedBy)
-    VALUES (Holidayname, v_Date, HolidayType, 0, YEAR(v_Date), Createdby);
-    SET AddHolidayRule = 'Submited';
   ELSE
-    WHILE i <= ListCount(States) DO
+    WHILE i <= GREATEST(ListCount(States), 1) DO
       INSERT INTO Holidays (HolidayName, HolidayDate, HolidayType, StateId, [Year], CreatedBy)
-      VALUES (Holidayname, v_Date, HolidayType, ListItem(States, i), YEAR(v_Date), Createdby);
+      VALUES (Holidayname, v_Date, HolidayType, IF(ListCount(States) = 0, 0, ListItem(States, i)), YEAR(v_Date), Createdby);
       SET i = i + 1;
     END WHILE;
     SET AddHolidayRule = 'Submited';
@@ -682,17 +681,13 @@ BEGIN
     UPDATE HRELPaidLeaveRules r SET r.Status = 'Inactive' WHERE r.Status = 'Approved' AND r.LeaveTypeId <> 7;
   END IF;
   IF EXISTS (SELECT 1 FROM HRELPaidLeaveRules r WHERE r.Status = 'Approved' AND r.LeaveTypeId = Leavetypeid
-             AND r.EmpCategoryId = IFNULL(CategoryId, 0)
-             AND (ListCount(States) = 0 OR r.StateId = 0 OR FIND_IN_SET(r.StateId, REPLACE(States, ' ', '')))) THEN
+             AND r.EmpCategoryId = IFNULL(CategoryId, 0) AND HRStateIn(r.StateId, States)) THEN
     SET AddLeaveRule = 'Exist';
-  ELSEIF ListCount(States) = 0 OR States = '0' THEN
-    INSERT INTO HRELPaidLeaveRules (LeaveTypeId, EffectiveDate, CarryFwdToNextYear, EmpCategoryId, StateId, NoOfLeaves, Creditedby, NofleavesForCredited, CreatedBy)
-    VALUES (Leavetypeid, HRDate(Effectivedate), CarryFwdToNextYear, IFNULL(CategoryId, 0), 0, IFNULL(Nofleaves, 0), Creditedby, NofleavesForCredited, Createdby);
-    SET AddLeaveRule = 'Submited';
   ELSE
-    WHILE i <= ListCount(States) DO
+    WHILE i <= GREATEST(ListCount(States), 1) DO
       INSERT INTO HRELPaidLeaveRules (LeaveTypeId, EffectiveDate, CarryFwdToNextYear, EmpCategoryId, StateId, NoOfLeaves, Creditedby, NofleavesForCredited, CreatedBy)
-      VALUES (Leavetypeid, HRDate(Effectivedate), CarryFwdToNextYear, IFNULL(CategoryId, 0), ListItem(States, i), IFNULL(Nofleaves, 0), Creditedby, NofleavesForCredited, Createdby);
+      VALUES (Leavetypeid, HRDate(Effectivedate), CarryFwdToNextYear, IFNULL(CategoryId, 0), IF(ListCount(States) = 0, 0, ListItem(States, i)),
+              IFNULL(Nofleaves, 0), Creditedby, NofleavesForCredited, Createdby);
       SET i = i + 1;
     END WHILE;
     SET AddLeaveRule = 'Submited';
@@ -709,8 +704,7 @@ END //
 CREATE PROCEDURE spCheckOTherleaves(IN LeaveTypeId INT, IN CategoryId INT, IN States VARCHAR(1000))
 BEGIN
   SELECT 'Exist' FROM HRELPaidLeaveRules r
-  WHERE r.Status = 'Approved' AND r.LeaveTypeId = LeaveTypeId AND r.EmpCategoryId = IFNULL(CategoryId, 0)
-    AND (ListCount(States) = 0 OR r.StateId = 0 OR FIND_IN_SET(r.StateId, REPLACE(States, ' ', '')))
+  WHERE r.Status = 'Approved' AND r.LeaveTypeId = LeaveTypeId AND r.EmpCategoryId = IFNULL(CategoryId, 0) AND HRStateIn(r.StateId, States)
   LIMIT 1;
 END //
 

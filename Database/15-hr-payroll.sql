@@ -390,8 +390,7 @@ BEGIN
   DECLARE s INT DEFAULT 1;
   DECLARE h INT;
   DECLARE v_State INT;
-  IF EXISTS (SELECT 1 FROM HRSalaryRules r WHERE r.Status = 'Approved' AND r.CategoryId = Categoryid
-             AND (ListCount(States) = 0 OR r.StateId = 0 OR FIND_IN_SET(r.StateId, REPLACE(States, ' ', '')))) THEN
+  IF EXISTS (SELECT 1 FROM HRSalaryRules r WHERE r.Status = 'Approved' AND r.CategoryId = Categoryid AND HRStateIn(r.StateId, States)) THEN
     SET AddRuleStatus = 'Exist';
   ELSE
     WHILE s <= GREATEST(ListCount(States), 1) DO
@@ -618,9 +617,8 @@ BEGIN
     WHERE c.Status = 'Approved' AND c.ConfigValue REGEXP '^[0-9]+$' ORDER BY c.ConfigId DESC LIMIT 1);
   DECLARE v_Date DATE DEFAULT IF(v_Day IS NULL, NULL,
     DATE_FORMAT(CURDATE(), '%Y-%m-01') + INTERVAL (LEAST(v_Day, DAY(LAST_DAY(CURDATE()))) - 1) DAY);
-  SELECT IF(v_Day IS NULL, 'NotExist', 'Exist') RuleDateStatus,
-    IF(EXISTS (SELECT 1 FROM EmployeeMonthlySalary m WHERE m.PayRollFortheDate = v_Date), 'Exist', 'NotExist') RuleMonthStatus,
-    IF(EXISTS (SELECT 1 FROM EmployeeMonthlySalary m WHERE m.PayRollFortheDate = v_Date), 'Exist', 'NotExist') PayRoleExistStatus,
+  DECLARE v_Made VARCHAR(10) DEFAULT IF(EXISTS (SELECT 1 FROM EmployeeMonthlySalary m WHERE m.PayRollFortheDate = v_Date), 'Exist', 'NotExist');
+  SELECT IF(v_Day IS NULL, 'NotExist', 'Exist') RuleDateStatus, v_Made RuleMonthStatus, v_Made PayRoleExistStatus,
     PurFmt(v_Date) PayRoleDate,
     IF(EXISTS (SELECT 1 FROM HRPfAndEsiRule r WHERE r.Status = 'Approved'), 'Exist', 'NotExist') PFStatus,
     IF(EXISTS (SELECT 1 FROM HRPfAndEsiRule r WHERE r.Status = 'Approved' AND r.ESIPercentage > 0), 'Exist', 'NotExist') ESIStatus;
@@ -1004,12 +1002,10 @@ BEGIN
   DECLARE v_Emp VARCHAR(50) DEFAULT HREmployee(EmpId);
   DECLARE v_End DATE DEFAULT (SELECT MAX(m.PayRollFortheDate) FROM EmployeeMonthlySalary m
     WHERE m.EmployeeId = v_Emp AND HRInMonth(m.PayRollFortheDate, Month, Year));
-  SELECT t.LeaveType, CAST(HRLeaveAllowed(v_Emp, t.LeaveTypeid) AS CHAR) OpeningBalance,
-    CAST(IFNULL((SELECT SUM(l.NoofDays) FROM LeaveDetails l WHERE l.Employeeid = v_Emp AND l.LeaveTypeid = t.LeaveTypeid
-      AND l.Status = 'Approved' AND YEAR(l.FromDate) = YEAR(v_End) AND l.FromDate <= LAST_DAY(v_End)), 0) AS CHAR) AvailedLeave,
-    CAST(HRLeaveAllowed(v_Emp, t.LeaveTypeid) - IFNULL((SELECT SUM(l.NoofDays) FROM LeaveDetails l WHERE l.Employeeid = v_Emp
-      AND l.LeaveTypeid = t.LeaveTypeid AND l.Status = 'Approved' AND YEAR(l.FromDate) = YEAR(v_End) AND l.FromDate <= LAST_DAY(v_End)), 0) AS CHAR) ClosingBalance
-  FROM LeaveTypeMaster t WHERE v_End IS NOT NULL AND HRLeaveAllowed(v_Emp, t.LeaveTypeid) > 0;
+  SELECT x.LeaveType, CAST(x.Allowed AS CHAR) OpeningBalance, CAST(x.Availed AS CHAR) AvailedLeave, CAST(x.Allowed - x.Availed AS CHAR) ClosingBalance
+  FROM (SELECT t.LeaveType, HRLeaveAllowed(v_Emp, t.LeaveTypeid) Allowed, IFNULL((SELECT SUM(l.NoofDays) FROM LeaveDetails l WHERE l.Employeeid = v_Emp
+          AND l.LeaveTypeid = t.LeaveTypeid AND l.Status = 'Approved' AND YEAR(l.FromDate) = YEAR(v_End) AND l.FromDate <= LAST_DAY(v_End)), 0) Availed
+        FROM LeaveTypeMaster t WHERE v_End IS NOT NULL) x WHERE x.Allowed > 0;
 END //
 
 -- The earnings and the deductions of the employee's approved payroll of the month.
