@@ -421,25 +421,31 @@ BEGIN
   SET UpdatebankAccStatus = IF(ROW_COUNT() = 0, 'Failed', 'Submitted');
 END //
 
+-- Notify: the closing (master operation p_Moid) of p_For if p_Open; other actions move that notice through its workflow.
+CREATE PROCEDURE BLCloseNotify(IN p_For VARCHAR(50), IN p_Moid INT, IN p_Open BOOLEAN, IN p_Action VARCHAR(50), IN p_Date DATETIME,
+  IN p_By VARCHAR(100), IN p_Role INT, IN p_Remarks VARCHAR(500), OUT p_Result VARCHAR(100))
+BEGIN
+  IF p_Action = 'Notify' OR p_Action = 'Add' THEN
+    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = p_For AND c.WorkFlowLevelId = p_Moid AND c.Status <> 'Rejected') OR NOT p_Open THEN
+      SET p_Result = 'Failed';
+    ELSE
+      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (p_For, p_Moid, p_Date, p_Remarks, p_By);
+      SET p_Result = 'Notified';
+    END IF;
+  ELSE
+    UPDATE ClosingDetails c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelId, p_Role, p_Action), c.Remarks = IFNULL(p_Remarks, c.Remarks)
+    WHERE c.ClosingFor = p_For AND c.WorkFlowLevelId = p_Moid AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelId, p_Role) - 1 AS CHAR);
+    SET p_Result = IF(ROW_COUNT() = 0, 'Failed', 'Notified');
+  END IF;
+END //
+
 -- Notify: the closing of an approved open account, awaiting approval; other actions move that
 -- notice through the workflow of 'CloseBankAccount'.
 CREATE PROCEDURE spBankCloseNotifications(IN Bankid INT, IN Action VARCHAR(50), IN ClosingDate DATETIME, IN Createdby VARCHAR(100),
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  IF Action = 'Notify' OR Action = 'Add' THEN
-    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200 AND c.Status <> 'Rejected')
-       OR NOT EXISTS (SELECT 1 FROM BankDetails b WHERE b.BankId = Bankid AND b.Status = 'Approved' AND b.BankStatus = 'Open') THEN
-      SET Notificationsuccess = 'Failed';
-    ELSE
-      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Bankid, 200, ClosingDate, Remarks, Createdby);
-      SET Notificationsuccess = 'Notified';
-    END IF;
-  ELSE
-    UPDATE ClosingDetails c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelId, RoleId, Action), c.Remarks = IFNULL(Remarks, c.Remarks)
-    WHERE c.ClosingFor = CAST(Bankid AS CHAR) AND c.WorkFlowLevelId = 200
-      AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelId, RoleId) - 1 AS CHAR);
-    SET Notificationsuccess = IF(ROW_COUNT() = 0, 'Failed', 'Notified');
-  END IF;
+  CALL BLCloseNotify(Bankid, 200, EXISTS (SELECT 1 FROM BankDetails b WHERE b.BankId = Bankid AND b.Status = 'Approved' AND b.BankStatus = 'Open'),
+    Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
 END //
 
 CREATE PROCEDURE spGetAllBankDetails()
@@ -598,6 +604,11 @@ BEGIN
   CALL BLActOnTransaction('Ref', Refno, RoleId, Action, AprovalRemarks, Createdby, BankDepositresult);
 END //
 
+-- Whether a record (its Status and master operation) awaits the action of the role.
+CREATE FUNCTION BLAwaitsRole(p_Status VARCHAR(20), p_Role VARCHAR(20), p_Moid INT) RETURNS BOOLEAN READS SQL DATA
+RETURN p_Status NOT IN ('Approved', 'Rejected')
+  AND p_Status IN (SELECT w.LevelOfApproval - 1 FROM WorkFlowLevels w WHERE w.UserRoleID = p_Role AND w.MasterOperationID = p_Moid) //
+
 -- The transfers awaiting the role's action.
 CREATE PROCEDURE spGetAllbanktobanktransferDetailsGrid(IN RoleId VARCHAR(20))
 BEGIN
@@ -606,8 +617,7 @@ BEGIN
     f.TransactionStatus AS Approvalstatus, f.WorkFlowLevelId AS MOID
   FROM BankTransactions f JOIN BankTransactions t ON t.TransactionRefNo = f.TransactionRefNo AND t.Credit IS NOT NULL
   JOIN BankDetails bf ON bf.BankId = f.BankID JOIN BankDetails bt ON bt.BankId = t.BankID
-  WHERE f.TypeOfTransactionId = 16 AND f.Debit IS NOT NULL AND f.TransactionStatus NOT IN ('Approved', 'Rejected')
-    AND f.TransactionStatus IN (SELECT w.LevelOfApproval - 1 FROM WorkFlowLevels w WHERE w.UserRoleID = RoleId AND w.MasterOperationID = f.WorkFlowLevelId);
+  WHERE f.TypeOfTransactionId = 16 AND f.Debit IS NOT NULL AND BLAwaitsRole(f.TransactionStatus, RoleId, f.WorkFlowLevelId);
 END //
 
 -- One transfer by its reference (as BankTransferDetails and as BankTransfer).
@@ -795,8 +805,7 @@ BEGIN
     IF(d.BankId IS NULL, 'CostCenter', 'Bank') AS Category, IFNULL(b.BankName, d.CCCode) AS Name, d.CreatedBy AS Createdby
   FROM CentralDayBook d LEFT JOIN BankDetails b ON CAST(b.BankId AS CHAR) = d.BankId
   WHERE (IFNULL(Rowid, '') <> '' AND d.Rowid = Rowid)
-     OR (IFNULL(Rowid, '') = '' AND d.Status NOT IN ('Approved', 'Rejected')
-         AND d.Status IN (SELECT w.LevelOfApproval - 1 FROM WorkFlowLevels w WHERE w.UserRoleID = RoleId AND w.MasterOperationID = d.WorkFlowLevelId));
+     OR (IFNULL(Rowid, '') = '' AND BLAwaitsRole(d.Status, RoleId, d.WorkFlowLevelId));
 END //
 
 -- Central cash not yet handed to cost centres, all cost centres' cash, and cash awaiting approval.
@@ -865,30 +874,43 @@ END //
 
 -- Journal vouchers ----------------------------------------------------------------------------
 
+-- The debits of a voucher's ledger lines (comma lists), NULL when they do not equal its credits.
+CREATE FUNCTION BLJVDebits(p_Ledgers LONGTEXT, p_Trantypes LONGTEXT, p_Ledamounts LONGTEXT) RETURNS DECIMAL(18,2) DETERMINISTIC
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE dr DECIMAL(18,2) DEFAULT 0;
+  DECLARE cr DECIMAL(18,2) DEFAULT 0;
+  WHILE i <= ListCount(p_Ledgers) DO
+    IF ListItem(p_Trantypes, i) LIKE 'D%' THEN SET dr = dr + ListItem(p_Ledamounts, i); ELSE SET cr = cr + ListItem(p_Ledamounts, i); END IF;
+    SET i = i + 1;
+  END WHILE;
+  RETURN IF(ListCount(p_Ledgers) < 2 OR ListCount(p_Ledgers) <> ListCount(p_Trantypes) OR ListCount(p_Ledgers) <> ListCount(p_Ledamounts) OR dr <> cr, NULL, dr);
+END //
+
+-- A voucher's ledger lines (comma lists) under its reference.
+CREATE PROCEDURE BLJVAddLines(IN p_Ref VARCHAR(50), IN p_Ledgers LONGTEXT, IN p_Trantypes LONGTEXT, IN p_Ledamounts LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  WHILE i <= ListCount(p_Ledgers) DO
+    INSERT INTO JVTransactionDetails (TransactionRefno, LedgerId, TransactionType, Amount)
+    VALUES (p_Ref, ListItem(p_Ledgers, i), ListItem(p_Trantypes, i), ListItem(p_Ledamounts, i));
+    SET i = i + 1;
+  END WHILE;
+END //
+
 -- A voucher of ledger lines (comma lists Ledgers, Trantypes, Ledamounts) whose debits equal its
 -- credits; refused ('Not Balanced') otherwise.
 CREATE PROCEDURE spJVCreation(IN JVDate DATETIME, IN Description VARCHAR(500), IN Amount DECIMAL(18,2), IN Createdby VARCHAR(100),
   IN Ledgers LONGTEXT, IN Trantypes LONGTEXT, IN Ledamounts LONGTEXT, IN RoleId INT, OUT JournalCreationSucess VARCHAR(500))
 BEGIN
   DECLARE ref VARCHAR(50);
-  DECLARE i INT DEFAULT 1;
-  DECLARE dr DECIMAL(18,2) DEFAULT 0;
-  DECLARE cr DECIMAL(18,2) DEFAULT 0;
-  WHILE i <= ListCount(Ledgers) DO
-    IF ListItem(Trantypes, i) LIKE 'D%' THEN SET dr = dr + ListItem(Ledamounts, i); ELSE SET cr = cr + ListItem(Ledamounts, i); END IF;
-    SET i = i + 1;
-  END WHILE;
-  IF ListCount(Ledgers) < 2 OR ListCount(Ledgers) <> ListCount(Trantypes) OR ListCount(Ledgers) <> ListCount(Ledamounts) OR dr <> cr THEN
+  DECLARE dr DECIMAL(18,2) DEFAULT BLJVDebits(Ledgers, Trantypes, Ledamounts);
+  IF dr IS NULL THEN
     SET JournalCreationSucess = 'Not Balanced';
   ELSE
     SET ref = CONCAT('JV-', (SELECT IFNULL(MAX(j.JVId), 0) + 1 FROM JVDetails j));
     INSERT INTO JVDetails (TransactionRefno, JVCreationDate, Description, Amount, CreatedBy) VALUES (ref, JVDate, Description, IFNULL(Amount, dr), Createdby);
-    SET i = 1;
-    WHILE i <= ListCount(Ledgers) DO
-      INSERT INTO JVTransactionDetails (TransactionRefno, LedgerId, TransactionType, Amount)
-      VALUES (ref, ListItem(Ledgers, i), ListItem(Trantypes, i), ListItem(Ledamounts, i));
-      SET i = i + 1;
-    END WHILE;
+    CALL BLJVAddLines(ref, Ledgers, Trantypes, Ledamounts);
     SET JournalCreationSucess = 'Successfull';
   END IF;
 END //
@@ -897,26 +919,15 @@ END //
 CREATE PROCEDURE spJVUpdation(IN JVDate DATETIME, IN Description VARCHAR(500), IN Amount DECIMAL(18,2), IN Createdby VARCHAR(100),
   IN Ledgers LONGTEXT, IN Trantypes LONGTEXT, IN Ledamounts LONGTEXT, IN Tranno VARCHAR(50), IN RoleId INT, OUT JournalUpdationSucess VARCHAR(500))
 BEGIN
-  DECLARE i INT DEFAULT 1;
-  DECLARE dr DECIMAL(18,2) DEFAULT 0;
-  DECLARE cr DECIMAL(18,2) DEFAULT 0;
-  WHILE i <= ListCount(Ledgers) DO
-    IF ListItem(Trantypes, i) LIKE 'D%' THEN SET dr = dr + ListItem(Ledamounts, i); ELSE SET cr = cr + ListItem(Ledamounts, i); END IF;
-    SET i = i + 1;
-  END WHILE;
+  DECLARE dr DECIMAL(18,2) DEFAULT BLJVDebits(Ledgers, Trantypes, Ledamounts);
   IF NOT EXISTS (SELECT 1 FROM JVDetails j WHERE j.TransactionRefno = Tranno AND j.Status = '0') THEN
     SET JournalUpdationSucess = 'Failed';
-  ELSEIF ListCount(Ledgers) < 2 OR ListCount(Ledgers) <> ListCount(Trantypes) OR ListCount(Ledgers) <> ListCount(Ledamounts) OR dr <> cr THEN
+  ELSEIF dr IS NULL THEN
     SET JournalUpdationSucess = 'Not Balanced';
   ELSE
     UPDATE JVDetails j SET j.JVCreationDate = JVDate, j.Description = Description, j.Amount = IFNULL(Amount, dr) WHERE j.TransactionRefno = Tranno;
     DELETE FROM JVTransactionDetails WHERE JVTransactionDetails.TransactionRefno = Tranno;
-    SET i = 1;
-    WHILE i <= ListCount(Ledgers) DO
-      INSERT INTO JVTransactionDetails (TransactionRefno, LedgerId, TransactionType, Amount)
-      VALUES (Tranno, ListItem(Ledgers, i), ListItem(Trantypes, i), ListItem(Ledamounts, i));
-      SET i = i + 1;
-    END WHILE;
+    CALL BLJVAddLines(Tranno, Ledgers, Trantypes, Ledamounts);
     SET JournalUpdationSucess = 'Successfull';
   END IF;
 END //
@@ -963,25 +974,11 @@ END //
 CREATE PROCEDURE spCloseAgencyNotifications(IN Agencyid VARCHAR(50), IN Action VARCHAR(50), IN ClosingDate DATETIME, IN Createdby VARCHAR(100),
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  IF Action = 'Notify' OR Action = 'Add' THEN
-    IF EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = Agencyid AND c.WorkFlowLevelId = 242 AND c.Status <> 'Rejected')
-       OR NOT EXISTS (SELECT 1 FROM TermLoanAgency a WHERE a.Agencycode = Agencyid AND a.Status = 'Approved' AND a.AgencyStatus = 'Open') THEN
-      SET Notificationsuccess = 'Failed';
-    ELSE
-      INSERT INTO ClosingDetails (ClosingFor, WorkFlowLevelId, ClosingAsOnDate, Remarks, CreatedBy) VALUES (Agencyid, 242, ClosingDate, Remarks, Createdby);
-      SET Notificationsuccess = 'Notified';
-    END IF;
-  ELSE
-    UPDATE ClosingDetails c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelId, RoleId, Action), c.Remarks = IFNULL(Remarks, c.Remarks)
-    WHERE c.ClosingFor = Agencyid AND c.WorkFlowLevelId = 242 AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelId, RoleId) - 1 AS CHAR);
-    IF ROW_COUNT() = 0 THEN
-      SET Notificationsuccess = 'Failed';
-    ELSE
-      UPDATE TermLoanAgency a SET a.AgencyStatus = 'Closed'
-      WHERE a.Agencycode = Agencyid AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = Agencyid AND c.WorkFlowLevelId = 242 AND c.Status = 'Approved');
-      SET Notificationsuccess = 'Notified';
-    END IF;
-  END IF;
+  CALL BLCloseNotify(Agencyid, 242, EXISTS (SELECT 1 FROM TermLoanAgency a WHERE a.Agencycode = Agencyid AND a.Status = 'Approved' AND a.AgencyStatus = 'Open'),
+    Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+  UPDATE TermLoanAgency a SET a.AgencyStatus = 'Closed'
+  WHERE Notificationsuccess = 'Notified' AND a.Agencycode = Agencyid
+    AND EXISTS (SELECT 1 FROM ClosingDetails c WHERE c.ClosingFor = Agencyid AND c.WorkFlowLevelId = 242 AND c.Status = 'Approved');
 END //
 
 -- Approved open agencies.
@@ -1042,8 +1039,7 @@ BEGIN
     t.CreatedBy AS Createdby
   FROM TermLoan t
   WHERE (IFNULL(Rowid, '') <> '' AND t.Termloanid = Rowid)
-     OR (IFNULL(Rowid, '') = '' AND t.Status NOT IN ('Approved', 'Rejected')
-         AND t.Status IN (SELECT w.LevelOfApproval - 1 FROM WorkFlowLevels w WHERE w.UserRoleID = RoleId AND w.MasterOperationID = t.WorkFlowLevelId));
+     OR (IFNULL(Rowid, '') = '' AND BLAwaitsRole(t.Status, RoleId, t.WorkFlowLevelId));
 END //
 
 -- Approved term loans of a type (Loanid, Loanvalue).
@@ -1122,8 +1118,7 @@ BEGIN
     CAST(p.WorkFlowLevelId AS CHAR) AS MOID, CONCAT(p.LoanNo, ' , ', t.Agencycode) AS Termloancodeandname, p.CreatedBy AS Createdby
   FROM TermLoanPayment p LEFT JOIN TermLoan t ON t.LoanNo = p.LoanNo
   WHERE (IFNULL(id, '') <> '' AND p.TransactionNo = id)
-     OR (IFNULL(id, '') = '' AND p.Status NOT IN ('Approved', 'Rejected')
-         AND p.Status IN (SELECT w.LevelOfApproval - 1 FROM WorkFlowLevels w WHERE w.UserRoleID = RoleId AND w.MasterOperationID = p.WorkFlowLevelId));
+     OR (IFNULL(id, '') = '' AND BLAwaitsRole(p.Status, RoleId, p.WorkFlowLevelId));
 END //
 
 -- Unsecured loans ---------------------------------------------------------------------------
@@ -1362,8 +1357,6 @@ BEGIN
     INSERT INTO BankTransactions (TransactionRefNo, BankID, TypeOfTransactionId, ModeOfPay, Number, TransactionDate, Credit, Remarks, WorkFlowLevelId, CreatedBy)
     VALUES (ref, Bankid, 14, ModeOfPay, PaymentNo, BLDate(PaymentDate), IFNULL(PayAmount, Intamount - IFNULL(Deductionamount, 0)), Remarks, 1317, Createdby);
     INSERT INTO FDMonthlyInterest (TransactionRefNo, FDRNumber, InterestDate, InterestValue) VALUES (ref, Fdrno, BLDate(Interestdate), Intamount);
-    INSERT INTO FDDeduction (TransactionRefNo, DeductionType, CCCode, DCACode, SubDCACode, DeductionValue)
-    SELECT ref, 'FDIntDeduction', Deductioncc, Deductiondca, Deductionsdca, Deductionamount FROM (SELECT 1) x WHERE IFNULL(Deductionamount, 0) > 0;
     SET Interestfdresult = 'Submitted';
   ELSE
     SELECT MAX(i.TransactionRefNo) INTO ref FROM FDMonthlyInterest i JOIN BankTransactions t ON t.TransactionRefNo = i.TransactionRefNo
@@ -1376,11 +1369,11 @@ BEGIN
     ELSE
       UPDATE FDMonthlyInterest i SET i.InterestDate = BLDate(Interestdate), i.InterestValue = Intamount WHERE i.TransactionRefNo = ref;
       DELETE FROM FDDeduction WHERE FDDeduction.TransactionRefNo = ref AND FDDeduction.DeductionType = 'FDIntDeduction';
-      INSERT INTO FDDeduction (TransactionRefNo, DeductionType, CCCode, DCACode, SubDCACode, DeductionValue)
-      SELECT ref, 'FDIntDeduction', Deductioncc, Deductiondca, Deductionsdca, Deductionamount FROM (SELECT 1) x WHERE IFNULL(Deductionamount, 0) > 0;
       SET Interestfdresult = 'Submitted';
     END IF;
   END IF;
+  INSERT INTO FDDeduction (TransactionRefNo, DeductionType, CCCode, DCACode, SubDCACode, DeductionValue)
+  SELECT ref, 'FDIntDeduction', Deductioncc, Deductiondca, Deductionsdca, Deductionamount FROM (SELECT 1) x WHERE Interestfdresult = 'Submitted' AND IFNULL(Deductionamount, 0) > 0;
 END //
 
 CREATE PROCEDURE spApproveFDInterest(IN Transactionrefno VARCHAR(50), IN Action VARCHAR(50), IN Notes VARCHAR(500), IN Createdby VARCHAR(100),
