@@ -303,11 +303,7 @@ WHERE c.Status = 'Approved' AND c.CC_Status = 'Open'
 ORDER BY c.CC_Id //
 
 CREATE PROCEDURE spGetCostCentersbyType(IN CCType VARCHAR(50), IN SubType VARCHAR(50))
-SELECT c.CC_Id, c.CC_Code, CONCAT(c.CC_Code, ' , ', c.CC_Name) AS CC_Name FROM Cost_Center c
-WHERE c.Status = 'Approved'
-  AND (IFNULL(CCType, '') IN ('', '0') OR c.CC_Type = CCType OR CAST(c.CC_TypeId AS CHAR) = CCType)
-  AND (IFNULL(SubType, '') IN ('', '0') OR c.CC_SubType = SubType)
-ORDER BY c.CC_Id //
+CALL spGetCostCentersbyTypebyrole(CCType, SubType, NULL, 1) //
 
 CREATE PROCEDURE spGetCostCentersbyTypebyrole(IN CCType VARCHAR(50), IN SubType VARCHAR(50), IN UID INT, IN RID INT)
 SELECT c.CC_Id, c.CC_Code, CONCAT(c.CC_Code, ' , ', c.CC_Name) AS CC_Name FROM Cost_Center c
@@ -318,8 +314,7 @@ WHERE c.Status = 'Approved'
 ORDER BY c.CC_Id //
 
 CREATE PROCEDURE spGetAllCostCenters()
-SELECT c.CC_Id, c.CC_Code, CONCAT(c.CC_Code, ' , ', c.CC_Name) AS CC_Name FROM Cost_Center c
-WHERE c.Status = 'Approved' ORDER BY c.CC_Id //
+CALL spGetCostCentersbyTypebyrole(NULL, NULL, NULL, 1) //
 
 CREATE PROCEDURE spGetAllCostCentersclient()
 SELECT c.CC_Id, c.CC_Code, CONCAT(c.CC_Code, ' , ', c.CC_Name) AS CC_Name FROM Cost_Center c
@@ -384,7 +379,7 @@ SELECT t.CostCenterTypeID AS CCTypeID, t.CCTypeDescription, t.CostCenterTypeName
 WHERE t.CostCenterTypeName <> 'Capital' ORDER BY t.CostCenterTypeID //
 
 CREATE PROCEDURE spGetCostCenterTypesgeneral()
-SELECT t.CostCenterTypeID AS CCTypeID, t.CCTypeDescription, t.CostCenterTypeName FROM CostCenterType t ORDER BY t.CostCenterTypeID //
+CALL spGetCostCenterTypes() //
 
 CREATE PROCEDURE spGetCostCenterBudgetReportTypes(IN Roleid INT)
 SELECT t.CostCenterTypeID AS CCTypeID, t.CCTypeDescription, t.CostCenterTypeName FROM CostCenterType t
@@ -1103,11 +1098,13 @@ END //
 
 -- ---------------------------------------------------------------- Closing notifications
 -- A first call notifies the closing (Status '0'); Verify/Approve/Reject calls move it through the workflow
--- and at approval the record is closed.
+-- and at approval the record is closed. p_Moid NULL: the record is not there to close ('Not Found').
 CREATE PROCEDURE CloseNotification(IN p_For VARCHAR(50), IN p_Type VARCHAR(50), IN p_Moid INT, IN p_Action VARCHAR(50), IN p_Date DATETIME,
   IN p_By VARCHAR(100), IN p_Role INT, IN p_Remarks VARCHAR(500), OUT p_Result VARCHAR(100))
 BEGIN
-  IF p_Action LIKE 'Verif%' OR p_Action LIKE 'Approv%' OR p_Action LIKE 'Reject%' THEN
+  IF p_Moid IS NULL THEN
+    SET p_Result = 'Not Found';
+  ELSEIF p_Action LIKE 'Verif%' OR p_Action LIKE 'Approv%' OR p_Action LIKE 'Reject%' THEN
     UPDATE ClosingDetails d SET d.Status = WorkFlowNextStatus(d.WorkFlowLevelId, p_Role, p_Action)
     WHERE d.ClosingFor = p_For AND d.ClosingType = p_Type AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, p_Role) - 1 AS CHAR);
     SET p_Result = IF(ROW_COUNT() > 0, 'Notified', 'Not Notified');
@@ -1124,37 +1121,28 @@ CREATE PROCEDURE spCloseCCNotifications(IN CCCode VARCHAR(50), IN Action VARCHAR
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), IN UId INT, OUT Notificationsuccess VARCHAR(100))
 BEGIN
   DECLARE t VARCHAR(50) DEFAULT (SELECT c.CC_Type FROM Cost_Center c WHERE c.CC_Code = CCCode);
-  IF t IS NULL THEN
-    SET Notificationsuccess = 'Not Found';
-  ELSE
-    CALL CloseNotification(CCCode, 'CostCenter', IF(t IN ('Performing', 'Capital'), 202, 1001), Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
-    UPDATE Cost_Center c JOIN ClosingDetails d ON d.ClosingFor = c.CC_Code AND d.ClosingType = 'CostCenter' AND d.Status = 'Approved'
-    SET c.CC_Status = 'Closed' WHERE c.CC_Code = CCCode;
-  END IF;
+  CALL CloseNotification(CCCode, 'CostCenter', CASE WHEN t IN ('Performing', 'Capital') THEN 202 WHEN t IS NOT NULL THEN 1001 END, Action,
+    ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+  UPDATE Cost_Center c JOIN ClosingDetails d ON d.ClosingFor = c.CC_Code AND d.ClosingType = 'CostCenter' AND d.Status = 'Approved'
+  SET c.CC_Status = 'Closed' WHERE c.CC_Code = CCCode;
 END //
 
 CREATE PROCEDURE spCloseDcaNotifications(IN DcaCode VARCHAR(50), IN Action VARCHAR(50), IN ClosingDate DATETIME, IN Createdby VARCHAR(100),
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  IF NOT EXISTS (SELECT 1 FROM DCA d WHERE d.DCACode = DcaCode AND d.Status = 'Approved') THEN
-    SET Notificationsuccess = 'Not Found';
-  ELSE
-    CALL CloseNotification(DcaCode, 'DCA', 204, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
-    UPDATE DCA x JOIN ClosingDetails d ON d.ClosingFor = x.DCACode AND d.ClosingType = 'DCA' AND d.Status = 'Approved'
-    SET x.DCAStatus = 'Closed' WHERE x.DCACode = DcaCode;
-  END IF;
+  CALL CloseNotification(DcaCode, 'DCA', IF(EXISTS (SELECT 1 FROM DCA d WHERE d.DCACode = DcaCode AND d.Status = 'Approved'), 204, NULL),
+    Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+  UPDATE DCA x JOIN ClosingDetails d ON d.ClosingFor = x.DCACode AND d.ClosingType = 'DCA' AND d.Status = 'Approved'
+  SET x.DCAStatus = 'Closed' WHERE x.DCACode = DcaCode;
 END //
 
 CREATE PROCEDURE spCloseSDcaNotifications(IN SDcaCode VARCHAR(50), IN Action VARCHAR(50), IN ClosingDate DATETIME, IN Createdby VARCHAR(100),
   IN RoleId INT, IN Remarks VARCHAR(500), IN Status VARCHAR(20), OUT Notificationsuccess VARCHAR(100))
 BEGIN
-  IF NOT EXISTS (SELECT 1 FROM SubDCA s WHERE s.SubDCACode = SDcaCode AND s.Status = 'Approved') THEN
-    SET Notificationsuccess = 'Not Found';
-  ELSE
-    CALL CloseNotification(SDcaCode, 'SubDCA', 206, Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
-    UPDATE SubDCA x JOIN ClosingDetails d ON d.ClosingFor = x.SubDCACode AND d.ClosingType = 'SubDCA' AND d.Status = 'Approved'
-    SET x.SubDcaStatus = 'Closed' WHERE x.SubDCACode = SDcaCode;
-  END IF;
+  CALL CloseNotification(SDcaCode, 'SubDCA', IF(EXISTS (SELECT 1 FROM SubDCA s WHERE s.SubDCACode = SDcaCode AND s.Status = 'Approved'), 206, NULL),
+    Action, ClosingDate, Createdby, RoleId, Remarks, Notificationsuccess);
+  UPDATE SubDCA x JOIN ClosingDetails d ON d.ClosingFor = x.SubDCACode AND d.ClosingType = 'SubDCA' AND d.Status = 'Approved'
+  SET x.SubDcaStatus = 'Closed' WHERE x.SubDCACode = SDcaCode;
 END //
 
 CREATE PROCEDURE GetClosingDataForAll()
