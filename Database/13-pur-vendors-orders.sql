@@ -798,9 +798,7 @@ FROM MRRItems mi JOIN MRRDetails m ON m.MRRNo = mi.MRRNo JOIN SupplierPO sp ON s
 LEFT JOIN ItemCodes ic ON ic.ItemCode = mi.ItemCode WHERE mi.MRRNo = Mrrno ORDER BY mi.Id //
 
 CREATE PROCEDURE spGetSupplierOtherDeductionDCA(IN MRRNo VARCHAR(100), IN TaxType VARCHAR(50))
-SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
-FROM DCA d JOIN DCABudget b ON b.DCACode = d.DCACode AND b.Status = 'Approved'
-WHERE d.Status = 'Approved' AND b.CCCode = (SELECT m.CCCode FROM MRRDetails m WHERE m.MRRNo = MRRNo) //
+BEGIN CALL spGetSPPOInvTaxDCA((SELECT m.CCCode FROM MRRDetails m WHERE m.MRRNo = MRRNo), NULL, NULL); END //
 
 CREATE PROCEDURE spGetTransportDcaSdca()
 BEGIN
@@ -1007,8 +1005,8 @@ SELECT s.SPPONo, CAST(s.Balance AS DOUBLE) Balance, s.CCCode, s.DCACode, s.SubDC
 FROM SPPODetails s JOIN VendorDetails v ON v.VendorCode = s.VendorCode LEFT JOIN Cost_Center c ON c.CC_Code = s.CCCode
 WHERE s.SPPONo = PONo //
 
--- The DCAs with an approved budget in the cost centre: those of the tax type for taxes, the others
--- for other charges and deductions.
+-- The DCAs with an approved budget in the cost centre: those of the tax type for taxes, all of them
+-- (no tax type) for other charges and deductions.
 CREATE PROCEDURE spGetSPPOInvTaxDCA(IN CCCode VARCHAR(50), IN TaxType VARCHAR(50), IN Invdate VARCHAR(50))
 SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
 FROM DCA d JOIN DCABudget b ON b.DCACode = d.DCACode AND b.CCCode = CCCode AND b.Status = 'Approved'
@@ -1016,9 +1014,7 @@ WHERE d.Status = 'Approved' AND (IFNULL(TaxType, '') = '' OR d.DCAName LIKE CONC
   OR d.TypeOfTaxID IN (SELECT t.TypesOfTaxID FROM TypesOfTax t WHERE t.TypesOfTaxName = TaxType)) //
 
 CREATE PROCEDURE spGetSPPOInvOtherDeductionDCA(IN CCCode VARCHAR(50), IN TaxType VARCHAR(50), IN Invdate VARCHAR(50))
-SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
-FROM DCA d JOIN DCABudget b ON b.DCACode = d.DCACode AND b.CCCode = CCCode AND b.Status = 'Approved'
-WHERE d.Status = 'Approved' //
+BEGIN CALL spGetSPPOInvTaxDCA(CCCode, NULL, Invdate); END //
 
 -- The budget left in each DCA named against the taxes and other charges on it.
 CREATE PROCEDURE spCheckSPPOInvoiceBudget(IN CCCode VARCHAR(50), IN SPPOInvoiceDate VARCHAR(50), IN Taxtypes LONGTEXT, IN Taxdcas LONGTEXT,
@@ -1145,6 +1141,10 @@ WHERE VendorType = 'Service Provider' OR x.Type IN ('Advance', 'Invoice') ORDER 
 CREATE PROCEDURE spGetSupplierPaymentTypes()
 SELECT 'Advance' Type, 'Advance' TypeDesc UNION ALL SELECT 'Invoice', 'Invoice' //
 
+-- What is left to pay on an invoice for a kind of payment: its hold, its retention, else its balance.
+CREATE FUNCTION PurDue(kind VARCHAR(50), bal DECIMAL(18,2), hold DECIMAL(18,2), ret DECIMAL(18,2)) RETURNS DECIMAL(18,2) DETERMINISTIC
+RETURN CASE WHEN kind LIKE 'Hold%' THEN hold WHEN kind LIKE 'Retention%' THEN ret ELSE bal END //
+
 -- The approved invoices of a vendor (of one PO, or of all when PO is empty) with something left to
 -- pay of the kind asked (Invoice: balance, Hold, Retention).
 CREATE PROCEDURE PurPayableInvoices(IN p_Vendor VARCHAR(50), IN p_PO VARCHAR(100), IN p_Type VARCHAR(50), IN p_CC VARCHAR(50))
@@ -1155,7 +1155,7 @@ SELECT vi.InvoiceId, vi.VendorId VendorCode, vi.PONo SPPONo, vi.CCCode, vi.DCACo
 FROM VendorInvoice vi JOIN VendorDetails v ON v.VendorCode = vi.VendorId
 WHERE vi.Status = 'Approved' AND (IFNULL(p_Vendor, '') = '' OR vi.VendorId = p_Vendor)
   AND (IFNULL(p_PO, '') = '' OR vi.PONo = p_PO) AND (IFNULL(p_CC, '') = '' OR vi.CCCode = p_CC)
-  AND CASE WHEN p_Type LIKE 'Hold%' THEN vi.HoldBalance WHEN p_Type LIKE 'Retention%' THEN vi.RetentionBalance ELSE vi.Balance END > 0
+  AND PurDue(p_Type, vi.Balance, vi.HoldBalance, vi.RetentionBalance) > 0
 ORDER BY vi.InvoiceId //
 
 CREATE PROCEDURE spGetSPPOInvoiceForPayment(IN VendorCode VARCHAR(50), IN PONo VARCHAR(100), IN PayType VARCHAR(50))
@@ -1173,7 +1173,7 @@ SELECT x.PONo SPPONo, CONCAT(x.PONo, ' , ', x.CCCode) SPPONoDesc FROM (
   SELECT sp.PONo, sp.CCCode, sp.VendorCode FROM SupplierPO sp WHERE sp.Status = 'Approved' AND IFNULL(p_VType, 'Supplier') = 'Supplier') x
 WHERE x.VendorCode = p_Vendor AND (IFNULL(p_CC, '') = '' OR x.CCCode = p_CC)
   AND (p_Type LIKE 'Advance%' OR EXISTS (SELECT 1 FROM VendorInvoice vi WHERE vi.PONo = x.PONo AND vi.Status = 'Approved'
-       AND CASE WHEN p_Type LIKE 'Hold%' THEN vi.HoldBalance WHEN p_Type LIKE 'Retention%' THEN vi.RetentionBalance ELSE vi.Balance END > 0)) //
+       AND PurDue(p_Type, vi.Balance, vi.HoldBalance, vi.RetentionBalance) > 0)) //
 
 CREATE PROCEDURE spGetPOforPayment(IN VendorCode VARCHAR(50), IN VendorType VARCHAR(50), IN PaymentType VARCHAR(50))
 BEGIN CALL PurPayablePOs(VendorCode, VendorType, PaymentType, NULL); END //
@@ -1186,8 +1186,7 @@ CREATE PROCEDURE spGetVendorsForPayment(IN VendorType VARCHAR(50), IN PaymentTyp
 SELECT v.VendorId, v.VendorCode, CONCAT(v.VendorCode, ' , ', v.VendorName) VendorName, v.Type FROM VendorDetails v
 WHERE v.Type = VendorType AND v.Status = 'Approved'
   AND (EXISTS (SELECT 1 FROM VendorInvoice vi WHERE vi.VendorId = v.VendorCode AND vi.Status = 'Approved'
-               AND CASE WHEN PaymentType LIKE 'Hold%' THEN vi.HoldBalance WHEN PaymentType LIKE 'Retention%' THEN vi.RetentionBalance
-                        ELSE vi.Balance END > 0)
+               AND PurDue(PaymentType, vi.Balance, vi.HoldBalance, vi.RetentionBalance) > 0)
        OR (PaymentType LIKE 'Advance%' AND (EXISTS (SELECT 1 FROM SPPODetails s WHERE s.VendorCode = v.VendorCode AND s.Status = 'Approved'
            AND s.POStatus = 'Open') OR EXISTS (SELECT 1 FROM SupplierPO sp WHERE sp.VendorCode = v.VendorCode AND sp.Status = 'Approved'))))
 ORDER BY v.VendorName //
@@ -1196,7 +1195,7 @@ CREATE PROCEDURE spGetPendingVendorsForPayment(IN VendorType VARCHAR(50), IN Tra
 SELECT DISTINCT v.VendorId, v.VendorCode, CONCAT(v.VendorCode, ' , ', v.VendorName) VendorName, v.Type
 FROM VendorDetails v JOIN VendorInvoice vi ON vi.VendorId = v.VendorCode
 WHERE v.Type = VendorType AND vi.Status = 'Approved' AND (IFNULL(CCCode, '') = '' OR vi.CCCode = CCCode)
-  AND CASE WHEN Transtype LIKE 'Hold%' THEN vi.HoldBalance WHEN Transtype LIKE 'Retention%' THEN vi.RetentionBalance ELSE vi.Balance END > 0 //
+  AND PurDue(Transtype, vi.Balance, vi.HoldBalance, vi.RetentionBalance) > 0 //
 
 CREATE PROCEDURE spGetAdvanceforPO(IN PONumber VARCHAR(100), IN InvNumber VARCHAR(100))
 SELECT x.PONo SPPONo, x.PONo PoNo, x.VendorCode, x.CCCode, IFNULL(x.Advance, 0) OldAdvance,
@@ -1256,8 +1255,8 @@ BEGIN
       WHILE i <= ListCount(p_Nos) AND left_amt > 0 DO
         SET n = ListItem(p_Nos, i);
         SET due = NULL;
-        SELECT CASE WHEN p_Kind = 'Vendor Hold' THEN vi.HoldBalance WHEN p_Kind = 'Vendor Retention' THEN vi.RetentionBalance
-                    ELSE vi.Balance END INTO due FROM VendorInvoice vi WHERE vi.InvoiceNo = n AND vi.VendorId = p_Vendor LIMIT 1;
+        SELECT PurDue(REPLACE(p_Kind, 'Vendor ', ''), vi.Balance, vi.HoldBalance, vi.RetentionBalance) INTO due
+        FROM VendorInvoice vi WHERE vi.InvoiceNo = n AND vi.VendorId = p_Vendor LIMIT 1;
         INSERT INTO BankTransactionsLog (TransactionRefNo, No, InvoiceNo, Amount, CCCode, DCACode, SubDCACode, Type)
         SELECT ref, vi.PONo, vi.InvoiceNo, LEAST(left_amt, IFNULL(due, 0)), vi.CCCode, vi.DCACode, vi.SubDCA, REPLACE(p_Kind, 'Vendor ', '')
         FROM VendorInvoice vi WHERE vi.InvoiceNo = n AND vi.VendorId = p_Vendor LIMIT 1;
@@ -1292,10 +1291,8 @@ CREATE PROCEDURE spInsertSupplierAdvnacePayment(IN Ponos LONGTEXT, IN VendorCode
   IN BankName VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankId VARCHAR(20), IN Payamount DECIMAL(18,2), IN Description VARCHAR(500),
   IN PaymentNumber VARCHAR(50), IN Paytype VARCHAR(50), IN Createdby VARCHAR(100), IN RoleId INT, IN BankorCash VARCHAR(10),
   IN VendorType VARCHAR(50), IN PaidToCC VARCHAR(50), IN PaidAganstCC VARCHAR(50), OUT VenorAdvanceSucess VARCHAR(100))
-BEGIN
-  CALL PurSavePayment('Vendor Advance', NULL, Ponos, VendorCode, Paymentdate, BankId, ModeOfPay, PaymentNumber, Payamount,
-    Description, BankorCash, Createdby, PaidToCC, PaidAganstCC, VenorAdvanceSucess);
-END //
+BEGIN CALL spInsertVendorSPPOAdvnacePayment(Ponos, VendorCode, Paymentdate, BankName, ModeOfPay, BankId, Payamount, Description,
+  PaymentNumber, Paytype, Createdby, RoleId, BankorCash, VendorType, PaidToCC, PaidAganstCC, VenorAdvanceSucess); END //
 
 CREATE PROCEDURE spInsertUpdateVendorHoldPayment(IN InvoiceNos LONGTEXT, IN Ponos LONGTEXT, IN VendorCode VARCHAR(50),
   IN PaymentDate VARCHAR(50), IN Bank VARCHAR(200), IN ModeOfPay VARCHAR(50), IN BankID VARCHAR(20), IN PaymentAmount DECIMAL(18,2),
@@ -1535,7 +1532,7 @@ BEGIN
     LEFT JOIN VendorTaxes t ON t.InvoiceNo = vi.InvoiceNo AND t.VendorCode = vi.VendorId AND t.Type = 'GST'
     WHERE vi.Status = 'Approved' AND (IFNULL(GST, '') IN ('', 'Select', 'All') OR vi.CompanyGST = GST)
       AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
-      AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
+    AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
     GROUP BY vi.InvoiceId, vi.InvoiceDate, vi.CreatedOn, vi.InvoiceNo, v.VendorName, vi.VendorGSTNo, vi.BasicValue, vi.Total
     ORDER BY vi.InvoiceDate;
   END IF;
@@ -1576,8 +1573,7 @@ ORDER BY cv.VoucherDate //
 
 -- The DCAs with an approved budget in a cost centre, and the sub-DCAs of a DCA.
 CREATE PROCEDURE spGetDcasDetails(IN Id VARCHAR(50))
-SELECT DISTINCT d.DCAID, d.DCACode, CONCAT(d.DCACode, ' , ', IFNULL(d.DCAName, '')) DCAIDSTR
-FROM DCA d JOIN DCABudget b ON b.DCACode = d.DCACode AND b.Status = 'Approved' WHERE b.CCCode = Id AND d.Status = 'Approved' //
+BEGIN CALL spGetSPPOInvTaxDCA(Id, NULL, NULL); END //
 
 CREATE PROCEDURE spGetSDcasDetails(IN Id VARCHAR(50))
 SELECT s.SubDCAID, s.SubDCACode, CONCAT(s.SubDCACode, ' , ', IFNULL(s.SubDCAName, '')) SubDCAIDSTR
