@@ -776,8 +776,7 @@ END //
 
 CREATE PROCEDURE spGetCCForOD()
 BEGIN
-  SELECT cc.CC_Id, cc.CC_Code, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS CC_Name FROM Cost_Center cc
-  WHERE IFNULL(cc.Status, 'Approved') = 'Approved' AND IFNULL(cc.CC_Status, 'Open') = 'Open' ORDER BY cc.CC_Code;
+  CALL spGetCCForCleintInvDeduction(NULL);
 END //
 
 -- ===================== Receivables =====================
@@ -893,9 +892,7 @@ END //
 CREATE PROCEDURE spStartClientDispute(IN TransRefno VARCHAR(50), IN Status VARCHAR(100), IN Roleid INT, IN Createdby VARCHAR(100),
   IN Remarks VARCHAR(500), OUT VerificationStatusSucess INT)
 BEGIN
-  UPDATE BankTransactions b SET b.VerificationStatus = IFNULL(NULLIF(Status, ''), 'Dispute'), b.VerificationRemarks = Remarks
-  WHERE (b.TransactionRefNo = TransRefno OR CAST(b.BankTransactionId AS CHAR) = TransRefno) AND b.TransactionStatus NOT IN ('Rejected');
-  SET VerificationStatusSucess = ROW_COUNT();
+  CALL spStartClientApprovalProcess(TransRefno, IFNULL(NULLIF(Status, ''), 'Dispute'), Roleid, Createdby, Remarks, VerificationStatusSucess);
 END //
 
 -- ===================== Advance payments =====================
@@ -1114,7 +1111,7 @@ BEGIN
   SET RetentionPaymentSucess = IF(r = 'Submited', 'Retention Submited', r);
 END //
 
--- Approving a hold or retention payment clears the invoices' amounts that it pays.
+-- Approving a hold, retention or general payment (type 4, 3, 6); a hold or retention one clears the invoices' amounts it pays.
 CREATE PROCEDURE ApproveKeptBackPayment(IN p_Type INT, IN p_RefNo VARCHAR(50), IN Action VARCHAR(50), IN Notes VARCHAR(500),
   IN Roleid INT, OUT p_Result VARCHAR(100))
 BEGIN
@@ -1188,10 +1185,7 @@ END //
 CREATE PROCEDURE spApproveGeneralPayment(IN Transactionrefno VARCHAR(50), IN Action VARCHAR(50), IN Notes VARCHAR(500),
   IN Createdby VARCHAR(100), IN Roleid INT, IN Bank VARCHAR(200), IN Debit VARCHAR(50), OUT ApprovegeneralpayStatus VARCHAR(100))
 BEGIN
-  UPDATE BankTransactions b SET b.TransactionStatus = WorkFlowNextStatus(b.WorkFlowLevelId, Roleid, Action), b.ApprovalNote = Notes
-  WHERE b.TransactionRefNo = Transactionrefno AND b.TypeOfTransactionId = 6
-    AND b.TransactionStatus = CAST(WorkFlowRoleLevel(b.WorkFlowLevelId, Roleid) - 1 AS CHAR);
-  SET ApprovegeneralpayStatus = IF(ROW_COUNT() > 0, 'Submitted', 'Not Submitted');
+  CALL ApproveKeptBackPayment(6, Transactionrefno, Action, Notes, Roleid, ApprovegeneralpayStatus);
 END //
 
 -- A general payment by cash: a CashBook voucher of the paying cost centre (self or another).
@@ -1315,9 +1309,7 @@ END //
 CREATE PROCEDURE spApproveGenPayInvoice(IN InvoiceNo VARCHAR(50), IN CCCode VARCHAR(50), IN DcaCode VARCHAR(50), IN Action VARCHAR(50),
   IN Roleid INT, IN Note VARCHAR(500), IN Createdby VARCHAR(100), OUT ApproveInvStatus VARCHAR(100))
 BEGIN
-  UPDATE GeneralInvoices g SET g.Status = WorkFlowNextStatus(g.WorkFlowLevelId, Roleid, Action), g.ApprovalNote = Note
-  WHERE CAST(g.InvoiceNo AS CHAR) = InvoiceNo AND g.Status = CAST(WorkFlowRoleLevel(g.WorkFlowLevelId, Roleid) - 1 AS CHAR);
-  SET ApproveInvStatus = IF(ROW_COUNT() > 0, 'Submited', 'Not Submited');
+  CALL spApproveGeneralInvoice(InvoiceNo, CCCode, DcaCode, NULL, NULL, Action, Note, Roleid, Createdby, ApproveInvStatus);
 END //
 
 -- Whether a role may pay general invoices by bank and by cash: by the workflows it has a level in.
