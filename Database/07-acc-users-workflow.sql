@@ -407,19 +407,19 @@ BEGIN
   FROM MasterOperation mo WHERE mo.MasterOperationID = moid AND nextStatus IS NOT NULL;
 END //
 
--- Roles: a new role is in force at once; an update (found by its code, the one key both callers
--- pass) changes what cost centres it applies to.
-CREATE PROCEDURE spInsertUpdateRole(IN Action VARCHAR(50), IN Createdby VARCHAR(100), IN Rolecode VARCHAR(100),
+-- Roles: a new role is in force at once; an update (found by its id) renames it and changes what
+-- cost centres it applies to.
+CREATE PROCEDURE spInsertUpdateRole(IN Action VARCHAR(50), IN Roleid INT, IN Createdby VARCHAR(100), IN Rolecode VARCHAR(100),
   IN Applicableforcc VARCHAR(10), IN ApplicableCCTypes VARCHAR(500), OUT RoleSucessStatus VARCHAR(100))
 BEGIN
-  IF Action LIKE 'Update%' THEN
-    UPDATE UserRole r SET r.ApplicableForCC = IFNULL(Applicableforcc, r.ApplicableForCC), r.Role_CCTypes = ApplicableCCTypes
-    WHERE r.UserRoleCode = Rolecode;
-    SET RoleSucessStatus = IF(ROW_COUNT() > 0, 'Updated', 'NotExist');
-  ELSEIF IFNULL(TRIM(Rolecode), '') = '' THEN
+  IF IFNULL(TRIM(Rolecode), '') = '' THEN
     SET RoleSucessStatus = 'Invalid';
-  ELSEIF EXISTS (SELECT 1 FROM UserRole r WHERE r.UserRoleCode = TRIM(Rolecode)) THEN
+  ELSEIF EXISTS (SELECT 1 FROM UserRole r WHERE r.UserRoleCode = TRIM(Rolecode) AND r.UserRoleId <> IF(Action LIKE 'Update%', Roleid, -1)) THEN
     SET RoleSucessStatus = 'Exist';
+  ELSEIF Action LIKE 'Update%' THEN
+    UPDATE UserRole r SET r.UserRoleCode = TRIM(Rolecode), r.ApplicableForCC = IFNULL(Applicableforcc, r.ApplicableForCC), r.Role_CCTypes = ApplicableCCTypes
+    WHERE r.UserRoleId = Roleid;
+    SET RoleSucessStatus = IF(ROW_COUNT() > 0 OR EXISTS (SELECT 1 FROM UserRole r WHERE r.UserRoleId = Roleid), 'Updated', 'NotExist');
   ELSE
     INSERT INTO UserRole (UserRoleCode, Status, ApplicableForCC, Role_CCTypes, CreatedBy)
     VALUES (TRIM(Rolecode), 'Approved', IFNULL(Applicableforcc, 'No'), ApplicableCCTypes, Createdby);

@@ -66,8 +66,9 @@ namespace EltaLin.Tests
             var code = Api.Unique("Role");
             Assert.Equal("Submited", (string)Data(Api.Post("api/Accounts/SaveNewUserRole", new { RoleName = code, ApplicableForCC = "No", Createdby = Api.Admin, Action = "Insert" })));
             var roleId = (int)Data(Api.Get("api/Accounts/GetAllUserRoles")).Single(r => (string)r["RoleCode"] == code)["RoleID"];
-            Assert.Equal("Updated", (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/UpdateUserRole", new { UserRoleID = roleId, RoleName = code, ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Update" }))));
+            Assert.Equal("Updated", (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/UpdateUserRole", new { UserRoleID = roleId, RoleName = code + "N", ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Update" }))));
             Assert.Equal("Yes", (string)Data(Api.Get("api/Accounts/GetRoleDesign")).Single(r => (int)r["RoleID"] == roleId)["ApplicableForCC"]);
+            Assert.Equal(code + "N", (string)Data(Api.Get("api/Accounts/GetAllUserRoles")).Single(r => (int)r["RoleID"] == roleId)["RoleCode"]);
 
             Assert.Equal("Updated", (string)Data(Api.Read(Api.Send("PUT", "api/Accounts/UpdateApprovalHierarchy", new { MasterID = CloseRoleCreation, RoleIds = roleId + "," + Api.AdminRoleId, LevelIds = "1,2", Createdby = Api.Admin }))));
             var levels = Data(Api.Get("api/Accounts/GetRoleOperationRoles/" + CloseRoleCreation))["WorlkFlowData"];

@@ -321,6 +321,7 @@ namespace EltaLin.DataLayer
                 DbCommand cmd = db.GetStoredProcCommand("spInsertUpdateRole");
                 cmd.CommandTimeout = _commandTimeOut;
                 db.AddInParameter(cmd, "@Action", DbType.String, businessRole.Action);
+                db.AddInParameter(cmd, "@Roleid", DbType.Int32, businessRole.UserRoleID);
                 db.AddInParameter(cmd, "@Createdby", DbType.String, businessRole.Createdby);
                 db.AddInParameter(cmd, "@Rolecode", DbType.String, businessRole.RoleName);
                 db.AddInParameter(cmd, "@Applicableforcc", DbType.String, businessRole.ApplicableForCC);
