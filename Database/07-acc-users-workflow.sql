@@ -715,6 +715,7 @@ BEGIN
       SELECT r.FirmRegionID, r.FirmReginonName FROM FirmRegions r WHERE r.FirmReginonName = ListItem(Regionslist, i);
       SET i = i + 1;
     END WHILE;
+    DELETE FROM FirmRegions WHERE NOT EXISTS (SELECT 1 FROM FirmRegionInfo ri WHERE ri.FirmRegionID = FirmRegions.FirmRegionID);
     DELETE FROM PromoterInfo;
     SET i = 1;
     WHILE i <= ListCount(Promoternames) DO

@@ -103,6 +103,8 @@ namespace EltaLin.Tests
             Assert.Equal("50.00", (string)Data(Api.Get("api/Accounts/Getshareholderinfo"))[0]["ShareHolderTotal"]);
             Assert.Equal("MD", (string)Data(Api.Get("api/Accounts/ViewDirectorsinfo"))[0]["DirDesignations"]);
             Assert.Equal(HttpStatusCode.OK, SignIn(Api.Admin, "admin@123"));
+            Assert.Equal("Submited", (string)Data(Api.Post("api/Accounts/SaveBasicFirmInfo", new { firmName = firm, IsRegionExist = true, IsFirmExist = true, CreatedBy = Api.Admin, Regionslist = "North" })));
+            Assert.Equal(new[] { "North" }, Data(Api.Get("api/Accounts/GetFirmRegions")).Select(r => (string)r["firmRegionName"]));
         }
 
         [Fact]
