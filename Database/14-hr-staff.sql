@@ -640,7 +640,7 @@ BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE v_Date DATE DEFAULT HRDate(Holidaydate);
   IF Action = 'Delete' THEN
-    DELETE FROM Holidays WHERE HolidayName = Holidayname;
+    DELETE FROM Holidays WHERE Holidays.HolidayName = Holidayname;
     SET AddHolidayRule = IF(ROW_COUNT() > 0, 'Deleted', 'Not Found');
   ELSEIF IFNULL(TRIM(Holidayname), '') = '' OR v_Date IS NULL THEN
     SET AddHolidayRule = 'Holiday Name And Date Required';

@@ -247,5 +247,19 @@ namespace EltaLin.Tests
             Assert.Equal("Deleted", Data(Put("api/HR/DeleteHoliday", delete)));
             Assert.DoesNotContain(Api.Get("api/HR/GetAllHolidays")["Data"], h => (string)h["HolidayName"] == name);
         }
+
+        [Fact]
+        public void DeletingOneHolidayLeavesTheOther()
+        {
+            var names = new[] { Api.Unique("Hol"), Api.Unique("Hol") };
+            var day = new DateTime(2031, 1, 1).AddDays(Rnd.Next(0, 3000));
+            for (int i = 0; i < 2; i++)
+                Assert.Equal("Submited", Data(Api.Post("api/HR/SaveNewHoliday", new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = names[i], HolidayDate = day.AddDays(i).ToString("dd-MMM-yyyy"), HolidayType = "Regional", HolidayState = "2", Action = "Add" } })));
+            Assert.Equal("Deleted", Data(Put("api/HR/DeleteHoliday", new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = names[0], Action = "Delete" } })));
+            var left = Api.Get("api/HR/GetAllHolidays")["Data"];
+            Assert.DoesNotContain(left, h => (string)h["HolidayName"] == names[0]);
+            Assert.Contains(left, h => (string)h["HolidayName"] == names[1]);
+        }
+
     }
 }
