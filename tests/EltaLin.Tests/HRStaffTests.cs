@@ -261,5 +261,24 @@ namespace EltaLin.Tests
             Assert.Contains(left, h => (string)h["HolidayName"] == names[1]);
         }
 
+        [Fact]
+        public void AnApproversEditsReadBack()
+        {
+            var reg = Registration(NewCategory(), Api.Unique("Emp"));
+            var id = Register(reg);
+            var category = NewCategory();
+            reg["Category"] = category.ToString();
+            reg["DateofBirth"] = "1991-06-07";
+            reg["Gender"] = "Female";
+            reg["JoiningDate"] = "02-Feb-2026";
+            reg["PresentAddress"] = "12 New Street";
+            Assert.Equal("Submited", Approve(reg, id));
+            var staff = Api.Get("api/HR/GetStaffDetailsbyRefNo?EmpRefNo=" + id)["Data"];
+            Assert.Equal(category, (int)staff["CategoryId"]);
+            Assert.Equal("07-Jun-1991", (string)staff["DateofBirth"]);
+            Assert.Equal("Female", (string)staff["Gender"]);
+            Assert.Equal("02-Feb-2026", (string)staff["JoiningDate"]);
+            Assert.Equal("12 New Street", (string)staff["PresentAddress"]);
+        }
     }
 }
