@@ -12,6 +12,11 @@ CREATE TABLE Configurations (
   ConfigurationtypeId INT NOT NULL,
   ConfigurationValue VARCHAR(500) NULL
 );
+-- The role that defines salaries ("<roleId>,<roleName>"): the seeded administrator's.
+INSERT INTO ConfigurationType (Configuration_For, ConfigurationName, ConfigurationCategory) VALUES ('Salary Define By', 'Salary Define By Role', 'Salary');
+INSERT INTO Configurations (ConfigurationtypeId, ConfigurationValue)
+SELECT t.ConfigurationTypeID, CONCAT(r.UserRoleId, ',', r.UserRoleCode) FROM ConfigurationType t JOIN UserRole r ON r.UserRoleId = 1
+WHERE t.ConfigurationName = 'Salary Define By Role';
 
 -- Employee categories and who each reports to.
 CREATE TABLE EmployeeCategory (

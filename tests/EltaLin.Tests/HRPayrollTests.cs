@@ -232,5 +232,13 @@ namespace EltaLin.Tests
             var cms = Api.Get("api/HR/GetCMSReportData?Month=" + month + "&Year=" + paid.Year)["Data"]["CMSReportData"];
             Assert.Equal("19200.00", (string)cms.Single(c => (string)c["Additionaldetails1"] == emp)["Amount"]);
         }
+
+        [Fact]
+        public void SalaryAccessRoleIsTheSeededAdministratorsRole()
+        {
+            var role = Api.Get("api/HR/GetStaffSalaryAccessRole")["Data"];
+            Assert.Equal(Api.AdminRoleId, (int)role["RoleId"]);
+            Assert.Equal("Admin", (string)role["RoleName"]);
+        }
     }
 }
