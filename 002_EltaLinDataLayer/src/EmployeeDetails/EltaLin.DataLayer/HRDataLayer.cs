@@ -42,6 +42,7 @@ namespace EltaLin.DataLayer
                     objLpl.LeaveTypeId = item.LeaveTypeId;
                     objLpl.ELPaidCategoryId = item.ELPaidCategoryId;
                     objLpl.NoofLeaves = item.NoofLeaves;
+                    objLpl.Creditedby = item.Creditedby;
 
                     if (item.ELPaidCategoryId != 0)
                     {
