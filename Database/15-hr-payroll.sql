@@ -819,7 +819,8 @@ BEGIN
   FROM HRPayRollRows p JOIN EmpolyeeInfo e ON e.EmpRefNo = p.EmployeeId LEFT JOIN EmployeeCategory c ON c.CategoryId = e.CategoryId
   ORDER BY p.EmployeeId;
   SELECT ROW_NUMBER() OVER (ORDER BY p.EmployeeId) Rowno, p.EmployeeId, p.EmployeeId EmpRefno, e.JoiningCostCenter, cc.CC_Name CCName,
-    c.CategoryName Category, CAST(e.CategoryId AS CHAR) CategoryId, 'RuleExist' RuleStatus, CAST(p.Gross AS CHAR) Gross,
+    c.CategoryName Category, CAST(e.CategoryId AS CHAR) CategoryId,
+    IF(EXISTS (SELECT 1 FROM HRSalaryRules r WHERE r.CategoryId = e.CategoryId AND r.Status = 'Approved'), 'RuleExist', 'RuleNotExist') RuleStatus, CAST(p.Gross AS CHAR) Gross,
     CAST(p.TotalDeduction AS CHAR) TotalDeduction, CAST(p.NetAmount AS CHAR) NetAmount, CAST(p.Gross AS CHAR) originalGross,
     CAST(p.TotalDeduction AS CHAR) originalTotalDeduction, CAST(p.NetAmount AS CHAR) originalNetAmount,
     IF(p.NetAmount > 0, 'Positive', 'Negative') AmountStatus, CAST(p.TransactionRefno AS CHAR) TransactionRefNo,
