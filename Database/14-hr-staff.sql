@@ -12,6 +12,11 @@ CREATE TABLE Configurations (
   ConfigurationtypeId INT NOT NULL,
   ConfigurationValue VARCHAR(500) NULL
 );
+-- The role that defines salaries ("<roleId>,<roleName>"): the seeded administrator's.
+INSERT INTO ConfigurationType (Configuration_For, ConfigurationName, ConfigurationCategory) VALUES ('Salary Define By', 'Salary Define By Role', 'Salary');
+INSERT INTO Configurations (ConfigurationtypeId, ConfigurationValue)
+SELECT t.ConfigurationTypeID, CONCAT(r.UserRoleId, ',', r.UserRoleCode) FROM ConfigurationType t JOIN UserRole r ON r.UserRoleId = 1
+WHERE t.ConfigurationName = 'Salary Define By Role';
 
 -- Employee categories and who each reports to.
 CREATE TABLE EmployeeCategory (
@@ -368,8 +373,17 @@ BEGIN
   ELSE
     UPDATE EmpolyeeInfo e SET e.ApprovalStatus = v_Next, e.ApprovalNote = Note,
       e.JoiningType = IFNULL(JoiningType, e.JoiningType), e.Category = IFNULL(EmpCategory, e.Category),
+      e.CategoryId = IFNULL((SELECT MIN(c.CategoryId) FROM EmployeeCategory c WHERE CAST(c.CategoryId AS CHAR) = EmpCategory OR c.CategoryName = EmpCategory), e.CategoryId),
       e.Appointmenttype = IFNULL(Appointmenttype, e.Appointmenttype), e.FirstName = IFNULL(FirstName, e.FirstName),
       e.MiddleName = IFNULL(MiddleName, e.MiddleName), e.LastName = IFNULL(LastName, e.LastName),
+      e.DOB = IFNULL(HRDate(DOB), e.DOB), e.Age = IFNULL(Age, e.Age), e.Gender = IFNULL(Gender, e.Gender),
+      e.MartialStatus = IFNULL(Martialstatus, e.MartialStatus), e.DOMarriage = IFNULL(HRDate(DOMarriage), e.DOMarriage),
+      e.NomineeName = IFNULL(NomineeName, e.NomineeName), e.NomineeRelation = IFNULL(Relation, e.NomineeRelation),
+      e.NomineeDOB = IFNULL(HRDate(NomineeDOB), e.NomineeDOB), e.NomineeAge = IFNULL(NomineeAge, e.NomineeAge),
+      e.ContactWorkPhoneNo = IFNULL(ContactWorkPhoneNo, e.ContactWorkPhoneNo), e.PlaceOfBirth = IFNULL(PlaceOfBirth, e.PlaceOfBirth),
+      e.PermanentAddress = IFNULL(PermanentAddress, e.PermanentAddress), e.PresentAddress = IFNULL(PresentAddress, e.PresentAddress),
+      e.Experience = IFNULL(Experience, e.Experience), e.JoiningDate = IFNULL(HRDate(Joiningdate), e.JoiningDate),
+      e.JobType = IFNULL(JobType, e.JobType), e.TransitDays = IFNULL(Transitdays, e.TransitDays), e.BankAddress = IFNULL(BankAddress, e.BankAddress),
       e.Mobileno = IFNULL(Mobileno, e.Mobileno), e.MailId = IFNULL(MailId, e.MailId),
       e.DesignationId = IFNULL(NULLIF(DesignationId, 0), e.DesignationId), e.JoiningCostCenter = IFNULL(JoiningCC, e.JoiningCostCenter),
       e.ReportTo = IFNULL(ReportTo, e.ReportTo), e.DepartmentId = IFNULL(NULLIF(DepartmentId, 0), e.DepartmentId),
@@ -640,7 +654,7 @@ BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE v_Date DATE DEFAULT HRDate(Holidaydate);
   IF Action = 'Delete' THEN
-    DELETE FROM Holidays WHERE HolidayName = Holidayname;
+    DELETE FROM Holidays WHERE Holidays.HolidayName = Holidayname;
     SET AddHolidayRule = IF(ROW_COUNT() > 0, 'Deleted', 'Not Found');
   ELSEIF IFNULL(TRIM(Holidayname), '') = '' OR v_Date IS NULL THEN
     SET AddHolidayRule = 'Holiday Name And Date Required';

@@ -247,5 +247,38 @@ namespace EltaLin.Tests
             Assert.Equal("Deleted", Data(Put("api/HR/DeleteHoliday", delete)));
             Assert.DoesNotContain(Api.Get("api/HR/GetAllHolidays")["Data"], h => (string)h["HolidayName"] == name);
         }
+
+        [Fact]
+        public void DeletingOneHolidayLeavesTheOther()
+        {
+            var names = new[] { Api.Unique("Hol"), Api.Unique("Hol") };
+            var day = new DateTime(2031, 1, 1).AddDays(Rnd.Next(0, 3000));
+            for (int i = 0; i < 2; i++)
+                Assert.Equal("Submited", Data(Api.Post("api/HR/SaveNewHoliday", new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = names[i], HolidayDate = day.AddDays(i).ToString("dd-MMM-yyyy"), HolidayType = "Regional", HolidayState = "2", Action = "Add" } })));
+            Assert.Equal("Deleted", Data(Put("api/HR/DeleteHoliday", new { CreatedBy = Api.Admin, HolidaysData = new { HolidayName = names[0], Action = "Delete" } })));
+            var left = Api.Get("api/HR/GetAllHolidays")["Data"];
+            Assert.DoesNotContain(left, h => (string)h["HolidayName"] == names[0]);
+            Assert.Contains(left, h => (string)h["HolidayName"] == names[1]);
+        }
+
+        [Fact]
+        public void AnApproversEditsReadBack()
+        {
+            var reg = Registration(NewCategory(), Api.Unique("Emp"));
+            var id = Register(reg);
+            var category = NewCategory();
+            reg["Category"] = category.ToString();
+            reg["DateofBirth"] = "1991-06-07";
+            reg["Gender"] = "Female";
+            reg["JoiningDate"] = "02-Feb-2026";
+            reg["PresentAddress"] = "12 New Street";
+            Assert.Equal("Submited", Approve(reg, id));
+            var staff = Api.Get("api/HR/GetStaffDetailsbyRefNo?EmpRefNo=" + id)["Data"];
+            Assert.Equal(category, (int)staff["CategoryId"]);
+            Assert.Equal("07-Jun-1991", (string)staff["DateofBirth"]);
+            Assert.Equal("Female", (string)staff["Gender"]);
+            Assert.Equal("02-Feb-2026", (string)staff["JoiningDate"]);
+            Assert.Equal("12 New Street", (string)staff["PresentAddress"]);
+        }
     }
 }
