@@ -73,9 +73,10 @@ namespace EltaLin.Tests
             Assert.Equal("Govt", (string)updated["Category"]);
             Assert.Equal("Assets", (string)updated["NatureGroupName"]);
 
-            Post("SaveNewSubClient", new { ClientCode = client, SubClientCode = sub, Address = "Branch road", Branch = "North", Action = 1, RoleId = 1, Createdby = Api.Admin, GST_Applicable = "Yes", GSTStatesList = "1", GSTNoList = "GST" + sub });
+            Post("SaveNewSubClient", new { ClientCode = client, SubClientCode = sub, SC_Person_Name = "Ravi", Address = "Branch road", Branch = "North", Action = 1, RoleId = 1, Createdby = Api.Admin, GST_Applicable = "Yes", GSTStatesList = "1", GSTNoList = "GST" + sub });
             Assert.Contains(Data(Get("GetVerificationSubClient?Roleid=1")), s => (string)s["SubClientCode"] == sub);
-            Assert.Equal("YES", (string)Data(Get("GetVerificationSubClientbycode?SubClientcode=" + sub))["GST_Applicable"]);
+            var pending = Data(Get("GetVerificationSubClientbycode?SubClientcode=" + sub));
+            Assert.Equal(new[] { "YES", "Ravi" }, new[] { (string)pending["GST_Applicable"], (string)pending["SC_Person_Name"] });
             Put("ApproveSubClient", new { SubClientCode = sub, ClientCode = client, Verificationtype = "Approve", RoleId = 1, Createdby = Api.Admin });
             Assert.Equal(sub, (string)Data(Get("GetSubClientsbyClientID?clientcode=" + client)).Single()["SubClientCode"]);
             Assert.Equal(1, (int)Data(Get("CheckSubClientbyClientCode?ClientCode=" + client))[0]["Exist"]);

@@ -347,7 +347,7 @@ namespace EltaLin.DataLayer
                 _namedDb.AddInParameter(sqlCommand, "@subclientCode", DbType.String, addSubClient.SubClientCode);
                 _namedDb.AddInParameter(sqlCommand, "@SubClientaddress", DbType.String, addSubClient.Address);
                 _namedDb.AddInParameter(sqlCommand, "@Branch", DbType.String, addSubClient.Branch);
-                _namedDb.AddInParameter(sqlCommand, "@contactperson", DbType.String, addSubClient.Address);
+                _namedDb.AddInParameter(sqlCommand, "@contactperson", DbType.String, addSubClient.SC_Person_Name);
                 _namedDb.AddInParameter(sqlCommand, "@contactpersonNo", DbType.String, addSubClient.SC_Phone_No);
                 _namedDb.AddInParameter(sqlCommand, "@tinno", DbType.String, addSubClient.SC_TINNo);
                 _namedDb.AddInParameter(sqlCommand, "@pannno", DbType.String, addSubClient.SC_PANNo);
