@@ -393,7 +393,7 @@ END //
 CREATE PROCEDURE spGetTaxesForClient(IN clientcode VARCHAR(50))
 BEGIN
   SELECT t.StateId AS State_Id, s.StateName AS State, t.TaxNo
-  FROM Taxes t LEFT JOIN CountryStates s ON s.StateId = t.StateId WHERE t.TaxFor = clientcode AND t.TaxType IN ('Client', 'GST');
+  FROM Taxes t LEFT JOIN CountryStates s ON s.StateId = t.StateId WHERE t.TaxFor = clientcode AND t.TaxType IN ('SubClient', 'GST');
 END //
 
 CREATE PROCEDURE spDeleteClientGST(IN state VARCHAR(100), IN gstno VARCHAR(100), IN code VARCHAR(50), IN Typefor VARCHAR(50),
