@@ -1047,7 +1047,7 @@ BEGIN
 END //
 
 -- Saves (Action not 'Update') or updates a payment of hold or retention amounts of invoices: one
--- bank transaction with a log row per invoice.
+-- bank transaction with a log row per invoice, of the part of the amount paid that its balance takes, in list order.
 CREATE PROCEDURE ClientKeptBackPayment(IN p_Type INT, IN p_MOID INT, IN PaymentDate DATE, IN PaymentAmount DECIMAL(18,2),
   IN Remarks VARCHAR(500), IN Createdby VARCHAR(100), IN InvoiceNos LONGTEXT, IN ModeOfPay VARCHAR(50), IN No VARCHAR(100),
   IN Action VARCHAR(50), IN p_BankID INT, IN p_Bank VARCHAR(200), IN p_RefNo VARCHAR(50), OUT p_Result VARCHAR(100))
@@ -1082,7 +1082,8 @@ BEGIN
     IF ref IS NOT NULL THEN
       WHILE i <= ListCount(InvoiceNos) DO
         INSERT INTO BankTransactionsLog (TransactionRefNo, No, Amount)
-        SELECT ref, inv.ClientInvoiceNo, IF(p_Type = 4, inv.HoldBalance, inv.RetentionBalance)
+        SELECT ref, inv.ClientInvoiceNo, LEAST(IF(p_Type = 4, inv.HoldBalance, inv.RetentionBalance),
+          PaymentAmount - IFNULL((SELECT SUM(l.Amount) FROM BankTransactionsLog l WHERE l.TransactionRefNo = ref), 0))
         FROM ClientInvoice inv WHERE inv.ClientInvoiceNo = ListItem(InvoiceNos, i);
         SET i = i + 1;
       END WHILE;

@@ -135,14 +135,14 @@ namespace EltaLin.Tests
 
             Assert.Contains(Data(Get("GetRetentPayInvClients")), x => (string)x["ClientCode"] == c[0]);
             Assert.Equal(50m, (decimal)Data(Get("GetRetentPayInvDetails?ClientCode=" + c[0] + "&SClientcode=" + c[1] + "&CCCode=SelectAll&PO=SelectAll")).Single()["RetentionBalance"]);
-            Assert.Equal("Retention Submited", (string)Data(Post("SaveClientRetentionPayment", new { BankID = bank, PaymentDate = "2026-04-01", No = "802", PaymentAmount = 50, InvoiceNos = inv, Createdby = Api.Admin, ModeOfPay = "Cheque", InvoiceDates = "2026-02-01", Roleid = 1, Action = "New" })));
+            Assert.Equal("Retention Submited", (string)Data(Post("SaveClientRetentionPayment", new { BankID = bank, PaymentDate = "2026-04-01", No = "802", PaymentAmount = 30, InvoiceNos = inv, Createdby = Api.Admin, ModeOfPay = "Cheque", InvoiceDates = "2026-02-01", Roleid = 1, Action = "New" })));
             var payment = Data(Get("GetVerificationRetentionPeyments?Roleid=1")).Single(p => (string)p["ClientCode"] == c[0]);
             string refno = (string)payment["BankTransactionRefNo"];
             var byCheque = Data(Get("GetVerificationRetentionDetailsbyRefno?TransRefno=" + refno));
             Assert.Equal(new[] { (string)receivable["Bank"], "802" }, new[] { (string)byCheque["Bank"], (string)byCheque["No"] });
-            Assert.Equal(50m, (decimal)byCheque["RetInvDetailsList"].Single()["RetBalance"]);
+            Assert.Equal(30m, (decimal)byCheque["RetInvDetailsList"].Single()["RetBalance"]);
             Assert.Equal("Submitted", (string)Data(Put("ApproveRetentionPayment", new { BankTransactionRefNo = refno, InvoiceNos = inv, Action = "Approve", Roleid = 1, Createdby = Api.Admin })));
-            Assert.Empty(Data(Get("GetRetentPayInvDetails?ClientCode=" + c[0] + "&SClientcode=" + c[1] + "&CCCode=SelectAll&PO=SelectAll")));
+            Assert.Equal(20m, (decimal)Data(Get("GetRetentPayInvDetails?ClientCode=" + c[0] + "&SClientcode=" + c[1] + "&CCCode=SelectAll&PO=SelectAll")).Single()["RetentionBalance"]);
 
             Assert.Equal("Advance Submited", (string)Data(Post("SaveClientAdvancePayment", new { Client = c[0], SubClient = c[1], CCCode = cc, PONo = po, RequestDate = "2026-05-01", RANo = "RA9", BasicValue = 100, BankId = bank, TransactionDate = "2026-05-02", Number = "ADV1", Amount = 118, PaytypeId = 4, DedDcas = "D1", DedSubdcas = "S1", DedCcs = cc, DedAmounts = "5", Createdby = Api.Admin, InvTotalValue = 118, Roleid = 1, Action = "New" })));
             int id = (int)Data(Get("GetVerificationAdvancePeyments?Roleid=1")).Single(a => (string)a["PONo"] == po)["BankTransactionId"];
