@@ -137,6 +137,14 @@ CREATE TABLE TypesOfTax (
 );
 INSERT INTO TypesOfTax (TypesOfTaxID, TypesOfTaxName) VALUES (1, 'GST'), (2, 'TDS'), (3, 'TCS'), (4, 'Other');
 
+-- Tax numbers (GetTaxNos reads those of Status 1), which no route creates.
+CREATE TABLE TaxNo (
+  TaxNoID INT AUTO_INCREMENT PRIMARY KEY,
+  TaxNoName VARCHAR(100) NULL,
+  Status INT NULL
+);
+INSERT INTO TaxNo (TaxNoName, Status) VALUES ('GST', 1), ('PAN', 1), ('TAN', 1), ('TIN', 1), ('CST', 1);
+
 -- TDS names and their rates from a date, booked to a DCA and sub-DCA.
 CREATE TABLE TDSNames (
   TDSId INT AUTO_INCREMENT PRIMARY KEY,

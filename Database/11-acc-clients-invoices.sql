@@ -22,13 +22,7 @@ INSERT IGNORE INTO MasterOperation (MasterOperationID, MasterOperationCode, Mast
   (1414, 'MiscellaneousPayment', 'Miscellaneous payment'),
   (1415, 'RefundPayment', 'Refund payment');
 
--- Tax numbers (GetTaxNos reads those of Status 1), and the GST numbers of general payment invoices.
-CREATE TABLE TaxNo (
-  TaxNoID INT AUTO_INCREMENT PRIMARY KEY,
-  TaxNoName VARCHAR(100) NULL,
-  Status INT NULL
-);
-
+-- The GST numbers of general payment invoices.
 CREATE TABLE GSTAccount (
   Id INT AUTO_INCREMENT PRIMARY KEY,
   GstRegNo VARCHAR(100) NULL,

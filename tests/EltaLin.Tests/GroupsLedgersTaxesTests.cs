@@ -156,6 +156,14 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void TaxNumbersAreTheSeededOnes()
+        {
+            var names = Api.Get(A + "GetTaxNos")["Data"].Select(x => (string)x["TaxNoDescription"]);
+            Assert.Contains("GST", names);
+            Assert.Contains("PAN", names);
+        }
+
+        [Fact]
         public void TaxDCAsAndTDSRatesComeFromApprovedDCAsAndSubDCAs()
         {
             var (dca, dcaId) = CostCentreBudgetTests.ApprovedDca();
