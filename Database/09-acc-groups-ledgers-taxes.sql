@@ -54,10 +54,11 @@ CREATE TABLE SubGroup (
 -- Income and expenditure account heads, which no route creates.
 CREATE TABLE IncomeExpenditureAccountHeads (
   Id INT AUTO_INCREMENT PRIMARY KEY,
-  Description VARCHAR(200) NOT NULL
+  Description VARCHAR(200) NOT NULL,
+  NatureGroupId VARCHAR(10) NOT NULL
 );
-INSERT INTO IncomeExpenditureAccountHeads (Description) VALUES
-  ('Direct Income'), ('Indirect Income'), ('Direct Expenses'), ('Indirect Expenses');
+INSERT INTO IncomeExpenditureAccountHeads (Description, NatureGroupId) VALUES
+  ('Direct Income', 'I'), ('Indirect Income', 'I'), ('Direct Expenses', 'E'), ('Indirect Expenses', 'E');
 
 -- Kinds of ledger, which no route creates: a General ledger's account head is an income or
 -- expenditure head, a Cost Center ledger's a cost centre.
@@ -337,30 +338,49 @@ BEGIN
 END //
 
 -- The account heads of a kind of ledger (named by its id or its name): income and expenditure
--- heads for a General ledger, cost centres for a Cost Center ledger.
-CREATE PROCEDURE spGetLedgerAccountHeads(IN Ledgertype VARCHAR(100))
+-- heads for a General ledger, cost centres for a Cost Center ledger. With a Groupid (and a Subgroupid
+-- of that group), only the heads of the group's nature: a cost centre goes under an income or
+-- expenditure group (its AccHeadRef names the head).
+CREATE PROCEDURE spGetLedgerAccountHeads(IN Ledgertype VARCHAR(100), IN Groupid VARCHAR(20), IN Subgroupid INT)
 BEGIN
   DECLARE typeName VARCHAR(100) DEFAULT (SELECT lt.LedgerTypeName FROM LedgerTypes lt
     WHERE CAST(lt.LedgerTypeId AS CHAR) = Ledgertype OR lt.LedgerTypeName = Ledgertype LIMIT 1);
+  DECLARE anyGroup BOOLEAN DEFAULT IFNULL(Groupid, '') = '';
+  DECLARE nature VARCHAR(10) DEFAULT (SELECT mg.NatureGroupId FROM MasterGroups mg WHERE mg.GroupId = Groupid
+    AND (IFNULL(Subgroupid, 0) = 0 OR EXISTS (SELECT 1 FROM SubGroup sg WHERE sg.Id = Subgroupid AND sg.GroupId = mg.GroupId)));
   IF typeName = 'Cost Center' THEN
-    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc WHERE cc.Status = 'Approved' ORDER BY cc.CC_Code;
+    SELECT cc.CC_Code AS AccHeadVal, CONCAT(cc.CC_Code, ' , ', cc.CC_Name) AS AccHeadName FROM Cost_Center cc WHERE cc.Status = 'Approved'
+      AND (anyGroup OR nature IN (SELECT ie.NatureGroupId FROM IncomeExpenditureAccountHeads ie)) ORDER BY cc.CC_Code;
   ELSEIF typeName = 'General' THEN
-    SELECT ie.Description AS AccHeadVal, ie.Description AS AccHeadName FROM IncomeExpenditureAccountHeads ie ORDER BY ie.Id;
+    SELECT ie.Description AS AccHeadVal, ie.Description AS AccHeadName FROM IncomeExpenditureAccountHeads ie
+    WHERE anyGroup OR ie.NatureGroupId = nature ORDER BY ie.Id;
   ELSE
     SELECT NULL AS AccHeadVal, NULL AS AccHeadName FROM DUAL WHERE 1 = 0;
   END IF;
 END //
 
+-- The nature of the groups a ledger goes under: that of the income or expenditure head it names (a
+-- General ledger's AccHead; a Cost Center ledger's AccHeadRef, its AccHead an approved cost centre).
+CREATE FUNCTION LedgerHeadNature(p_Ledgertype VARCHAR(100), p_AccHead VARCHAR(200), p_AccHeadRef VARCHAR(200))
+RETURNS VARCHAR(10) READS SQL DATA
+RETURN (SELECT ie.NatureGroupId FROM LedgerTypes lt
+  JOIN IncomeExpenditureAccountHeads ie ON ie.Description = IF(lt.LedgerTypeName = 'Cost Center', p_AccHeadRef, p_AccHead)
+  WHERE (CAST(lt.LedgerTypeId AS CHAR) = p_Ledgertype OR lt.LedgerTypeName = p_Ledgertype)
+    AND (lt.LedgerTypeName = 'General' OR EXISTS (SELECT 1 FROM Cost_Center cc WHERE cc.CC_Code = p_AccHead AND cc.Status = 'Approved'))
+  LIMIT 1) //
+
 -- The approved master groups a ledger can go under, and their approved sub-groups and child groups.
 CREATE PROCEDURE spGetGroupsbyledgerAcchead(IN Ledgertype VARCHAR(100), IN AccHead VARCHAR(200), IN AccHeadRef VARCHAR(200))
 BEGIN
-  SELECT mg.Id, mg.GroupId, mg.GroupName, mg.NatureGroupId FROM MasterGroups mg WHERE mg.Status = 'Approved' ORDER BY mg.GroupName;
+  SELECT mg.Id, mg.GroupId, mg.GroupName, mg.NatureGroupId FROM MasterGroups mg
+  WHERE mg.Status = 'Approved' AND mg.NatureGroupId = LedgerHeadNature(Ledgertype, AccHead, AccHeadRef) ORDER BY mg.GroupName;
 END //
 
 CREATE PROCEDURE spGetSubGroupsbyledgerAcchead(IN Ledgertype VARCHAR(100), IN AccHead VARCHAR(200), IN AccHeadRef VARCHAR(200), IN Groupid VARCHAR(20))
 BEGIN
-  SELECT sg.Id, sg.Name, sg.GroupId, sg.ParentId, sg.SubGrouptype FROM SubGroup sg
-  WHERE sg.Status = 'Approved' AND sg.GroupId = Groupid ORDER BY IFNULL(sg.ParentId, sg.Id), sg.Id;
+  SELECT sg.Id, sg.Name, sg.GroupId, sg.ParentId, sg.SubGrouptype FROM SubGroup sg JOIN MasterGroups mg ON mg.GroupId = sg.GroupId
+  WHERE sg.Status = 'Approved' AND sg.GroupId = Groupid AND mg.NatureGroupId = LedgerHeadNature(Ledgertype, AccHead, AccHeadRef)
+  ORDER BY IFNULL(sg.ParentId, sg.Id), sg.Id;
 END //
 
 -- SaveLedger (Ledrid 0) and EditLedger (Ledrid the ledger); a ledger name is used once.

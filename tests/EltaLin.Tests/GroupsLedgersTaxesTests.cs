@@ -111,6 +111,21 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void LedgerLookUpsOfferOnlyTheGroupsAndHeadsOfOneNature()
+        {
+            string assets = ApprovedGroup(Api.Unique("Assets")), income = ApprovedGroup(Api.Unique("Income"), "I");
+            int assetsSub = ApprovedSubGroup(assets, Api.Unique("Cash")), incomeSub = ApprovedSubGroup(income, Api.Unique("Sales"));
+            const string head = "Ledgertype=1&AccHead=Direct%20Income&AccHeadRef=-";
+            var groups = Api.Get(A + "GetGroupsForLedger?" + head)["Data"].Select(x => (string)x["GroupId"]);
+            Assert.Contains(income, groups);
+            Assert.DoesNotContain(assets, groups);
+            Assert.Empty(Api.Get(A + "GetSubGroupsForLedger?" + head + "&Groupid=" + assets)["Data"]);
+            Assert.Equal(incomeSub, (int)Api.Get(A + "GetSubGroupsForLedger?" + head + "&Groupid=" + income)["Data"].Single()["Id"]);
+            Assert.Empty(Api.Get(A + "GetLedgerAccHeads?Ledgertype=1&Groupid=" + assets + "&Subgroupid=" + assetsSub)["Data"]);
+            Assert.Equal(new[] { "Direct Income", "Indirect Income" }, Api.Get(A + "GetLedgerAccHeads?Ledgertype=1&Groupid=" + income + "&Subgroupid=" + incomeSub)["Data"].Select(x => (string)x["AccHeadVal"]));
+        }
+
+        [Fact]
         public void ITCodesAreCreatedApprovedEditedAndClosed()
         {
             var groupId = ApprovedGroup(Api.Unique("Fixed"));

@@ -427,7 +427,7 @@ namespace EltaLin.DataLayer
             {
                 string storedproc = "spGetLedgerAccountHeads";
 
-                LedgerTypes = dapperConnection.Query<LedgerAccHead>(storedproc, new { Ledgertype = Ledgertype }, commandType: CommandType.StoredProcedure).ToList();
+                LedgerTypes = dapperConnection.Query<LedgerAccHead>(storedproc, new { Ledgertype = Ledgertype, Groupid = (string)null, Subgroupid = 0 }, commandType: CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
