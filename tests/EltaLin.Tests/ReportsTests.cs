@@ -114,6 +114,15 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void AccruedRateIsTheAccruedValueBesideTheDepreciationOne()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveCCDepValues", new { Id = 0, ReportType = "Depreciation", CostCenter = cc, InterestRate = "10", Value = 80000, wefdate = "2026-04-01", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveCCAccurateValues", new { Id = 0, ReportType = "Accrued", CostCenter = cc, InterestRate = "12", Value = 50000, Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            Assert.Equal(12m, (decimal)Report("GetAccruedInterestbyCC?CCCode=" + cc)["InterestRate"]);
+        }
+
+        [Fact]
         public void AssetsDepreciateAtTheCostCentresRateOverTheDaysHeld()
         {
             var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;

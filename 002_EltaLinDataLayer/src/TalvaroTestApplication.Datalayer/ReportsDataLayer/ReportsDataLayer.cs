@@ -272,7 +272,7 @@ namespace EltaLin.DataLayer
             AccruedInterest accrueddata = new AccruedInterest();
             try
             {
-                string query = "Select IFNULL(InterestRate,0) from CCAccruedValues where cccode=@CCCode";
+                string query = "Select IFNULL(InterestRate,0) from CCAccruedValues where cccode=@CCCode and ReportType='Accrued'";
                 accrueddata.InterestRate = dapperConnection.QuerySingleOrDefault<decimal>(query, new { CCCode });
             }
             catch (Exception ex)
