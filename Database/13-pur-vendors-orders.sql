@@ -1501,6 +1501,9 @@ BEGIN
   FROM VendorTaxes t JOIN VendorInvoice vi ON vi.InvoiceNo = t.InvoiceNo AND vi.VendorId = t.VendorCode
   JOIN VendorDetails v ON v.VendorCode = t.VendorCode LEFT JOIN TDSNames c ON c.TDSCode = v.TDSCode
   WHERE t.Type = 'Deduction' AND t.TaxType = 'TDS' AND vi.Status = 'Approved'
+    AND (IFNULL(CCVal, '') IN ('', 'Select', 'All') OR t.CCCode = CCVal)
+    AND (IFNULL(Catid, '') IN ('', 'Select', 'All') OR t.DcaCode = Catid)
+    AND (IFNULL(ItSdca, '') IN ('', 'Select', 'All') OR t.SubdcaCode = ItSdca)
     AND (PurDate(FromDate) IS NULL OR vi.InvoiceDate >= PurDate(FromDate))
     AND (PurDate(ToDate) IS NULL OR vi.InvoiceDate <= PurDate(ToDate))
   GROUP BY v.TDSCode;
