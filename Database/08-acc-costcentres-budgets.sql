@@ -943,10 +943,12 @@ ORDER BY x.DCACode, x.Date //
 -- Depreciation consumed of a cost centre (its value at its rate) and the interest accrued.
 -- Type '2' (budget report): one row, Depvalue. Other types (assets depreciation report): each item
 -- received into the cost centre by approved receipts, its value and its depreciation at the cost
--- centre's depreciation rate (else the company's) over the days held in this and the last financial year.
-CREATE PROCEDURE spGetAssetsDepreciation(IN CCCode VARCHAR(50), IN Type VARCHAR(20))
+-- centre's depreciation rate (else the company's) over the days held in the financial year FYear (else this one,
+-- up to today) and the one before it.
+CREATE PROCEDURE spGetAssetsDepreciation(IN CCCode VARCHAR(50), IN Type VARCHAR(20), IN FYear VARCHAR(20))
 BEGIN
-  DECLARE fy DATE DEFAULT STR_TO_DATE(CONCAT(YEAR(CURDATE()) - IF(MONTH(CURDATE()) < 4, 1, 0), '-04-01'), '%Y-%m-%d');
+  DECLARE fy DATE DEFAULT COALESCE(STR_TO_DATE(CONCAT(LEFT(FYear, 4), '-04-01'), '%Y-%m-%d'),
+    STR_TO_DATE(CONCAT(YEAR(CURDATE()) - IF(MONTH(CURDATE()) < 4, 1, 0), '-04-01'), '%Y-%m-%d'));
   DECLARE rate DECIMAL(18,2) DEFAULT COALESCE((SELECT MAX(v.InterestRate) FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Depreciation'),
     (SELECT a.DepValue FROM AssetDepreciationRate a ORDER BY a.Id DESC LIMIT 1), 0);
   IF Type = '2' THEN
@@ -959,7 +961,7 @@ BEGIN
       ROUND(SUM(x.Amount * rate / 100 * x.PrevDays / 365), 2) AS DecpreciationValueForPreviousFy,
       ROUND(SUM(x.Amount * rate / 100 * (x.CurDays + x.PrevDays) / 365), 2) AS cudepvalue
     FROM (SELECT l.ItemCode, IFNULL(l.Amount, 0) AS Amount,
-            GREATEST(DATEDIFF(CURDATE(), GREATEST(DATE(r.Date), fy)) + 1, 0) AS CurDays,
+            GREATEST(DATEDIFF(LEAST(CURDATE(), fy + INTERVAL 1 YEAR - INTERVAL 1 DAY), GREATEST(DATE(r.Date), fy)) + 1, 0) AS CurDays,
             GREATEST(DATEDIFF(fy, GREATEST(DATE(r.Date), fy - INTERVAL 1 YEAR)), 0) AS PrevDays
           FROM TransferReceiptList l JOIN TransferReceipt r ON r.MrrNo = l.MrrNo
           WHERE r.Status = 'Approved' AND l.CCCode = CCCode AND DATE(r.Date) <= CURDATE()) x

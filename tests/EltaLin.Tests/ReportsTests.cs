@@ -130,6 +130,17 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void LastYearsDepreciationOfThisYearsItemIsZero()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveCCDepValues", new { Id = 0, ReportType = "Depreciation", CostCenter = cc, InterestRate = "10", Value = 80000, wefdate = "2025-04-01", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
+            ReceivedItem(cc, 5, "01/12/2026");
+            var row = Report("GetAssetsDepreciation?CCCode=" + cc + "&Type=1&Fyear=2025-26").Single();
+            Assert.Equal(0, (int)row["DaysforCurrentFy"]);
+            Assert.Equal(0m, (decimal)row["cudepvalue"]);
+        }
+
+        [Fact]
         public void ClientInvoiceReportListsInvoicesWithTheirReceipts()
         {
             var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;

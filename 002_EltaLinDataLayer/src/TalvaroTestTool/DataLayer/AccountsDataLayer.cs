@@ -214,7 +214,7 @@ namespace EltaLin.DataLayer
                 if(Year == null)
                 {
                     var ccdetailsquery = "spGetAssetsDepreciation";
-                     ccdet = dapperConnection.QuerySingleOrDefault<DCABudgetDetails>(ccdetailsquery, new { CCCode = CCCode , Type='2'}, commandType: CommandType.StoredProcedure, commandTimeout: 3000);
+                     ccdet = dapperConnection.QuerySingleOrDefault<DCABudgetDetails>(ccdetailsquery, new { CCCode = CCCode , Type='2', FYear = (string)null }, commandType: CommandType.StoredProcedure, commandTimeout: 3000);
                               
 
                     var ccdetailsquery1 = "spCCAccruedInterest";
