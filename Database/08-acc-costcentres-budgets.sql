@@ -970,32 +970,40 @@ BEGIN
   END IF;
 END //
 
--- Types '1' (each day) and '2' (today's row) of the accrued interest report: the cost centre's
--- approved receipts and payments by day, their running totals, its cash status and the interest at
--- its accrued rate on a negative cash status until the next day of movement (or today). Other
--- types (budget report): one row, NewAccumulatedInterst.
-CREATE PROCEDURE spCCAccruedInterest(IN CCCode VARCHAR(50), IN Type VARCHAR(20))
+-- Types '1' (each day from FromDate to ToDate) and '2' (today's row: the last day up to ToDate) of the
+-- accrued interest report: the cost centre's approved receipts and payments by day (in the bank, of
+-- the cost centre of the line, its client invoice, its general payment or the transaction; in cash,
+-- the cash book's vouchers charged to it, transfers aside), their running totals, its cash status and
+-- the interest at its accrued rate on a negative cash status until the next day of movement (or
+-- today). Other types (budget report): one row, NewAccumulatedInterst.
+CREATE PROCEDURE spCCAccruedInterest(IN CCCode VARCHAR(50), IN Type VARCHAR(20), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50))
 BEGIN
   DECLARE rate DECIMAL(18,2) DEFAULT IFNULL((SELECT MAX(v.InterestRate) FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Accrued'), 0);
+  DECLARE t DATE DEFAULT IFNULL(BLDate(ToDate), CURDATE());
   IF Type IN ('1', '2') THEN
     WITH moves AS (
-      SELECT DATE(b.TransactionDate) AS d, SUM(IF(b.Credit > 0, l.Amount, 0)) AS rec, SUM(IF(b.Credit > 0, 0, l.Amount)) AS paid
-      FROM BankTransactionsLog l JOIN BankTransactions b ON b.TransactionRefNo = l.TransactionRefNo
-      LEFT JOIN ClientInvoice ci ON ci.ClientInvoiceNo = l.No
-      WHERE b.TransactionStatus = 'Approved' AND COALESCE(l.CCCode, ci.CCCode, b.CCCode) = CCCode GROUP BY DATE(b.TransactionDate)),
+      SELECT x.d, SUM(x.rec) AS rec, SUM(x.paid) AS paid FROM (
+        SELECT DATE(b.TransactionDate) AS d, IF(b.Credit > 0, l.Amount, 0) AS rec, IF(b.Credit > 0, 0, l.Amount) AS paid
+        FROM BankTransactionsLog l JOIN BankTransactions b ON b.TransactionRefNo = l.TransactionRefNo
+        LEFT JOIN ClientInvoice ci ON ci.ClientInvoiceNo = l.No LEFT JOIN GeneralPayment g ON g.TransactionRefNo = l.TransactionRefNo
+        WHERE b.TransactionStatus = 'Approved' AND IFNULL(b.BankorCash, 'Bank') <> 'Cash' AND COALESCE(l.CCCode, ci.CCCode, g.CCCode, b.CCCode) = CCCode
+        UNION ALL
+        SELECT DATE(IFNULL(c.VoucherPaidDate, c.VoucherDate)), 0, c.Debit FROM CashBook c
+        WHERE c.Status = 'Approved' AND c.Debit > 0 AND c.VoucherType <> 'CCTransfer' AND IFNULL(c.Paid_Against, c.CCCode) = CCCode) x
+      GROUP BY x.d),
     cum AS (
       SELECT m.d, m.rec, m.paid, SUM(m.rec) OVER (ORDER BY m.d) AS cr, SUM(m.paid) OVER (ORDER BY m.d) AS cp, LEAD(m.d) OVER (ORDER BY m.d) AS nd
       FROM moves m),
     rows_ AS (
-      SELECT c.*, IF(c.cr < c.cp, ROUND((c.cp - c.cr) * rate / 100 / 365 * GREATEST(DATEDIFF(IFNULL(c.nd, CURDATE()), c.d), 0), 2), 0) AS incf,
-        ROW_NUMBER() OVER (ORDER BY c.d DESC) AS lastn
+      SELECT c.*, IF(c.cr < c.cp, ROUND((c.cp - c.cr) * rate / 100 / 365 * GREATEST(DATEDIFF(IFNULL(c.nd, CURDATE()), c.d), 0), 2), 0) AS incf
       FROM cum c),
     acc AS (SELECT r.*, SUM(r.incf) OVER (ORDER BY r.d) AS total FROM rows_ r)
     SELECT CCCode AS CCCode, DATE_FORMAT(r.d, '%d-%b-%Y') AS date, CAST(r.rec AS DOUBLE) AS netrecieved, CAST(r.cr AS DOUBLE) AS cumrec,
       CAST(r.paid AS DOUBLE) AS netpaid, CAST(r.cp AS DOUBLE) AS Cupaidamount, CAST(r.paid AS DOUBLE) AS paidAmount, CAST(r.cp AS DOUBLE) AS cumpaid,
       CAST(r.cr - r.cp AS DOUBLE) AS cashstatus, CAST(r.incf AS DOUBLE) AS incf,
       CAST(r.total AS DOUBLE) AS NewAccumulatedInterst
-    FROM acc r WHERE Type = '1' OR r.lastn = 1 ORDER BY r.d;
+    FROM acc r WHERE r.d <= t AND r.d >= IF(Type = '1', IFNULL(DATE(BLDate(FromDate)), r.d), (SELECT MAX(m.d) FROM moves m WHERE m.d <= t))
+    ORDER BY r.d;
   ELSE
     SELECT IFNULL(SUM(ROUND(v.Value * IFNULL(v.InterestRate, 0) / 100, 2)), 0) AS NewAccumulatedInterst
     FROM CCAccruedValues v WHERE v.CCCode = CCCode AND v.ReportType = 'Accrued';

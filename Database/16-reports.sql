@@ -15,6 +15,33 @@ FROM CCAccruedValues v JOIN Cost_Center c ON c.CC_Code = v.CCCode
 WHERE v.ReportType = CASE Type WHEN '1' THEN 'Accrued' WHEN '2' THEN 'Depreciation' ELSE Type END
 ORDER BY c.CC_Id //
 
+-- The accrued interest report's day summary: the cost centre's approved payments of the day of a row of
+-- the report (Type '1': the Date; '2', today's row: the last day of movement up to the Date, else today),
+-- counted as spCCAccruedInterest counts them: each line of a bank transaction (its invoice's date, the
+-- bank) and each cash book voucher (the paying cost centre), with its DCA, sub-DCA and IT head.
+CREATE PROCEDURE spGetAccruedInterestReportSummary(IN CCCode VARCHAR(50), IN Date VARCHAR(50), IN Type VARCHAR(20))
+BEGIN
+  DECLARE day DATE DEFAULT IFNULL(BLDate(Date), CURDATE());
+  WITH moves AS (
+    SELECT DATE(b.TransactionDate) AS d, vi.InvoiceDate AS inv, b.TransactionDate AS paid, bd.BankName AS src, COALESCE(l.DCACode, g.DCACode) AS dca,
+      COALESCE(l.SubDCACode, g.SubDCACode) AS sdca, NULL AS it, b.Remarks AS descr, 0 AS cash, IF(b.Credit > 0, 0, l.Amount) AS bank
+    FROM BankTransactionsLog l JOIN BankTransactions b ON b.TransactionRefNo = l.TransactionRefNo
+    LEFT JOIN ClientInvoice ci ON ci.ClientInvoiceNo = l.No LEFT JOIN GeneralPayment g ON g.TransactionRefNo = l.TransactionRefNo
+    LEFT JOIN VendorInvoice vi ON vi.InvoiceNo = l.InvoiceNo AND vi.PONo = l.No LEFT JOIN BankDetails bd ON bd.BankId = b.BankID
+    WHERE b.TransactionStatus = 'Approved' AND IFNULL(b.BankorCash, 'Bank') <> 'Cash' AND COALESCE(l.CCCode, ci.CCCode, g.CCCode, b.CCCode) = CCCode
+    UNION ALL
+    SELECT DATE(IFNULL(c.VoucherPaidDate, c.VoucherDate)), c.VoucherDate, IFNULL(c.VoucherPaidDate, c.VoucherDate), c.CCCode, c.DCACode,
+      c.SubDca, c.ITCode, IFNULL(c.Remarks, c.PaidTo), c.Debit, 0
+    FROM CashBook c
+    WHERE c.Status = 'Approved' AND c.Debit > 0 AND c.VoucherType <> 'CCTransfer' AND IFNULL(c.Paid_Against, c.CCCode) = CCCode)
+  SELECT DATE_FORMAT(IFNULL(m.inv, m.paid), '%d-%b-%Y') AS InvoiceDate, DATE_FORMAT(m.paid, '%d-%b-%Y') AS PaidDate, m.src AS TransactionFrom,
+    m.dca AS DCA, m.sdca AS SubDCA, IFNULL(m.it, i.IT_Code) AS ITHead, m.descr AS Description, CAST(m.cash AS DOUBLE) AS Cash,
+    CAST(m.bank AS DOUBLE) AS Bank, CAST(m.cash + m.bank AS DOUBLE) AS TotalExpense
+  FROM moves m LEFT JOIN SubDCA s ON s.SubDCACode = m.sdca LEFT JOIN IT i ON i.IT_ID = s.ITCodeID
+  WHERE m.cash + m.bank > 0 AND m.d = IF(Type = '2', (SELECT MAX(x.d) FROM moves x WHERE x.d <= day), day)
+  ORDER BY m.paid;
+END //
+
 -- Home chart: approved budgets of open, approved cost centres, performing first, then the others.
 CREATE PROCEDURE spGetChartData()
 BEGIN

@@ -140,6 +140,39 @@ namespace EltaLin.Tests
             Assert.Equal(0m, (decimal)row["cudepvalue"]);
         }
 
+        // An approved general cash payment of the cost centre, paid on the date.
+        static void CashPaid(string cc, string date, int amount)
+        {
+            Api.AdminApproves(1408, 1409);
+            var voucher = Data(Api.Post(A + "SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = date, GPCash_PaidDate = date, GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Remarks = "tea", GPCash_Amount = amount, RoleID = 1, Createdby = Api.Admin })).Split(',')[1];
+            Assert.Equal("Submitted", Put(A + "VerifyGeneralpayablebycash", new { Voucherno = voucher, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin }));
+        }
+
+        [Fact]
+        public void AccruedDaySummaryListsThePaymentsOfThatDayInBankAndCash()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            CashPaid(cc, "2026-11-10", 300);
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveGeneralPayment", new { CCCode = cc, DCACode = "D2", SubDcaCode = "S2", Name = Api.Unique("Power"), BankId = Bank.Value, ModeofPay = "NEFT", Number = "N1", TransactionDate = "2026-11-10", TransactionAmount = 200, Remarks = "power", Createdby = Api.Admin, Roleid = 1, Action = "New" })));
+            var refNo = (string)Api.Get(A + "GetVerificationGeneralPayments?Roleid=1")["Data"].Single(p => (string)p["CCCode"] == cc)["BankTransactionRefNo"];
+            Assert.Equal("Submitted", Put(A + "ApproveGeneralPayment", new { BankTransactionRefNo = refNo, Action = "Approve", Roleid = 1, Createdby = Api.Admin }));
+
+            Assert.Equal(500.0, (double)Report("GetAccruedInterestReport?CCCode=" + cc + "&FromDate=2026-11-01&ToDate=2026-11-30").Single()["netpaid"]);
+            var day = Report("GetAccruedInterestReportSummary?CCCode=" + cc + "&Date=10-Nov-2026&Type=1");
+            Assert.Equal(new[] { "D1:300:0", "D2:0:200" }, day["DateTransactionsList"].Select(t => t["DCA"] + ":" + t["Cash"] + ":" + t["Bank"]).OrderBy(t => t));
+            Assert.Equal(500.0, (double)day["CashBankTotal"]);
+        }
+
+        [Fact]
+        public void AccruedReportLeavesOutTheDaysOutsideTheDateRange()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            CashPaid(cc, "2026-11-10", 100);
+            CashPaid(cc, "2026-12-02", 50);
+            Assert.Equal("10-Nov-2026", (string)Report("GetAccruedInterestReport?CCCode=" + cc + "&FromDate=2026-11-01&ToDate=2026-11-30").Single()["date"]);
+            Assert.Equal(150.0, (double)Report("GetAccruedInterestReport?CCCode=" + cc + "&FromDate=2026-12-01&ToDate=2026-12-31").Single()["cumpaid"]);
+        }
+
         [Fact]
         public void ClientInvoiceReportListsInvoicesWithTheirReceipts()
         {

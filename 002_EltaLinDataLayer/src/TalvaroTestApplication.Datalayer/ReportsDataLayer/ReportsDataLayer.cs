@@ -251,14 +251,14 @@ namespace EltaLin.DataLayer
             AccruedDateData setValue = new AccruedDateData();
             try
             {
-                string Currentdate = DateTime.Now.ToString("yyyy-MM-dd");
                 setValue.CCCode = CCCode;
                 setValue.Date = Date;
-                List<DateTransactions> datewisedata = new List<DateTransactions>();
-                datewisedata.Add(new DateTransactions() { InvoiceDate=Currentdate,PaidDate= Currentdate,TransactionFrom="CC-33",DCA="DCA-33", SubDCA="DCA-33.1", ITHead="8438.9", Description="Decreiption of Remaks",Cash=1500, Bank=2400,TotalExpense=3900 });
-                datewisedata.Add(new DateTransactions() { InvoiceDate = Currentdate, PaidDate = Currentdate, TransactionFrom = "CC-33", DCA = "DCA-33", SubDCA = "DCA-33.1", ITHead = "8438.9", Description = "Decreiption of Remaks", Cash = 1500, Bank = 2400, TotalExpense = 3900 });
-                datewisedata.Add(new DateTransactions() { InvoiceDate = Currentdate, PaidDate = Currentdate, TransactionFrom = "CC-33", DCA = "DCA-33", SubDCA = "DCA-33.1", ITHead = "8438.9", Description = "Decreiption of Remaks", Cash = 1500, Bank = 2400, TotalExpense = 3900 });
+                string query = "spGetAccruedInterestReportSummary";
+                List<DateTransactions> datewisedata = dapperConnection.Query<DateTransactions>(query, new { CCCode = CCCode, Date = Date, Type = Type.ToString() }, commandTimeout: 3000, commandType: CommandType.StoredProcedure).ToList();
                 setValue.DateTransactionsList = datewisedata;
+                setValue.CashTotal = datewisedata.Sum(d => d.Cash);
+                setValue.BankTotal = datewisedata.Sum(d => d.Bank);
+                setValue.CashBankTotal = datewisedata.Sum(d => d.TotalExpense);
             }
             catch (Exception ex)
             {
