@@ -886,6 +886,14 @@ WHERE t.Refno IS NOT NULL AND t.Status = CAST(WorkFlowRoleLevel(t.WorkFlowLevelI
   AND (IFNULL(CCs, 'No') <> 'Yes' OR t.FromCC IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = cccode))
 ORDER BY t.Id //
 
+-- A transfer awaiting verification, with the role's level and the last level of its workflow.
+CREATE PROCEDURE spGetVerificationItemsTransferbyCode(IN Refno VARCHAR(100), IN RoleId INT)
+SELECT t.Refno, t.FromCC, t.ToCC, t.IndentNo, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Days, t.Remarks, t.Status, CAST(t.Amount AS CHAR) Amount,
+  CAST(t.EffAmount AS CHAR) EffAmount, t.WorkFlowLevelId MOID, t.Createdby, c.CC_Type CCType,
+  IFNULL(WorkFlowRoleLevel(t.WorkFlowLevelId, RoleId), 0) IndentPresentLevel,
+  IFNULL((SELECT MAX(w.LevelOfApproval) FROM WorkFlowLevels w WHERE w.MasterOperationID = t.WorkFlowLevelId AND w.Status = '1'), 0) IndentDefineLevel
+FROM ItemsTransfer t LEFT JOIN Cost_Center c ON c.CC_Code = t.FromCC WHERE t.Refno = Refno //
+
 CREATE PROCEDURE spGetItemstransferDetails(IN refno VARCHAR(100), IN IndPLevel INT, IN IndDLevel INT, IN CCCode VARCHAR(50))
 SELECT CAST(l.Id AS CHAR) ItId, CAST(l.Id AS CHAR) Rowid, t.Refno, t.FromCC, t.ToCC, t.IndentNo, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Days, t.Remarks,
   t.Status, l.ItemCode, i.ItemName, i.Specification, i.DcaCode, i.SubDcaCode, i.Units, CAST(l.Qty AS CHAR) IssQuantity,

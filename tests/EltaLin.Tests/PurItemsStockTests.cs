@@ -184,6 +184,21 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void TransferIsReadForVerificationWithTheLevels()
+        {
+            string category;
+            var item = ApprovedItem(out category);
+            var from = CC();
+            ReceiveStock(from, item, 3);
+            Api.Post(P + "SaveItemsTransferItems", new { ItemCode = item, FromCC = from });
+            var id = (string)Api.Get(P + "GetItemTransferDetails?CCode=" + from + "&RID=1")["Data"].Single()["ItId"];
+            var refno = Data(Api.Post(P + "SaveItemsTransfer", new { ItId = id, IssQuantity = "2", StockType = "New", Days = 1, Remarks = "send", FromCC = from, Createdby = Api.Admin, RoleID = "1" })).Split(',')[1];
+            var t = Api.Get(P + "GetVerificationItemsTransferbyCode?Refno=" + Esc(refno) + "&RoleId=1")["Data"];
+            Assert.Equal(new[] { refno, from, "send", "0", "Performing" }, new[] { (string)t["Refno"], (string)t["FromCC"], (string)t["Remarks"], (string)t["Status"], (string)t["CCType"] });
+            Assert.Equal(new[] { 1, 1 }, new[] { (int)t["IndentPresentLevel"], (int)t["IndentDefineLevel"] });
+        }
+
+        [Fact]
         public void ReturnedTransferIsCorrectedAndLinesOnlyLeaveTheListWhileOpen()
         {
             string category;

@@ -339,6 +339,21 @@ namespace EltaLin.DataLayer
         public ItemsTransfer GetVerificationItemsTransferbyCode(string Refno, int RoleId)
         {
             ItemsTransfer Data = new ItemsTransfer();
+            try
+            {
+                var sql = "spGetVerificationItemsTransferbyCode";
+                Data = dapperConnection.QuerySingle<ItemsTransfer>(sql, new
+                {
+                    Refno = Refno,
+                    RoleId = RoleId
+                },
+                commandTimeout: null, commandType: CommandType.StoredProcedure);
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetVerificationItemsTransferbyCode");
+                throw ex;
+            }
             return Data;
         }
 
