@@ -999,7 +999,7 @@ BEGIN
         IFNULL(NULLIF(ListItem(DamagedQtys, i), ''), 0));
       SET i = i + 1;
     END WHILE;
-    UPDATE ItemsTransfer t SET t.ReceiptStatus = 'Received' WHERE t.Refno = Refno AND v_tcc IS NOT NULL;
+    UPDATE ItemsTransfer t SET t.ReceiptStatus = 'Received', t.ToCC = v_tcc WHERE t.Refno = Refno AND v_tcc IS NOT NULL;
     INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Receipt', v_mrr, Remarks, 'Raised', Roleid, Createdby);
     SET AddITranStatus = 'Submitted', AddMRRNo = v_mrr;
   END IF;
@@ -1070,7 +1070,9 @@ WHERE m.MRRNo = Mrrno AND (IFNULL(Pono, '') = '' OR m.PONo = Pono) ORDER BY mi.I
 
 -- Transfers of a cost centre (sent or received) between two dates.
 CREATE PROCEDURE spGetTransferDetail(IN Cc VARCHAR(50), IN Fdate VARCHAR(50), IN Tdate VARCHAR(50))
-SELECT t.Refno RefNo, t.FromCC, t.ToCC, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Status, CAST(t.Amount AS CHAR) Value, t.Remarks, t.FromCC Costcenter
+SELECT t.Refno RefNo, t.FromCC, t.ToCC, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Status,
+  CAST((SELECT CAST(SUM(l.Qty * l.Basic - IFNULL(l.DepAmount, 0)) AS DECIMAL(18,2)) FROM ItemsTransferList l WHERE l.Refno = t.Refno) AS CHAR) Value,
+  t.Remarks, t.FromCC Costcenter
 FROM ItemsTransfer t
 WHERE t.Refno IS NOT NULL AND (IFNULL(Cc, '') = '' OR t.FromCC = Cc OR t.ToCC = Cc)
   AND (IFNULL(Fdate, '') = '' OR t.Date >= DATE(fnPurDate(Fdate))) AND (IFNULL(Tdate, '') = '' OR t.Date < DATE(fnPurDate(Tdate)) + INTERVAL 1 DAY)

@@ -180,6 +180,8 @@ namespace EltaLin.Tests
             Assert.Equal("Submitted", Data(Put(P + "VerifyTransferRecieptother", new { Mrrno = mrr, Remarks = "ok", Appstatus = "Approve", Roleid = "1", CreatedBy = Api.Admin })));
             Assert.Equal(3m, Stock(to, item));
             Assert.Equal("Approved", (string)Api.Get(P + "ViewTransferGrid?CCode=" + from + "&Fdate=&TDate=")["Data"].Single()["Status"]);
+            var received = Api.Get(P + "ViewTransferGrid?CCode=" + to + "&Fdate=&TDate=")["Data"].Single();
+            Assert.Equal(new[] { to, "400.00" }, new[] { (string)received["ToCC"], (string)received["Value"] });
             Assert.Equal(2, Api.Get(P + "ViewTransferItemsRemarks?Refno=" + Esc(refno))["Data"].Count());
         }
 
