@@ -1032,7 +1032,7 @@ FROM PurchaseRemarks r WHERE r.RefType = 'Receipt' AND r.RefNo = Mrrno ORDER BY 
 CREATE PROCEDURE spVerifyitemtransferother(IN Mrr VARCHAR(100), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50), IN SumLostQty VARCHAR(50),
   IN SumDamagedQty VARCHAR(50), IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT TRresult VARCHAR(500))
 BEGIN
-  UPDATE TransferReceipt r SET r.Status = WorkFlowNextStatus(r.WorkFlowLevelId, RoleId, Action)
+  UPDATE TransferReceipt r SET r.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(r.WorkFlowLevelId, RoleId, Action))
   WHERE r.MrrNo = Mrr AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT r.Status FROM TransferReceipt r WHERE r.MrrNo = Mrr) = 'Approved' THEN
@@ -1187,11 +1187,11 @@ CREATE PROCEDURE spGetDailyIssueRemarks(IN Refno VARCHAR(100))
 SELECT r.RefNo Tranno, r.Remarks, r.Action Status, r.Createdby, DATE_FORMAT(r.CreatedOn, '%d-%b-%Y') Date
 FROM PurchaseRemarks r WHERE r.RefType = 'DailyIssue' AND r.RefNo = Refno ORDER BY r.Id //
 
--- Verify or reject a daily issue at the role's level; once approved the items leave the stock.
+-- Verify, return or reject a daily issue at the role's level; once approved the items leave the stock.
 CREATE PROCEDURE spApproveDailyIssue(IN TranNo VARCHAR(100), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50), IN RoleId VARCHAR(20),
   IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
 BEGIN
-  UPDATE DailyIssue d SET d.Status = WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action)
+  UPDATE DailyIssue d SET d.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action))
   WHERE d.TranNo = TranNo AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT d.Status FROM DailyIssue d WHERE d.TranNo = TranNo) = 'Approved' THEN
@@ -1261,11 +1261,11 @@ SELECT l.Id id, l.ItemCode itemcode, i.ItemName itemname, i.Specification specif
 FROM LostDamagedItems l JOIN ItemCodes i ON i.ItemCode = l.ItemCode LEFT JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
 WHERE l.RefNo = Refno AND l.CCCode = CCCode ORDER BY l.Id //
 
--- Verify or reject a report at the role's level; once approved the items lost or damaged leave the stock.
+-- Verify, return or reject a report at the role's level; once approved the items lost or damaged leave the stock.
 CREATE PROCEDURE spApproveLostorDamagedItmes(IN Refno VARCHAR(100), IN Roleid INT, IN Createdby VARCHAR(100), IN Action VARCHAR(50), IN Note VARCHAR(1000),
   IN CCCode VARCHAR(50), OUT ApproveLDStatus VARCHAR(100))
 BEGIN
-  UPDATE LostDamagedReport r SET r.Status = WorkFlowNextStatus(r.WorkFlowLevelId, Roleid, Action), r.ApprovedUser = Createdby
+  UPDATE LostDamagedReport r SET r.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(r.WorkFlowLevelId, Roleid, Action)), r.ApprovedUser = Createdby
   WHERE r.RefNo = Refno AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, Roleid) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT r.Status FROM LostDamagedReport r WHERE r.RefNo = Refno) = 'Approved' THEN
@@ -1371,7 +1371,7 @@ ORDER BY a.Id, t.Id //
 CREATE PROCEDURE spApproveAssetAllocation(IN AllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
   IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
 BEGIN
-  UPDATE EmpAssetAllocation a SET a.Status = WorkFlowNextStatus(a.WorkFlowLevelId, RoleId, Action)
+  UPDATE EmpAssetAllocation a SET a.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(a.WorkFlowLevelId, RoleId, Action))
   WHERE a.AllocationRefno = AllocationRefno AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     UPDATE EmpAssetItems t JOIN EmpAssetAllocation a ON a.AllocationRefno = t.AllocationRefno
@@ -1430,7 +1430,7 @@ ORDER BY d.Id, t.Id //
 CREATE PROCEDURE spApproveAssetDeAllocation(IN DeAllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
   IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
 BEGIN
-  UPDATE EmpAssetDeAllocation d SET d.Status = WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action)
+  UPDATE EmpAssetDeAllocation d SET d.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action))
   WHERE d.DeAllocationRefno = DeAllocationRefno AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     UPDATE EmpAssetItems t JOIN EmpAssetDeAllocation d ON d.DeAllocationRefno = t.DeAllocationRefno

@@ -42,7 +42,7 @@ namespace EltaLin.Tests
         }
 
         // Items received at a cost centre from a vendor and verified: they come into its stock.
-        static string ReceiveStock(string cc, string item, int qty)
+        static string ReceiveStock(string cc, string item, int qty, string action = "Approve")
         {
             var mrr = Data(Put(P + "SaveTransferReciept", new
             {
@@ -50,8 +50,16 @@ namespace EltaLin.Tests
                 RefNo = Api.Unique("INV"), Date = "10/12/2026", Type = "Others", Remarks = "from vendor", CreatedBy = Api.Admin, Roleid = "1"
             })).Split(',')[1];
             Assert.Contains(Api.Get(P + "GetTransferRecieptOthersDetails?Roleid=1&UID=1")["Data"], r => (string)r["Mrrno"] == mrr);
-            Assert.Equal("Submitted", Data(Put(P + "VerifyTransferRecieptother", new { Mrrno = mrr, Remarks = "ok", Appstatus = "Approve", Roleid = "1", CreatedBy = Api.Admin })));
+            Assert.Equal("Submitted", Data(Put(P + "VerifyTransferRecieptother", new { Mrrno = mrr, Remarks = "ok", Appstatus = action, Roleid = "1", CreatedBy = Api.Admin })));
             return mrr;
+        }
+
+        // A daily issue of a quantity of an item at a cost centre; returns its number.
+        static string DailyIssue(string cc, string item, int qty)
+        {
+            Api.Post(P + "SaveIssueItems", new { ItemCode = item, FromCC = cc });
+            var rid = (string)Api.Get(P + "GetItemsDailyIssueSK?CCode=" + cc + "&RID=1")["Data"].Single()["Rid"];
+            return Data(Api.Post(P + "SaveDailyIssueItems", new { Rid = rid, Qty = qty.ToString(), ItemCode = item, FromCC = cc, Createdby = Api.Admin, RoleID = "1" })).Split(',')[1];
         }
 
         static decimal Stock(string cc, string item)
@@ -237,6 +245,20 @@ namespace EltaLin.Tests
             Assert.Equal(3m, Stock(cc, item));
             Assert.Equal(3m, (decimal)Api.Get(P + "ViewItemsGrid/" + cc + "/" + category)["Data"].Single()["Qty"]);
             Assert.Equal(2, Api.Get(P + "GetDailyIssueRemarks?Refno=" + Esc(tran))["Data"].Count());
+        }
+
+        [Fact]
+        public void ReturnedReceiptAndDailyIssueLeaveTheStockAsItWas()
+        {
+            string category;
+            var item = ApprovedItem(out category);
+            var cc = CC();
+            ReceiveStock(cc, item, 5, "Return");
+            Assert.Equal(0m, Stock(cc, item));
+            ReceiveStock(cc, item, 3);
+            var tran = DailyIssue(cc, item, 2);
+            Assert.Equal("Submitted", Data(Put(P + "ApproveDailyIssue", new { Tranno = tran, Remarks = "check", Status = "Return", RoleID = "1", Createdby = Api.Admin })));
+            Assert.Equal(3m, Stock(cc, item));
         }
 
         [Fact]
