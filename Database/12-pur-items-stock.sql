@@ -852,6 +852,9 @@ BEGIN
   IF ListCount(p_Ids) = 0 OR ListCount(p_Ids) <> (SELECT COUNT(*) FROM ItemsTransferList l
        WHERE l.Refno IS NULL AND l.CCCode = p_CC AND FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', ''))) THEN
     SET p_Status = 'No items to transfer';
+  ELSEIF EXISTS (SELECT 1 FROM ItemsTransferList l JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', '')) AND s.Quantity < CAST(ListItem(p_Qtys, FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', ''))) AS DECIMAL(18,2))) THEN
+    SET p_Status = 'Quantity more than stock';
   ELSE
     INSERT INTO ItemsTransfer (FromCC, ToCC, IndentNo, Date, Days, Remarks, Amount, EffAmount, Createdby)
     VALUES (p_CC, NULLIF(p_ToCC, ''), NULLIF(p_Indent, ''), fnPurDate(p_Date), p_Days, p_Remarks, NULLIF(p_Amount, ''), NULLIF(p_Eff, ''), p_By);
@@ -1190,7 +1193,12 @@ FROM PurchaseRemarks r WHERE r.RefType = 'DailyIssue' AND r.RefNo = Refno ORDER 
 -- Verify, return or reject a daily issue at the role's level; once approved the items leave the stock.
 CREATE PROCEDURE spApproveDailyIssue(IN TranNo VARCHAR(100), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50), IN RoleId VARCHAR(20),
   IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
-BEGIN
+proc: BEGIN
+  IF EXISTS (SELECT 1 FROM DailyIssue d JOIN DailyIssueList l ON l.TranNo = d.TranNo JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE d.TranNo = TranNo AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR) AND Action NOT LIKE 'Return%'
+         AND WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action) = 'Approved' AND s.Quantity < IFNULL(l.Qty, 0)) THEN
+    SET ICresult = 'Quantity more than stock'; LEAVE proc;
+  END IF;
   UPDATE DailyIssue d SET d.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action))
   WHERE d.TranNo = TranNo AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
@@ -1239,6 +1247,10 @@ BEGIN
   IF ListCount(Itemids) = 0 OR ListCount(Itemids) <> (SELECT COUNT(*) FROM LostDamagedItems l
        WHERE l.RefNo IS NULL AND l.CCCode = CCCode AND FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) THEN
     SET AddLDstatus = 'No items to report';
+  ELSEIF EXISTS (SELECT 1 FROM LostDamagedItems l JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', '')) AND s.Quantity < IFNULL(CAST(ListItem(Lostqtys, FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) AS DECIMAL(18,2)), 0)
+         + IFNULL(CAST(ListItem(Damangedqtys, FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) AS DECIMAL(18,2)), 0)) THEN
+    SET AddLDstatus = 'Quantity more than stock';
   ELSE
     INSERT INTO LostDamagedReport (CCCode, Date, Category, Reporttype, Remarks, Createdby) VALUES (CCCode, fnPurDate(Date), CategoryNo, Reporttype, Remarks, Createdby);
     SET v_no = CONCAT(CCCode, '/LD/', LPAD(LAST_INSERT_ID(), 4, '0'));

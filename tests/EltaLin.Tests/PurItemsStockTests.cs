@@ -262,6 +262,19 @@ namespace EltaLin.Tests
         }
 
         [Fact]
+        public void DailyIssueBeyondTheStockIsRefusedAtApproval()
+        {
+            string category;
+            var item = ApprovedItem(out category);
+            var cc = CC();
+            ReceiveStock(cc, item, 2);
+            string first = DailyIssue(cc, item, 2), second = DailyIssue(cc, item, 2);
+            Assert.Equal("Submitted", Data(Put(P + "ApproveDailyIssue", new { Tranno = first, Status = "Approve", RoleID = "1", Createdby = Api.Admin })));
+            Assert.Equal("Quantity more than stock", Data(Put(P + "ApproveDailyIssue", new { Tranno = second, Status = "Approve", RoleID = "1", Createdby = Api.Admin })));
+            Assert.Equal(0m, Stock(cc, item));
+        }
+
+        [Fact]
         public void LostOrDamagedItemsAreReportedApprovedAndTakenFromStock()
         {
             string category;
