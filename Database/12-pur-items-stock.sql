@@ -818,11 +818,15 @@ BEGIN
   END IF;
 END //
 
--- The cost centre's list of items waiting to be transferred, with their stock.
+-- The cost centre's list of items waiting to be transferred, with their stock; for a central store keeper (Type 'CSK')
+-- each with the oldest approved indent of another cost centre still waiting for the item (its line, number and cost centre).
 CREATE PROCEDURE spGetItemsTransferdetailsbyCC(IN CCode VARCHAR(50), IN Roleid VARCHAR(20), IN Type VARCHAR(20))
 SELECT CAST(l.Id AS CHAR) ItId, l.CCCode FromCC, l.ItemCode, i.ItemName, i.Specification, i.DcaCode, i.SubDcaCode, i.Units,
-  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, i.ItemCodeType ItemCategoryCode
+  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, i.ItemCodeType ItemCategoryCode,
+  CAST(n.IndentListId AS CHAR) Rowid, n.IndentNo, n.CCCode ToCC
 FROM ItemsTransferList l JOIN ItemCodes i ON i.ItemCode = l.ItemCode LEFT JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+  LEFT JOIN IndentList n ON IFNULL(Type, '') = 'CSK' AND n.IndentListId = (SELECT MIN(o.IndentListId) FROM IndentList o JOIN Indents d ON d.IndentNo = o.IndentNo
+    WHERE d.Status = 'Approved' AND o.ItemCode = l.ItemCode AND o.CCCode <> l.CCCode AND o.Quantity > IFNULL(o.TransferredQty, 0))
 WHERE l.Refno IS NULL AND l.CCCode = CCode ORDER BY l.Id //
 
 CREATE PROCEDURE spDeleteItemTransferItem(IN ITlistid VARCHAR(20), IN CostCenter VARCHAR(50), OUT DeleteIndStatus VARCHAR(500))
@@ -1014,6 +1018,7 @@ SELECT r.MrrNo Mrrno, r.RefNo, r.Type, r.Type MrrType, r.IndentNo, r.CCCode, DAT
   CAST(r.SumLostQty AS CHAR) SumLostQty, CAST(r.SumDamagedQty AS CHAR) SumDamagedQty, r.Status MrrStatus, r.WorkFlowLevelId Moid
 FROM TransferReceipt r
 WHERE r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, roleid) - 1 AS CHAR)
+  AND (roleid = '1' OR r.CCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = uid))
 ORDER BY r.Id //
 DELIMITER ;
 
@@ -1377,7 +1382,8 @@ FROM EmpAssetAllocation a LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = a.EmpRefno
   LEFT JOIN EmpAssetItems t ON t.AllocationRefno = a.AllocationRefno AND IFNULL(AllRefno, '') <> ''
   LEFT JOIN ItemCodes i ON i.ItemCode = t.ItemCode
 WHERE (IFNULL(AllRefno, '') <> '' AND a.AllocationRefno = AllRefno)
-   OR (IFNULL(AllRefno, '') = '' AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, roleid) - 1 AS CHAR))
+   OR (IFNULL(AllRefno, '') = '' AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, roleid) - 1 AS CHAR)
+     AND (roleid = '1' OR a.EmpCCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = UserId)))
 ORDER BY a.Id, t.Id //
 
 CREATE PROCEDURE spApproveAssetAllocation(IN AllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
@@ -1436,7 +1442,8 @@ FROM EmpAssetDeAllocation d LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = d.EmpRefno
   LEFT JOIN EmpAssetItems t ON t.DeAllocationRefno = d.DeAllocationRefno AND IFNULL(AllRefno, '') <> ''
   LEFT JOIN ItemCodes i ON i.ItemCode = t.ItemCode
 WHERE (IFNULL(AllRefno, '') <> '' AND d.DeAllocationRefno = AllRefno)
-   OR (IFNULL(AllRefno, '') = '' AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, roleid) - 1 AS CHAR))
+   OR (IFNULL(AllRefno, '') = '' AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, roleid) - 1 AS CHAR)
+     AND (roleid = '1' OR d.EmpCCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = UserId)))
 ORDER BY d.Id, t.Id //
 
 CREATE PROCEDURE spApproveAssetDeAllocation(IN DeAllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
