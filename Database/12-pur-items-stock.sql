@@ -818,11 +818,15 @@ BEGIN
   END IF;
 END //
 
--- The cost centre's list of items waiting to be transferred, with their stock.
+-- The cost centre's list of items waiting to be transferred, with their stock; for a central store keeper (Type 'CSK')
+-- each with the oldest approved indent of another cost centre still waiting for the item (its line, number and cost centre).
 CREATE PROCEDURE spGetItemsTransferdetailsbyCC(IN CCode VARCHAR(50), IN Roleid VARCHAR(20), IN Type VARCHAR(20))
 SELECT CAST(l.Id AS CHAR) ItId, l.CCCode FromCC, l.ItemCode, i.ItemName, i.Specification, i.DcaCode, i.SubDcaCode, i.Units,
-  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, i.ItemCodeType ItemCategoryCode
+  CAST(IFNULL(s.Quantity, 0) AS CHAR) AvlQuantity, CAST(l.Basic AS CHAR) Basic, l.StockType, i.ItemCodeType ItemCategoryCode,
+  CAST(n.IndentListId AS CHAR) Rowid, n.IndentNo, n.CCCode ToCC
 FROM ItemsTransferList l JOIN ItemCodes i ON i.ItemCode = l.ItemCode LEFT JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+  LEFT JOIN IndentList n ON IFNULL(Type, '') = 'CSK' AND n.IndentListId = (SELECT MIN(o.IndentListId) FROM IndentList o JOIN Indents d ON d.IndentNo = o.IndentNo
+    WHERE d.Status = 'Approved' AND o.ItemCode = l.ItemCode AND o.CCCode <> l.CCCode AND o.Quantity > IFNULL(o.TransferredQty, 0))
 WHERE l.Refno IS NULL AND l.CCCode = CCode ORDER BY l.Id //
 
 CREATE PROCEDURE spDeleteItemTransferItem(IN ITlistid VARCHAR(20), IN CostCenter VARCHAR(50), OUT DeleteIndStatus VARCHAR(500))
@@ -852,6 +856,9 @@ BEGIN
   IF ListCount(p_Ids) = 0 OR ListCount(p_Ids) <> (SELECT COUNT(*) FROM ItemsTransferList l
        WHERE l.Refno IS NULL AND l.CCCode = p_CC AND FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', ''))) THEN
     SET p_Status = 'No items to transfer';
+  ELSEIF EXISTS (SELECT 1 FROM ItemsTransferList l JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', '')) AND s.Quantity < CAST(ListItem(p_Qtys, FIND_IN_SET(l.Id, REPLACE(p_Ids, ' ', ''))) AS DECIMAL(18,2))) THEN
+    SET p_Status = 'Quantity more than stock';
   ELSE
     INSERT INTO ItemsTransfer (FromCC, ToCC, IndentNo, Date, Days, Remarks, Amount, EffAmount, Createdby)
     VALUES (p_CC, NULLIF(p_ToCC, ''), NULLIF(p_Indent, ''), fnPurDate(p_Date), p_Days, p_Remarks, NULLIF(p_Amount, ''), NULLIF(p_Eff, ''), p_By);
@@ -885,6 +892,14 @@ FROM ItemsTransfer t
 WHERE t.Refno IS NOT NULL AND t.Status = CAST(WorkFlowRoleLevel(t.WorkFlowLevelId, Rid) - 1 AS CHAR)
   AND (IFNULL(CCs, 'No') <> 'Yes' OR t.FromCC IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = cccode))
 ORDER BY t.Id //
+
+-- A transfer awaiting verification, with the role's level and the last level of its workflow.
+CREATE PROCEDURE spGetVerificationItemsTransferbyCode(IN Refno VARCHAR(100), IN RoleId INT)
+SELECT t.Refno, t.FromCC, t.ToCC, t.IndentNo, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Days, t.Remarks, t.Status, CAST(t.Amount AS CHAR) Amount,
+  CAST(t.EffAmount AS CHAR) EffAmount, t.WorkFlowLevelId MOID, t.Createdby, c.CC_Type CCType,
+  IFNULL(WorkFlowRoleLevel(t.WorkFlowLevelId, RoleId), 0) IndentPresentLevel,
+  IFNULL((SELECT MAX(w.LevelOfApproval) FROM WorkFlowLevels w WHERE w.MasterOperationID = t.WorkFlowLevelId AND w.Status = '1'), 0) IndentDefineLevel
+FROM ItemsTransfer t LEFT JOIN Cost_Center c ON c.CC_Code = t.FromCC WHERE t.Refno = Refno //
 
 CREATE PROCEDURE spGetItemstransferDetails(IN refno VARCHAR(100), IN IndPLevel INT, IN IndDLevel INT, IN CCCode VARCHAR(50))
 SELECT CAST(l.Id AS CHAR) ItId, CAST(l.Id AS CHAR) Rowid, t.Refno, t.FromCC, t.ToCC, t.IndentNo, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Days, t.Remarks,
@@ -991,7 +1006,7 @@ BEGIN
         IFNULL(NULLIF(ListItem(DamagedQtys, i), ''), 0));
       SET i = i + 1;
     END WHILE;
-    UPDATE ItemsTransfer t SET t.ReceiptStatus = 'Received' WHERE t.Refno = Refno AND v_tcc IS NOT NULL;
+    UPDATE ItemsTransfer t SET t.ReceiptStatus = 'Received', t.ToCC = v_tcc WHERE t.Refno = Refno AND v_tcc IS NOT NULL;
     INSERT INTO PurchaseRemarks (RefType, RefNo, Remarks, Action, RoleId, Createdby) VALUES ('Receipt', v_mrr, Remarks, 'Raised', Roleid, Createdby);
     SET AddITranStatus = 'Submitted', AddMRRNo = v_mrr;
   END IF;
@@ -1003,6 +1018,7 @@ SELECT r.MrrNo Mrrno, r.RefNo, r.Type, r.Type MrrType, r.IndentNo, r.CCCode, DAT
   CAST(r.SumLostQty AS CHAR) SumLostQty, CAST(r.SumDamagedQty AS CHAR) SumDamagedQty, r.Status MrrStatus, r.WorkFlowLevelId Moid
 FROM TransferReceipt r
 WHERE r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, roleid) - 1 AS CHAR)
+  AND (roleid = '1' OR r.CCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = uid))
 ORDER BY r.Id //
 DELIMITER ;
 
@@ -1024,7 +1040,7 @@ FROM PurchaseRemarks r WHERE r.RefType = 'Receipt' AND r.RefNo = Mrrno ORDER BY 
 CREATE PROCEDURE spVerifyitemtransferother(IN Mrr VARCHAR(100), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50), IN SumLostQty VARCHAR(50),
   IN SumDamagedQty VARCHAR(50), IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT TRresult VARCHAR(500))
 BEGIN
-  UPDATE TransferReceipt r SET r.Status = WorkFlowNextStatus(r.WorkFlowLevelId, RoleId, Action)
+  UPDATE TransferReceipt r SET r.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(r.WorkFlowLevelId, RoleId, Action))
   WHERE r.MrrNo = Mrr AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT r.Status FROM TransferReceipt r WHERE r.MrrNo = Mrr) = 'Approved' THEN
@@ -1062,7 +1078,9 @@ WHERE m.MRRNo = Mrrno AND (IFNULL(Pono, '') = '' OR m.PONo = Pono) ORDER BY mi.I
 
 -- Transfers of a cost centre (sent or received) between two dates.
 CREATE PROCEDURE spGetTransferDetail(IN Cc VARCHAR(50), IN Fdate VARCHAR(50), IN Tdate VARCHAR(50))
-SELECT t.Refno RefNo, t.FromCC, t.ToCC, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Status, CAST(t.Amount AS CHAR) Value, t.Remarks, t.FromCC Costcenter
+SELECT t.Refno RefNo, t.FromCC, t.ToCC, DATE_FORMAT(t.Date, '%d-%b-%Y') Date, t.Status,
+  CAST((SELECT CAST(SUM(l.Qty * l.Basic - IFNULL(l.DepAmount, 0)) AS DECIMAL(18,2)) FROM ItemsTransferList l WHERE l.Refno = t.Refno) AS CHAR) Value,
+  t.Remarks, t.FromCC Costcenter
 FROM ItemsTransfer t
 WHERE t.Refno IS NOT NULL AND (IFNULL(Cc, '') = '' OR t.FromCC = Cc OR t.ToCC = Cc)
   AND (IFNULL(Fdate, '') = '' OR t.Date >= DATE(fnPurDate(Fdate))) AND (IFNULL(Tdate, '') = '' OR t.Date < DATE(fnPurDate(Tdate)) + INTERVAL 1 DAY)
@@ -1177,11 +1195,16 @@ CREATE PROCEDURE spGetDailyIssueRemarks(IN Refno VARCHAR(100))
 SELECT r.RefNo Tranno, r.Remarks, r.Action Status, r.Createdby, DATE_FORMAT(r.CreatedOn, '%d-%b-%Y') Date
 FROM PurchaseRemarks r WHERE r.RefType = 'DailyIssue' AND r.RefNo = Refno ORDER BY r.Id //
 
--- Verify or reject a daily issue at the role's level; once approved the items leave the stock.
+-- Verify, return or reject a daily issue at the role's level; once approved the items leave the stock.
 CREATE PROCEDURE spApproveDailyIssue(IN TranNo VARCHAR(100), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50), IN RoleId VARCHAR(20),
   IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
-BEGIN
-  UPDATE DailyIssue d SET d.Status = WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action)
+proc: BEGIN
+  IF EXISTS (SELECT 1 FROM DailyIssue d JOIN DailyIssueList l ON l.TranNo = d.TranNo JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE d.TranNo = TranNo AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR) AND Action NOT LIKE 'Return%'
+         AND WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action) = 'Approved' AND s.Quantity < IFNULL(l.Qty, 0)) THEN
+    SET ICresult = 'Quantity more than stock'; LEAVE proc;
+  END IF;
+  UPDATE DailyIssue d SET d.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action))
   WHERE d.TranNo = TranNo AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT d.Status FROM DailyIssue d WHERE d.TranNo = TranNo) = 'Approved' THEN
@@ -1229,6 +1252,10 @@ BEGIN
   IF ListCount(Itemids) = 0 OR ListCount(Itemids) <> (SELECT COUNT(*) FROM LostDamagedItems l
        WHERE l.RefNo IS NULL AND l.CCCode = CCCode AND FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) THEN
     SET AddLDstatus = 'No items to report';
+  ELSEIF EXISTS (SELECT 1 FROM LostDamagedItems l JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
+       WHERE FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', '')) AND s.Quantity < IFNULL(CAST(ListItem(Lostqtys, FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) AS DECIMAL(18,2)), 0)
+         + IFNULL(CAST(ListItem(Damangedqtys, FIND_IN_SET(l.Id, REPLACE(Itemids, ' ', ''))) AS DECIMAL(18,2)), 0)) THEN
+    SET AddLDstatus = 'Quantity more than stock';
   ELSE
     INSERT INTO LostDamagedReport (CCCode, Date, Category, Reporttype, Remarks, Createdby) VALUES (CCCode, fnPurDate(Date), CategoryNo, Reporttype, Remarks, Createdby);
     SET v_no = CONCAT(CCCode, '/LD/', LPAD(LAST_INSERT_ID(), 4, '0'));
@@ -1251,11 +1278,11 @@ SELECT l.Id id, l.ItemCode itemcode, i.ItemName itemname, i.Specification specif
 FROM LostDamagedItems l JOIN ItemCodes i ON i.ItemCode = l.ItemCode LEFT JOIN Stock s ON s.CCCode = l.CCCode AND s.ItemCode = l.ItemCode
 WHERE l.RefNo = Refno AND l.CCCode = CCCode ORDER BY l.Id //
 
--- Verify or reject a report at the role's level; once approved the items lost or damaged leave the stock.
+-- Verify, return or reject a report at the role's level; once approved the items lost or damaged leave the stock.
 CREATE PROCEDURE spApproveLostorDamagedItmes(IN Refno VARCHAR(100), IN Roleid INT, IN Createdby VARCHAR(100), IN Action VARCHAR(50), IN Note VARCHAR(1000),
   IN CCCode VARCHAR(50), OUT ApproveLDStatus VARCHAR(100))
 BEGIN
-  UPDATE LostDamagedReport r SET r.Status = WorkFlowNextStatus(r.WorkFlowLevelId, Roleid, Action), r.ApprovedUser = Createdby
+  UPDATE LostDamagedReport r SET r.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(r.WorkFlowLevelId, Roleid, Action)), r.ApprovedUser = Createdby
   WHERE r.RefNo = Refno AND r.Status = CAST(WorkFlowRoleLevel(r.WorkFlowLevelId, Roleid) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     IF (SELECT r.Status FROM LostDamagedReport r WHERE r.RefNo = Refno) = 'Approved' THEN
@@ -1355,13 +1382,14 @@ FROM EmpAssetAllocation a LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = a.EmpRefno
   LEFT JOIN EmpAssetItems t ON t.AllocationRefno = a.AllocationRefno AND IFNULL(AllRefno, '') <> ''
   LEFT JOIN ItemCodes i ON i.ItemCode = t.ItemCode
 WHERE (IFNULL(AllRefno, '') <> '' AND a.AllocationRefno = AllRefno)
-   OR (IFNULL(AllRefno, '') = '' AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, roleid) - 1 AS CHAR))
+   OR (IFNULL(AllRefno, '') = '' AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, roleid) - 1 AS CHAR)
+     AND (roleid = '1' OR a.EmpCCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = UserId)))
 ORDER BY a.Id, t.Id //
 
 CREATE PROCEDURE spApproveAssetAllocation(IN AllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
   IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
 BEGIN
-  UPDATE EmpAssetAllocation a SET a.Status = WorkFlowNextStatus(a.WorkFlowLevelId, RoleId, Action)
+  UPDATE EmpAssetAllocation a SET a.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(a.WorkFlowLevelId, RoleId, Action))
   WHERE a.AllocationRefno = AllocationRefno AND a.Status = CAST(WorkFlowRoleLevel(a.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     UPDATE EmpAssetItems t JOIN EmpAssetAllocation a ON a.AllocationRefno = t.AllocationRefno
@@ -1414,13 +1442,14 @@ FROM EmpAssetDeAllocation d LEFT JOIN EmpolyeeInfo e ON e.EmpRefNo = d.EmpRefno
   LEFT JOIN EmpAssetItems t ON t.DeAllocationRefno = d.DeAllocationRefno AND IFNULL(AllRefno, '') <> ''
   LEFT JOIN ItemCodes i ON i.ItemCode = t.ItemCode
 WHERE (IFNULL(AllRefno, '') <> '' AND d.DeAllocationRefno = AllRefno)
-   OR (IFNULL(AllRefno, '') = '' AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, roleid) - 1 AS CHAR))
+   OR (IFNULL(AllRefno, '') = '' AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, roleid) - 1 AS CHAR)
+     AND (roleid = '1' OR d.EmpCCCode IN (SELECT u.CCCode FROM UserCostCenters u WHERE u.UserId = UserId)))
 ORDER BY d.Id, t.Id //
 
 CREATE PROCEDURE spApproveAssetDeAllocation(IN DeAllocationRefno VARCHAR(100), IN Employeeid VARCHAR(50), IN AprovalRemarks VARCHAR(1000), IN Action VARCHAR(50),
   IN RoleId VARCHAR(20), IN Createdby VARCHAR(100), OUT ICresult VARCHAR(500))
 BEGIN
-  UPDATE EmpAssetDeAllocation d SET d.Status = WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action)
+  UPDATE EmpAssetDeAllocation d SET d.Status = IF(Action LIKE 'Return%', 'Returned', WorkFlowNextStatus(d.WorkFlowLevelId, RoleId, Action))
   WHERE d.DeAllocationRefno = DeAllocationRefno AND d.Status = CAST(WorkFlowRoleLevel(d.WorkFlowLevelId, RoleId) - 1 AS CHAR);
   IF ROW_COUNT() > 0 THEN
     UPDATE EmpAssetItems t JOIN EmpAssetDeAllocation d ON d.DeAllocationRefno = t.DeAllocationRefno
