@@ -219,6 +219,7 @@ CREATE TABLE TermLoan (
   Modeofpay VARCHAR(50) NULL,
   Instrumentno VARCHAR(50) NULL,
   Loanpurpose VARCHAR(500) NULL,
+  TransactionRefNo VARCHAR(50) NULL,
   Status VARCHAR(20) NOT NULL DEFAULT '0',
   WorkFlowLevelId INT NOT NULL DEFAULT 1311,
   ApprovalNote VARCHAR(500) NULL,
@@ -242,6 +243,7 @@ CREATE TABLE TermLoanPayment (
   Instrumentno VARCHAR(50) NULL,
   BankRemarks VARCHAR(500) NULL,
   TotalAmount DECIMAL(18,2) NULL,
+  TransactionRefNo VARCHAR(50) NULL,
   Status VARCHAR(20) NOT NULL DEFAULT '0',
   WorkFlowLevelId INT NOT NULL DEFAULT 1312,
   ApprovalNote VARCHAR(500) NULL,
@@ -987,32 +989,38 @@ BEGIN
   SELECT a.Agencycode, a.Agencyname AS AgencyName FROM TermLoanAgency a WHERE a.Status = 'Approved' AND a.AgencyStatus = 'Open' ORDER BY a.termloanagencyid;
 END //
 
--- A term loan of an approved agency ('Exists' for a loan number taken).
+-- A term loan of an approved agency ('Exists' for a loan number taken), its disbursal credited to
+-- the bank once approved.
 CREATE PROCEDURE spSaveTLDetails(IN loantype VARCHAR(50), IN Loanno VARCHAR(50), IN Agencycode VARCHAR(50), IN LoanApplydate DATETIME,
   IN DispAmount VARCHAR(50), IN PrcAmount VARCHAR(50), IN Amount VARCHAR(50), IN Inststartdate DATETIME, IN Instenddate DATETIME,
   IN NoofInstallments VARCHAR(20), IN InstallmentFreq VARCHAR(50), IN Interestrate VARCHAR(20), IN Bankname VARCHAR(200),
   IN Bankdate DATETIME, IN Modeofpay VARCHAR(50), IN chequeno VARCHAR(50), IN LoanPurpose VARCHAR(500), IN Roleid INT,
   IN CreatedBy VARCHAR(100), OUT AddTLStatus VARCHAR(500))
 BEGIN
+  DECLARE ref BIGINT DEFAULT BLNextRefNo();
   IF EXISTS (SELECT 1 FROM TermLoan t WHERE t.LoanNo = Loanno AND t.Status <> 'Rejected') THEN
     SET AddTLStatus = 'Exists';
-  ELSEIF NOT EXISTS (SELECT 1 FROM TermLoanAgency a WHERE a.Agencycode = Agencycode AND a.Status = 'Approved') THEN
+  ELSEIF BLBankId(Bankname) IS NULL OR NOT EXISTS (SELECT 1 FROM TermLoanAgency a WHERE a.Agencycode = Agencycode AND a.Status = 'Approved') THEN
     SET AddTLStatus = 'Failed';
   ELSE
+    INSERT INTO BankTransactions (TransactionRefNo, BankID, TypeOfTransactionId, ModeOfPay, Number, TransactionDate, Credit, Remarks, WorkFlowLevelId, CreatedBy)
+    VALUES (ref, BLBankId(Bankname), 21, Modeofpay, chequeno, Bankdate, IFNULL(NULLIF(DispAmount, ''), NULLIF(Amount, '')), LoanPurpose, 1311, CreatedBy);
     INSERT INTO TermLoan (LoanType, LoanNo, Agencycode, LoanApplydate, DisbursalAmt, ProcessingAmt, TotalAmt, Inststartdate, Instenddate,
-      NoofInstallments, InstallmentFreq, Interestrate, BankName, Bankdate, Modeofpay, Instrumentno, Loanpurpose, CreatedBy)
+      NoofInstallments, InstallmentFreq, Interestrate, BankName, Bankdate, Modeofpay, Instrumentno, Loanpurpose, TransactionRefNo, CreatedBy)
     VALUES (loantype, Loanno, Agencycode, LoanApplydate, NULLIF(DispAmount, ''), NULLIF(PrcAmount, ''), NULLIF(Amount, ''), Inststartdate, Instenddate,
-      NoofInstallments, InstallmentFreq, Interestrate, Bankname, Bankdate, Modeofpay, chequeno, LoanPurpose, CreatedBy);
+      NoofInstallments, InstallmentFreq, Interestrate, Bankname, Bankdate, Modeofpay, chequeno, LoanPurpose, ref, CreatedBy);
     SET AddTLStatus = 'Successfull';
   END IF;
 END //
 
+-- Moves a term loan's bank transaction through its workflow; approved, the loan is approved and
+-- the bank's balance grows.
 CREATE PROCEDURE spVerifyTermloan(IN Rid VARCHAR(20), IN AprovalRemarks VARCHAR(500), IN Action VARCHAR(50), IN RoleId INT,
   IN Createdby VARCHAR(100), OUT TLresult VARCHAR(500))
 BEGIN
-  UPDATE TermLoan t SET t.Status = WorkFlowNextStatus(t.WorkFlowLevelId, RoleId, Action), t.ApprovalNote = AprovalRemarks
-  WHERE t.Termloanid = Rid AND t.Status = CAST(WorkFlowRoleLevel(t.WorkFlowLevelId, RoleId) - 1 AS CHAR);
-  SET TLresult = IF(ROW_COUNT() = 0, 'Failed', 'Submitted');
+  CALL BLActOnTransaction('Ref', (SELECT t.TransactionRefNo FROM TermLoan t WHERE t.Termloanid = Rid), RoleId, Action, AprovalRemarks, Createdby, TLresult);
+  UPDATE TermLoan t JOIN BankTransactions b ON b.TransactionRefNo = t.TransactionRefNo SET t.Status = b.TransactionStatus, t.ApprovalNote = AprovalRemarks
+  WHERE TLresult = 'Submitted' AND t.Termloanid = Rid;
 END //
 
 -- A returned (not yet verified) term loan again.
@@ -1025,6 +1033,8 @@ BEGIN
     t.InstallmentFreq = InstallmentFreq, t.Interestrate = Interestrate, t.Loanpurpose = LoanPurpose
   WHERE t.Termloanid = Termloanid AND t.Status = '0';
   SET TLresult = IF(ROW_COUNT() = 0, 'Failed', 'Successfull');
+  UPDATE BankTransactions b JOIN TermLoan t ON t.TransactionRefNo = b.TransactionRefNo SET b.Credit = IFNULL(t.DisbursalAmt, t.TotalAmt)
+  WHERE TLresult = 'Successfull' AND t.Termloanid = Termloanid;
 END //
 
 -- The term loans awaiting the role's action (RoleId), or one loan (Rowid).
@@ -1063,8 +1073,8 @@ BEGIN
   WHERE t.Status = 'Approved' AND (t.LoanNo = Type OR t.LoanType = Type);
 END //
 
--- A payment (principal and interest) of an approved loan; refused ('NotEnough') above the
--- principal still owed.
+-- A payment (principal and interest) of an approved loan, debited from the bank once approved;
+-- refused ('NotEnough') above the principal still owed.
 CREATE PROCEDURE spSaveTLPayment(IN Paymenttype VARCHAR(50), IN Loanno VARCHAR(50), IN BalPrAmount VARCHAR(50), IN PriAmount VARCHAR(50),
   IN IntAmount VARCHAR(50), IN NoofInstallments INT, IN LoanPurpose VARCHAR(500), IN Bankname VARCHAR(200), IN Bankdate DATETIME,
   IN Modeofpay VARCHAR(50), IN chequeid VARCHAR(20), IN instrumentno VARCHAR(50), IN BankRemarks VARCHAR(500), IN TotalAmount VARCHAR(50),
@@ -1072,29 +1082,35 @@ CREATE PROCEDURE spSaveTLPayment(IN Paymenttype VARCHAR(50), IN Loanno VARCHAR(5
 BEGIN
   DECLARE owed DECIMAL(18,2);
   DECLARE tno VARCHAR(50);
+  DECLARE ref BIGINT DEFAULT BLNextRefNo();
   SELECT t.TotalAmt - IFNULL((SELECT SUM(p.PrincipleAmount) FROM TermLoanPayment p WHERE p.LoanNo = t.LoanNo AND p.Status <> 'Rejected'), 0)
     INTO owed FROM TermLoan t WHERE t.LoanNo = Loanno AND t.Status = 'Approved';
-  IF owed IS NULL THEN
+  IF owed IS NULL OR BLBankId(Bankname) IS NULL THEN
     SET TermloanpaymentStatus = 'Failed';
   ELSEIF IFNULL(NULLIF(PriAmount, ''), 0) > owed THEN
     SET TermloanpaymentStatus = 'NotEnough';
   ELSE
     SELECT CONCAT('TLP-', IFNULL(MAX(p.Id), 0) + 1) INTO tno FROM TermLoanPayment p;
     INSERT INTO TermLoanPayment (TransactionNo, LoanNo, PaymentType, BalPrAmount, PrincipleAmount, InterestAmount, NoofInstallments, Remarks,
-      BankName, Bankdate, Modeofpay, chequeid, Instrumentno, BankRemarks, TotalAmount, CreatedBy)
+      BankName, Bankdate, Modeofpay, chequeid, Instrumentno, BankRemarks, TotalAmount, TransactionRefNo, CreatedBy)
     VALUES (tno, Loanno, Paymenttype, owed, NULLIF(PriAmount, ''),
       NULLIF(IntAmount, ''), NoofInstallments, LoanPurpose, Bankname, Bankdate, Modeofpay, chequeid,
-      IF(Modeofpay = 'Cheque', BLUseCheque(chequeid), instrumentno), BankRemarks, NULLIF(TotalAmount, ''), CreatedBy);
+      IF(Modeofpay = 'Cheque', BLUseCheque(chequeid), instrumentno), BankRemarks, NULLIF(TotalAmount, ''), ref, CreatedBy);
+    INSERT INTO BankTransactions (TransactionRefNo, BankID, TypeOfTransactionId, ModeOfPay, Number, TransactionDate, Debit, Remarks, WorkFlowLevelId, CreatedBy)
+    SELECT ref, BLBankId(Bankname), 22, p.Modeofpay, p.Instrumentno, p.Bankdate, IFNULL(p.TotalAmount, IFNULL(p.PrincipleAmount, 0) + IFNULL(p.InterestAmount, 0)),
+      p.BankRemarks, 1312, CreatedBy FROM TermLoanPayment p WHERE p.TransactionNo = tno;
     SET TermloanpaymentStatus = 'Successfull';
   END IF;
 END //
 
+-- Moves a payment's bank transaction through its workflow; approved, the payment is approved and
+-- the bank's balance falls.
 CREATE PROCEDURE spVerifyTermloanPayment(IN Tranno VARCHAR(50), IN AprovalRemarks VARCHAR(500), IN Action VARCHAR(50), IN RoleId INT,
   IN Createdby VARCHAR(100), OUT TLPresult VARCHAR(500))
 BEGIN
-  UPDATE TermLoanPayment p SET p.Status = WorkFlowNextStatus(p.WorkFlowLevelId, RoleId, Action), p.ApprovalNote = AprovalRemarks
-  WHERE p.TransactionNo = Tranno AND p.Status = CAST(WorkFlowRoleLevel(p.WorkFlowLevelId, RoleId) - 1 AS CHAR);
-  SET TLPresult = IF(ROW_COUNT() = 0, 'Failed', 'Submitted');
+  CALL BLActOnTransaction('Ref', (SELECT p.TransactionRefNo FROM TermLoanPayment p WHERE p.TransactionNo = Tranno), RoleId, Action, AprovalRemarks, Createdby, TLPresult);
+  UPDATE TermLoanPayment p JOIN BankTransactions b ON b.TransactionRefNo = p.TransactionRefNo SET p.Status = b.TransactionStatus, p.ApprovalNote = AprovalRemarks
+  WHERE TLPresult = 'Submitted' AND p.TransactionNo = Tranno;
 END //
 
 -- A returned (not yet verified) payment again.
@@ -1106,6 +1122,9 @@ BEGIN
     p.Remarks = LoanRemarks, p.BankRemarks = BankRemarks, p.TotalAmount = NULLIF(TotalAmount, ''), p.Bankdate = IFNULL(Bankdate, p.Bankdate)
   WHERE p.TransactionNo = Refno AND p.Status = '0';
   SET TLupdateresult = IF(ROW_COUNT() = 0, 'Failed', 'Successfull');
+  UPDATE BankTransactions b JOIN TermLoanPayment p ON p.TransactionRefNo = b.TransactionRefNo
+  SET b.Debit = IFNULL(p.TotalAmount, IFNULL(p.PrincipleAmount, 0) + IFNULL(p.InterestAmount, 0)), b.TransactionDate = p.Bankdate
+  WHERE TLupdateresult = 'Successfull' AND p.TransactionNo = Refno;
 END //
 
 -- The payments awaiting the role's action (RoleId), or one payment (id).

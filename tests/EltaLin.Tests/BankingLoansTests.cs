@@ -209,6 +209,10 @@ namespace EltaLin.Tests
             var tno = (string)Row("GetVerificationtlPDetails?Roleid=1", "LoanNo", loanNo)["TNO"];
             Assert.Equal("Submitted", Put("Verifytermloanpayment", new { TNO = tno, Apprstatus = "Approve", ApprovalRemarks = "ok", RoleId = 1, Createdby = Api.Admin }));
             Assert.Equal("465000.00", (string)Api.Get(A + "GetAgencycode?Type=" + loanNo)["Data"][0]["BalAmount"]);
+            // the disbursal came into the bank and the EMI went out of it: 100000 + 500000 - 43000
+            object Withdraw(int amount) => new { Name = "x", From = bank, Mode_of_Pay = "NEFT", No = "W1", Date = "2026-03-01", Amount = amount, RoleID = 1 };
+            Assert.Equal("Insufficient Balance", Post("SaveWithdrawl", Withdraw(557001)));
+            Assert.NotEqual("Insufficient Balance", Post("SaveWithdrawl", Withdraw(557000)));
         }
 
         [Fact]
