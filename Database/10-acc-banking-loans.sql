@@ -703,7 +703,8 @@ BEGIN
   FROM (SELECT 1) x LEFT JOIN CostCenterBalance c ON c.CC_Code = cccode;
 END //
 
--- A cash transfer from the session's cost centre to another: a 'CCTransfer' voucher of the cash book.
+-- A cash transfer from the session's cost centre to another: a 'CCTransfer' voucher of the cash book
+-- with the cost centre's cash balance after it.
 CREATE PROCEDURE SPCCCashTransfer(IN SelfCC VARCHAR(50), IN TransferCC VARCHAR(50), IN TransferDate DATETIME, IN TransferRemarks VARCHAR(500),
   IN TransferAmount DECIMAL(18,2), IN Roleid INT, IN Createdby VARCHAR(100), OUT AddCashTransferStatus VARCHAR(200))
 BEGIN
@@ -714,9 +715,9 @@ BEGIN
     SET AddCashTransferStatus = 'Insufficient Balance';
   ELSE
     SELECT CONCAT('CCT-', IFNULL(MAX(b.Id), 0) + 1) INTO vid FROM CashBook b;
-    INSERT INTO CashBook (VoucherId, VoucherDate, VoucherPaidDate, Remarks, PaidTo, CCCode, Debit, Paid_Against, VoucherType, WorkFlowLevelID, CreatedBy, ModifiedBy)
+    INSERT INTO CashBook (VoucherId, VoucherDate, VoucherPaidDate, Remarks, PaidTo, CCCode, Debit, Balance, Paid_Against, VoucherType, WorkFlowLevelID, CreatedBy, ModifiedBy)
     VALUES (vid, TransferDate, TransferDate, TransferRemarks, TransferCC, SelfCC,
-      TransferAmount, TransferCC, 'CCTransfer', 1306, Createdby, Createdby);
+      TransferAmount, (SELECT c.OpenningBalance FROM CostCenterBalance c WHERE c.CC_Code = SelfCC) - TransferAmount, TransferCC, 'CCTransfer', 1306, Createdby, Createdby);
     UPDATE CostCenterBalance c SET c.OpenningBalance = c.OpenningBalance - TransferAmount WHERE c.CC_Code = SelfCC;
     SET AddCashTransferStatus = 'Successfull';
   END IF;

@@ -1188,7 +1188,8 @@ BEGIN
   CALL ApproveKeptBackPayment(6, Transactionrefno, Action, Notes, Roleid, ApprovegeneralpayStatus);
 END //
 
--- A general payment by cash: a CashBook voucher of the paying cost centre (self or another).
+-- A general payment by cash: a CashBook voucher of the paying cost centre (self or another), with the
+-- sub-DCA's IT code and the cost centre's cash balance after it.
 CREATE PROCEDURE SPGeneralCashPayment(IN TransactionMode VARCHAR(50), IN SelfCC VARCHAR(50), IN OtherCC VARCHAR(50), IN Date DATETIME,
   IN PaidDate DATETIME, IN AccountHead VARCHAR(50), IN SubAccountHead VARCHAR(50), IN Name VARCHAR(200), IN Remarks VARCHAR(500),
   IN Amount DECIMAL(18,2), IN Roleid INT, IN Createdby VARCHAR(100), OUT AddCashPaymentStatus VARCHAR(500))
@@ -1197,10 +1198,11 @@ BEGIN
   IF IFNULL(Amount, 0) <= 0 THEN
     SET AddCashPaymentStatus = 'Invalid Amount';
   ELSE
-    INSERT INTO CashBook (VoucherId, VoucherType, VoucherDate, VoucherPaidDate, CCCode, Paid_Against, DCACode, SubDca, PaidTo, Remarks,
-      Debit, Status, WorkFlowLevelID, CreatedBy)
+    INSERT INTO CashBook (VoucherId, VoucherType, VoucherDate, VoucherPaidDate, CCCode, Paid_Against, DCACode, SubDca, ITCode, PaidTo, Remarks,
+      Debit, Balance, Status, WorkFlowLevelID, CreatedBy)
     VALUES (v, 'General', Date, PaidDate, IF(TransactionMode LIKE 'Self%', SelfCC, OtherCC), IF(TransactionMode LIKE 'Self%', SelfCC, OtherCC),
-      AccountHead, SubAccountHead, Name, Remarks, Amount, '0', 1409, Createdby);
+      AccountHead, SubAccountHead, (SELECT i.IT_Code FROM SubDCA s JOIN IT i ON i.IT_ID = s.ITCodeID WHERE s.SubDCACode = SubAccountHead), Name, Remarks, Amount,
+      IFNULL((SELECT c.OpenningBalance FROM CostCenterBalance c WHERE c.CC_Code = IF(TransactionMode LIKE 'Self%', SelfCC, OtherCC)), 0) - Amount, '0', 1409, Createdby);
     SET AddCashPaymentStatus = CONCAT('Approved SuccessFully,', v);
   END IF;
 END //

@@ -1237,10 +1237,14 @@ BEGIN
       IFNULL(p_BankorCash, 'Bank'), p_PaidTo, p_Mode, p_Number, IFNULL(PurDate(p_Date), NOW()), p_Amount, p_Vendor, p_Remarks, '0', 1607, p_Createdby);
     SET ref = PurRef('VP-', LAST_INSERT_ID());
     UPDATE BankTransactions bt SET bt.TransactionRefNo = ref WHERE bt.BankTransactionId = LAST_INSERT_ID();
-    -- paid in cash: a voucher of the paying cost centre's cash book, awaiting the payment's approval
+    -- paid in cash: a voucher of the paying cost centre's cash book, awaiting the payment's approval, with
+    -- the IT code of the (first) invoice's sub-DCA and the cost centre's cash balance after it
     IF p_BankorCash = 'Cash' THEN
-      INSERT INTO CashBook (VoucherId, VoucherDate, VoucherPaidDate, Remarks, PaidTo, CCCode, Debit, Paid_Against, VoucherType, WorkFlowLevelID, CreatedBy)
-      VALUES (ref, IFNULL(PurDate(p_Date), NOW()), IFNULL(PurDate(p_Date), NOW()), p_Remarks, p_Vendor, p_PaidTo, p_Amount,
+      INSERT INTO CashBook (VoucherId, VoucherDate, VoucherPaidDate, Remarks, PaidTo, CCCode, ITCode, Debit, Balance, Paid_Against, VoucherType, WorkFlowLevelID, CreatedBy)
+      VALUES (ref, IFNULL(PurDate(p_Date), NOW()), IFNULL(PurDate(p_Date), NOW()), p_Remarks, p_Vendor, p_PaidTo,
+        (SELECT i.IT_Code FROM VendorInvoice vi JOIN SubDCA s ON s.SubDCACode = vi.SubDCA JOIN IT i ON i.IT_ID = s.ITCodeID
+         WHERE vi.InvoiceNo = ListItem(p_Nos, 1) AND vi.VendorId = p_Vendor LIMIT 1), p_Amount,
+        IFNULL((SELECT c.OpenningBalance FROM CostCenterBalance c WHERE c.CC_Code = p_PaidTo), 0) - p_Amount,
         IFNULL(NULLIF(p_PaidAgainst, ''), p_PaidTo), p_Kind, 1607, p_Createdby);
     END IF;
     IF p_Kind = 'Vendor Advance' THEN

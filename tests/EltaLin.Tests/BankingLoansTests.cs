@@ -152,6 +152,17 @@ namespace EltaLin.Tests
             var report = Api.Post(A + "GetCashVocherRepostDetails", new { PaidAgainstCC = "Select", PaidToCC = other, DCA = "SelectAll", SubDCA = "Select", ITCode = "Select",
                 Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Project Manager", User = manager, SessionCC = cc })["Data"];
             Assert.Equal(voucher, (string)report.Single()["VoucherId"]);
+            Assert.Equal(5500m, (decimal)report.Single()["Balance"]);
+        }
+
+        [Fact]
+        public void CashVoucherCarriesTheItCodeOfItsSubDca()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var it = CostCentreBudgetTests.ApprovedItCode();
+            Assert.StartsWith("Approved SuccessFully,", Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-03-05",
+                GPCash_PaidDate = "2026-03-05", GPCash_DCACode = "D1", GPCash_SDCACode = CostCentreBudgetTests.ApprovedSubDca(it.Id), GPCash_Name = "Printer", GPCash_Amount = 100, RoleID = 1, Createdby = Api.Admin }));
+            Assert.Equal(it.Code, (string)Api.Get(A + "GetCashBookITCodes?CCCode=" + cc + "&PaidAgainstCC=SelectAll")["Data"].Single()["ITCode"]);
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace EltaLin.Tests
         }
 
         // An approved IT code (made by the ledgers area's routes); returns its code and id.
-        static (string Code, int Id) ApprovedItCode()
+        internal static (string Code, int Id) ApprovedItCode()
         {
             var code = Api.Unique("IT");
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveITCode", new { ItCode = code, ItName = "Computers", CreatedBy = Api.Admin, Action = "Add", RoleId = Api.AdminRoleId, NatureGroupId = "A" })));
@@ -62,12 +62,12 @@ namespace EltaLin.Tests
             return (code, id);
         }
 
-        // An approved sub-DCA of a new DCA and IT code; returns its code.
-        static string ApprovedSubDca()
+        // An approved sub-DCA of a new DCA and IT code (or the IT code given); returns its code.
+        internal static string ApprovedSubDca(int itId = 0)
         {
             var dcaId = ApprovedDca().Id;
             var sub = Api.Unique("SD-");
-            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, ITCodeID = ApprovedItCode().Id, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
+            Assert.Equal("Submited", Data(Api.Post(A + "SaveNewSubDCA", new { DCACodeID = dcaId, SubDCACode = sub, SubDCAName = "Part " + sub, ITCodeID = itId > 0 ? itId : ApprovedItCode().Id, RoleId = Api.AdminRoleId, Createdby = Api.Admin })));
             var id = (int)Api.Get("api/Accounts?Roleid=1")["Data"].Single(s => (string)s["SubDCACode"] == sub)["SubDCACodeID"];
             Assert.Equal("Submited", Data(Put("ApproveSubDCA", new { SubDCACodeID = id, DCACodeID = dcaId, Action = "Approve", Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             return sub;
