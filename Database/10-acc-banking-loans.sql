@@ -828,17 +828,24 @@ END //
 
 -- Cash book -----------------------------------------------------------------------------------
 
--- The cash vouchers, as GetCashVocherRepostDetails lists them, grouped by cost centre, DCA and SDCA.
+-- The cash vouchers, as GetCashVocherRepostDetails lists them to the caller (head office roles: the cost
+-- centre asked for; a project manager: the user's cost centres; others: the session's), grouped by cost centre, DCA and SDCA.
 CREATE PROCEDURE spGetCashVocherRepostDetailsGroup(IN Paid_Against VARCHAR(50), IN PaidTo VARCHAR(50), IN DCA VARCHAR(50),
   IN SubDca VARCHAR(50), IN FromDate VARCHAR(50), IN ToDate VARCHAR(50), IN ReportBy VARCHAR(20), IN ITCode VARCHAR(50),
   IN Role VARCHAR(100), IN User VARCHAR(100), IN SessionCC VARCHAR(50))
 BEGIN
+  DECLARE ho BOOLEAN DEFAULT Role IN ('HoAdmin', 'Auditor', 'Sr.Accountant', 'SuperAdmin', 'Chairman Cum Managing Director', 'Project Manager');
   SELECT MIN(b.Id) AS Id, b.CCCode, b.Paid_Against, b.DCACode, b.SubDca, MAX(b.ITCode) AS ITCode,
     SUM(IFNULL(b.Credit, 0)) AS Credit, SUM(IFNULL(b.Debit, 0)) AS Debit, SUM(IFNULL(b.Credit, 0)) - SUM(IFNULL(b.Debit, 0)) AS Balance
   FROM CashBook b
   WHERE b.ModifiedDate >= BLDate(FromDate) AND b.ModifiedDate < BLDate(ToDate) + INTERVAL 1 DAY
-    AND (IFNULL(Paid_Against, 'Select') IN ('Select', 'SelectAll', '') OR b.CCCode = Paid_Against OR b.Paid_Against = Paid_Against)
-    AND (IFNULL(PaidTo, 'Select') IN ('Select', 'SelectAll', '') OR b.Paid_Against = PaidTo)
+    AND CASE WHEN PaidTo = 'Select' THEN (b.CCCode = IF(ho, Paid_Against, SessionCC) AND b.Paid_Against IS NULL) OR b.Paid_Against = Paid_Against
+      WHEN NOT ho THEN b.CCCode = SessionCC
+      WHEN Role = 'Project Manager' AND Paid_Against = 'Select' THEN IF(PaidTo = 'SelectAll', b.CCCode, b.Paid_Against)
+        IN (SELECT uc.CCCode FROM UserCostCenters uc JOIN Users u ON u.UserID = uc.UserId WHERE u.UserName = User)
+      ELSE (Paid_Against = 'Select' AND PaidTo = 'SelectAll') OR b.CCCode = Paid_Against END
+    AND (PaidTo IN ('Select', 'SelectAll') OR Paid_Against = 'Select' OR CASE WHEN NOT ho THEN b.CCCode = Paid_Against
+      WHEN Role <> 'Auditor' AND PaidTo = Paid_Against THEN b.Paid_Against IS NULL ELSE b.Paid_Against = Paid_Against END)
     AND (ReportBy <> 'DCA' OR IFNULL(DCA, 'Select') IN ('Select', 'SelectAll') OR b.DCACode = DCA)
     AND (ReportBy <> 'DCA' OR IFNULL(SubDca, 'Select') IN ('Select', 'SelectAll') OR b.SubDca = SubDca)
     AND (ReportBy <> 'IT' OR IFNULL(ITCode, 'Select') IN ('Select', 'SelectAll') OR b.ITCode = ITCode)

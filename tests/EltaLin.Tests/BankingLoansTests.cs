@@ -153,6 +153,12 @@ namespace EltaLin.Tests
                 Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Project Manager", User = manager, SessionCC = cc })["Data"];
             Assert.Equal(voucher, (string)report.Single()["VoucherId"]);
             Assert.Equal(5500m, (decimal)report.Single()["Balance"]);
+
+            // the grouped report lists what the details report lists to an accountant of the other cost centre: nothing of this one
+            var accountant = new { PaidAgainstCC = cc, PaidToCC = "SelectAll", DCA = "SelectAll", SubDCA = "Select", ITCode = "Select",
+                Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Accountant", User = manager, SessionCC = other };
+            Assert.Empty(Api.Post(A + "GetCashVocherRepostDetails", accountant)["Data"]);
+            Assert.Empty(Api.Post(A + "GetCashVocherRepostDetailsGroup", accountant)["Data"]);
         }
 
         [Fact]
