@@ -152,6 +152,23 @@ namespace EltaLin.Tests
             var report = Api.Post(A + "GetCashVocherRepostDetails", new { PaidAgainstCC = "Select", PaidToCC = other, DCA = "SelectAll", SubDCA = "Select", ITCode = "Select",
                 Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Project Manager", User = manager, SessionCC = cc })["Data"];
             Assert.Equal(voucher, (string)report.Single()["VoucherId"]);
+            Assert.Equal(5500m, (decimal)report.Single()["Balance"]);
+
+            // the grouped report lists what the details report lists to an accountant of the other cost centre: nothing of this one
+            var accountant = new { PaidAgainstCC = cc, PaidToCC = "SelectAll", DCA = "SelectAll", SubDCA = "Select", ITCode = "Select",
+                Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "DCA", Role = "Accountant", User = manager, SessionCC = other };
+            Assert.Empty(Api.Post(A + "GetCashVocherRepostDetails", accountant)["Data"]);
+            Assert.Empty(Api.Post(A + "GetCashVocherRepostDetailsGroup", accountant)["Data"]);
+        }
+
+        [Fact]
+        public void CashVoucherCarriesTheItCodeOfItsSubDca()
+        {
+            var cc = CostCentreBudgetTests.ApprovedCostCentre().Code;
+            var it = CostCentreBudgetTests.ApprovedItCode();
+            Assert.StartsWith("Approved SuccessFully,", Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-03-05",
+                GPCash_PaidDate = "2026-03-05", GPCash_DCACode = "D1", GPCash_SDCACode = CostCentreBudgetTests.ApprovedSubDca(it.Id), GPCash_Name = "Printer", GPCash_Amount = 100, RoleID = 1, Createdby = Api.Admin }));
+            Assert.Equal(it.Code, (string)Api.Get(A + "GetCashBookITCodes?CCCode=" + cc + "&PaidAgainstCC=SelectAll")["Data"].Single()["ITCode"]);
         }
 
         [Fact]
@@ -209,6 +226,10 @@ namespace EltaLin.Tests
             var tno = (string)Row("GetVerificationtlPDetails?Roleid=1", "LoanNo", loanNo)["TNO"];
             Assert.Equal("Submitted", Put("Verifytermloanpayment", new { TNO = tno, Apprstatus = "Approve", ApprovalRemarks = "ok", RoleId = 1, Createdby = Api.Admin }));
             Assert.Equal("465000.00", (string)Api.Get(A + "GetAgencycode?Type=" + loanNo)["Data"][0]["BalAmount"]);
+            // the disbursal came into the bank and the EMI went out of it: 100000 + 500000 - 43000
+            object Withdraw(int amount) => new { Name = "x", From = bank, Mode_of_Pay = "NEFT", No = "W1", Date = "2026-03-01", Amount = amount, RoleID = 1 };
+            Assert.Equal("Insufficient Balance", Post("SaveWithdrawl", Withdraw(557001)));
+            Assert.NotEqual("Insufficient Balance", Post("SaveWithdrawl", Withdraw(557000)));
         }
 
         [Fact]
