@@ -1221,6 +1221,9 @@ BEGIN
   UPDATE CashBook c SET c.Status = WorkFlowNextStatus(c.WorkFlowLevelID, Role, Action), c.Approvalnote = AprovalRemarks
   WHERE c.VoucherId = VoucherID AND c.VoucherType = 'General' AND c.Status = CAST(WorkFlowRoleLevel(c.WorkFlowLevelID, Role) - 1 AS CHAR);
   SET Generalresult = IF(ROW_COUNT() > 0, 'Submitted', 'Not Submitted');
+  -- at its approval the money leaves the paying cost centre's cash
+  UPDATE CostCenterBalance b JOIN CashBook c ON c.CCCode = b.CC_Code SET b.OpenningBalance = b.OpenningBalance - IFNULL(c.Debit, 0)
+  WHERE Generalresult = 'Submitted' AND c.VoucherId = VoucherID AND c.VoucherType = 'General' AND c.Status = 'Approved';
 END //
 
 CREATE PROCEDURE spGetgeneralpayablebycashFirst(IN Roleid INT)

@@ -168,11 +168,22 @@ namespace EltaLin.Tests
             Assert.Equal("Submited", (string)Data(Put("ApproveGenInvCashPayment", new { InvoiceNo = long.Parse(no), TransactionRefNo = refno, Action = "Approve", RoleId = 1, Createdby = Api.Admin })));
             Assert.Equal(600m, (decimal)Data(Get("GetGeneralInvoicebyNo?InvNo=" + no))["Balance"]);
 
-            string cash = (string)Data(Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-08-01", GPCash_PaidDate = "2026-08-02", GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Amount = "75", RoleID = 1, Createdby = Api.Admin }));
-            string voucher = cash.Split(',')[1];
-            Assert.Contains(Data(Get("GetgeneralpayablebycashFirst?Roleid=1")), v => (string)v["Voucherno"] == voucher);
-            Assert.Equal("Submitted", (string)Data(Put("VerifyGeneralpayablebycash", new { Voucherno = voucher, Approvalstatus = "Approve", RoleID = 1, Createdby = Api.Admin })));
-            Assert.Equal("75.00", (string)Data(Get("GetgeneralpayablebycashupdationbyId?VoucherID=" + voucher))["GPCash_Amount"]);
+            // The cost centre's cash pays an approved general cash payment, and not a rejected one.
+            string remarks = Api.Unique("cdb");
+            Post("Savecentraldaybook", new { TransferDate = "2026-07-01", TransferType = "CostCenter", CostCenter = cc, Remarks = remarks, Amount = 2300, RoleID = "1", Createdby = Api.Admin });
+            Put("Verifycdb", new { Rowid = (string)Data(Get("Getcentraldaybook?Roleid=1")).Single(r => (string)r["Remarks"] == remarks)["Rowid"], Appstatus = "Approve", RoleID = "1", Createdby = Api.Admin });
+            Assert.Equal("2300.00", (string)Data(Get("GetCCCash?id=" + cc))[0]["SelfCCBalance"]);
+            string CashVoucher(string amount, string action)
+            {
+                string voucher = ((string)Data(Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-08-01", GPCash_PaidDate = "2026-08-02", GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Amount = amount, RoleID = 1, Createdby = Api.Admin }))).Split(',')[1];
+                Assert.Contains(Data(Get("GetgeneralpayablebycashFirst?Roleid=1")), v => (string)v["Voucherno"] == voucher);
+                Assert.Equal("Submitted", (string)Data(Put("VerifyGeneralpayablebycash", new { Voucherno = voucher, Approvalstatus = action, RoleID = 1, Createdby = Api.Admin })));
+                return voucher;
+            }
+            Assert.Equal("75.00", (string)Data(Get("GetgeneralpayablebycashupdationbyId?VoucherID=" + CashVoucher("75", "Approve")))["GPCash_Amount"]);
+            Assert.Equal("2225.00", (string)Data(Get("GetCCCash?id=" + cc))[0]["SelfCCBalance"]);
+            CashVoucher("25", "Reject");
+            Assert.Equal("2225.00", (string)Data(Get("GetCCCash?id=" + cc))[0]["SelfCCBalance"]);
 
             // A general payment invoice keeps its GST number; a general payment by bank its heads.
             string gp = ((string)Data(Post("InsertUpdateGenPayInvoice", new { CCCode = cc, DCA = "D1", GSTNo = "GSTGP1", CreditSubDCA = "S1", DebitSubDCA = "S2", PartyName = "Dept", InvoiceAmount = 200, InvoiceDate = "2026-06-05", RoleId = 1, Createdby = Api.Admin, Action = "New" }))).Split('$')[1];
