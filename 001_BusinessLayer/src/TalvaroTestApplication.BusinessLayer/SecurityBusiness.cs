@@ -40,6 +40,7 @@ namespace EltaLin.BusinessLayer
             try
             {
                 var response2 = securityDbContext.GetValidUser(userName, passWord);
+                response.IsSuccessful = response2 != null;
                 var mapUserInformationDataToDomain = Mapper.Map<DataLayer.DataEntities.  SecurityDataEntities.UserInformation,
                                                     DomainEntities.SecurityDomainEntities.UserInformation>(response2);
 
@@ -68,6 +69,7 @@ namespace EltaLin.BusinessLayer
             try
             {
                 var response2 = securityDbContext.GetValidEmployee(userName, passWord);
+                response.IsSuccessful = response2 != null;
                 var mapUserInformationDataToDomain = Mapper.Map<DataLayer.DataEntities.  SecurityDataEntities.UserInformation,
                                                     DomainEntities.SecurityDomainEntities.UserInformation>(response2);
                 response.Data = mapUserInformationDataToDomain;
