@@ -174,8 +174,8 @@ namespace EltaLin.DataLayer
      
                cc=dapperConnection.QuerySingle<CostCenter>(query);
 
-                var query1 = "Select distinct  DCAID as DCAID,d.DCACode DCACode,CONCAT(d.DCACode,',',DCAName) DCAIDSTR from dca d inner join DCABudget db on d.DCACode=db.DCACode where CCCode=@CC_Code and  DCABudgetBalance <> 0 and db.Status='Approved'  and FYyear=(Financialyear('" + closingdate + "'))";
-                _all =dapperConnection.Query<DCA>(query1, new { cc.CC_Code }).AsList();
+                var query1 = "Select distinct  DCAID as DCAID,d.DCACode DCACode,CONCAT(d.DCACode,',',DCAName) DCAIDSTR from dca d inner join DCABudget db on d.DCACode=db.DCACode where CCCode=@CC_Code and  DCABudgetBalance <> 0 and db.Status='Approved'  and FYyear=(Financialyear(@closingdate))";
+                _all =dapperConnection.Query<DCA>(query1, new { cc.CC_Code, closingdate }).AsList();
                     
 
 
@@ -261,9 +261,9 @@ namespace EltaLin.DataLayer
             List<DataLayer.Data_Entities.DCABalance> _all = new List<DataLayer.Data_Entities.DCABalance>();
             try
             {
-                var query1 = "Select DCABudgetBalance as Balance from DCABudget where DCACode=@IntDCACode and CCCode=@IntCC and  Status='Approved' and FYyear=(Financialyear('" + Intdate + "'))";
+                var query1 = "Select DCABudgetBalance as Balance from DCABudget where DCACode=@IntDCACode and CCCode=@IntCC and  Status='Approved' and FYyear=(Financialyear(@Intdate))";
 
-                _all = dapperConnection.Query<DCABalance>(query1, new { IntDCACode, IntCC }).AsList();
+                _all = dapperConnection.Query<DCABalance>(query1, new { IntDCACode, IntCC, Intdate }).AsList();
 
 
 
@@ -441,7 +441,7 @@ namespace EltaLin.DataLayer
                                                 inner join Users u on u.UserID=uc.UserId
                                                 join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode";
 
-                        users = dapperConnection.QuerySingle<Users>(query2, new { _all.CCCode });
+                        users = dapperConnection.QueryFirst<Users>(query2, new { _all.CCCode });
                         _all.ProjectMgrid = users.Userid;
                         _all.ProjectMgr = users.Username;
                     }
