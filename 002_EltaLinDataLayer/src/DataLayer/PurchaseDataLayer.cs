@@ -346,7 +346,7 @@ namespace EltaLin.DataLayer
                 ud = dapperConnection.QuerySingleOrDefault<UserData>(role, null, null, null, null);
                 if (ud.ApplicableForCC == "Yes")
                 {
-                    string CC = "select CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from UserCostCenters U\r\n                                             join Cost_Center cc on cc.CC_Code = U.CCCode\r\n                                             join VendorInvoice v on v.CCCode = u.CCCode where UserId = @Userid and RoleId = @Roleid and v.Status = 'Approved'";
+                    string CC = "select distinct CC_Code,CONCAT(CC_Code,' , ',CC_Name) CC_Name from UserCostCenters U\r\n                                             join Cost_Center cc on cc.CC_Code = U.CCCode\r\n                                             join VendorInvoice v on v.CCCode = u.CCCode where UserId = @Userid and RoleId = @Roleid and v.Status = 'Approved'";
                     ccl = dapperConnection.Query<CostCenter>(CC, new { Userid, Roleid }, null, true, null, null).ToList();
                     ud.CCList = ccl;
                 }
