@@ -397,10 +397,10 @@ namespace EltaLin.DataLayer
                 if (cCDetails.CCType == "Performing")
                 {
                     var sqlpm = "Select u.UserId UserId,CONCAT_WS(' ',LastName,FirstName,MiddleName) UserName from UserCostCenters uc \r\n                                                inner join Users u on u.UserID=uc.UserId\r\n                                                join EmpolyeeInfo e on e.UserName=u.UserName  where CCCode=@CCCode and Type = 'Project Manager'";
-                    pm = dapperConnection.QuerySingle<Users>(sqlpm, new
+                    pm = dapperConnection.QueryFirstOrDefault<Users>(sqlpm, new
                     {
                         cCDetails.CCCode
-                    });
+                    }) ?? new Users();
                 }
                 cCDetails.ProjectMgrid = pm.Userid;
                 cCDetails.ProjectMgr = pm.Username;
