@@ -154,7 +154,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(Credit AS CHAR), '.0000', '.00') Credit,"
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
-                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + "" +
+                            + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') " + condition + " " +
                             "order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
@@ -220,7 +220,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
                             + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @Paid_Against"
-                            + condition + "order by ModifiedDate desc, Id desc";
+                            + condition + " order by ModifiedDate desc, Id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo == "SelectAll")
                     {
@@ -242,7 +242,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
                             + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and Paid_Against in"
-                            + " (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User) " + condition + "order by ModifiedDate desc, Id desc";
+                            + " (Select CCCode from UserCostCenters uc join Users u on u.UserID=uc.UserId where u.UserName = @User) " + condition + " order by ModifiedDate desc, Id desc";
                     }
                 }
                 else
@@ -285,7 +285,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
                             + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL') and CCCode = @SessionCC"
-                            + condition + "order by ModifiedDate desc, id desc";
+                            + condition + " order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo == "SelectAll")
                     {
@@ -296,7 +296,7 @@ namespace EltaLin.DataLayer
                             + "REPLACE(CAST(debit AS CHAR), '.0000', '.00') Debit,"
                             + "REPLACE(CAST(balance AS CHAR), '.0000', '.00') Balance "
                             + "from CashBook where id > 0 AND(Debit != '0' OR CAST(Credit AS CHAR) <> 'NULL')  and CCCode = @SessionCC"
-                            + condition + "order by ModifiedDate desc, id desc";
+                            + condition + " order by ModifiedDate desc, id desc";
                     }
                     else if (Paid_Against == "Select" && paidTo != "SelectAll" && paidTo != "Select")
                     {
@@ -344,11 +344,11 @@ namespace EltaLin.DataLayer
                 {
                     condition += " and DCACode=@DCA";
                 }
-                if (subDCA != "Select" && ReportBy == "DCA")
+                if (subDCA != "Select" && subDCA != "SelectAll" && ReportBy == "DCA")
                 {
                     condition += " and SubDca=@SubDca";
                 }
-                if (ITCode != "Select" && ReportBy == "IT")
+                if (ITCode != "Select" && ITCode != "SelectAll" && ReportBy == "IT")
                 {
                     condition += " and ITCode=@ITCode";
                 }
