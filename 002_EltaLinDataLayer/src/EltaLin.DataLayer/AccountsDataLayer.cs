@@ -454,6 +454,7 @@ namespace EltaLin.DataLayer
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
 
