@@ -188,6 +188,10 @@ namespace EltaLin.DataLayer
                 var strPRCQuery = "spGetLATDetailsbyTransNo";
                 LTADetails = dapperConnection.QuerySingleOrDefault<LongTermAdvance>(strPRCQuery, new { TransNo = TransNo}, null,
       null, CommandType.StoredProcedure);
+                if (LTADetails == null)
+                {
+                    return new LongTermAdvance();
+                }
                 if (LTADetails.ReportToMgrStatus == null)
                 {
                     LTADetails.ReportFinalStatus = "Loan Approval Pending";
