@@ -24,7 +24,7 @@ namespace EltaLin.DataLayer
                 UserData = dapperConnection.QuerySingleOrDefault<UserData>(ccaccess, new { Roleid = Roleid });
                 if(UserData.ApplicableForCC== "Yes")
                 {
-                    const string CCItems = @"Select CC_Code,(CC_Code+' , '+CC_Name) CC_Name from UserCostCenters U
+                    const string CCItems = @"Select distinct CC_Code,(CC_Code+' , '+CC_Name) CC_Name from UserCostCenters U
                                              join Cost_Center cc on cc.CC_Code = U.CCCode
                                              join VendorInvoice v on v.CCCode = u.CCCode where UserId = @UserId and RoleId = @RoleId and v.Status = 'Approved'";
                 
