@@ -33,7 +33,7 @@ namespace EltaLin.DataLayer
                 GSTConfigData = dapperConnection.QuerySingleOrDefault<GSTConfigData>(query, new
                 {
                     InvoiceType = InvoiceType, Ccode = Cccode, Taxtype = Taxtype, InvDate = InvDate, @PONO = PONO, @Configtyp = Configtyp
-                }, null, null, CommandType.StoredProcedure);
+                }, null, null, CommandType.StoredProcedure) ?? new GSTConfigData();
                 GSTConfigData.SameState = res;
             }
 
