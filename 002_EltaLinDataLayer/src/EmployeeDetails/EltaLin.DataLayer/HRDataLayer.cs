@@ -314,8 +314,7 @@ namespace EltaLin.DataLayer
             List<EmployeeNoticePeriodRules> dtAllEmpCategories = new List<EmployeeNoticePeriodRules>();
             try
             {
-                string qry = @"Select CategoryId,CategoryName from EmployeeCategory EC 
-                                         where CategoryId not in (Select CategoryId from HRLongTermAndSalaryAdvanceRules where Status = 'Approved')";
+                string qry = @"Select NoticePeriodId,InProbationNoticePeriod InProbServingNoticePeriod,AfterIProbationNoticePeriod AfterProbServingNoticePeriod,CategoryId NoticePeriodCategoryId,REPLACE(DATE_FORMAT(EffectiveDate,'%d %b %Y'),' ', '-')NPEffectiveDate,ProbationAge from HRNoticePeriodRules where status='Approved'";
                 dtAllEmpCategories = dapperConnection.Query<EmployeeNoticePeriodRules>(qry).AsList();
 
             }
