@@ -150,7 +150,10 @@ namespace EltaLin.DataLayer
             try
             {
                 string itemPO = "select ItemCode from PODetails where ItemCode like '1%'  and PONo=@PONo LIMIT 1";
-                string itemSAP = dapperConnection.QuerySingle<string>(itemPO, new { @PONo = PONo ?? "" }) + "%";
+                string itemCode = dapperConnection.QuerySingleOrDefault<string>(itemPO, new { @PONo = PONo ?? "" });
+                if (itemCode == null)
+                    return exItems;
+                string itemSAP = itemCode + "%";
                 string itemSql = "Select ItemCode,ItemCode itemcodeDesc from Masterdata where itemCode like @ItemCode  and Status='Active'";
                 exItems = dapperConnection.Query<ExchangeITems>(itemSql, new { @ItemCode = itemSAP }).ToList();
             }
