@@ -95,10 +95,10 @@ namespace EltaLin.DataLayer
                                                 from Users u
                                                 inner join UserRole r on u.UserRoleId = r.UserRoleID
                                                 inner join EmpolyeeInfo E on E.UserName = u.UserName where u.Username=@Username";
-                        newuser = dapperConnection.QuerySingleOrDefault<Users>(query3, new { Username = u.Username });
+                        newuser = dapperConnection.QuerySingleOrDefault<Users>(query3, new { Username = u.Username }) ?? new Users();
                         UserRoles RoleDetails = new UserRoles();
                         string query2 = "Select ApplicableForCC,Role_CCTypes ApplicableForCCType from UserRole where UserRoleId=@RoleID ";
-                        RoleDetails = dapperConnection.QuerySingleOrDefault<UserRoles>(query2, new { RoleID = newuser.RoleID });
+                        RoleDetails = dapperConnection.QuerySingleOrDefault<UserRoles>(query2, new { RoleID = newuser.RoleID }) ?? new UserRoles();
                         u.ApplicableForCC = RoleDetails.ApplicableForCC;
                         u.ApplicableForCCType = RoleDetails.ApplicableForCCType;
                         if (u.ApplicableForCC == "Yes")
@@ -350,10 +350,10 @@ namespace EltaLin.DataLayer
                                                 inner join UserRole r on u.UserRoleId = r.UserRoleID
                                                 inner join EmpolyeeInfo E on E.UserName = u.UserName where u.Username=@Username";
 
-                        newuser = dapperConnection.QuerySingleOrDefault<Users>(query3, new { Username = u.Username });
+                        newuser = dapperConnection.QuerySingleOrDefault<Users>(query3, new { Username = u.Username }) ?? new Users();
                         UserRoles RoleDetails = new UserRoles();
                         string query2 = "Select ApplicableForCC,Role_CCTypes ApplicableForCCType from UserRole where UserRoleId=@RoleID ";
-                        RoleDetails = dapperConnection.QuerySingleOrDefault<UserRoles>(query2, new { RoleID = newuser.RoleID });
+                        RoleDetails = dapperConnection.QuerySingleOrDefault<UserRoles>(query2, new { RoleID = newuser.RoleID }) ?? new UserRoles();
                         u.ApplicableForCC = RoleDetails.ApplicableForCC;
                         u.ApplicableForCCType = RoleDetails.ApplicableForCCType;
                         if (u.ApplicableForCC == "Yes")
