@@ -97,6 +97,8 @@ namespace EltaLin.DataLayer
                                                                 InvNumber = InvNumber
                                                             },
                                                             commandType: CommandType.StoredProcedure);
+                 if (referlst == null)
+                     referlst = new SPPOInvoicePayment();
                  string qry1 = "spGetMaxInvDateorPOAdvance";
                  referlst.MaxInvoiceDate = dapperConnection.QuerySingleOrDefault<string>(qry1,
                                                             new
