@@ -374,6 +374,12 @@ namespace EltaLin.DataLayer
                                     where SubClientCode=@SubClient and ClientCode=@Client and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
 
                 }
+                else if (Client == "Select All" && SubClient != "Select All")
+                {
+                    query = @"Select CC_Code,CONCAT(CC_Code,',',CC_Name) CC_Name from clientpo cp  join Cost_Center cc on cc.CC_Code=cp.CCCode 
+                                    where SubClientCode=@SubClient and CC_status='Open' and cp.status='Approved' GROUP by cc_code,cc_name ORDER BY CASE WHEN cc_code='CCC' THEN cc_code end ASC ,CASE WHEN cc_code!='CCC' THEN CAST(REPLACE(CC_Code,'CC-','') AS SIGNED) END ASC";
+
+                }
                 Clients = dapperConnection.Query<CostCenter>(query, new { Client, SubClient }).AsList();
             }
             catch (Exception ex)
