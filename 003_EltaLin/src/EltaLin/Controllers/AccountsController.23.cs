@@ -125,7 +125,7 @@ namespace EltaLin.Controllers
         [Route("GetCCOverheadpercent")]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ResponseResult<List<CCOverheadDepreciation>>))]
         [SwaggerResponse(HttpStatusCode.Unauthorized, "Unauthroized")]
-        public async Task<IHttpActionResult> GetCCOverheadpercent([FromBody] string CCCvalue)
+        public async Task<IHttpActionResult> GetCCOverheadpercent([FromUri] string CCCvalue)
         {
             try
             {
