@@ -138,7 +138,7 @@ namespace EltaLin.Controllers
 
         //CheckCCForRole
         [Route("CheckCCForRole")]
-        [Route("GetLoanReturnAmount/{RoleId:int}")]
+        [Route("CheckCCForRole/{Roleid:int}")]
         [HttpGet]
         [SwaggerResponse(System.Net.HttpStatusCode.OK, "", typeof(ResponseResult<string>))]
         [SwaggerResponse(System.Net.HttpStatusCode.BadRequest, "Unable to Process request", typeof(ResponseResult<Object>))]
