@@ -169,6 +169,12 @@ namespace EltaLin.Tests
             Assert.StartsWith("Approved SuccessFully,", Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self", GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-03-05",
                 GPCash_PaidDate = "2026-03-05", GPCash_DCACode = "D1", GPCash_SDCACode = CostCentreBudgetTests.ApprovedSubDca(it.Id), GPCash_Name = "Printer", GPCash_Amount = 100, RoleID = 1, Createdby = Api.Admin }));
             Assert.Equal(it.Code, (string)Api.Get(A + "GetCashBookITCodes?CCCode=" + cc + "&PaidAgainstCC=SelectAll")["Data"].Single()["ITCode"]);
+            // the cash voucher report by that IT code, and the totals of all IT codes
+            var report = new { PaidAgainstCC = cc, PaidToCC = "SelectAll", DCA = "Select", SubDCA = "Select", ITCode = it.Code,
+                Fromdate = "2026-01-01", Todate = "2099-12-31", ReportBy = "IT", Role = "Accountant", User = Api.Admin, SessionCC = cc };
+            Assert.Equal(100m, (decimal)Api.Post(A + "GetCashVocherRepostDetails", report)["Data"].Single()["Debit"]);
+            Assert.Equal(100m, (decimal)Api.Post(A + "GetCashVocherRepostTotal", new { report.PaidAgainstCC, report.PaidToCC, report.DCA, report.SubDCA, ITCode = "SelectAll",
+                report.Fromdate, report.Todate, report.ReportBy, report.Role, report.User, report.SessionCC })["Data"].Single()["DebitTotal"]);
         }
 
         [Fact]

@@ -217,6 +217,7 @@ namespace EltaLin.Tests
             Assert.Equal("Submited", Data(Api.Post(A + "SaveCCOverheadValues", new { Id = 0, ReportType = "Overhead", CostCenter = cc, Value = 7.5, Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             Assert.Equal("Submited", Data(Api.Post(A + "SaveCCAccurateValues", new { Id = 0, ReportType = "Accrued", CostCenter = cc, InterestRate = "12", Value = 50000, Createdby = Api.Admin, RoleId = Api.AdminRoleId })));
             Assert.Equal("80000.00", (string)Api.Post(A + "GetCCValue", cc)["Data"].Single()["ccvalue"]);
+            Assert.Equal("7.50", (string)Api.Get(A + "GetCCOverheadpercent?CCCvalue=" + cc)["Data"].Single()["overheadpercent"]);
             Assert.Contains(Api.Get(A + "DepriciationConfigGrid")["Data"], v => (string)v["CostCenter"] == cc);
             Assert.Equal("12.00", (string)Api.Get(A + "GetCCAccurateDetails?Type=Accrued")["Data"].Single(v => (string)v["CostCenter"] == cc)["InterestRate"]);
 
@@ -271,12 +272,18 @@ namespace EltaLin.Tests
         public void PerformingCostCentreShowsTheProjectManagerAssignedToIt()
         {
             var (code, id) = ApprovedCostCentre();
+            Assert.Null((string)Api.Get(A + "GetCCDetailsForGridbyId?CCid=" + id)["Data"]["ProjectMgr"]);
             Api.Post(A + "SaveNewUserRole", new { RoleName = "Project Manager", ApplicableForCC = "Yes", ApplicableCCTypes = "1", Createdby = Api.Admin, Action = "Insert" });
             var roleId = (int)Api.Get(A + "GetAllUserRoles")["Data"].Single(r => (string)r["RoleCode"] == "Project Manager")["RoleID"];
             var user = Api.Unique("pm");
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveNewUser", new { Username = user, Password = "pw-1", Firstname = "Priya", Lastname = "M", Createdby = Api.Admin, Action = "Insert" })));
             Assert.Equal("Submitted", Data(Api.Post(A + "SaveEmpRoleAssign", new { Username = user, RoleId = roleId, Createdby = Api.Admin, Action = "Insert", CCCode = code })));
             Assert.Equal("M Priya", (string)Api.Get(A + "GetCCDetailsForGridbyId?CCid=" + id)["Data"]["ProjectMgr"]);
+            // a second user of the cost centre: its approval view still answers
+            var second = Api.Unique("pm");
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveNewUser", new { Username = second, Password = "pw-1", Firstname = "Ravi", Lastname = "K", Createdby = Api.Admin, Action = "Insert" })));
+            Assert.Equal("Submitted", Data(Api.Post(A + "SaveEmpRoleAssign", new { Username = second, RoleId = roleId, Createdby = Api.Admin, Action = "Insert", CCCode = code })));
+            Assert.Equal(code, (string)Api.Get(A + "GetApprovalCCbyCC?CCCode=" + code + "&userid=1")["Data"]["CCCode"]);
         }
     }
 }
