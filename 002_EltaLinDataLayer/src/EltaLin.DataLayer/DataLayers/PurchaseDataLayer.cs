@@ -298,12 +298,12 @@ public SupplierPOInvoice GetItemsbyMRRNo(string Gstno, string Vendorgstno, strin
             List<DCA> ext = new List<DCA>();
             List<DCA> exttrans = new List<DCA>();
             List<DCA> dcalist = new List<DCA>();
-            bool isinterstate = false;
+            bool samestate = false;
                 try
                 {
                     //Check the Gst no of company and vendor states ae same or different (for CGST -SGST/IGST)
                     string stateappliesql = "spCheckGSTStates";
-                    isinterstate = dapperConnection.QuerySingleOrDefault<bool>(stateappliesql, param: new { CompanyGST = Gstno, VendorGST = Vendorgstno,VendorType= VendorType }, commandType: CommandType.StoredProcedure);
+                    samestate = dapperConnection.QuerySingleOrDefault<bool>(stateappliesql, param: new { CompanyGST = Gstno, VendorGST = Vendorgstno,VendorType= VendorType }, commandType: CommandType.StoredProcedure);
 
                     string sql = "spGetItemsforSuplierPOGrid";
                     newmrrlist = dapperConnection.Query<MRRItemData>(sql, param: new { Gstno = Gstno, Vendorgstno = Vendorgstno, Mrrno = Mrrno }, commandType: CommandType.StoredProcedure).ToList();
@@ -316,7 +316,7 @@ public SupplierPOInvoice GetItemsbyMRRNo(string Gstno, string Vendorgstno, strin
                     {
                         itemtotal = itemtotal + itms.Amount;
                         //Initial Interstate Tax GST or CGST +SGST
-                        if (isinterstate)
+                        if (samestate)
                         {
                             CGST = CGST + itms.CGSTAmt;
                             SGST = SGST + itms.SGSTAmt;
@@ -334,7 +334,7 @@ public SupplierPOInvoice GetItemsbyMRRNo(string Gstno, string Vendorgstno, strin
                     }
 
                     InvoI.MRRItemData = newmrrlist;
-                    InvoI.igstapplicable = isinterstate;
+                    InvoI.igstapplicable = samestate;
                     InvoI.CGSTTotal = Math.Round(CGST,2);
                     InvoI.SGSTTotal = Math.Round(SGST, 2);
                     InvoI.IGSTTotal = Math.Round(IGST, 2);

@@ -19,14 +19,14 @@ namespace EltaLin.DataLayer
             SupplierPOInvoice Transportvalues = new SupplierPOInvoice();
             List<MRRItemData> items = new List<MRRItemData>();
             ExchangeData exchange = new ExchangeData();
-            bool igstapplicable = false;
+            bool samestate = false;
             try
             {
                 string Query = "spGetSupplierInvoicebyInvNo";
                 InvoiceValues = dapperConnection.QuerySingle<SupplierPOInvoice>(Query, new { InvoiceNumber = InvoiceNo,}, commandType: CommandType.StoredProcedure);
 
                 string gstvalidate = "spCheckGSTStates";
-                igstapplicable = dapperConnection.QuerySingleOrDefault<bool>(gstvalidate, new { CompanyGST = InvoiceValues.CompanyGST, VendorGST = InvoiceValues.VendorGST,Type=InvoiceValues.VendorType}, commandType: CommandType.StoredProcedure);
+                samestate = dapperConnection.QuerySingleOrDefault<bool>(gstvalidate, new { CompanyGST = InvoiceValues.CompanyGST, VendorGST = InvoiceValues.VendorGST,Type=InvoiceValues.VendorType}, commandType: CommandType.StoredProcedure);
 
                 string Query1 = "spGetItemsforSuplierPOGrid";
                 items = dapperConnection.Query<MRRItemData>(Query1, new { CompGST = InvoiceValues.CompanyGST, VendGST = InvoiceValues.VendorGST, Mrrno = InvoiceValues.MRR }, buffered: true, commandType: CommandType.StoredProcedure).ToList();
@@ -37,7 +37,7 @@ namespace EltaLin.DataLayer
                 foreach (MRRItemData md in items)
                 {
                     basicTotal += md.Amount;
-                    if (igstapplicable == true)
+                    if (samestate == true)
                     {
                         CgstTotal += md.CGSTAmt;
                         SgstTotal += md.SGSTAmt;
@@ -61,7 +61,7 @@ namespace EltaLin.DataLayer
                     InvoiceValues.ExItemAmount = exchange.Amount;
                 }
                 InvoiceValues.MRRItemData = items;
-                InvoiceValues.igstapplicable = igstapplicable;
+                InvoiceValues.igstapplicable = samestate;
                 InvoiceValues.CGSTTotal = Math.Round(CgstTotal, 2);
                 InvoiceValues.SGSTTotal = Math.Round(SgstTotal, 2);
                 InvoiceValues.IGSTTotal = Math.Round(IgstTotal, 2);
@@ -76,7 +76,7 @@ namespace EltaLin.DataLayer
                     InvoiceValues.TransportSubDCA = Transportvalues.TransportSubDCA;
                     InvoiceValues.TransportAmount = Transportvalues.TransportAmount;
                     InvoiceValues.InvoiceValue = InvoiceValues.TransportAmount;
-                    if (igstapplicable == true)
+                    if (samestate == true)
                     {
                         InvoiceValues.TransportCGSTAmt = Transportvalues.TransportCGSTAmt;
                         InvoiceValues.TransportSGSTAmt = Transportvalues.TransportSGSTAmt;
@@ -99,7 +99,7 @@ namespace EltaLin.DataLayer
                 else
                 {
                                       
-                        if (igstapplicable == true)
+                        if (samestate == true)
                         {
                             InvoiceValues.TransportCGSTAmt = 0;
                             InvoiceValues.TransportSGSTAmt = 0;
