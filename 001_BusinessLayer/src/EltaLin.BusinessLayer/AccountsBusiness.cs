@@ -22,7 +22,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<DCABudgetDetails> costcenter = (List<DCABudgetDetails>)Mapper.Map<List<M.DCABudgetDetails>, List<DCABudgetDetails>>(accountsDbContext.GetDCABudgetDetails(CCCode, Subtype, Year, CCTypeId));
+                List<DCABudgetDetails> costcenter = Mapper.Map<List<M.DCABudgetDetails>, List<DCABudgetDetails>>(accountsDbContext.GetDCABudgetDetails(CCCode, Subtype, Year, CCTypeId));
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -70,7 +70,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CCDetails> costcenter = (List<CCDetails>)Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCC());
+                List<CCDetails> costcenter = Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCC());
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -91,7 +91,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CCDetails> costcenter = (List<CCDetails>)Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCCByID(CCCode, Year));
+                List<CCDetails> costcenter = Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCCByID(CCCode, Year));
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -168,7 +168,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<AmendDCABudget> amendDCA = (List<AmendDCABudget>)Mapper.Map<List<M.AmendDCABudget>, List<AmendDCABudget>>(accountsDbContext.GetAmendedDCA(CCcode));
+                List<AmendDCABudget> amendDCA = Mapper.Map<List<M.AmendDCABudget>, List<AmendDCABudget>>(accountsDbContext.GetAmendedDCA(CCcode));
                 AmendDCA.Data = amendDCA;
             }
             catch (Exception ex)
@@ -245,7 +245,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<DCA> unAmendedDCA = (List<DCA>)Mapper.Map<List<M.DCA>, List<DCA>>(accountsDbContext.GetUnAmendedDCAByCCID(CCCode, CCtype, SubType, FnYear));
+                List<DCA> unAmendedDCA = Mapper.Map<List<M.DCA>, List<DCA>>(accountsDbContext.GetUnAmendedDCAByCCID(CCCode, CCtype, SubType, FnYear));
                 unAmendDCA.Data = unAmendedDCA;
             }
             catch (Exception ex)
@@ -294,7 +294,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CostCenter> costcenter = (List<CostCenter>)Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetBudgetAssignedCCByCCType(CCtypeId, SubType, FnYear));
+                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetBudgetAssignedCCByCCType(CCtypeId, SubType, FnYear));
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -315,7 +315,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CostCenter> costcenter = (List<CostCenter>)Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCenters());
+                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCenters());
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -337,7 +337,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CostCenter> costcenter = (List<CostCenter>)Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCentersclient());
+                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCentersclient());
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -359,7 +359,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<CostCenter> costcenter = (List<CostCenter>)Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAmendCostCenters());
+                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAmendCostCenters());
                 Costcenter.Data = costcenter;
             }
             catch (Exception ex)
@@ -381,7 +381,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<Client> client = (List<Client>)Mapper.Map<List<M.Client>, List<Client>>(accountsDbContext.GetAllClients());
+                List<Client> client = Mapper.Map<List<M.Client>, List<Client>>(accountsDbContext.GetAllClients());
                 Client.Data = client;
             }
             catch (Exception ex)
@@ -402,7 +402,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<SubClient> subclient = (List<SubClient>)Mapper.Map<List<M.SubClient>, List<SubClient>>(accountsDbContext.GetSubClientsbyClientID(clientcode));
+                List<SubClient> subclient = Mapper.Map<List<M.SubClient>, List<SubClient>>(accountsDbContext.GetSubClientsbyClientID(clientcode));
                 SubClient.Data = subclient;
             }
             catch (Exception ex)
@@ -451,7 +451,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<ClientPO> clientpoList = (List<ClientPO>)Mapper.Map<List<M.ClientPO>, List<ClientPO>>(accountsDbContext.GetPobyCC(CCcode));
+                List<ClientPO> clientpoList = Mapper.Map<List<M.ClientPO>, List<ClientPO>>(accountsDbContext.GetPobyCC(CCcode));
                 ClientPOList.Data = clientpoList;
             }
             catch (Exception ex)
@@ -499,7 +499,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<viewcostcenter> costviewcenter = (List<viewcostcenter>)Mapper.Map<List<M.viewcostcenter>, List<viewcostcenter>>(accountsDbContext.GetCCDetailsbyCcCode(CcCode));
+                List<viewcostcenter> costviewcenter = Mapper.Map<List<M.viewcostcenter>, List<viewcostcenter>>(accountsDbContext.GetCCDetailsbyCcCode(CcCode));
                 CostViewCenter.Data = costviewcenter;
             }
             catch (Exception ex)
@@ -520,7 +520,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<Check> check = (List<Check>)Mapper.Map<List<M.Check>, List<Check>>(accountsDbContext.CheckSubClientbyClientCode(ClientCode));
+                List<Check> check = Mapper.Map<List<M.Check>, List<Check>>(accountsDbContext.CheckSubClientbyClientCode(ClientCode));
                 CheckRes.Data = check;
             }
             catch (Exception ex)
@@ -541,7 +541,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<AddClient> addclient = (List<AddClient>)Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetAllClientDetails());
+                List<AddClient> addclient = Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetAllClientDetails());
                 ClientRes.Data = addclient;
             }
             catch (Exception ex)
@@ -562,7 +562,7 @@ namespace EltaLin.BusinessLayer
             };
             try
             {
-                List<AddClient> addclient = (List<AddClient>)Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetClientDetailsbyCode(clientcode));
+                List<AddClient> addclient = Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetClientDetailsbyCode(clientcode));
                 AddClient.Data = addclient;
             }
             catch (Exception ex)

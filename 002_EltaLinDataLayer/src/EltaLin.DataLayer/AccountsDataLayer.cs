@@ -424,7 +424,7 @@ namespace EltaLin.DataLayer
             string AssignDcaStatus = null;
             try
             {
-                var _DCABudgetDetails = (List<DCABudgetDetails>)assingDCABudget.DCABudgetDetails;
+                var _DCABudgetDetails = assingDCABudget.DCABudgetDetails;
                 var lengthOfList = _DCABudgetDetails.Count;
                 for (var i = 0; i < lengthOfList; i++)
                 {
