@@ -1,219 +1,328 @@
-using Dapper;
 using TalvaroTestApplication.Utilities;
 using EltaLin.DataLayer.Data_Entities;
+using Dapper;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
-using System.Data.Common;
+using MySqlConnector;
 using System.Linq;
+
 
 namespace EltaLin.DataLayer
 {
-   public partial class AccountsDataLayer
+    public partial class AccountsDataLayer
     {
-        public List<CCDetails> GetCCDetails(string Roleid, string FnYear, string CCSubType, string CCType)
-        {
-            List<CCDetails> lstDetails = new List<CCDetails>();
-            try
-            {
 
-                var param = new
+        private readonly Database _namedDb;
+        private readonly IDbConnection dapperConnection;
+
+
+        //for Log File
+        private NLogHelper _logHelper;
+        int _commandTimeOut = Convert.ToInt32(ConfigurationManager.AppSettings["CommandTimeoutSettingValue"] ?? "60");
+        private static readonly String _dataLayer = "Accounts Data Layer ";
+
+        public AccountsDataLayer()
+        {
+            DatabaseProviderFactory factory = new DatabaseProviderFactory();
+            _namedDb = factory.Create("TalvaroLocalDb");
+
+            dapperConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["TalvaroLocalDb"].ConnectionString);
+            _logHelper = new NLogHelper();
+        }
+
+     
+        public List<AddCostCenter> GetCostCenterDetails()
+        {
+            List<AddCostCenter> list = new List<AddCostCenter>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCostCenterDetails";
+                list = dapperConnection.Query<AddCostCenter>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetBudgetAssignedCC");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CCDetails> CheckCCCodeExist(string CCCode)
+        {
+            List<CCDetails> list = new List<CCDetails>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCheckCCCodeExist";
+                var parameters = new { code = CCCode };
+                list = dapperConnection.Query<CCDetails>(SqlQueryToExec, parameters, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "CheckCCCodeExist");
+                throw ex;
+            }
+            return list;
+        }
+
+        public string SaveNewCostCenter(AddCostCenter newCostCenter)
+        {
+            string status = "";
+            try
+            {
+                var sqlCommand = _namedDb.GetStoredProcCommand("SpInsertUpdateCostCenter");
+
+                sqlCommand.CommandTimeout = _commandTimeOut;
+
+                _namedDb.AddInParameter(sqlCommand, "@Ccid", DbType.Int32, 0);
+                _namedDb.AddInParameter(sqlCommand, "@costcentercode", DbType.String, newCostCenter.CCCode);
+                _namedDb.AddInParameter(sqlCommand, "@costcentername", DbType.String, newCostCenter.CCName);
+                _namedDb.AddInParameter(sqlCommand, "@finalofferdate", DbType.DateTime, newCostCenter.FinalOfferDate);
+                _namedDb.AddInParameter(sqlCommand, "@costinchargename", DbType.String, newCostCenter.CCInchargeName);
+                _namedDb.AddInParameter(sqlCommand, "@costinchargephoneno", DbType.String, newCostCenter.InchargePhNo);
+                _namedDb.AddInParameter(sqlCommand, "@costaddress", DbType.String, newCostCenter.SiteAddress);
+                _namedDb.AddInParameter(sqlCommand, "@costphoneno", DbType.String, newCostCenter.PhoneNo);
+                _namedDb.AddInParameter(sqlCommand, "@day", DbType.Decimal, newCostCenter.DayLimit);
+                _namedDb.AddInParameter(sqlCommand, "@ccType", DbType.String, newCostCenter.CCType);
+                _namedDb.AddInParameter(sqlCommand, "@status", DbType.String, "Open");
+                _namedDb.AddInParameter(sqlCommand, "@epplfinalofferno", DbType.String, newCostCenter.ZENLETROFinalOfferNo);
+                _namedDb.AddInParameter(sqlCommand, "@referenceno", DbType.String, newCostCenter.ClientAcceptanceReferenceNo);
+                _namedDb.AddInParameter(sqlCommand, "@referencedate", DbType.DateTime, newCostCenter.ClientAcceptanceDate);
+                _namedDb.AddInParameter(sqlCommand, "@subtype", DbType.String, newCostCenter.SubType);
+                _namedDb.AddInParameter(sqlCommand, "@CCServiceType", DbType.String, string.Empty);
+                _namedDb.AddInParameter(sqlCommand, "@State", DbType.Int32, newCostCenter.StateID);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, newCostCenter.Createdby);
+                _namedDb.AddInParameter(sqlCommand, "@RoleId", DbType.Int32, newCostCenter.RoleId);
+
+                _namedDb.AddInParameter(sqlCommand, "@UId", DbType.Int32, newCostCenter.UID);
+                _namedDb.AddInParameter(sqlCommand, "@Action", DbType.String, newCostCenter.Action);
+                _namedDb.AddInParameter(sqlCommand, "@Group", DbType.String, newCostCenter.Group);
+                _namedDb.AddInParameter(sqlCommand, "@IXDEVELBranch", DbType.String, newCostCenter.IXDEVELOfficeType);
+                _namedDb.AddInParameter(sqlCommand, "@StoreType", DbType.String, newCostCenter.StoreType);
+                _namedDb.AddInParameter(sqlCommand, "@StoreApplicable", DbType.String, newCostCenter.IsStoreApplicable);
+                _namedDb.AddInParameter(sqlCommand, "@clientinchargename", DbType.String, newCostCenter.ClientInchargeName);
+                _namedDb.AddInParameter(sqlCommand, "@clientinchargephoneno", DbType.String, newCostCenter.ClientInchargePhNo);
+                _namedDb.AddInParameter(sqlCommand, "@clientinchargemailid", DbType.String, newCostCenter.ClientInchargemailid);
+                _namedDb.AddOutParameter(sqlCommand, "@AddCCStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
+       
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AddCCStatus")).ToString() != "")
                 {
-                    Roleid = Roleid,
-                    FYyear = FnYear,
-                    CCSubType = CCSubType,
-                    CCType = CCType
-                };
-                lstDetails = dapperConnection.Query<CCDetails>("spGetCCDetails", param, commandTimeout: 3000, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCCDetails");
-                throw ex;
-                
-            }
-            return lstDetails;
-        }
-        public List<CostCenterType> GetCCDetailsbyID(string CCid)
-        {
-            List<CostCenterType> lstCC = new List<CostCenterType>();
-            try
-            {
-                string spCommand = "spGetCCDetailsbyID";
-                lstCC = dapperConnection.Query<CostCenterType>(spCommand, new { CCid = CCid }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCCDetailsbyID");
-                throw ex;
-            }
-            return lstCC;
-        }
-        public List<BasicDCADetails> GetBudgetDCADetails(int CcTypeID)
-        {
-            List<BasicDCADetails> lstBudgetDcaDetails = new List<BasicDCADetails>();
-            try
-            {
-                string spCommand = "spGetBudgetDCADetails";
-                lstBudgetDcaDetails = dapperConnection.Query<BasicDCADetails>(spCommand, new { @CcTypeID = CcTypeID }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetBudgetDCADetails");
-                throw ex;
-            }
-            return lstBudgetDcaDetails;
-        }
-        public string SaveDCAAssignedBudget(DCABudgetDetails assingDCABudget)
-        {
-            string AssignDcaStatus = "";
-            try
-            {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAssignDCABudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@Dcacodes", DbType.String, assingDCABudget.DCACode);
-                db.AddInParameter(dbCommand, "@Cccode", DbType.String, assingDCABudget.CCCode);
-                db.AddInParameter(dbCommand, "@DcaAmounts", DbType.String, assingDCABudget.DcaAmounts);
-                db.AddInParameter(dbCommand, "@Year", DbType.String, assingDCABudget.FYyear);
-                db.AddInParameter(dbCommand, "@Remarks", DbType.String, assingDCABudget.Remarks);
-                db.AddInParameter(dbCommand, "@Action", DbType.String, assingDCABudget.Action);
-                db.AddInParameter(dbCommand, "@Olddcabudgetamount", DbType.String, assingDCABudget.OldBudgetAmount);
-                db.AddInParameter(dbCommand, "@Createdby", DbType.String, assingDCABudget.CreatedBy);
-                db.AddOutParameter(dbCommand, "@AssignDcaStatus", DbType.String, 100);
-                db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, assingDCABudget.RoleId);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                var param = "Submited";
-                if (db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString() == param)
-                {
-                    AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
+                    status = (_namedDb.GetParameterValue(sqlCommand, "@AddCCStatus")).ToString();
+                    
                 }
+
                 else
                 {
-                    AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
+                    status = (_namedDb.GetParameterValue(sqlCommand, "@AddCCStatus")).ToString();
                 }
+
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return AssignDcaStatus;
+
+            return status;
         }
-        public string UpdateDCAAssignedBudget(UpdateDCABudget updateDcaBudget)
+
+        public string SaveNewBankDetails(AddBankDetails newBankDetails)
         {
-            string AssignDcaStatus = "";
+            string result = null;
             try
             {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAssignDCABudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@Dcacodes", DbType.String, updateDcaBudget.UDCACode);
-                db.AddInParameter(dbCommand, "@Cccode", DbType.String, updateDcaBudget.UCCCode);
-                db.AddInParameter(dbCommand, "@DcaAmounts", DbType.String, updateDcaBudget.UDcaAmounts);
-                db.AddInParameter(dbCommand, "@Year", DbType.String, updateDcaBudget.UFYyear);
-                db.AddInParameter(dbCommand, "@Remarks", DbType.String, updateDcaBudget.URemarks);
-                db.AddInParameter(dbCommand, "@Action", DbType.String, updateDcaBudget.UAction);
-                db.AddInParameter(dbCommand, "@Olddcabudgetamount", DbType.String, updateDcaBudget.UOldBudgetAmount);
-                db.AddInParameter(dbCommand, "@Createdby", DbType.String, updateDcaBudget.UCreatedBy);
-                db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, updateDcaBudget.RoleId);
-                db.AddOutParameter(dbCommand, "@AssignDcaStatus", DbType.String, 100);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                var param = "Updated";
-                if (db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString() == param)
+                var sqlCommand = _namedDb.GetStoredProcCommand("SPAddBankDetails");
+
+                sqlCommand.CommandTimeout = _commandTimeOut;
+
+
+                _namedDb.AddInParameter(sqlCommand, "@Bankid", DbType.Int32, 0);
+                _namedDb.AddInParameter(sqlCommand, "@BankName", DbType.String, newBankDetails.BankName);
+                _namedDb.AddInParameter(sqlCommand, "@Role", DbType.String, newBankDetails.Role);
+                _namedDb.AddInParameter(sqlCommand, "@BankLocation", DbType.String, newBankDetails.Banklocation);
+                _namedDb.AddInParameter(sqlCommand, "@AccountType", DbType.String, newBankDetails.AccountType);
+                _namedDb.AddInParameter(sqlCommand, "@AccountNo", DbType.String, newBankDetails.Accountno);
+                _namedDb.AddInParameter(sqlCommand, "@AccountHolderName", DbType.String, newBankDetails.AccountHolderName);
+                _namedDb.AddInParameter(sqlCommand, "@OpeningBalance", DbType.Decimal, newBankDetails.OpeningBalance);
+                _namedDb.AddInParameter(sqlCommand, "@MinimumBalance", DbType.Decimal, newBankDetails.MinimumBalance);
+                _namedDb.AddInParameter(sqlCommand, "@AccountOpeningdate", DbType.DateTime, newBankDetails.AccOpeningDate);
+                _namedDb.AddInParameter(sqlCommand, "@BalanceAsOndate", DbType.DateTime, newBankDetails.BalanceAsOn);
+                _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, newBankDetails.NatureGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@Action", DbType.String, "Add");
+                _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, newBankDetails.RoleId);
+                _namedDb.AddInParameter(sqlCommand, "@Groupid", DbType.String, newBankDetails.GroupId);
+                _namedDb.AddInParameter(sqlCommand, "@SubgroupId", DbType.Int32, newBankDetails.SubGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, newBankDetails.Createdby);
+                _namedDb.AddOutParameter(sqlCommand, "@AddBankStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
+
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AddBankStatus")).ToString() == "Submited")
                 {
-                    AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
+                    result = "Submited";
+
                 }
+
                 else
                 {
-                    AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddBankStatus")).ToString();
                 }
+
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return AssignDcaStatus;
+
+            return result;
         }
-        public List<CCDetails> GetBudgetCostCenters()
+
+        public List<AddBankDetails> GetAllBankDetails()
         {
-            List<CCDetails> lstCC = new List<CCDetails>();
+            List<AddBankDetails> list = new List<AddBankDetails>();
+            string SqlQueryToExec = string.Empty;
             try
             {
-                string spCommand = "spGetBudgetCostCenters";
-                lstCC = dapperConnection.Query<CCDetails>(spCommand, null, commandType: CommandType.StoredProcedure).ToList();
+                SqlQueryToExec = @"spGetAllBankDetails";
+                list = dapperConnection.Query<AddBankDetails>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
             }
             catch (Exception ex)
             {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenters");
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetAllBankDetails");
                 throw ex;
             }
-            return lstCC;
-
-
+            return list;
         }
-        public List<DCABudgetDetails> GetDCABudgetDetails(string CCCode, string Subtype, string Year,int CCTypeId)
+
+
+        public string UpdateBankDetails(AddBankDetails newBankDetails)
         {
-            List<DCABudgetDetails> lstDCABudget = new List<DCABudgetDetails>();
-            bool IsAmended = false;
+            string result = null;
             try
             {
-                string sqlCommand = "";
-                if(Year==null)
+                var sqlCommand = _namedDb.GetStoredProcCommand("SPAddBankDetails");
+
+                sqlCommand.CommandTimeout = _commandTimeOut;
+
+
+                _namedDb.AddInParameter(sqlCommand, "@Bankid", DbType.Int32, newBankDetails.Bankid);
+                _namedDb.AddInParameter(sqlCommand, "@Role", DbType.String, newBankDetails.Role);
+                _namedDb.AddInParameter(sqlCommand, "@BankName", DbType.String, newBankDetails.BankName);
+                _namedDb.AddInParameter(sqlCommand, "@BankLocation", DbType.String, newBankDetails.Banklocation);
+                _namedDb.AddInParameter(sqlCommand, "@AccountType", DbType.String, newBankDetails.AccountType);
+                _namedDb.AddInParameter(sqlCommand, "@AccountNo", DbType.String, newBankDetails.Accountno);
+                _namedDb.AddInParameter(sqlCommand, "@AccountHolderName", DbType.String, newBankDetails.AccountHolderName);
+                _namedDb.AddInParameter(sqlCommand, "@OpeningBalance", DbType.Decimal, newBankDetails.OpeningBalance);
+                _namedDb.AddInParameter(sqlCommand, "@MinimumBalance", DbType.Decimal, newBankDetails.MinimumBalance);
+                _namedDb.AddInParameter(sqlCommand, "@AccountOpeningdate", DbType.DateTime, newBankDetails.AccOpeningDate);
+                _namedDb.AddInParameter(sqlCommand, "@BalanceAsOndate", DbType.DateTime, newBankDetails.BalanceAsOn);
+                _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, newBankDetails.NatureGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@Action", DbType.String, "Update");
+                _namedDb.AddInParameter(sqlCommand, "@Groupid", DbType.String, newBankDetails.GroupId);
+                _namedDb.AddInParameter(sqlCommand, "@SubgroupId", DbType.Int32, newBankDetails.SubGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, newBankDetails.RoleId);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, newBankDetails.Createdby);
+                _namedDb.AddOutParameter(sqlCommand, "@AddBankStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
+
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AddBankStatus")).ToString() == "Updated")
                 {
-                    sqlCommand = "Select * from DCABudgetAmendment where CCCode=@CCCode and status not in ('Approved','Rejected') LIMIT 1";
-                    IsAmended = dapperConnection.QuerySingleOrDefault<bool>(sqlCommand, new { CCCode = CCCode });
+                    result = "Updated";
+
                 }
+
                 else
                 {
-                    sqlCommand = "Select * from DCABudgetAmendment where CCCode=@CCCode and FYyear=@Year and status not in ('Approved','Rejected') LIMIT 1";
-                    IsAmended = dapperConnection.QuerySingleOrDefault<bool>(sqlCommand, new { CCCode = CCCode, Year = Year });
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddBankStatus")).ToString();
                 }
 
-                if (IsAmended == false)
-                {
-                    string spCommand = "spGetDCABudgetDetails";
-                    lstDCABudget = dapperConnection.Query<DCABudgetDetails>(spCommand, new { CCCode = CCCode, @CcTypeID = CCTypeId, SubType = Subtype, FYyear = Year }, commandType: CommandType.StoredProcedure).ToList();
-                }
-                
             }
             catch (Exception ex)
             {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenters");
                 throw ex;
             }
-            return lstDCABudget;
 
-
+            return result;
         }
-        public string SaveCCAmendBudget(AmendCCBudget amendCCBudget)
+
+
+        public List<State> GetStatesList()
         {
-            string stamendStatus = "false";
+            List<State> list = new List<State>();
+            string SqlQueryToExec = string.Empty;
             try
             {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAmendCCBudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@CCCode", DbType.String, amendCCBudget.CCCode);
-                db.AddInParameter(dbCommand, "@AmendedValue", DbType.Decimal, amendCCBudget.AmendedValue);
+                SqlQueryToExec = @"spGetStatesList";
+                list = dapperConnection.Query<State>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetStatesList");
+                throw ex;
+            }
+            return list;
+        }
 
-                db.AddInParameter(dbCommand, "@Amendtype", DbType.String, amendCCBudget.AmendmentType);
-                db.AddInParameter(dbCommand, "@BudgetId", DbType.Int32, amendCCBudget.BudgetId);
-                db.AddInParameter(dbCommand, "@BudgetValue", DbType.Decimal, amendCCBudget.NewBudget);
-                db.AddInParameter(dbCommand, "@BalanceValue", DbType.Decimal, amendCCBudget.NewBudgetBalance);
-                db.AddInParameter(dbCommand, "@Createdby", DbType.String, amendCCBudget.CreatedBy);
-                db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, amendCCBudget.RoleId);
-                db.AddInParameter(dbCommand, "@UId", DbType.Int32, amendCCBudget.UID);
-                db.AddInParameter(dbCommand, "@Year", DbType.String, amendCCBudget.FYYear);
-                db.AddOutParameter(dbCommand, "@AmendCCSucess", DbType.String, 100);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                if (db.GetParameterValue(dbCommand, "@AmendCCSucess").ToString() == "Submited")
+        #region Client & SubClient
+        public List<Client> GetClientIDList()
+        {
+            List<Client> list = new List<Client>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetClientIDList";
+                list = dapperConnection.Query<Client>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetClientIDList");
+                throw ex;
+            }
+            return list;
+        }
+
+
+        public string SaveNewClient(AddClient addClient)
+        {
+            string result = null;
+            try
+            {
+                var sqlCommand = _namedDb.GetStoredProcCommand("spInsertUpdateClient");
+
+                sqlCommand.CommandTimeout = _commandTimeOut;
+
+
+                _namedDb.AddInParameter(sqlCommand, "@code", DbType.String, addClient.Client_Code);
+                _namedDb.AddInParameter(sqlCommand, "@clientname", DbType.String, addClient.Client_Name);
+                _namedDb.AddInParameter(sqlCommand, "@Clientaddress", DbType.String, addClient.Address);
+                _namedDb.AddInParameter(sqlCommand, "@contactperson", DbType.String, addClient.Contact_Person_Name);
+                _namedDb.AddInParameter(sqlCommand, "@contactpersonNo", DbType.String, addClient.Person_PhoneNo);
+                _namedDb.AddInParameter(sqlCommand, "@tinno", DbType.String, addClient.TINNo);
+                _namedDb.AddInParameter(sqlCommand, "@pannno", DbType.String, addClient.PANNo);
+                _namedDb.AddInParameter(sqlCommand, "@tanno", DbType.String, addClient.TANNo);
+                _namedDb.AddInParameter(sqlCommand, "@clasification", DbType.String, addClient.Category);
+                _namedDb.AddInParameter(sqlCommand, "@Action", DbType.Int32, addClient.Action);
+                _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, addClient.NatureGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, addClient.Createdby);
+                _namedDb.AddInParameter(sqlCommand, "@RoleId", DbType.Int32, addClient.RoleId);
+                _namedDb.AddInParameter(sqlCommand, "@Groupid", DbType.String, addClient.GroupId);
+                _namedDb.AddInParameter(sqlCommand, "@SubgroupId", DbType.Int32, addClient.SubGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@CheckUpdationType", DbType.String, null);
+                _namedDb.AddOutParameter(sqlCommand, "@AddnewClientStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
+
+                string success = "Submited";
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AddnewClientStatus")).ToString() == success)
                 {
-                    stamendStatus = "true";
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddnewClientStatus")).ToString();
                 }
+
                 else
                 {
-                    stamendStatus = db.GetParameterValue(dbCommand, "@AmendCCSucess").ToString();
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddnewClientStatus")).ToString();
                 }
 
             }
@@ -221,63 +330,49 @@ namespace EltaLin.DataLayer
             {
                 throw ex;
             }
-            return stamendStatus;
+
+            return result;
         }
-        public List<CCDetails> GetBudgetAssignedCC()
+
+        public string SaveNewSubClient(AddSubClient addSubClient)
         {
-            List<CCDetails> lstCC = new List<CCDetails>();
+            string result = null;
             try
             {
-                string spCommand = "spGetBudgetAssignedCC";
-                lstCC = dapperConnection.Query<CCDetails>(spCommand, null, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetBudgetAssignedCC");
-                throw ex;
-            }
-            return lstCC;
+                var sqlCommand = _namedDb.GetStoredProcCommand("spInsertUpdateSubClient");
 
+                sqlCommand.CommandTimeout = _commandTimeOut;
 
-        }
-        public List<CCDetails> GetBudgetAssignedCCByID(string CCCode, string Year)
-        {
-            List<CCDetails> lstCC = new List<CCDetails>();
-            try
-            {
-                string spCommand = "spGetBudgetAssignedCCByID";
-                lstCC = dapperConnection.Query<CCDetails>(spCommand, new { @CCCode = CCCode, @Year=Year }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetBudgetAssignedCCByID");
-                throw ex;
-            }
-            return lstCC;
+                _namedDb.AddInParameter(sqlCommand, "@clcode", DbType.String, addSubClient.ClientCode);
+                _namedDb.AddInParameter(sqlCommand, "@subclientCode", DbType.String, addSubClient.SubClientCode);
+                _namedDb.AddInParameter(sqlCommand, "@SubClientaddress", DbType.String, addSubClient.Address);
+                _namedDb.AddInParameter(sqlCommand, "@Branch", DbType.String, addSubClient.Branch);
+                _namedDb.AddInParameter(sqlCommand, "@contactperson", DbType.String, addSubClient.SC_Person_Name);
+                _namedDb.AddInParameter(sqlCommand, "@contactpersonNo", DbType.String, addSubClient.SC_Phone_No);
+                _namedDb.AddInParameter(sqlCommand, "@tinno", DbType.String, addSubClient.SC_TINNo);
+                _namedDb.AddInParameter(sqlCommand, "@pannno", DbType.String, addSubClient.SC_PANNo);
+                _namedDb.AddInParameter(sqlCommand, "@tanno", DbType.String, addSubClient.SC_TANNo);
+                _namedDb.AddInParameter(sqlCommand, "@Action", DbType.Int32, addSubClient.Action);
+                _namedDb.AddInParameter(sqlCommand, "@Naturegrouppid", DbType.String, addSubClient.NatureGroupId);
+                _namedDb.AddInParameter(sqlCommand, "@CheckUpdationType", DbType.String, null);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, addSubClient.Createdby);
+                _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, addSubClient.RoleId);
+                _namedDb.AddInParameter(sqlCommand, "@Subclientgstapplicable", DbType.String, addSubClient.GST_Applicable);
+                _namedDb.AddInParameter(sqlCommand, "@SClientgststatids", DbType.String, addSubClient.GSTStatesList);
+                _namedDb.AddInParameter(sqlCommand, "@SClientgsts", DbType.String, addSubClient.GSTNoList);
+                _namedDb.AddOutParameter(sqlCommand, "@AddnewSubClientStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
 
-
-        }
-        public bool AmendDCABudgetTemp(AmendDCABudget amendDcaBudget)
-        {
-            bool blnamendStatus = false;
-            try
-            {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAmendDCABudgetTemp");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@DcaCode", DbType.String, amendDcaBudget.DCACode);
-                db.AddInParameter(dbCommand, "@CCCode", DbType.String, amendDcaBudget.CCCode);
-                db.AddInParameter(dbCommand, "@DCAAmendedValue", DbType.Decimal, amendDcaBudget.AmendedValue);
-                db.AddInParameter(dbCommand, "@DCAAmendtype", DbType.String, amendDcaBudget.AmendmentType);
-                db.AddOutParameter(dbCommand, "@AmendDCASucess", DbType.Int32, 10);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                if (int.Parse(db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString()) == 1)
+                string success ="Submited";
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AddnewSubClientStatus")).ToString() == success)
                 {
-                    blnamendStatus = true;
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddnewSubClientStatus")).ToString();
+
                 }
+
                 else
                 {
-                    blnamendStatus = false;
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AddnewSubClientStatus")).ToString();
                 }
 
             }
@@ -285,36 +380,159 @@ namespace EltaLin.DataLayer
             {
                 throw ex;
             }
-            return blnamendStatus;
+
+            return result;
         }
-        public string SaveSingleDCAAmendBudget(AmendDCABudget amendDcaBudget)
+        #endregion
+
+        #region CCCode GSTDetails
+        public List<CCTypes> GetCostCenterTypes()
         {
-            string stamendStatus = null;
+            List<CCTypes> list = new List<CCTypes>();
+            string SqlQueryToExec = string.Empty;
             try
             {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAmendDCABudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@DcaCode", DbType.String, amendDcaBudget.DCACode);
-                db.AddInParameter(dbCommand, "@CCCode", DbType.String, amendDcaBudget.CCCode);
-                db.AddInParameter(dbCommand, "@DCAAmendedValue", DbType.Decimal, amendDcaBudget.AmendedValue);
-                db.AddInParameter(dbCommand, "@DCAAmendtype", DbType.String, amendDcaBudget.AmendmentType);
-                db.AddInParameter(dbCommand, "@DCABudgetId", DbType.Int32, amendDcaBudget.DCABudgetId);
-                db.AddInParameter(dbCommand, "@CCBudgetId", DbType.Int32, amendDcaBudget.CCBudgetId);
-                db.AddInParameter(dbCommand, "@DCABudgetValue", DbType.Decimal, amendDcaBudget.DCABudget);
-                db.AddInParameter(dbCommand, "@DCABalanceValue", DbType.Decimal, amendDcaBudget.DCABudgetBalance);
-                db.AddInParameter(dbCommand, "@CCBalance", DbType.Decimal, amendDcaBudget.CCBalance);
-                db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, amendDcaBudget.RoleId);
-                db.AddInParameter(dbCommand, "@Year", DbType.String , amendDcaBudget.FYYear);
-                db.AddOutParameter(dbCommand, "@AmendDCASucess", DbType.String, 100);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                if (db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString() == "Submited")
+                SqlQueryToExec = @"spGetCostCenterTypes";
+                list = dapperConnection.Query<CCTypes>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenterTypes");
+                throw ex;
+            }
+            return list;
+        }
+        public List<CCodes> GetCostCenters()
+        {
+            List<CCodes> list = new List<CCodes>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetDayLimitCostCenters";
+                list = dapperConnection.Query<CCodes>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenters");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CCTypes> GetCostCenterTypesnew()
+        {
+            List<CCTypes> list = new List<CCTypes>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCostCenterTypesNew";
+                list = dapperConnection.Query<CCTypes>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "spGetCostCenterTypesNew");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CCTypesGeneral> GetCostCenterTypesgeneral()
+        {
+            List<CCTypesGeneral> list = new List<CCTypesGeneral>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCostCenterTypesgeneral";
+                list = dapperConnection.Query<CCTypesGeneral>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenterTypesgeneral");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CC_SubTypes> GetCostCenterSubTypes()
+        {
+            List<CC_SubTypes> list = new List<CC_SubTypes>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCostCenterSubTypes";
+                list = dapperConnection.Query<CC_SubTypes>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenterSubTypes");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CC_FinancialYear> GetCCFinancialYear()
+        {
+            List<CC_FinancialYear> list = new List<CC_FinancialYear>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCCFinancialYear";
+                list = dapperConnection.Query<CC_FinancialYear>(SqlQueryToExec, null, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCCFinancialYear");
+                throw ex;
+            }
+            return list;
+        }
+
+        public List<CostCenter> GetCostCenters(string CCTypeID,string SubType)
+        {
+            List<CostCenter> list = new List<CostCenter>();
+            string SqlQueryToExec = string.Empty;
+            try
+            {
+                SqlQueryToExec = @"spGetCostCenters";
+                var parameters = new { ccType = CCTypeID,subType = SubType};
+                list = dapperConnection.Query<CostCenter>(SqlQueryToExec, parameters, null, true, null, CommandType.StoredProcedure).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCostCenters");
+                throw ex;
+            }
+            return list;
+        }
+
+        public string SaveCCAssignedBudget(AssignCCBudget assingCCandDCABudget)
+        {
+            string result = null;
+            try
+            {
+                var sqlCommand = _namedDb.GetStoredProcCommand("spAssignCCBudget");
+
+                sqlCommand.CommandTimeout = _commandTimeOut;
+
+                _namedDb.AddInParameter(sqlCommand, "@Cccode", DbType.String, assingCCandDCABudget.CostCenter);
+                _namedDb.AddInParameter(sqlCommand, "@Amount", DbType.String, assingCCandDCABudget.Amount);
+                _namedDb.AddInParameter(sqlCommand, "@Year", DbType.String, assingCCandDCABudget.Year);
+                _namedDb.AddInParameter(sqlCommand, "@Remarks", DbType.String, assingCCandDCABudget.Remarks);
+                _namedDb.AddInParameter(sqlCommand, "@Createdby", DbType.String, assingCCandDCABudget.Createdby);
+                _namedDb.AddInParameter(sqlCommand, "@Roleid", DbType.Int32, assingCCandDCABudget.RoleId);
+                _namedDb.AddInParameter(sqlCommand, "@UId", DbType.Int32, assingCCandDCABudget.UID);
+                _namedDb.AddOutParameter(sqlCommand, "@AssignCcStatus", DbType.String, 100);
+                _namedDb.ExecuteNonQuery(sqlCommand);
+
+                if ((_namedDb.GetParameterValue(sqlCommand, "@AssignCcStatus")).ToString() == "Submitted")
                 {
-                    stamendStatus = "Submited";
+                    result = "Submitted";
+
                 }
+
                 else
                 {
-                    stamendStatus = db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString(); ;
+                    result = (_namedDb.GetParameterValue(sqlCommand, "@AssignCcStatus")).ToString();
                 }
 
             }
@@ -322,212 +540,9 @@ namespace EltaLin.DataLayer
             {
                 throw ex;
             }
-            return stamendStatus;
+
+            return result;
         }
-        public List<AmendDCABudget> GetAmendedDCA(string CCcode)
-        {
-            List<AmendDCABudget> lstDCA = new List<AmendDCABudget>();
-            try
-            {
-                string spCommand = "spGetAmendedDCA";
-                lstDCA = dapperConnection.Query<AmendDCABudget>(spCommand, new { CCcode = CCcode }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetAmendedDCA");
-                throw ex;
-            }
-            return lstDCA;
-
-
-        }
-        public bool DeleteDCAAmendBudget(AmendDCABudget amendDcaBudget)
-        {
-            bool blnamendStatus = false;
-            try
-            {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spDeleteAmendDCABudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@id", DbType.String, amendDcaBudget.DCABudgetAmendmentId);
-                db.AddInParameter(dbCommand, "@Amendtype", DbType.String, amendDcaBudget.AmendmentType);
-                db.AddInParameter(dbCommand, "@Amount", DbType.String, amendDcaBudget.AmendedValue);
-                db.AddInParameter(dbCommand, "@DCACode", DbType.String, amendDcaBudget.DCACode);
-                db.AddInParameter(dbCommand, "@CCCode", DbType.String, amendDcaBudget.CCCode);
-                db.AddOutParameter(dbCommand, "@AmendDCASucess", DbType.Int32, 10);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                if (int.Parse(db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString()) == 1)
-                {
-                    blnamendStatus = true;
-                }
-                else
-                {
-                    blnamendStatus = false;
-                }
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return blnamendStatus;
-        }
-        public string MultipleDCAAmend(AmendDCABudget amendDcaBudget)
-        {
-            string stamendStatus = null;
-            try
-            {
-                Database db = _namedDb;
-                DbCommand dbCommand = db.GetStoredProcCommand("spAmendMultipleDCABudget");
-                dbCommand.CommandTimeout = _commandTimeOut;
-                db.AddInParameter(dbCommand, "@Amendidlist", DbType.String, amendDcaBudget.AmendIDs);
-                db.AddInParameter(dbCommand, "@CCCode", DbType.String, amendDcaBudget.CCCode);
-                db.AddInParameter(dbCommand, "@CreatedBy", DbType.String, amendDcaBudget.CreatedBy);
-                db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, amendDcaBudget.RoleId);
-                db.AddOutParameter(dbCommand, "@AmendDCASucess", DbType.String, 100);
-                int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                if (db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString() == "Submited")
-                {
-                    stamendStatus = "Submited";
-                }
-                else
-                {
-                    stamendStatus = db.GetParameterValue(dbCommand, "@AmendDCASucess").ToString(); ;
-                }
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return stamendStatus;
-        }
-        public List<DCA> GetUnAmendedDCAByCCID(string CCCode,string CCtype,string SubType,string FnYear)
-        {
-            List<DCA> lstDCA = new List<DCA>();
-            try
-            {
-                string spCommand = "spGetUnAmendedDCAByCCID";
-                lstDCA = dapperConnection.Query<DCA>(spCommand, new { CCcode = CCCode,CCtype= CCtype,SubType= SubType, FnYear = FnYear }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetUnAmendedDCAByCCID");
-                throw ex;
-            }
-            return lstDCA;
-
-
-        }
-        public string AssignDCABudgetFromAmendment(AssignDCABudget assingDCABudget)
-        {
-            string AssignDcaStatus = null;
-            try
-            {
-                var _DCABudgetDetails = assingDCABudget.DCABudgetDetails;
-                var lengthOfList = _DCABudgetDetails.Count;
-                for (var i = 0; i < lengthOfList; i++)
-                {
-                    try
-                    {
-                        Database db = _namedDb;
-                        DbCommand dbCommand = db.GetStoredProcCommand("spAssignDCABudgetFromAmendment");
-                        dbCommand.CommandTimeout = _commandTimeOut;
-                        db.AddInParameter(dbCommand, "@DcaCode", DbType.String, _DCABudgetDetails[i].DCACode);
-                        db.AddInParameter(dbCommand, "@Cccode", DbType.String, assingDCABudget.CCCode);
-                        db.AddInParameter(dbCommand, "@Amount", DbType.Decimal, _DCABudgetDetails[i].DCABudgetValue);
-                        db.AddInParameter(dbCommand, "@Year", DbType.String, assingDCABudget.FYyear);
-                        db.AddInParameter(dbCommand, "@Remarks", DbType.String, _DCABudgetDetails[i].Remarks);
-                        db.AddInParameter(dbCommand, "@Roleid", DbType.Int32, assingDCABudget.RoleId);
-                        db.AddOutParameter(dbCommand, "@AssignDcaStatus", DbType.String, 100);
-                        int affectedRecords = db.ExecuteNonQuery(dbCommand);
-                        var param = "Submited";
-                        if (db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString() == param)
-                        {
-                            AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
-                        }
-                        else
-                        {
-                            AssignDcaStatus = db.GetParameterValue(dbCommand, "@AssignDcaStatus").ToString();
-                        }
-
-                    }
-                    catch (Exception)
-                    {
-                        throw;
-                    }
-                }
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return AssignDcaStatus;
-        }
-        public List<CostCenter> GetBudgetAssignedCCByCCType(int CCtypeId, string SubType, string FnYear)
-        {
-            List<CostCenter> lstCC = new List<CostCenter>();
-            try
-            {
-                string spCommand = "spGetBudgetAssignedCCByCCType";
-                lstCC = dapperConnection.Query<CostCenter>(spCommand, new { CCtypeId = CCtypeId, SubType = SubType, FnYear = FnYear }, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetCCDetails");
-                throw ex;
-            }
-            return lstCC;
-        }
-        public List<CostCenter> GetAllCostCenters()
-        {
-            List<CostCenter> lstCC = new List<CostCenter>();
-            try
-            {
-                string spCommand = "spGetAllCostCenters";
-                lstCC = dapperConnection.Query<CostCenter>(spCommand, null, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetAllCostCenters");
-                throw ex;
-            }
-            return lstCC;
-        }
-
-        public List<CostCenter> GetAllCostCentersclient()
-        {
-            List<CostCenter> lstCC = new List<CostCenter>();
-            try
-            {
-                string spCommand = "spGetAllCostCentersclient";
-                lstCC = dapperConnection.Query<CostCenter>(spCommand, null, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetAllCostCentersclient");
-                throw ex;
-            }
-            return lstCC;
-
-        }
-        public List<CostCenter> GetAmendCostCenters()
-        {
-            List<CostCenter> lstCC = new List<CostCenter>();
-            try
-            {
-                string spCommand = "spGetAmendCostCenters";
-                lstCC = dapperConnection.Query<CostCenter>(spCommand, null, commandType: CommandType.StoredProcedure).ToList();
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, "", TalvaroTestApplication.Utilities.UserMessages.TalvaroAPI, ex, "0", _dataLayer + "GetAmendCostCenters");
-                throw ex;
-            }
-            return lstCC;
-        }
-
-
+        #endregion
     }
 }
