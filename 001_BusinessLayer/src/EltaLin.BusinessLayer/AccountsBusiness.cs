@@ -1,577 +1,723 @@
 using System;
 using System.Collections.Generic;
+using AutoMapper;
 using TalvaroTestApplication.Utilities;
-using EltaLin.DataLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.Interfaces;
-using AutoMapper;
-using M = EltaLin.DataLayer.Data_Entities;
+using EltaLin.DataLayer;
+
 
 namespace EltaLin.BusinessLayer
 {
     public partial class AccountsBusiness : IAccountBusinessInterface
     {
-        public ResponseResult<List<DCABudgetDetails>> GetDCABudgetDetails(string CCCode, string Subtype, string Year, int CCTypeId)
+        private AccountsDataLayer accountsDbContext;
+        private INLogHelper _logHelper     = new NLogHelper();
+
+        public AccountsBusiness()
         {
-            ResponseResult<List<DCABudgetDetails>> Costcenter = new ResponseResult<List<DCABudgetDetails>>
+            accountsDbContext = new AccountsDataLayer();
+
+        }
+
+        public ResponseResult<List<AddCostCenter>> GetCostCenterDetails()
+        {
+            ResponseResult<List<AddCostCenter>> _result = new ResponseResult<List<AddCostCenter>>()
             {
                 IsSuccessful = false,
                 Message = null,
                 ResponseCode = 200,
                 Data = null
             };
+
+
             try
             {
-                List<DCABudgetDetails> costcenter = Mapper.Map<List<M.DCABudgetDetails>, List<DCABudgetDetails>>(accountsDbContext.GetDCABudgetDetails(CCCode, Subtype, Year, CCTypeId));
-                Costcenter.Data = costcenter;
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.AddCostCenter>, List<AddCostCenter>>(accountsDbContext.GetCostCenterDetails());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterDetails");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CCDetails>> CheckCCCodeExist(string CCCode)
+        {
+            ResponseResult<List<CCDetails>> _result = new ResponseResult<List<CCDetails>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCDetails>, List<CCDetails>>(accountsDbContext.CheckCCCodeExist(CCCode));
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "CheckCCCodeExist");
+                throw;
+            }
+
+            return _result;
+        }
+
+
+
+
+
+        public ResponseResult<string> SaveNewCostCenter(AddCostCenter newCostCenter)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null               
+            };
+            string issaved = null;
+            try
+            {
+
+                var costCenter = Mapper.Map<AddCostCenter, DataLayer.Data_Entities.AddCostCenter>(newCostCenter);
+                issaved = accountsDbContext.SaveNewCostCenter(costCenter);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+        
+
+        public ResponseResult<string> SaveNewBankDetails(AddBankDetails newBankDetails)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null               
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<AddBankDetails, DataLayer.Data_Entities.AddBankDetails>(newBankDetails);
+                issaved = accountsDbContext.SaveNewBankDetails(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+
+        
+        public ResponseResult<List<AddBankDetails>> GetAllBankDetails()
+        {
+            ResponseResult<List<AddBankDetails>> _result = new ResponseResult<List<AddBankDetails>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.AddBankDetails>, List<AddBankDetails>>(accountsDbContext.GetAllBankDetails());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAllBankDetails");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<string> UpdateBankDetails(AddBankDetails newBankDetails)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<AddBankDetails, DataLayer.Data_Entities.AddBankDetails>(newBankDetails);
+                issaved = accountsDbContext.UpdateBankDetails(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+        public ResponseResult<string> SaveNewClient(AddClient addClient)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null               
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<AddClient, DataLayer.Data_Entities.AddClient>(addClient);
+                issaved = accountsDbContext.SaveNewClient(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+        public ResponseResult<string> SaveNewSubClient(AddSubClient addSubClient)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<AddSubClient, DataLayer.Data_Entities.AddSubClient>(addSubClient);
+                issaved = accountsDbContext.SaveNewSubClient(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+        public ResponseResult<List<State>> GetStatesList()
+        {
+            ResponseResult<List<State>> _result = new ResponseResult<List<State>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.State>, List<State>>(accountsDbContext.GetStatesList());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetStatesList");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CCTypes>> GetCostCenterTypes()
+        {
+            ResponseResult<List<CCTypes>> _result = new ResponseResult<List<CCTypes>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCTypes>, List<CCTypes>>(accountsDbContext.GetCostCenterTypes());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypes");
+                throw;
+            }
+
+            return _result;
+        }
+
+
+        public ResponseResult<List<CCodes>> GetCostCenters()
+        {
+            ResponseResult<List<CCodes>> _result = new ResponseResult<List<CCodes>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCodes>, List<CCodes>>(accountsDbContext.GetCostCenters());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenters");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CCTypes>> GetCostCenterTypesnew()
+        {
+            ResponseResult<List<CCTypes>> _result = new ResponseResult<List<CCTypes>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCTypes>, List<CCTypes>>(accountsDbContext.GetCostCenterTypesnew());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypes");
+                throw;
+            }
+
+            return _result;
+        }
+
+
+        public ResponseResult<List<CCTypesGeneral>> GetCostCenterTypesgeneral()
+        {
+            ResponseResult<List<CCTypesGeneral>> _result = new ResponseResult<List<CCTypesGeneral>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCTypesGeneral>, List<CCTypesGeneral>>(accountsDbContext.GetCostCenterTypesgeneral());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypesgeneral");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CC_SubTypes>> GetCostCenterSubTypes()
+        {
+            ResponseResult<List<CC_SubTypes>> _result = new ResponseResult<List<CC_SubTypes>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CC_SubTypes>, List<CC_SubTypes>>(accountsDbContext.GetCostCenterSubTypes());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypes");
+                throw;
+            }
+
+            return _result;
+        }
+
+
+        public ResponseResult<List<CC_FinancialYear>> GetCCFinancialYear()
+        {
+            ResponseResult<List<CC_FinancialYear>> _result = new ResponseResult<List<CC_FinancialYear>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CC_FinancialYear>, List<CC_FinancialYear>>(accountsDbContext.GetCCFinancialYear());
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypes");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CostCenter>> GetCostCenters(string CCTypeID , string SubType)
+        {
+            ResponseResult<List<CostCenter>> _result = new ResponseResult<List<CostCenter>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CostCenter>, List<CostCenter>>(accountsDbContext.GetCostCenters(CCTypeID , SubType));
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCostCenterTypes");
+                throw;
+            }
+
+            return _result;
+        }
+
+        
+        public ResponseResult<string> SaveCCAssignedBudget(AssignCCBudget assingCCandDCABudget)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null               
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<AssignCCBudget, DataLayer.Data_Entities.AssignCCBudget>(assingCCandDCABudget);
+                issaved = accountsDbContext.SaveCCAssignedBudget(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+        public ResponseResult<List<CCDetails>> GetCCDetails(string Roleid , string FnYear , string CCSubType , string CCType)
+        {
+            ResponseResult<List<CCDetails>> _result = new ResponseResult<List<CCDetails>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCDetails>, List<CCDetails>>(accountsDbContext.GetCCDetails(Roleid , FnYear , CCSubType , CCType));
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCCDetails");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<CostCenterType>> GetCCDetailsbyId(string CCid)
+        {
+            ResponseResult<List<CostCenterType>> _result = new ResponseResult<List<CostCenterType>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CostCenterType>, List<CostCenterType>>(accountsDbContext.GetCCDetailsbyID(CCid));
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCCDetailsbyID");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<List<BasicDCADetails>> GetBudgetDCADetails(int CcTypeID)
+        {
+            ResponseResult<List<BasicDCADetails>> _result = new ResponseResult<List<BasicDCADetails>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.BasicDCADetails>, List<BasicDCADetails>>(accountsDbContext.GetBudgetDCADetails(CcTypeID));
+
+                _result.Data = returnresult;
+
+
+            }
+            catch (Exception ex)
+            {
+                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetBudgetDCADetails");
+                throw;
+            }
+
+            return _result;
+        }
+
+        public ResponseResult<string> SaveDCAAssignedBudget(DCABudgetDetails assingDCABudget)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null               
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<DCABudgetDetails, DataLayer.Data_Entities.DCABudgetDetails>(assingDCABudget);
+                issaved = accountsDbContext.SaveDCAAssignedBudget(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+        
+        public ResponseResult<string> UpdateDCAAssignedBudget(UpdateDCABudget updateDcaBudget)
+        {
+            ResponseResult<string> _result = new ResponseResult<string>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+            string issaved = null;
+            try
+            {
+
+                var bankdetails = Mapper.Map<UpdateDCABudget, DataLayer.Data_Entities.UpdateDCABudget>(updateDcaBudget);
+                issaved = accountsDbContext.UpdateDCAAssignedBudget(bankdetails);
+
+                _result.Data = issaved;
+
+                if (issaved != null)
+                {
+                    _result.IsSuccessful = true;
+                }
+
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return _result;
+
+        }
+
+
+        public ResponseResult<List<CCDetails>> GetBudgetCostCenters()
+        {
+            ResponseResult<List<CCDetails>> _result = new ResponseResult<List<CCDetails>>()
+            {
+                IsSuccessful = false,
+                Message = null,
+                ResponseCode = 200,
+                Data = null
+            };
+
+
+            try
+            {
+                var returnresult = Mapper.Map<List<DataLayer.Data_Entities.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetCostCenters());
+
+                _result.Data = returnresult;
+
+
             }
             catch (Exception ex)
             {
                 _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetBudgetCostCenters");
                 throw;
             }
-            return Costcenter;
-        }
-        public ResponseResult<string> SaveCCAmendBudget(AmendCCBudget amendCCBudget)
-        {
-            ResponseResult<string> EmptyResult = new ResponseResult<string>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            String result = "false";            
-            try
-            {
-                M.AmendCCBudget amendCCBudgetRequest = Mapper.Map<AmendCCBudget, M.AmendCCBudget>(amendCCBudget);
-                result = accountsDbContext.SaveCCAmendBudget(amendCCBudgetRequest);
-                EmptyResult.Data = result;
-                if (result == "true")
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
 
-            return EmptyResult;
-        }
-        public ResponseResult<List<CCDetails>> GetBudgetAssignedCC()
-        {
-            ResponseResult<List<CCDetails>> Costcenter = new ResponseResult<List<CCDetails>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CCDetails> costcenter = Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCC());
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetBudgetAssignedCC");
-                throw;
-            }
-            return Costcenter;
-        }
-        public ResponseResult<List<CCDetails>> GetBudgetAssignedCCByID(string CCCode, string Year)
-        {
-            ResponseResult<List<CCDetails>> Costcenter = new ResponseResult<List<CCDetails>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CCDetails> costcenter = Mapper.Map<List<M.CCDetails>, List<CCDetails>>(accountsDbContext.GetBudgetAssignedCCByID(CCCode, Year));
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetBudgetAssignedCCByID");
-                throw;
-            }
-            return Costcenter;
+            return _result;
         }
 
-        public ResponseResult<bool> AmendDCABudgetTemp(AmendDCABudget amendDcaBudget)
-        {
-            ResponseResult<bool> EmptyResult = new ResponseResult<bool>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = false
-            };
-            bool result = false;
-            try
-            {
-                M.AmendDCABudget amendDcaBudgetRequest = Mapper.Map<AmendDCABudget, M.AmendDCABudget>(amendDcaBudget);
-                result = accountsDbContext.AmendDCABudgetTemp(amendDcaBudgetRequest);
-                EmptyResult.Data = result;
-                if (result == true)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
 
-            return EmptyResult;
-        }
-        public ResponseResult<string> SaveSingleDCAAmendBudget(AmendDCABudget amendDcaBudget)
-        {
-            ResponseResult<string> EmptyResult = new ResponseResult<string>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            string result = null;
-            try
-            {
-                M.AmendDCABudget amendDcaBudgetRequest = Mapper.Map<AmendDCABudget, M.AmendDCABudget>(amendDcaBudget);
-                result = accountsDbContext.SaveSingleDCAAmendBudget(amendDcaBudgetRequest);
-                EmptyResult.Data = result;
-                if (result != null)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
 
-            return EmptyResult;
-        }
-
-        public ResponseResult<List<AmendDCABudget>> GetAmendedDCA(string CCcode)
-        {
-            ResponseResult<List<AmendDCABudget>> AmendDCA = new ResponseResult<List<AmendDCABudget>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<AmendDCABudget> amendDCA = Mapper.Map<List<M.AmendDCABudget>, List<AmendDCABudget>>(accountsDbContext.GetAmendedDCA(CCcode));
-                AmendDCA.Data = amendDCA;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAmendedDCA");
-                throw;
-            }
-            return AmendDCA;
-        }
-
-        public ResponseResult<bool> DeleteDCAAmendBudget(AmendDCABudget amendDcaBudget)
-        {
-            ResponseResult<bool> EmptyResult = new ResponseResult<bool>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = false
-            };
-            bool result = false;
-            try
-            {
-                M.AmendDCABudget amendDcaBudgetRequest = Mapper.Map<AmendDCABudget, M.AmendDCABudget>(amendDcaBudget);
-                result = accountsDbContext.DeleteDCAAmendBudget(amendDcaBudgetRequest);
-                EmptyResult.Data = result;
-                if (result == true)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return EmptyResult;
-        }
-
-        public ResponseResult<string> MultipleDCAAmend(AmendDCABudget amendDcaBudget)
-        {
-            ResponseResult<string> EmptyResult = new ResponseResult<string>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            string result = null;
-            try
-            {
-                M.AmendDCABudget amendDcaBudgetRequest = Mapper.Map<AmendDCABudget, M.AmendDCABudget>(amendDcaBudget);
-                result = accountsDbContext.MultipleDCAAmend(amendDcaBudgetRequest);
-                EmptyResult.Data = result;
-                if (result != null)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return EmptyResult;
-        }
-        public ResponseResult<List<DCA>> GetUnAmendedDCAByCCID(string CCCode, string CCtype, string SubType, string FnYear)
-        {
-            ResponseResult<List<DCA>> unAmendDCA = new ResponseResult<List<DCA>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<DCA> unAmendedDCA = Mapper.Map<List<M.DCA>, List<DCA>>(accountsDbContext.GetUnAmendedDCAByCCID(CCCode, CCtype, SubType, FnYear));
-                unAmendDCA.Data = unAmendedDCA;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetUnAmendedDCAByCCID");
-                throw;
-            }
-            return unAmendDCA;
-        }
-
-        public ResponseResult<string> AssignDCABudgetFromAmendment(AssignDCABudget assingDCABudget)
-        {
-            ResponseResult<string> EmptyResult = new ResponseResult<string>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            string result = null;
-            try
-            {
-                M.AssignDCABudget assingDcaBudgetRequest = Mapper.Map<AssignDCABudget, M.AssignDCABudget>(assingDCABudget);
-                result = accountsDbContext.AssignDCABudgetFromAmendment(assingDcaBudgetRequest);
-                EmptyResult.Data = result;
-                if (result != null)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return EmptyResult;
-        }
-        public ResponseResult<List<CostCenter>> GetBudgetAssignedCCByCCType(int CCtypeId, string SubType, string FnYear)
-        {
-            ResponseResult<List<CostCenter>> Costcenter = new ResponseResult<List<CostCenter>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetBudgetAssignedCCByCCType(CCtypeId, SubType, FnYear));
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetBudgetAssignedCCByCCType");
-                throw;
-            }
-            return Costcenter;
-        }
-        public ResponseResult<List<CostCenter>> GetAllCostCenters()
-        {
-            ResponseResult<List<CostCenter>> Costcenter = new ResponseResult<List<CostCenter>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCenters());
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAllCostCenters");
-                throw;
-            }
-            return Costcenter;
-        }
-
-        public ResponseResult<List<CostCenter>> GetAllCostCentersclient()
-        {
-            ResponseResult<List<CostCenter>> Costcenter = new ResponseResult<List<CostCenter>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAllCostCentersclient());
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAllCostCentersclient");
-                throw;
-            }
-            return Costcenter;
-        }
-
-        public ResponseResult<List<CostCenter>> GetAmendCostCenters()
-        {
-            ResponseResult<List<CostCenter>> Costcenter = new ResponseResult<List<CostCenter>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<CostCenter> costcenter = Mapper.Map<List<M.CostCenter>, List<CostCenter>>(accountsDbContext.GetAmendCostCenters());
-                Costcenter.Data = costcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAmendCostCenters");
-                throw;
-            }
-            return Costcenter;
-        }
-
-        public ResponseResult<List<Client>> GetAllClients()
-        {
-            ResponseResult<List<Client>> Client = new ResponseResult<List<Client>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<Client> client = Mapper.Map<List<M.Client>, List<Client>>(accountsDbContext.GetAllClients());
-                Client.Data = client;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAllClients");
-                throw;
-            }
-            return Client;
-        }
-        public ResponseResult<List<SubClient>> GetSubClientsbyClientID(string clientcode)
-        {
-            ResponseResult<List<SubClient>> SubClient = new ResponseResult<List<SubClient>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<SubClient> subclient = Mapper.Map<List<M.SubClient>, List<SubClient>>(accountsDbContext.GetSubClientsbyClientID(clientcode));
-                SubClient.Data = subclient;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetSubClientsbyClientID");
-                throw;
-            }
-            return SubClient;
-        }
-
-        public ResponseResult<bool> AddNewPO(ClientNewAndAmendPO clientPo)
-        {
-            ResponseResult<bool> EmptyResult = new ResponseResult<bool>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = false
-            };
-            bool result = false;
-            try
-            {
-                M.ClientNewAndAmendPO clientpoRequest = Mapper.Map<ClientNewAndAmendPO, M.ClientNewAndAmendPO>(clientPo);
-                result = accountsDbContext.AddNewPO(clientpoRequest);
-                EmptyResult.Data = result;
-                if (result == true)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return EmptyResult;
-        }
-        public ResponseResult<List<ClientPO>> GetPobyCC(string CCcode)
-        {
-            ResponseResult<List<ClientPO>> ClientPOList = new ResponseResult<List<ClientPO>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<ClientPO> clientpoList = Mapper.Map<List<M.ClientPO>, List<ClientPO>>(accountsDbContext.GetPobyCC(CCcode));
-                ClientPOList.Data = clientpoList;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetPobyCC");
-                throw;
-            }
-            return ClientPOList;
-        }
-        public ResponseResult<bool> SaveAmendPO(ClientNewAndAmendPO clientPo)
-        {
-            ResponseResult<bool> EmptyResult = new ResponseResult<bool>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = false
-            };
-            bool result = false;
-            try
-            {
-                M.ClientNewAndAmendPO clientpoRequest = Mapper.Map<ClientNewAndAmendPO, M.ClientNewAndAmendPO>(clientPo);
-                result = accountsDbContext.SaveAmendPO(clientpoRequest);
-                EmptyResult.Data = result;
-                if (result == true)
-                {
-                    EmptyResult.IsSuccessful = true;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return EmptyResult;
-        }
-        public ResponseResult<List<viewcostcenter>> GetCCDetailsbyCcCode(string CcCode)
-        {
-            ResponseResult<List<viewcostcenter>> CostViewCenter = new ResponseResult<List<viewcostcenter>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<viewcostcenter> costviewcenter = Mapper.Map<List<M.viewcostcenter>, List<viewcostcenter>>(accountsDbContext.GetCCDetailsbyCcCode(CcCode));
-                CostViewCenter.Data = costviewcenter;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetCCDetailsbyCcCode");
-                throw;
-            }
-            return CostViewCenter;
-        }
-        public ResponseResult<List<Check>> CheckSubClientbyClientCode(string ClientCode)
-        {
-            ResponseResult<List<Check>> CheckRes = new ResponseResult<List<Check>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<Check> check = Mapper.Map<List<M.Check>, List<Check>>(accountsDbContext.CheckSubClientbyClientCode(ClientCode));
-                CheckRes.Data = check;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "CheckSubClientbyClientCode");
-                throw;
-            }
-            return CheckRes;
-        }
-        public ResponseResult<List<AddClient>> GetAllClientDetails()
-        {
-            ResponseResult<List<AddClient>> ClientRes = new ResponseResult<List<AddClient>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<AddClient> addclient = Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetAllClientDetails());
-                ClientRes.Data = addclient;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetAllClientDetails");
-                throw;
-            }
-            return ClientRes;
-        }
-        public ResponseResult<List<AddClient>> GetClientDetailsbyCode(string clientcode)
-        {
-            ResponseResult<List<AddClient>> AddClient = new ResponseResult<List<AddClient>>
-            {
-                IsSuccessful = false,
-                Message = null,
-                ResponseCode = 200,
-                Data = null
-            };
-            try
-            {
-                List<AddClient> addclient = Mapper.Map<List<M.AddClient>, List<AddClient>>(accountsDbContext.GetClientDetailsbyCode(clientcode));
-                AddClient.Data = addclient;
-            }
-            catch (Exception ex)
-            {
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _businessLayer + "GetClientDetailsbyCode");
-                throw;
-            }
-            return AddClient;
-        }        
     }
-
 }
