@@ -1,357 +1,267 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Threading.Tasks;
-using System.Web.Http;
-using TalvaroTestApplication.Utilities;
 using EltaLin.BusinessLayer;
 using EltaLin.BusinessLayer.DomainEntities;
 using EltaLin.BusinessLayer.DomainEntities.HRDomainEntities;
-using EltaLin.BusinessLayer.Interfaces;
 using EltaLin.Helper;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Web.Http;
 
 namespace EltaLin.Controllers
 {
+    [RoutePrefix("api/HR")]
     public partial class HRController : ApiController
     {
-        #region Leave Application Modules
+        private readonly CustomResult _customResult;
+        private ResultEntity _result;
+        private TalvaroTestApplication.Utilities.INLogHelper _logHelper;
+        private EltaLin.BusinessLayer.Interfaces.IHRBusinessInterface _hrBusiness;
 
-        [Route("VerifyLeaveApplicationView")]
+        public HRController()
+        {
+            _customResult = new CustomResult();
+            _logHelper = new TalvaroTestApplication.Utilities.NLogHelper();
+            _hrBusiness = new HRBusiness();
+        }
+
+        [Route("GetAllDeparments")]
         [HttpGet]
-        public async Task<IHttpActionResult> VerifyLeaveApplicationView(string Lvid)
+        public async Task<IHttpActionResult> GetAllDeparments()
         {
-           
-            if (!ModelState.IsValid)
-            {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
-                return new BadCustomActionResult(_result);
-            }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<List<LeaveApplication>> response = hrBusiness.VerifyLeaveApplicationView(Lvid);
-                return Ok(response);
-
+                TalvaroTestApplication.Utilities.INLogHelper logHelper = new TalvaroTestApplication.Utilities.NLogHelper();
+                EltaLin.BusinessLayer.Interfaces.IHRBusinessInterface _hrBusiness = new HRBusiness();
+                var lstResponceResult = _hrBusiness.GetAllDeparments();
+             
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }
-
-
-        [Route("Verifyleaveapplication")]
-        [HttpPut]
-        public async Task<IHttpActionResult> Verifyleaveapplication(LeaveApplication cdb)
+        [Route("GetEmpLeaveTypes")]
+        [HttpGet]
+        public async Task<IHttpActionResult> GetEmpLeaveTypes()
         {
-
-
-           
-            if (!ModelState.IsValid)
-            {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
-                return new BadCustomActionResult(_result);
-            }
             try
             {
-               
-                ResponseResult<string> response = _hrBusiness.Verifyleaveapplication(cdb);
-                return Ok(response);
+                var result = _hrBusiness.GetEmpLeaveTypes();
 
+                return Ok(result);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "Verifyleaveapplication");
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }
-
-        #endregion
-
-        #region LTA Request
-        [Route("SaveEmployeeLTARequest")]
+        [Route("SaveNewHoliday")]
         [HttpPost]
-        //for LTA save
-        public async Task<IHttpActionResult> SaveEmployeeLTARequest(LongTermAdvance advance)
+        public async Task<IHttpActionResult> SaveNewHoliday(HRRules objHRRules)
         {
-
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
-                return new BadCustomActionResult(_result);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) => 
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
+                return new BadCustomActionResult( _result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<string> response = hrBusiness.SaveEmployeeLTARequest(advance);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.SaveNewHoliday(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
 
-        [Route("LTARequestEmployees")]
+        }
+        [Route("GetAllHolidays")]
         [HttpGet]
-        //For Get Data into LTA Report user Specified
-        public async Task<IHttpActionResult> LTARequestEmployees(string ReportToUsername)
+        public async Task<IHttpActionResult> GetAllHolidays()
+        {
+            try
+            {
+                var result = _hrBusiness.GetAllHolidays();
+
+                return Ok(result);
+            }
+            catch (Exception ex)
+            {
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
+                return new BadCustomActionResult(_result);
+            }
+        }
+        [Route("SaveNewEmpCategory")]
+        [HttpPost]
+        public async Task<IHttpActionResult> SaveNewEmpCategory(HRRules objHRRules)
         {
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<LTARequestedEmployees> response = hrBusiness.LTARequestEmployees(ReportToUsername);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.SaveNewEmpCategory(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
+
         }
-        [Route("LTARequestData")]
-        [HttpGet]
-        //For Getting Data into Requested LTA Form
-        public async Task<IHttpActionResult> LTARequestData(string EmpId, string TransactionRefNo, string Advancetype)
-        {
-            if (!ModelState.IsValid)
-            {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
-                return new BadCustomActionResult(_result);
-            }
-            try
-            {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<LongTermAdvance> response = hrBusiness.LTARequestData(EmpId, TransactionRefNo, Advancetype);
-                return Ok(response);
-
-            }
-            catch (Exception ex)
-            {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                return new BadCustomActionResult(_result);
-            }
-        }
-
-
-
-        [Route("SaveReportToMgrLTARequest")]
+        [Route("DeleteHoliday")]
         [HttpPut]
-        public async Task<IHttpActionResult> SaveReportToMgrLTARequest(LongTermAdvance advance)
+        public async Task<IHttpActionResult> DeleteHoliday(HRRules objHRRules)
         {
-
-
-
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-
-                ResponseResult<string> response = _hrBusiness.SaveReportToMgrLTARequest(advance);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.DeleteHoliday(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "SaveReportToMgrLTARequest");
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
+
         }
-        [Route("LTARequestDataForVerification")]
-        [HttpGet]
-        public async Task<IHttpActionResult> LTARequestDataForVerification(string CurrentUsername,int Roleid)
+        [Route("SaveELorPaidLeaveRule")]
+        [HttpPost]
+        public async Task<IHttpActionResult> SaveELorPaidLeaveRule( HRRules objHRRules)
         {
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<List<LongTermAdvance>> response = hrBusiness.LTARequestDataForVerification(CurrentUsername, Roleid);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.SaveELorPaidLeaveRule(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }
-
-        [Route("ApproveLTARequest")]
+        [Route("DeleteELPaidLeave")]
         [HttpPut]
-        public async Task<IHttpActionResult> ApproveLTARequest(LongTermAdvance advance)
+        public async Task<IHttpActionResult> DeleteELPaidLeave(HRRules objHRRules)
         {
-
-
-
-
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-
-
-
-                ResponseResult<string> response = _hrBusiness.ApproveLTARequest(advance);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.DeleteELPaidLeave(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
-                _logHelper.LogException(UserMessages.TalvaroAPI, "", UserMessages.TalvaroAPI, ex, "0", _controller + "ApproveLTARequest");
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
 
-        
-        [Route("LTARequestDataForManager")]
-        [HttpGet]
-        public async Task<IHttpActionResult> LTARequestDataForManager(string CurrentUsername)
+        }
+        [Route("SaveHRAdvanceRule")]
+        [HttpPost]
+        public async Task<IHttpActionResult> SaveHRAdvanceRule(HRRules objHRRules)
         {
-                      
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<List<LongTermAdvance>> response = hrBusiness.LTARequestDataForManager(CurrentUsername);
-                return Ok(response);
-               
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.SaveHRAdvanceRule(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }
-
-        [Route("GetDCAForHRRules")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetDCAForHRRules()
+        [Route("DeleteAdvanceRule")]
+        [HttpPut]
+        public async Task<IHttpActionResult> DeleteAdvanceRule(HRRules objHRRules)
         {
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<List<DCA>> response = hrBusiness.GetDCAForHRRules();
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.DeleteAdvanceRule(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
-        }
 
-        [Route("GetStatesListForSalary")]
-        [HttpGet]
-        public async Task<IHttpActionResult> GetStatesListForSalary(int CategoryId)
+        }
+        [Route("SaveHRNoticePeriodRule")]
+        [HttpPost]
+        public async Task<IHttpActionResult> SaveHRNoticePeriodRule(HRRules objHRRules)
         {
             if (!ModelState.IsValid)
             {
-                var messages = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors,
-                    (model, error) => model.Key + ": " +
-                                      (string.IsNullOrWhiteSpace(error.ErrorMessage)
-                                          ? error.Exception.Message
-                                          : error.ErrorMessage)));
-                _result = _customResult.GetFailureResult("Input Invalid", (int)HttpStatusCode.BadRequest, messages);
+                string errors = string.Join(", ", ModelState.SelectMany(model => model.Value.Errors, (model, error) =>
+                    model.Key + ": " + (string.IsNullOrWhiteSpace(error.ErrorMessage) ? error.Exception.Message : error.ErrorMessage)));
+                _result = _customResult.GetFailureResult("Input Invalid", 400, errors);
                 return new BadCustomActionResult(_result);
             }
             try
             {
-                HRBusiness hrBusiness = new HRBusiness();
-                ResponseResult<List<State>> response = hrBusiness.GetStatesListForSalary(CategoryId);
-                return Ok(response);
-
+                EltaLin.BusinessLayer.HRBusiness hRBusiness = new HRBusiness();
+                var lstResponceResult = hRBusiness.SaveHRNoticePeriodRule(objHRRules);
+                return Ok(lstResponceResult);
             }
             catch (Exception ex)
             {
-                _result = _customResult.GetFailureResult("API Execution Failed", (int)HttpStatusCode.BadRequest, ex.Message);
+                _result = _customResult.GetFailureResult("API Execution Failed", 400, ex.Message);
                 return new BadCustomActionResult(_result);
             }
         }
-
-        #endregion
     }
 }
