@@ -1189,7 +1189,9 @@ CREATE PROCEDURE SPGeneralCashPayment(IN TransactionMode VARCHAR(50), IN SelfCC 
   IN PaidDate DATETIME, IN AccountHead VARCHAR(50), IN SubAccountHead VARCHAR(50), IN Name VARCHAR(200), IN Remarks VARCHAR(500),
   IN Amount DECIMAL(18,2), IN Roleid INT, IN Createdby VARCHAR(100), OUT AddCashPaymentStatus VARCHAR(500))
 BEGIN
-  DECLARE v VARCHAR(50) DEFAULT CAST(IFNULL((SELECT MAX(CAST(c.VoucherId AS UNSIGNED)) FROM CashBook c), 500000) + 1 AS CHAR);
+  DECLARE v VARCHAR(50);
+  DO GET_LOCK('CashBookVoucherId', 10);  -- payments saved at once take one number each
+  SET v = CAST(IFNULL((SELECT MAX(CAST(c.VoucherId AS UNSIGNED)) FROM CashBook c), 500000) + 1 AS CHAR);
   IF IFNULL(Amount, 0) <= 0 THEN
     SET AddCashPaymentStatus = 'Invalid Amount';
   ELSE
@@ -1200,6 +1202,7 @@ BEGIN
       IFNULL((SELECT c.OpenningBalance FROM CostCenterBalance c WHERE c.CC_Code = IF(TransactionMode LIKE 'Self%', SelfCC, OtherCC)), 0) - Amount, '0', 1409, Createdby);
     SET AddCashPaymentStatus = CONCAT('Approved SuccessFully,', v);
   END IF;
+  DO RELEASE_LOCK('CashBookVoucherId');
 END //
 
 CREATE PROCEDURE SPUpdateGeneralCashPayment(IN TransactionMode VARCHAR(50), IN SelfCC VARCHAR(50), IN OtherCC VARCHAR(50), IN Date DATETIME,

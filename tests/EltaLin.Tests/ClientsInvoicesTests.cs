@@ -184,6 +184,10 @@ namespace EltaLin.Tests
             Assert.Equal("2225.00", (string)Data(Get("GetCCCash?id=" + cc))[0]["SelfCCBalance"]);
             CashVoucher("25", "Reject");
             Assert.Equal("2225.00", (string)Data(Get("GetCCCash?id=" + cc))[0]["SelfCCBalance"]);
+            // payments saved at once take a voucher number each
+            var saved = Enumerable.Range(0, 10).AsParallel().WithDegreeOfParallelism(10).Select(i => (string)Data(Post("SaveGeneralCashPayment", new { GPCash_TransactionMode = "Self Debit",
+                GPSessionCCCode = cc, GPCash_CCCode = cc, GPCash_Date = "2026-08-01", GPCash_PaidDate = "2026-08-02", GPCash_DCACode = "D1", GPCash_SDCACode = "S1", GPCash_Name = "Tea", GPCash_Amount = "5", RoleID = 1, Createdby = Api.Admin }))).ToList();
+            Assert.Equal(10, saved.Distinct().Count());
 
             // A general payment invoice keeps its GST number; a general payment by bank its heads.
             string gp = ((string)Data(Post("InsertUpdateGenPayInvoice", new { CCCode = cc, DCA = "D1", GSTNo = "GSTGP1", CreditSubDCA = "S1", DebitSubDCA = "S2", PartyName = "Dept", InvoiceAmount = 200, InvoiceDate = "2026-06-05", RoleId = 1, Createdby = Api.Admin, Action = "New" }))).Split('$')[1];
