@@ -9,7 +9,7 @@ namespace EltaLin.Tests
     public class ClientsInvoicesTests
     {
         const string A = "api/Accounts/";
-        static readonly int[] Operations = { 1400, 114, 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1409, 1410, 1411, 1413, 1414, 1415, 1300, 1302, 1206 };
+        static readonly int[] Operations = { 1400, 114, 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1409, 1410, 1411, 1413, 1414, 1415, 1300, 1302, 1307, 1206 };
 
         public ClientsInvoicesTests() { Api.AdminApproves(Operations); }
 
