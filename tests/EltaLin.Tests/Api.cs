@@ -20,6 +20,8 @@ namespace EltaLin.Tests
         public static HttpClient Client(string user, string password)
         {
             var client = new HttpClient { BaseAddress = new Uri(StartTests.Url + "/") };
+            // A new connection a request: Mono's client may reuse one that Apache is closing as idle.
+            client.DefaultRequestHeaders.ConnectionClose = true;
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic",
                 Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password)));
             return client;
