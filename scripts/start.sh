@@ -22,7 +22,7 @@ if [ ! -d "$DATA/mysql" ]; then
 fi
 nohup mariadbd --no-defaults --datadir="$DATA" --user=root --bind-address=127.0.0.1 --port=3307 \
   --socket="$ELTALIN_RUN/mariadb.sock" --tmpdir="$ELTALIN_RUN" --pid-file="$ELTALIN_RUN/mariadb.pid" --skip-name-resolve \
-  --lower-case-table-names=1 --sql-mode=MSSQL --log-error="$ELTALIN_RUN/mariadb.log" </dev/null >/dev/null 2>&1 &
+  --lower-case-table-names=1 --sql-mode=MSSQL --transaction-isolation=READ-COMMITTED --log-error="$ELTALIN_RUN/mariadb.log" </dev/null >/dev/null 2>&1 &
 for i in $(seq 60); do "${SQL[@]}" -e 'SELECT 1' >/dev/null 2>&1 && break; sleep 1; done
 "${SQL[@]}" -e "DROP DATABASE IF EXISTS TalvaroLocalDb; CREATE DATABASE TalvaroLocalDb;
   CREATE USER IF NOT EXISTS 'eltalin'@'127.0.0.1' IDENTIFIED BY 'eltalin';
